@@ -1,0 +1,27 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace GalraTec.Core.UI.Utils;
+
+/// <summary>
+/// Custom Binding that updates the Control side of things only when the Binded property changes on the model
+/// </summary>
+public class FilterBinding : Binding
+{
+    public FilterBinding(string propertyName, INotifyPropertyChanged dataSource, string dataMember, bool formattingEnabled = false)
+    : base(propertyName, dataSource, dataMember, formattingEnabled)
+    {
+        // The handler is never removed, so the data source keeps this binding reachable for as
+        // long as the source lives.
+        dataSource.PropertyChanged += OnPropertyChanged;
+    }
+
+    private void OnPropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        // From the first model change on, the control refreshes only through the ReadValue below.
+        // Changes to other properties leave it untouched.
+        ControlUpdateMode = ControlUpdateMode.Never;
+        if (e.PropertyName == BindingMemberInfo.BindingField)
+            ReadValue();
+    }
+}

@@ -1,0 +1,23 @@
+using GalraTec.Controls;
+using GalraTec.Core.Data.DataType;
+using GalraTec.Core.Helpers;
+using GalraTec.Core.UI.Utils.EF;
+using GalraTec.Core.UI.Utils.EF.Stores;
+
+namespace GalraTec.Core.UI.Workspace.Trader
+{
+    public sealed class InTransitItemModel
+    {
+        public int TypeId;
+        public string Name;
+        public long Quantity;
+        internal float? UnitVolume;
+        /// <summary>
+        /// Computed in float precision and null whenever UnitVolume is null; e.g. 4 units of 2.5
+        /// give 10.
+        /// </summary>
+        public double? Volume => Quantity * UnitVolume;
+        internal bool HasIcon = true;
+        internal int IconIndex = -1;
+    }
+}
