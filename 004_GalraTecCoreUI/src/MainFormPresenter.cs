@@ -466,7 +466,7 @@ namespace GalraTec.Core.UI
             {
                 var appPath = Application.ExecutablePath;
                 var workingDirectory = Path.GetDirectoryName(appPath);
-                var scriptPath = workingDirectory + "\\update.ps1";
+                var scriptPath = workingDirectory + "/update.ps1";
                 var processName = Process.GetCurrentProcess().ProcessName;
 
                 var processInfo = new ProcessStartInfo
@@ -499,7 +499,7 @@ namespace GalraTec.Core.UI
                 headerFileName = Path.GetFileName(headerFileName);
                 if (string.IsNullOrWhiteSpace(headerFileName) || headerFileName.Trim('.', ' ').Length == 0)
                     headerFileName = Path.GetFileName(fallbackFileName);
-                string downloadedFilePath = Globals.DownloadFolder + "\\" + headerFileName;
+                string downloadedFilePath = Globals.DownloadFolder + "/" + headerFileName;
                 using (var download = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                 {
                     using (var file = new FileStream(downloadedFilePath, FileMode.Create, FileAccess.Write,

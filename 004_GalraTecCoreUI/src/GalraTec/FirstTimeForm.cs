@@ -144,6 +144,11 @@ namespace GalraTec
         /// </summary>
         private bool IsIllegalLocation(string path)
         {
+            // On Linux the Windows folders below are empty strings, which every path starts with:
+            // there a folder under the user's home (Downloads aside) is legal, and the system folders are not.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return !path.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/") || path.StartsWith(Globals.DownloadFolder);
+
             var userFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             if (path.StartsWith(userFolderPath))
             {

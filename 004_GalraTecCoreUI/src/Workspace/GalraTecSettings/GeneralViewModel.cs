@@ -27,7 +27,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         /// DataFolder is joined by plain concatenation, so it must end with a separator. For
         /// example "C:\data\" gives "C:\data\logs\".
         /// </summary>
-        public string LogsFolder { get; } = $"{AppState.Get.DataFolder}logs\\";
+        public string LogsFolder { get; } = $"{AppState.Get.DataFolder}logs/";
             
         public GeneralViewModel()
         {

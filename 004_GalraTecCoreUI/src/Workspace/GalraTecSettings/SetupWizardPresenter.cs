@@ -677,7 +677,7 @@ internal partial class SetupWizardPresenter
         var fullFilePath = AppState.Get.DataFolder + AppState.Get.DbFile;
         DateTime today = DateTime.Now.Date;
         
-        string backupFolder = AppState.Get.DataFolder + "backup\\";
+        string backupFolder = AppState.Get.DataFolder + "backup/";
 
         if (!Directory.Exists(backupFolder))
         {
@@ -762,7 +762,7 @@ internal partial class SetupWizardPresenter
         var fileList = await ClaimsManager.Get<GDriveFileList>("https://www.googleapis.com/drive/v3/files?q=name contains 'StationTrades' and 'YOUR_DRIVE_FOLDER_ID'%20in%20parents&key=YOUR_API_KEY").ConfigureAwait(false);
         int downloadCount = 0;
         int fileCount = fileList.Files.Count;
-        string downloadDir = AppState.Get.DataFolder + @"import\";
+        string downloadDir = AppState.Get.DataFolder + @"import/";
 
         if (!Directory.Exists(downloadDir))
         {
@@ -993,34 +993,34 @@ internal partial class SetupWizardPresenter
 
         if (Directory.Exists(dir))
         {
-            if (!File.Exists(dir + @"\icons.yaml")) return false;
-            if (!File.Exists(dir + @"\categories.yaml")) return false;
-            if (!File.Exists(dir + @"\groups.yaml")) return false;
-            if (!File.Exists(dir + @"\races.yaml")) return false;
-            if (!File.Exists(dir + @"\bloodlines.yaml")) return false;
-            if (!File.Exists(dir + @"\types.yaml")) return false;
-            if (!File.Exists(dir + @"\typeBonus.yaml")) return false;
-            if (!File.Exists(dir + @"\masteries.yaml")) return false;
-            if (!File.Exists(dir + @"\marketGroups.yaml")) return false;
-            if (!File.Exists(dir + @"\factions.yaml")) return false;
-            if (!File.Exists(dir + @"\typeMaterials.yaml")) return false;
-            if (!File.Exists(dir + @"\blueprints.yaml")) return false;
-            if (!File.Exists(dir + @"\dogmaAttributes.yaml")) return false;
-            if (!File.Exists(dir + @"\dogmaEffects.yaml")) return false;
-            if (!File.Exists(dir + @"\typeDogma.yaml")) return false;
-            if (!File.Exists(dir + @"\metaGroups.yaml")) return false;
-            if (!File.Exists(dir + @"\certificates.yaml")) return false;
-            if (!File.Exists(dir + @"\npcCharacters.yaml")) return false;
-            if (!File.Exists(dir + @"\stationOperations.yaml")) return false;
-            if (!File.Exists(dir + @"\npcStations.yaml")) return false;
-            if (!File.Exists(dir + @"\npcCorporations.yaml")) return false;
-            if (!File.Exists(dir + @"\mapRegions.yaml")) return false;
-            if (!File.Exists(dir + @"\mapConstellations.yaml")) return false;
-            if (!File.Exists(dir + @"\mapSolarSystems.yaml")) return false;
-            if (!File.Exists(dir + @"\mapStars.yaml")) return false;
-            if (!File.Exists(dir + @"\mapPlanets.yaml")) return false;
-            if (!File.Exists(dir + @"\mapMoons.yaml")) return false;
-            if (!File.Exists(dir + @"\mapAsteroidBelts.yaml")) return false;
+            if (!File.Exists(dir + @"/icons.yaml")) return false;
+            if (!File.Exists(dir + @"/categories.yaml")) return false;
+            if (!File.Exists(dir + @"/groups.yaml")) return false;
+            if (!File.Exists(dir + @"/races.yaml")) return false;
+            if (!File.Exists(dir + @"/bloodlines.yaml")) return false;
+            if (!File.Exists(dir + @"/types.yaml")) return false;
+            if (!File.Exists(dir + @"/typeBonus.yaml")) return false;
+            if (!File.Exists(dir + @"/masteries.yaml")) return false;
+            if (!File.Exists(dir + @"/marketGroups.yaml")) return false;
+            if (!File.Exists(dir + @"/factions.yaml")) return false;
+            if (!File.Exists(dir + @"/typeMaterials.yaml")) return false;
+            if (!File.Exists(dir + @"/blueprints.yaml")) return false;
+            if (!File.Exists(dir + @"/dogmaAttributes.yaml")) return false;
+            if (!File.Exists(dir + @"/dogmaEffects.yaml")) return false;
+            if (!File.Exists(dir + @"/typeDogma.yaml")) return false;
+            if (!File.Exists(dir + @"/metaGroups.yaml")) return false;
+            if (!File.Exists(dir + @"/certificates.yaml")) return false;
+            if (!File.Exists(dir + @"/npcCharacters.yaml")) return false;
+            if (!File.Exists(dir + @"/stationOperations.yaml")) return false;
+            if (!File.Exists(dir + @"/npcStations.yaml")) return false;
+            if (!File.Exists(dir + @"/npcCorporations.yaml")) return false;
+            if (!File.Exists(dir + @"/mapRegions.yaml")) return false;
+            if (!File.Exists(dir + @"/mapConstellations.yaml")) return false;
+            if (!File.Exists(dir + @"/mapSolarSystems.yaml")) return false;
+            if (!File.Exists(dir + @"/mapStars.yaml")) return false;
+            if (!File.Exists(dir + @"/mapPlanets.yaml")) return false;
+            if (!File.Exists(dir + @"/mapMoons.yaml")) return false;
+            if (!File.Exists(dir + @"/mapAsteroidBelts.yaml")) return false;
         }
         else
         {
@@ -1037,37 +1037,37 @@ internal partial class SetupWizardPresenter
         // All loaders start together. Only the map data has an internal order.
         await Task.WhenAll([
             LoadMapDataAsync(),
-            SdeLoader.LoadIconIDs(dir + @"\icons.yaml"),
-            SdeLoader.LoadCategories(dir + @"\categories.yaml"),
-            SdeLoader.LoadGroups(dir + @"\groups.yaml"),
-            SdeLoader.LoadRaces_New(dir + @"\races.yaml"),
-            SdeLoader.LoadBloodlines_New(dir + @"\bloodlines.yaml"),
-            SdeLoader.LoadTypes(dir + @"\types.yaml"),
-            SdeLoader.LoadTypeTraits(dir + @"\typeBonus.yaml"),
-            SdeLoader.LoadMasteries(dir + @"\masteries.yaml"),
-            SdeLoader.LoadMarketGroups_New(dir + @"\marketGroups.yaml"),
-            SdeLoader.LoadFactions_New(dir + @"\factions.yaml"),
-            SdeLoader.LoadTypeMaterials(dir + @"\typeMaterials.yaml"),
-            SdeLoader.LoadIndustryBlueprints(dir + @"\blueprints.yaml"),
-            SdeLoader.LoadDogmaAttributes_New(dir + @"\dogmaAttributes.yaml"),
-            SdeLoader.LoadDogmaEffects_New(dir + @"\dogmaEffects.yaml"),
-            SdeLoader.LoadTypeDogma_New(dir + @"\typeDogma.yaml"),
-            SdeLoader.LoadMetaGroups_New(dir + @"\metaGroups.yaml"),
-            SdeLoader.LoadCertificates_New(dir + @"\certificates.yaml"),
-            SdeLoader.LoadNpcCharacters_New(dir + @"\npcCharacters.yaml")
+            SdeLoader.LoadIconIDs(dir + @"/icons.yaml"),
+            SdeLoader.LoadCategories(dir + @"/categories.yaml"),
+            SdeLoader.LoadGroups(dir + @"/groups.yaml"),
+            SdeLoader.LoadRaces_New(dir + @"/races.yaml"),
+            SdeLoader.LoadBloodlines_New(dir + @"/bloodlines.yaml"),
+            SdeLoader.LoadTypes(dir + @"/types.yaml"),
+            SdeLoader.LoadTypeTraits(dir + @"/typeBonus.yaml"),
+            SdeLoader.LoadMasteries(dir + @"/masteries.yaml"),
+            SdeLoader.LoadMarketGroups_New(dir + @"/marketGroups.yaml"),
+            SdeLoader.LoadFactions_New(dir + @"/factions.yaml"),
+            SdeLoader.LoadTypeMaterials(dir + @"/typeMaterials.yaml"),
+            SdeLoader.LoadIndustryBlueprints(dir + @"/blueprints.yaml"),
+            SdeLoader.LoadDogmaAttributes_New(dir + @"/dogmaAttributes.yaml"),
+            SdeLoader.LoadDogmaEffects_New(dir + @"/dogmaEffects.yaml"),
+            SdeLoader.LoadTypeDogma_New(dir + @"/typeDogma.yaml"),
+            SdeLoader.LoadMetaGroups_New(dir + @"/metaGroups.yaml"),
+            SdeLoader.LoadCertificates_New(dir + @"/certificates.yaml"),
+            SdeLoader.LoadNpcCharacters_New(dir + @"/npcCharacters.yaml")
             ]).ConfigureAwait(false);
 
         // The first four load side by side. Stars, planets, moons, belts and then stations each
         // wait for the one before them. Keep this order when adding loaders.
         async Task LoadMapDataAsync()
         {
-            await Task.WhenAll([SdeLoader.LoadRegions_New(dir + @"\mapRegions.yaml"), SdeLoader.LoadConstellations_New(dir + @"\mapConstellations.yaml"),
-                SdeLoader.LoadSystems_New(dir + @"\mapSolarSystems.yaml"), SdeLoader.LoadNpcCorps_New(dir + @"\npcCorporations.yaml")]).ConfigureAwait(false);
-            await SdeLoader.LoadStars_New(dir + @"\mapStars.yaml").ConfigureAwait(false);
-            await SdeLoader.LoadPlanets_New(dir + @"\mapPlanets.yaml").ConfigureAwait(false);
-            await SdeLoader.LoadMoons_New(dir + @"\mapMoons.yaml").ConfigureAwait(false);
-            await SdeLoader.LoadBelts_New(dir + @"\mapAsteroidBelts.yaml").ConfigureAwait(false);
-            await SdeLoader.LoadStations_New(dir + @"\npcStations.yaml", dir + @"\stationOperations.yaml").ConfigureAwait(false);
+            await Task.WhenAll([SdeLoader.LoadRegions_New(dir + @"/mapRegions.yaml"), SdeLoader.LoadConstellations_New(dir + @"/mapConstellations.yaml"),
+                SdeLoader.LoadSystems_New(dir + @"/mapSolarSystems.yaml"), SdeLoader.LoadNpcCorps_New(dir + @"/npcCorporations.yaml")]).ConfigureAwait(false);
+            await SdeLoader.LoadStars_New(dir + @"/mapStars.yaml").ConfigureAwait(false);
+            await SdeLoader.LoadPlanets_New(dir + @"/mapPlanets.yaml").ConfigureAwait(false);
+            await SdeLoader.LoadMoons_New(dir + @"/mapMoons.yaml").ConfigureAwait(false);
+            await SdeLoader.LoadBelts_New(dir + @"/mapAsteroidBelts.yaml").ConfigureAwait(false);
+            await SdeLoader.LoadStations_New(dir + @"/npcStations.yaml", dir + @"/stationOperations.yaml").ConfigureAwait(false);
         }
     }
 
@@ -1080,7 +1080,7 @@ internal partial class SetupWizardPresenter
     {
         string fileQualifier = "sde-" + ViewModel.SdeVersion;
         string downloadFolder = _downloadFolder;
-        string downloadFilePath = downloadFolder + @"\" + $"{fileQualifier}.zip";
+        string downloadFilePath = downloadFolder + @"/" + $"{fileQualifier}.zip";
 
         ViewModel.SdeStatus = "downloading...";
 

@@ -28,7 +28,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         /// <summary>
         /// Plain concatenation, so DataFolder must already end with a path separator.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+        private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
         private HashSet<TabPage> _tabInitialized = new HashSet<TabPage>();
 
         /// <summary>

@@ -55,9 +55,9 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
             //  Universe files
             if (Directory.Exists(sdeDirPath))
             {
-                // Each name starts with a backslash, so sdeDirPath is expected without a trailing
+                // Each name starts with a slash, so sdeDirPath is expected without a trailing
                 // separator. For example, "C:\Data\sde" gives "C:\Data\sde\icons.yaml".
-                filePath = string.Concat(sdeDirPath, @"\icons.yaml");
+                filePath = string.Concat(sdeDirPath, @"/icons.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.IconFile = filePath;
@@ -67,7 +67,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\categories.yaml");
+                filePath = string.Concat(sdeDirPath, @"/categories.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.CategoriesFile = filePath;
@@ -77,7 +77,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\groups.yaml");
+                filePath = string.Concat(sdeDirPath, @"/groups.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.GroupsFile = filePath;
@@ -87,7 +87,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\races.yaml");
+                filePath = string.Concat(sdeDirPath, @"/races.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.RacesFile = filePath;
@@ -97,7 +97,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\bloodlines.yaml");
+                filePath = string.Concat(sdeDirPath, @"/bloodlines.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.BloodlinesFile = filePath;
@@ -107,7 +107,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\types.yaml");
+                filePath = string.Concat(sdeDirPath, @"/types.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.TypesFile = filePath;
@@ -118,7 +118,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                 }
 
                 // typeBonus.yaml is stored as TraitsFile and imported by LoadTypeTraits.
-                filePath = string.Concat(sdeDirPath, @"\typeBonus.yaml");
+                filePath = string.Concat(sdeDirPath, @"/typeBonus.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.TraitsFile = filePath;
@@ -128,7 +128,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\masteries.yaml");
+                filePath = string.Concat(sdeDirPath, @"/masteries.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.MasteriesFile = filePath;
@@ -138,7 +138,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\marketGroups.yaml");
+                filePath = string.Concat(sdeDirPath, @"/marketGroups.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.MarketGroupsFile = filePath;
@@ -148,7 +148,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\npcCorporations.yaml");
+                filePath = string.Concat(sdeDirPath, @"/npcCorporations.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.NpcCorpsFile = filePath;
@@ -158,7 +158,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\factions.yaml");
+                filePath = string.Concat(sdeDirPath, @"/factions.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.FactionsFile = filePath;
@@ -168,7 +168,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\typeMaterials.yaml");
+                filePath = string.Concat(sdeDirPath, @"/typeMaterials.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.TypeMaterialsFile = filePath;
@@ -178,7 +178,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\blueprints.yaml");
+                filePath = string.Concat(sdeDirPath, @"/blueprints.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.BlueprintsFile = filePath;
@@ -188,7 +188,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\dogmaAttributes.yaml");
+                filePath = string.Concat(sdeDirPath, @"/dogmaAttributes.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.DogmaAttributesFile = filePath;
@@ -198,7 +198,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
                 
-                filePath = string.Concat(sdeDirPath, @"\dogmaEffects.yaml");
+                filePath = string.Concat(sdeDirPath, @"/dogmaEffects.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.DogmaEffectsFile = filePath;
@@ -208,7 +208,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
                 
-                filePath = string.Concat(sdeDirPath, @"\typeDogma.yaml");
+                filePath = string.Concat(sdeDirPath, @"/typeDogma.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.TypeDogmaFile = filePath;
@@ -218,7 +218,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
                 
-                filePath = string.Concat(sdeDirPath, @"\metaGroups.yaml");
+                filePath = string.Concat(sdeDirPath, @"/metaGroups.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.MetaGroupsFile = filePath;
@@ -228,7 +228,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\certificates.yaml");
+                filePath = string.Concat(sdeDirPath, @"/certificates.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.CertificatesFile = filePath;
@@ -240,7 +240,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
 
                 // npcCharacters.yaml is stored as AgentsFile and imported by
                 // LoadNpcCharacters_New.
-                filePath = string.Concat(sdeDirPath, @"\npcCharacters.yaml");
+                filePath = string.Concat(sdeDirPath, @"/npcCharacters.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.AgentsFile = filePath;
@@ -251,7 +251,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                 }
 
 
-                filePath = string.Concat(sdeDirPath, @"\stationOperations.yaml");
+                filePath = string.Concat(sdeDirPath, @"/stationOperations.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.StationOpsFile = filePath;
@@ -271,7 +271,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
             {
                 // Stations need both this file and stationOperations.yaml from the block above,
                 // because LoadStations_New takes the two paths together.
-                filePath = string.Concat(sdeDirPath, @"\npcStations.yaml");
+                filePath = string.Concat(sdeDirPath, @"/npcStations.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.StationsFile = filePath;
@@ -292,7 +292,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
             {
                 // This block needs no else branch. A missing folder has already set retVal to
                 // false in the blocks above.
-                filePath = string.Concat(sdeDirPath, @"\mapRegions.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapRegions.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.RegionsFile = filePath;
@@ -302,7 +302,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapConstellations.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapConstellations.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.ConstellationsFile = filePath;
@@ -312,7 +312,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapSolarSystems.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapSolarSystems.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.SystemsFile = filePath;
@@ -322,7 +322,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapStars.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapStars.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.StarsFile = filePath;
@@ -332,7 +332,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapPlanets.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapPlanets.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.PlanetsFile = filePath;
@@ -342,7 +342,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapMoons.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapMoons.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.MoonsFile = filePath;
@@ -352,7 +352,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings;
                     retVal = false;
                 }
 
-                filePath = string.Concat(sdeDirPath, @"\mapAsteroidBelts.yaml");
+                filePath = string.Concat(sdeDirPath, @"/mapAsteroidBelts.yaml");
                 if (File.Exists(filePath))
                 {
                     YamlViewModel.BeltsFile = filePath;

@@ -213,7 +213,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// <summary>
         /// DataFolder is concatenated directly, so it has to end with a path separator.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
 
     }
 }

@@ -17,7 +17,7 @@ namespace GalraTec.Core.UI.Workspace.Industry;
 
 public partial class BatchReprocessorPane : DockContent
 {
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
 
     private BatchReprocessorPresenter _presenter;
     private readonly ImageList.ImageCollection _icons;

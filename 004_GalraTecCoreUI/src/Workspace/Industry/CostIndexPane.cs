@@ -20,7 +20,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// <summary>
         /// The parts are joined without a separator, so DataFolder must end with one.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
 
         private readonly CostIndexPresenter _presenter;
         private readonly CostIndexViewModel _vm;

@@ -14,7 +14,7 @@ public class FacilitiesPane : DockContent
     private readonly FacilitiesPresenter _presenter;
     private readonly FacilitiesViewModel _vm;
 
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
 
     private List<FacilityModel> _ledger;
 

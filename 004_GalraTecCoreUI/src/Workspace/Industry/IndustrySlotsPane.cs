@@ -13,7 +13,7 @@ namespace GalraTec.Core.UI.Workspace.Industry;
 
 public class IndustrySlotsPane : DockContent
 {
-    private readonly static string IconTypesPath = $"{AppState.Get.DataFolder}Media\\Types\\";
+    private readonly static string IconTypesPath = $"{AppState.Get.DataFolder}Media/Types/";
     private readonly IndustrySlotsPresenter _presenter;
     private readonly IndustrySlotsViewModel _vm;
     private List<SlotTreeNode> _rootNodes;

@@ -27,7 +27,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// <summary>
         /// Plain concatenation, so DataFolder must already end with a path separator.
         /// </summary>
-        readonly static string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+        readonly static string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
         List<IndustryJobModel> _rootNodes;
 
 

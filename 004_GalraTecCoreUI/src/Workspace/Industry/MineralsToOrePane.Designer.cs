@@ -13,7 +13,7 @@ public partial class MineralsToOrePane : DockContent
         base.Dispose(disposing);
     }
 
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
     private HashSet<TabPage> _tabInitialized = new();
     private List<MineralNode> _ores;
     private readonly ImageList.ImageCollection _icons;

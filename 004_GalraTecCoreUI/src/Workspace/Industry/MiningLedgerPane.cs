@@ -16,7 +16,7 @@ namespace GalraTec.Core.UI.Workspace.Industry;
 
 public partial class MiningLedgerPane : DockContent
 {
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
     private readonly MiningLedgerPresenter _presenter;
     private readonly MiningLedgerViewModel _vm;
     private readonly ImageList _imageList;

@@ -20,7 +20,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// DataFolder must end with a separator; the trailing backslash lets icon file names be
         /// appended directly.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+        private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
         /// <summary>
         /// Built once when the type initializes, so later style changes don't update it.
         /// </summary>

@@ -540,7 +540,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// This is built once when the type is initialised, so AppState must already know the icon
         /// folder by then.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.IconFolder + @"\Types\";
+        private static readonly string IconTypesPath = AppState.Get.IconFolder + @"/Types/";
 
         private bool MyCheckedHeaderDrawer(Graphics g, Rectangle r, int columnIndex, OLVColumn column, bool isPressed, HeaderStateStyle stateStyle)
         {

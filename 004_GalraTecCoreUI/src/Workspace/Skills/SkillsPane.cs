@@ -19,7 +19,7 @@ namespace GalraTec.Core.UI.Workspace.Skills
 	{
 		private skillsPresenter _presenter;
 
-		private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+		private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
 
 		private int _currentCharId;
 		private List<SkillTreeNode> _skills;

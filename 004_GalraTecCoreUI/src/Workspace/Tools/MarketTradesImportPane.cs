@@ -14,7 +14,7 @@ public class MarketTradesImportPane : DockContent
     private readonly MarketTradesImportPresenter _presenter;
     private readonly MarketTradesImportViewModel _vm;
     private readonly ImageList.ImageCollection _icons;
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
     private readonly Image _headerChecked = Properties.Resources.Checked;
     private MarketTradesTreeNode? selectedItem;
     private HashSet<TabPage> _tabInitialized = [];

@@ -15,7 +15,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
 {
 	public partial class RegionTraderPane : DockContent
 	{
-		private static readonly string IconTypesPath = string.Concat(AppState.Get.DataFolder, @"Media\Types\");
+		private static readonly string IconTypesPath = string.Concat(AppState.Get.DataFolder, @"Media/Types/");
 
 		private class WrnRenderer : BaseRenderer
 		{

@@ -8,7 +8,7 @@ namespace GalraTec.Core.UI.Workspace.Trader;
 
 public partial class StationTraderPane : DockContent
 {
-    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media\\Types\\";
+    private static readonly string IconTypesPath = AppState.Get.DataFolder + "Media/Types/";
 
     /// <summary>
     /// Draws the cell text and, when the row's low or high price flag is set, a 16-pixel warning

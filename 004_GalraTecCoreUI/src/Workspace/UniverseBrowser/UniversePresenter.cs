@@ -22,7 +22,7 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser
         List<TreeNode> _roots = new List<TreeNode>();
 
         static readonly string DefaultImage = AppState.Get.DataFolder + @"Media\question.png";
-        static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+        static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
 
 
         public UniversePresenter()

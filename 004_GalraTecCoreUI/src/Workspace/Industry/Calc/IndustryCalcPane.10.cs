@@ -8,6 +8,6 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
         /// <summary>
         ///     The icon types path.
         /// </summary>
-        private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media\Types\";
+        private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
     }
 }
