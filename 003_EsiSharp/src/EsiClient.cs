@@ -15,7 +15,7 @@ sealed class EsiClient
     /// whenever it is set.
     /// </summary>
     internal static Exception LicenseException { get; set; }
-    private const string EsiEndpoint = "https://esi.evetech.net/";
+    private static string EsiEndpoint => EsiEndpoints.EsiBaseUrl;
     private readonly HttpClient _http;
     private readonly IEsiLogger _logger;
 
@@ -35,7 +35,7 @@ sealed class EsiClient
         // userAgent may be empty, in which case no User-Agent header is added.
         foreach (ProductInfoHeaderValue productInfoHeaderValue in userAgent)
             _http.DefaultRequestHeaders.UserAgent.Add(productInfoHeaderValue);
-        _logger?.Info("EsiSharp.EsiClient created", [_http.DefaultRequestHeaders.UserAgent.ToString()]);
+        _logger?.Info("EsiSharp.EsiClient created", new[] { _http.DefaultRequestHeaders.UserAgent.ToString() });
         // Every API group gets the same HttpClient, so headers set above apply to all of them.
         SSO = new(_http, clientId, redirectUri, authHandler, _logger);
         Character = new(_http, logger);

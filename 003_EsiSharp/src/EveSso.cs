@@ -12,16 +12,16 @@ namespace EsiSharp;
 /// </summary>
 internal sealed class EveSso : ApiBase
 {
-    private const string
+    internal const string
         JSON_KEY =
             "{\"alg\":\"RS256\",\"e\":\"AQAB\",\"kid\":\"JWT-Signature-Key\",\"kty\":\"RSA\",\"n\":\"nehPQ7FQ1YK-leKyIg-aACZaT-DbTL5V1XpXghtLX_bEC-fwxhdE_4yQKDF6cA-V4c-5kh8wMZbfYw5xxgM9DynhMkVrmQFyYB3QMZwydr922UWs3kLz-nO6vi0ldCn-ffM9odUPRHv9UbhM5bB4SZtCrpr9hWQgJ3FjzWO2KosGQ8acLxLtDQfU_lq0OGzoj_oWwUKaN_OVfu80zGTH7mxVeGMJqWXABKd52ByvYZn3wL_hG60DfDWGV_xfLlHMt_WoKZmrXT4V3BCBmbitJ6lda3oNdNeHUh486iqaL43bMR2K4TzrspGMRUYXcudUQ9TycBQBrUlT85NRY9TeOw\",\"use\":\"sig\"}";
 
-    private const string AuthorizationEndpoint = "https://login.eveonline.com/v2/oauth/authorize/";
-    private const string TokenRequestEndpoint = "https://login.eveonline.com/v2/oauth/token";
+    private static string AuthorizationEndpoint => EsiEndpoints.SsoBaseUrl + "v2/oauth/authorize/";
+    private static string TokenRequestEndpoint => EsiEndpoints.SsoBaseUrl + "v2/oauth/token";
     private const string TokenVerifyEndpoint = "https://login.eveonline.com/oauth/verify";
 
     private const string EsiEndpoint = "https://esi.evetech.net/latest";
-    private readonly SecurityKey _key = new JsonWebKey(JSON_KEY);
+    private readonly SecurityKey _key = new JsonWebKey(EsiEndpoints.SsoSigningKey);
 
     private readonly string _clientId;
     private readonly string _authCallbackUrl;
@@ -89,7 +89,7 @@ internal sealed class EveSso : ApiBase
         }
 
         var request = new HttpRequestMessage(HttpMethod.Post, url);
-        request.Headers.Host = "login.eveonline.com";
+        request.Headers.Host = new Uri(url).Authority;
         request.Content = new StringContent(postData, Encoding.UTF8, "application/x-www-form-urlencoded");
                 
         return ExecuteSsoRequest<SsoToken>(_httpClient, request, characterId, characterName);
@@ -159,7 +159,7 @@ internal sealed class EveSso : ApiBase
         var postData = $"grant_type=authorization_code&code={code}&client_id={_clientId}&code_verifier={codeVerifier}";
 
         var request = new HttpRequestMessage(HttpMethod.Post, url);
-        request.Headers.Host = "login.eveonline.com";
+        request.Headers.Host = new Uri(url).Authority;
         request.Content = new StringContent(postData, Encoding.UTF8, "application/x-www-form-urlencoded");
 
         return ExecuteSsoRequest<SsoToken>(_httpClient, request, 0, null);

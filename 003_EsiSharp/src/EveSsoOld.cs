@@ -14,12 +14,12 @@ public class EveSsoOld
         JSON_KEY =
             "{\"alg\":\"RS256\",\"e\":\"AQAB\",\"kid\":\"JWT-Signature-Key\",\"kty\":\"RSA\",\"n\":\"nehPQ7FQ1YK-leKyIg-aACZaT-DbTL5V1XpXghtLX_bEC-fwxhdE_4yQKDF6cA-V4c-5kh8wMZbfYw5xxgM9DynhMkVrmQFyYB3QMZwydr922UWs3kLz-nO6vi0ldCn-ffM9odUPRHv9UbhM5bB4SZtCrpr9hWQgJ3FjzWO2KosGQ8acLxLtDQfU_lq0OGzoj_oWwUKaN_OVfu80zGTH7mxVeGMJqWXABKd52ByvYZn3wL_hG60DfDWGV_xfLlHMt_WoKZmrXT4V3BCBmbitJ6lda3oNdNeHUh486iqaL43bMR2K4TzrspGMRUYXcudUQ9TycBQBrUlT85NRY9TeOw\",\"use\":\"sig\"}";
 
-    private const string AuthorizationEndpoint = "https://login.eveonline.com/v2/oauth/authorize/";
-    private const string TokenRequestEndpoint = "https://login.eveonline.com/v2/oauth/token";
-    private const string TokenVerifyEndpoint = "https://login.eveonline.com/oauth/verify";
+    private static string AuthorizationEndpoint => EsiEndpoints.SsoBaseUrl + "v2/oauth/authorize/";
+    private static string TokenRequestEndpoint => EsiEndpoints.SsoBaseUrl + "v2/oauth/token";
+    private static string TokenVerifyEndpoint => EsiEndpoints.SsoBaseUrl + "oauth/verify";
 
-    private const string EsiEndpoint = "https://esi.evetech.net/latest";
-    private readonly SecurityKey _key = new JsonWebKey(JSON_KEY);
+    private static string EsiEndpoint => EsiEndpoints.EsiBaseUrl + "latest";
+    private readonly SecurityKey _key = new JsonWebKey(EsiEndpoints.SsoSigningKey);
     private readonly string _redirectUri;
     private readonly string _clientId;
     private readonly Func<string,string,string> _authorizationHandler;
@@ -82,7 +82,7 @@ public class EveSsoOld
         var tokenRequest = (HttpWebRequest)WebRequest.Create(tokenRequestUrl);
         tokenRequest.Method = "POST";
         tokenRequest.ContentType = "application/x-www-form-urlencoded";
-        tokenRequest.Host = "login.eveonline.com";
+        tokenRequest.Host = new Uri(tokenRequestUrl).Authority;
 
         var tokenPostBuf = System.Text.Encoding.ASCII.GetBytes(tokenPostData);
         tokenRequest.ContentLength = tokenPostBuf.Length;
@@ -123,7 +123,7 @@ public class EveSsoOld
         var verifyRequest = (HttpWebRequest)WebRequest.Create(TokenVerifyEndpoint);
         verifyRequest.Method = "GET";
         verifyRequest.Headers.Add(HttpRequestHeader.Authorization, "Bearer " + accessToken);
-        verifyRequest.Host = "login.eveonline.com";
+        verifyRequest.Host = new Uri(TokenVerifyEndpoint).Authority;
 
         return ExecuteRequest<TokenVerify>(verifyRequest);
     }
@@ -157,7 +157,7 @@ public class EveSsoOld
 
     public static Task<List<int>> GetRegions()
     {
-        return ExecuteGetRequest<List<int>>("https://esi.evetech.net/latest/universe/regions/");
+        return ExecuteGetRequest<List<int>>($"{EsiEndpoint}/universe/regions/");
     }
 
     public static Task<Region> GetRegion(int regionId)
@@ -167,7 +167,7 @@ public class EveSsoOld
 
     public static Task<List<int>> GetCategories()
     {
-        return ExecuteGetRequest<List<int>>("https://esi.evetech.net/latest/universe/categories/");
+        return ExecuteGetRequest<List<int>>($"{EsiEndpoint}/universe/categories/");
     }
 
     public static Task<Category> GetCategory(int categoryId)
@@ -190,7 +190,7 @@ public class EveSsoOld
 
     public static async Task<List<int>> GetGroups()
     {
-        var pagedList = await ExecutePagedGetRequest<List<int>>("https://esi.evetech.net/latest/universe/groups/?page=1");
+        var pagedList = await ExecutePagedGetRequest<List<int>>($"{EsiEndpoint}/universe/groups/?page=1");
         var result = pagedList.item;
         
         for (var i = 2; i <= pagedList.pages; i++)
@@ -208,7 +208,7 @@ public class EveSsoOld
 
     public static Task<List<int>> GetMarketGroups()
     {
-        return ExecuteGetRequest<List<int>>("https://esi.evetech.net/latest/markets/groups/");
+        return ExecuteGetRequest<List<int>>($"{EsiEndpoint}/markets/groups/");
     }
 
     public static Task<MarketGroup> GetMarketGroup(int marketGroupsId)
@@ -218,7 +218,7 @@ public class EveSsoOld
 
     public static async Task<List<int>> GetItemTypes()
     {
-        var pagedList = await ExecutePagedGetRequest<List<int>>("https://esi.evetech.net/latest/universe/types/?page=1");
+        var pagedList = await ExecutePagedGetRequest<List<int>>($"{EsiEndpoint}/universe/types/?page=1");
         var result = pagedList.item;
         for (var i = 2; i <= pagedList.pages; i++)
         {

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 namespace EsiSharp;
 
 /// <summary>
-/// Image URIs are absolute, so the client's base address is ignored. Every method returns false on
+/// Image URIs are absolute, under EsiEndpoints.ImageBaseUrl, so the client's base address is ignored. Every method returns false on
 /// any failure: network error, non-success status, or a file that can't be written. The one
 /// exception is LicenseException, which is thrown.
 /// </summary>
@@ -25,7 +25,7 @@ sealed class ImageApi : ApiBase
         // swallowed into false.
         if(EsiClient.LicenseException != null)
             throw EsiClient.LicenseException;
-        string uri = $"https://images.evetech.net/characters/{characterId}/portrait?size=128";
+        string uri = $"{EsiEndpoints.ImageBaseUrl}characters/{characterId}/portrait?size=128";
         try
         {
             using HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false);
@@ -50,7 +50,7 @@ sealed class ImageApi : ApiBase
     {
         if(EsiClient.LicenseException != null)
             throw EsiClient.LicenseException;
-        string uri = $"https://images.evetech.net/types/{typeId}/icon/?size=64";
+        string uri = $"{EsiEndpoints.ImageBaseUrl}types/{typeId}/icon/?size=64";
         try
         {
             using HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false);
@@ -71,7 +71,7 @@ sealed class ImageApi : ApiBase
     {
         if(EsiClient.LicenseException != null)
             throw EsiClient.LicenseException;
-        string uri = $"https://images.evetech.net/types/{typeId}/relic/?size=64";
+        string uri = $"{EsiEndpoints.ImageBaseUrl}types/{typeId}/relic/?size=64";
         try
         {
             using HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false);
@@ -97,14 +97,14 @@ sealed class ImageApi : ApiBase
         {
             // The blueprint image is saved before the copy image is requested. If the second
             // download fails, bpFile stays written while the method returns false.
-            string uri = $"https://images.evetech.net/types/{typeId}/bp/?size=64";
+            string uri = $"{EsiEndpoints.ImageBaseUrl}types/{typeId}/bp/?size=64";
             using (HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
             {
                 response.EnsureSuccessStatusCode();
                 using Stream contentStream = await response.Content.ReadAsStreamAsync(), stream = File.Create(bpFile);
                 await contentStream.CopyToAsync(stream);
             }
-            uri = $"https://images.evetech.net/types/{typeId}/bpc/?size=64";
+            uri = $"{EsiEndpoints.ImageBaseUrl}types/{typeId}/bpc/?size=64";
             using (HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
             {
                 response.EnsureSuccessStatusCode();
@@ -125,7 +125,7 @@ sealed class ImageApi : ApiBase
     {
         if(EsiClient.LicenseException != null)
             throw EsiClient.LicenseException;
-        string uri = $"https://images.evetech.net/corporations/{corporationId}/logo?size=128";
+        string uri = $"{EsiEndpoints.ImageBaseUrl}corporations/{corporationId}/logo?size=128";
         try
         {
             using HttpResponseMessage response = await _http.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false);

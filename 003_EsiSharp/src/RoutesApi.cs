@@ -9,10 +9,10 @@ sealed class RoutesApi : ApiBase
     internal RoutesApi(HttpClient http, IEsiLogger logger) : base(http, logger) { }
 
     /// <summary>
-    /// The flag value is the enum member name, so the lowercase names below are the exact query
-    /// values. Renaming one changes the request.
+    /// The flag value is the enum member name in lower case, so the lowercase names below are the
+    /// exact query values. Renaming one changes the request.
     /// </summary>
-    public Task<EsiResponse<List<int>>> GetRoute(int origin, int destination, RoutePreference routePreference = RoutePreference.shortest) => Get<List<int>>($"v1/route/{origin}/{destination}/?flag={routePreference}");
+    public Task<EsiResponse<List<int>>> GetRoute(int origin, int destination, RoutePreference routePreference = RoutePreference.shortest) => Get<List<int>>($"v1/route/{origin}/{destination}/?flag={routePreference.ToString().ToLowerInvariant()}");
 
     public enum RoutePreference
     {
@@ -27,6 +27,7 @@ sealed class RoutesApi : ApiBase
         /// <summary>
         /// Route that passes through any systems that need not be high security (low or zero security systems)
         /// </summary>
-        insecure
+        insecure,
+        Shortest = shortest
     }
 }
