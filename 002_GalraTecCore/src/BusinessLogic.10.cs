@@ -1,7 +1,6 @@
 using EsiSharp;
 using GalraTec.Core.Data;
 using GalraTec.Core.Models;
-using GalraTec.Core.Telemetry;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -67,7 +66,7 @@ namespace GalraTec.Core
             }
         }
 
-        private async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter)
+        internal async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter, bool forceEsiSync = false)
         {
             SsoTokenData? currentToken = null;
             int updated = 0;

@@ -2,7 +2,6 @@ using System.Data.SqlTypes;
 using EsiSharp;
 using GalraTec.Core.Data;
 using GalraTec.Core.Models;
-using GalraTec.Core.Utilities;
 
 namespace GalraTec.Core;
 
@@ -13,7 +12,7 @@ internal partial class BusinessLogic
 	/// Returns the number of orders stored, or 0 when the cached orders are still fresh. Calls for
 	/// the same structure run one at a time.
 	/// </summary>
-	public async Task<int> UpdateStructureOrders(long structureId, UserCharacter userCharacter, bool forceEsi)
+	public async Task<int> UpdateStructureOrders(long structureId, UserCharacter userCharacter, bool forceEsi = false)
 	{
 		Structure structure = null;
 		SystemModel system = null;

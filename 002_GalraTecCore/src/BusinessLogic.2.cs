@@ -206,7 +206,7 @@ namespace GalraTec.Core
                         }
 
 						foreach(var task in requests)
-							tasks.Add(UpdateMarketStatistics(task.RegionId, task.Product));
+							tasks.Add(UpdateMarketStatistics(task.RegionId, task.TypeId));
 						
 						// Failures are swallowed here so that each task's outcome can be inspected
 						// one by one below; a single fault must not skip settling the other
@@ -382,6 +382,8 @@ namespace GalraTec.Core
             return sem;
         }
 
+        // repeat of BusinessLogic.10.cs (UpdateRegionStructureOrders) and BusinessLogic.11.cs (UpdateStructureOrders): not in the build
+#if false
         internal async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter, bool forceEsiSync = false)
         {
             var orders = 0;
@@ -474,6 +476,7 @@ namespace GalraTec.Core
                 sem.Release();
             }
         }
+#endif
 
         internal long GetAssetStock(int typeId)
         {
@@ -687,7 +690,7 @@ namespace GalraTec.Core
 			var charTasks = new List<Task>();
             foreach (var uc in ucs)
             {
-                charTasks.Add(SyncCharacterIvyTrader(uc, progress, pr));
+                charTasks.Add(SyncCharacterIvyTrader(uc, pr, progress));
             }
             // All character syncs finish before any region sync starts.
             await Task.WhenAll(charTasks).ConfigureAwait(false);

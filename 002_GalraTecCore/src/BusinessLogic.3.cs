@@ -118,7 +118,7 @@ namespace GalraTec.Core
 
             foreach (UserCharacter uc in ucList)
             {
-                taskList.Add(SyncCharacterGalraTec(uc, progress, pr));
+                taskList.Add(UpdateCharacterGalraTec(uc, pr, progress));
             }
 
             // Character syncs must all finish before corporation syncs start. Task.WhenAll
@@ -131,7 +131,7 @@ namespace GalraTec.Core
 
                 foreach (UserCharacter uc in ucList)
                 {
-                    taskList.Add(SyncCorpGalraTec(uc, progress, pr));
+                    taskList.Add(SyncCorpGalraTec(uc, pr, progress));
                 }
             }
 
@@ -168,6 +168,8 @@ namespace GalraTec.Core
             await Task.WhenAll(nonAuthTasks).ConfigureAwait(false);
         }
 
+        // repeat of BusinessLogic.9.cs (SyncCharacterIvyTrader, SyncCorpGalraTec), BusinessLogic.7.cs (SyncCharacterCorpIvyExecutive) and BusinessLogic.8.cs (UpdateCharacterGalraTec): not in the build
+#if false
         private async Task SyncCharacterIvyTrader(UserCharacter uc, IProgress<ProgressStruct> progress, ProgressStruct pr)
         {
             ArgumentNullException.ThrowIfNull(uc);
@@ -286,6 +288,7 @@ namespace GalraTec.Core
             Interlocked.Add(ref pr.currentValue, 1);
             progress?.Report(pr);
         }
+#endif
 
         private async Task SyncRegion(int regionId, UserCharacter uc, IProgress<ProgressStruct> progress, ProgressStruct pr)
         {
@@ -533,6 +536,8 @@ namespace GalraTec.Core
             return db.GetSellToNpcTransactions(corporate, buy, ownerId, from, to);
         }
 
+        // repeat of BusinessLogic.7.cs (ResolveLocation): not in the build
+#if false
         internal async Task<LocationModel> ResolveLocation(long locationId, UserCharacter userCharacter)
         {
             LocationModel lm = db.GetLocation(locationId);
@@ -576,6 +581,7 @@ namespace GalraTec.Core
 
             return lm;
         }
+#endif
 
         internal int LookupSystemForLocation(long locationId)
         {

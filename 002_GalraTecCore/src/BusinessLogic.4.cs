@@ -1,7 +1,6 @@
 using EsiSharp;
 using GalraTec.Core.Data;
 using GalraTec.Core.Models;
-using GalraTec.Core.NetCoreExtensions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -19,7 +19,7 @@ internal partial class BusinessLogic
         // Give corporation contracts sync a head start
         var contractsSync = SyncCorporationContracts(character.CorporationId, uc, progress, pr);
 
-        await SyncCharacterIvyTrader(uc, progress, pr).ConfigureAwait(false);
+        await SyncCharacterIvyTrader(uc, pr, progress).ConfigureAwait(false);
 
         // Read again after the character sync, so the corporation steps use the record as it was
         // stored by that sync.

@@ -1,18 +1,8 @@
 using EsiSharp;
 using GalraTec.Core.Models;
-using GalraTec.Core.Models.EsiPublic;
-using GalraTec.Core.Models.SDE;
-using GalraTec.Core.SeRP;
-using GalraTec.Core.ZkillAPI;
-using GalraTec.Core.EverariaAPI;
-using GalraTec.Data;
-using GalraTec.DataBase.SDE;
-using GalraTec.DataBase.SeRP;
 using System.Data.Common;
 using System.Net;
 using System.Text.Json;
-using RecipeModifiers = GalraTec.Core.Models.SDE.RecipeModifiers;
-using ZKillboardModels = GalraTec.Core.ZkillAPI.Models;
 
 namespace GalraTec.Core
 {
@@ -52,7 +42,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Corp Roles", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Corp Roles", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             // The counter moves whether or not the step above succeeded, so the number of reports
@@ -88,7 +78,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Attributes", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Attributes", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -100,7 +90,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Skills", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Skills", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -112,7 +102,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Skillqueue", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Skillqueue", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -124,7 +114,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Mining Ledger", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Mining Ledger", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -136,7 +126,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Loyalty Points", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Loyalty Points", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -148,7 +138,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Blueprints", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Blueprints", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -160,7 +150,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Industry Jobs", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Industry Jobs", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -172,7 +162,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Standings", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Standings", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -184,7 +174,7 @@ namespace GalraTec.Core
             }
             catch (SsoErrorException ex)
             {
-                _logger?.Warning("Failed to update Character Research", ex, new DataItem<string>(uc.Name), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Failed to update Character Research", ex, new DataItem<string>(uc.Name), recordCallerName: "SyncCharacterGalraTec");
             }
 
             Interlocked.Increment(ref pr.currentValue);
@@ -198,7 +188,7 @@ namespace GalraTec.Core
             }
             catch (EsiException ex) when (ex.StatusCode == HttpStatusCode.TooManyRequests)
             {
-                _logger?.Warning("Hit UpdateCharacterContractItems rate limit", ex, new DataItem<string, int>(uc.Name, uc.CharacterId), source: "SyncCharacterGalraTec");
+                _logger?.Warning("Hit UpdateCharacterContractItems rate limit", ex, new DataItem<string, int>(uc.Name, uc.CharacterId), recordCallerName: "SyncCharacterGalraTec");
             }
 
             // Counted even when the rate limit was hit, keeping the total at 20.

@@ -1,15 +1,6 @@
 using EsiSharp;
 using GalraTec.Core.Data;
-using GalraTec.Core.Exceptions;
 using GalraTec.Core.Models;
-using GalraTec.Core.Models.CommandModels;
-using GalraTec.Core.Models.EsiModels;
-using GalraTec.Core.Models.ViewModels.EveGeneric;
-using GalraTec.Core.Models.ViewModels.EveIndyHub;
-using GalraTec.Core.Models.ViewModels.EveIvyTrader;
-using GalraTec.Core.Models.ViewModels.EvePrice;
-using GalraTec.Core.Models.ViewModels.MyToonLogistics.Details;
-using Serilog;
 using System.Collections.Concurrent;
 using System.Data.SqlTypes;
 using System.Diagnostics;
@@ -210,7 +201,7 @@ internal partial class BusinessLogic
     /// Fetches item lists for corporation contracts that have no stored content yet, one request
     /// per contract with retries and pacing.
     /// </summary>
-    private async Task UpdateCorporationContractItems(int corporationId, bool forceEsiSync, UserCharacter userCharacter)
+    internal async Task UpdateCorporateContractItems(int corporationId, UserCharacter userCharacter, bool forceEsiSync = false)
     {
         var corpContractIds = db.GetCorpContractsWithMissingContent(corporationId);
         int requestCount = 0;

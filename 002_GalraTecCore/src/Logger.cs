@@ -119,32 +119,32 @@ public class Logger : IEsiLogger
         }
     }
 
-    public void Error(Exception ex, object? data = null, [CallerMemberName] string? caller = null)
+    public void Error(Exception ex, object? data = null, [CallerMemberName] string? recordCallerName = null)
     {
-        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, ex.Message, ex, data, caller));
+        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, ex.Message, ex, data, recordCallerName));
         Signal();
     }
 
-    public void Error(string msg, Exception ex, object? data = null, [CallerMemberName] string? caller = null)
+    public void Error(string msg, Exception ex, object? data = null, [CallerMemberName] string? recordCallerName = null)
     {
-        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, msg, ex, data, caller));
+        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, msg, ex, data, recordCallerName));
         Signal();
     }
 
-    public void Error(string msg, object? data = null, [CallerMemberName] string? caller = null)
+    public void Error(string msg, object? data = null, [CallerMemberName] string? recordCallerName = null)
     {
-        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, msg, data, caller));
+        _logQueue.Enqueue(new LogEntry(LogEntryType.Error, msg, data, recordCallerName));
         Signal();
     }
 
-    public void Warning(string msg, object? data = null, [CallerMemberName] string? caller = null)
+    public void Warning(string msg, object? data = null, [CallerMemberName] string? recordCallerName = null)
     {
-        _logQueue.Enqueue(new LogEntry(LogEntryType.Warning, msg, data, caller));
+        _logQueue.Enqueue(new LogEntry(LogEntryType.Warning, msg, data, recordCallerName));
         Signal();
     }
-    public void Warning(string msg, Exception ex, object? data = null, [CallerMemberName] string? caller = null)
+    public void Warning(string msg, Exception ex, object? data = null, [CallerMemberName] string? recordCallerName = null)
     {
-        _logQueue.Enqueue(new LogEntry(LogEntryType.Warning, msg, ex, data, caller));
+        _logQueue.Enqueue(new LogEntry(LogEntryType.Warning, msg, ex, data, recordCallerName));
         Signal();
     }
 

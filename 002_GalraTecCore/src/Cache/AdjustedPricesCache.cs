@@ -1,4 +1,4 @@
-using System.Collections.Generic; using ZenvaTro.GenerateApi;
+using System.Collections.Generic;
 namespace GalraTec.Core.Cache{internal class AdjustedPricesCache{private Dictionary<int, double> _priceCache = [];
 
  public static AdjustedPricesCache Get => s_instance; private static readonly AdjustedPricesCache s_instance = new ();

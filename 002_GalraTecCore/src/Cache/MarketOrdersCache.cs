@@ -1,4 +1,4 @@
-using System.Collections.Generic; using System.Threading; using System.Threading.Tasks; using ZenvaTro.GenerateApi; using GalraTec.Core.Data; using GalraTec.Core.Models;
+using System.Collections.Generic; using System.Threading; using System.Threading.Tasks; using GalraTec.Core.Data; using GalraTec.Core.Models;
 namespace GalraTec.Core.Cache{internal class MarketOrdersCache{public static MarketOrdersCache Get=>s_instance;
 
  private static MarketOrdersCache s_instance = new ();private readonly Dictionary<long, Dictionary<int, List<MarketOrderModelSlim>>> _sellOrdersCache = [];

@@ -1,4 +1,4 @@
-using System; using System.Collections.Generic; using System.Net.Http; using System.Text; using System.Text.Json; using System.Text.Json.Serialization; using System.Threading.Tasks; using ZenvaTro.GenerateApi;
+using System; using System.Collections.Generic; using System.Net.Http; using System.Text; using System.Text.Json; using System.Text.Json.Serialization; using System.Threading.Tasks;
 namespace GalraTec.Core.Claims{internal static class ClaimsManager{internal const string FileDownloadTemplate = "https://www.googleapis.com/drive/v3/files/{0}?alt=media&key=GOOGLE_API_KEY_PLACEHOLDER";
 
  /// <summary>

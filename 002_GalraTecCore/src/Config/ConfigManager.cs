@@ -1,4 +1,4 @@
-using System; using System.Configuration; using System.Diagnostics; using System.IO; using ZenvaTro.GenerateApi;
+using System; using System.Configuration; using System.Diagnostics; using System.IO;
 namespace GalraTec.Core.Config{internal static class ConfigManager{private static readonly string ConfigFile;static ConfigManager(){var assemblyName = Process.GetCurrentProcess().ProcessName;ConfigFile = CoreState.Get.DataFolder + assemblyName + ".config";}static Configuration GetConfigObject(){return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ConfigFile }, ConfigurationUserLevel.None); }
 
 /// <summary>

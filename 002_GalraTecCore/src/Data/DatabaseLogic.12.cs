@@ -9,9 +9,8 @@ namespace GalraTec.Core.Data
     /// Each method opens and closes its own connection. Nothing is shared between calls, and no
     /// call runs inside another's transaction.
     /// </summary>
-    internal class DatabaseLogic
+    internal partial class DatabaseLogic
     {
-        private readonly string _connectionString;
 
         /// <summary>
         /// Only contracts in regionId are reset. Contracts from other regions are left as they are.

@@ -11,9 +11,8 @@ namespace GalraTec.Core.Data
     /// Each query opens its own connection and closes it when the method returns. The rows are
     /// returned unsorted, in reader order.
     /// </summary>
-    internal class DatabaseLogic
+    internal partial class DatabaseLogic
     {
-        private readonly string _connectionString;
 
 		internal List<ContractPivotModel> GetBuyContractsPivotLocationItemType(int acceptorId, DateTime from, DateTime to)
 		{

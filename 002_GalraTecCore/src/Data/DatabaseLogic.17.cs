@@ -11,9 +11,8 @@ namespace GalraTec.Core.Data
     /// Each method opens its own connection and closes it on exit. No connection or reader is
     /// shared between calls.
     /// </summary>
-    internal class DatabaseLogic
+    internal partial class DatabaseLogic
     {
-        private readonly string _connectionString;
 
         internal CostIndexModel? GetSystemCostIndexModel(int systemId)
         {

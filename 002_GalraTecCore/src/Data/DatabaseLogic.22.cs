@@ -9,9 +9,8 @@ namespace GalraTec.Core.Data;
 /// Each method opens and closes its own connection, so the methods can run in any order and in
 /// isolation.
 /// </summary>
-internal class DatabaseLogic
+internal partial class DatabaseLogic
 {
-    private readonly string _connectionString;
 
     /// <summary>
     /// Upsert keyed by type id. Rows for types missing from the input are left as they are. The

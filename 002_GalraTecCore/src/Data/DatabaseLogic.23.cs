@@ -10,9 +10,8 @@ namespace GalraTec.Core.Data;
 /// Each method opens its own connection and disposes it on return; no connection is kept between
 /// calls.
 /// </summary>
-internal class DatabaseLogic
+internal partial class DatabaseLogic
 {
-    private readonly string _connectionString;
     
     internal void ImportDogmaAttributes_New(Dictionary<short, DogmaAttributeYaml_New> attributes)
     {

@@ -4,12 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO.Compression;
-using System.IO.Enumeration;
 using System.Linq;
 using System.Net.Http;
 using System.Text.Json.Nodes;
-using static GalraTec.Core.CoreEnums;
-using GalraTec.Core.ExportData;
 using GalraTec.Core.Subscription;
 
 namespace GalraTec.Core.Data

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlServerCe;
 using EsiSharp;
-using GalraTec.Core.Extensions;
 using GalraTec.Core.Models;
 using Version = System.Version;
 

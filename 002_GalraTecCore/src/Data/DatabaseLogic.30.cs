@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
-using GalraTec.Core.Common;
 using GalraTec.Core.Models;
 
 

@@ -1,5 +1,4 @@
 using GalraTec.Core.Models;
-using GalraTec.Core.Networking;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

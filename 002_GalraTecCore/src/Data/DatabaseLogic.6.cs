@@ -11,8 +11,7 @@ using System.Data.SqlTypes;
 using System.Linq;
 using WarehouseRecord = GalraTec.Core.Models.WarehouseRecord;
 
-internal class DatabaseLogic {
-	readonly string _connectionString;
+internal partial class DatabaseLogic {
 
 	internal void ImportNpcCharacters_New(Dictionary<int, NpcCharactersYaml_New> agents) {
 		var conn = new SqlCeConnection(_connectionString);

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Data.SqlServerCe;
-using GalraTec.Core.Models.AppSettings;
 using EsiSharp;
 using System.Data.Common;
 

@@ -4,7 +4,6 @@ using GalraTec.Core.Cache;
 
 using System.Drawing;
 
-using static GalraTec.Core.EveData;
 
 namespace GalraTec.Core.Models
 {

@@ -8,8 +8,6 @@ using YamlDotNet.Serialization.NamingConventions;
 using GalraTec.Core.Sde.YamlModels;
 using System.Data;
 using System.Text.Json.Serialization;
-using GalraTec.Core.Models.Universe;
-using GalraTec.Core.Stores;
 using GalraTec.Core.Models;
 using GalraTec.Core.Data;
 using EsiSharp;

@@ -1,7 +1,5 @@
 using GalraTec.Core.Models;
-using GalraTec.Core.Structures;
 using System.Numerics;
-using System.Runtime.Intrinsics.X86;
 
 namespace GalraTec.Core.Utils
 {

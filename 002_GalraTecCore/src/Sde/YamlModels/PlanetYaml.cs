@@ -1,4 +1,3 @@
-using GalraTec.Core.Sde.YamlConverters;
 
 namespace GalraTec.Core.Sde.YamlModels;
 
