@@ -94,7 +94,7 @@ namespace GalraTec.Core
                         bool hasCorp = false;
                         if (privateMap.TryGetValue(structureId, out var privateMarket))
                         {
-                            var pCharacter = userCharacters.Find(x => x.CharacterId == privateMarket.CharacterId);
+                            var pCharacter = userCharacters.Find(x => x.CharacterId == privateMarket.AuthCharacterId);
                             if (pCharacter != null)
                             {
                                 // The private market is read with its owning character's token

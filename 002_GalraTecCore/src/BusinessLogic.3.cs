@@ -783,7 +783,7 @@ namespace GalraTec.Core
                 {
                     // taskList is never cleared, so each batch await also re-awaits finished
                     // tasks. At most 20 started tasks are unfinished at any one time.
-                    taskList.Add(ProcessType(t));
+                    taskList.Add(DownloadTypeIdFromEsi(t));
 
                     count++;
                     overallCount++;

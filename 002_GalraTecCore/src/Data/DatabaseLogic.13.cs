@@ -262,7 +262,7 @@ namespace GalraTec.Core.Data
             }
         }
 
-        internal (double, long) GetCorpContractItemValueQuantity(int typeId, int corpId, bool buy, DateTime fromDate)
+        internal (double TotalValue, long Quantity) GetCorpContractItemValueQuantity(int typeId, int corpId, bool buy, DateTime fromDate)
         {
             using SqlCeConnection connection = new(_connectionString);
             try

@@ -29,7 +29,7 @@ namespace GalraTec.Core.Data
                 // commas. Every status whose numeric value is at most Ready counts as active, so
                 // this relies on the order of IndustryJobStatusEnum.
                 command.CommandText = "select J.BlueprintId from IndustryJobs J where J.OwnerId IN (" + ownersStr + ")  and J.Status<=@status";
-                command.Parameters.AddWithValue("@status", (byte)IndustryJobStatusEnum.Ready);
+                command.Parameters.AddWithValue("@status", (byte)IndustryJobStatus.Ready);
                 HashSet<long> typeIds = new HashSet<long>();
                 using (SqlCeDataReader reader = command.ExecuteReader())
                 {

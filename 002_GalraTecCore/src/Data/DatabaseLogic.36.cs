@@ -350,7 +350,7 @@ namespace GalraTec.Core.Data
             }
         }
 
-        internal (double, long) GetCorpTransactionsItemValueQuantity(int corporationId, int typeId, bool buy, DateTime fromDate)
+        internal (double TotalValue, long Quantity) GetCorpTransactionsItemValueQuantity(int corporationId, int typeId, bool buy, DateTime fromDate)
         {
             using (SqlCeConnection connection = new SqlCeConnection(_connectionString))
             {

@@ -460,6 +460,18 @@ internal partial class DatabaseLogic
             return null;
         }
 
+        private IngressHeadModel? BuildContractHead()
+        {
+            return null;
+        }
+
+        private IngressHeadModel? BuildJobHead()
+        {
+            return null;
+        }
+
+        internal IngressHeadModel? GetCurrent() => Current;
+
         internal IngressHeadModel? Current { get; private set; }
 
         /// <summary>

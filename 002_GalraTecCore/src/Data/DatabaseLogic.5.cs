@@ -40,7 +40,7 @@ internal partial class DatabaseLogic
 
             // The less-than filter relies on the numeric order of the status values, where every
             // status below Started means planned.
-            cmd.Parameters.AddWithValue("@status", (byte)TaskStatus.Started);
+            cmd.Parameters.AddWithValue("@status", (byte)Models.ProductionItemStatus.InProgress);
 
             var result = new Dictionary<int, long>();
             using (var reader = cmd.ExecuteReader())
@@ -70,7 +70,7 @@ internal partial class DatabaseLogic
             // still counts as incoming output even though its materials are no longer reserved
             // above. The parameter name is the same as in the first query, which is why the
             // collection is cleared first.
-            cmd.Parameters.AddWithValue("@status", (byte)TaskStatus.Produced);
+            cmd.Parameters.AddWithValue("@status", (byte)Models.ProductionItemStatus.Completed);
 
             using (var reader = cmd.ExecuteReader())
             {

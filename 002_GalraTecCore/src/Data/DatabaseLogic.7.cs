@@ -165,7 +165,7 @@ internal partial class DatabaseLogic
 
             // AutoFit is excluded only from the materials query. The blueprint and group 1304
             // queries do not filter by location flag.
-            var excludedLocationFlags = string.Join(",", (byte)LocationFlags.AutoFit);
+            var excludedLocationFlags = string.Join(",", (byte)EsiSharp.LocationFlag.AutoFit);
 
             cmd.CommandText =
                 "select A.TypeId, SUM(CAST(A.Quantity AS BIGINT)) from Assets A" +

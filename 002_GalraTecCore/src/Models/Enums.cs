@@ -270,6 +270,7 @@ public enum DogmaAttributesEnum : short
     NullSecModifier = 2357,
     SecurityModifier = 2358,
     ExpiryDate = 2422,
+    ExpiryDuration = ExpiryDate,
     EquipmentManufactureMaterialMultiplier = 2538,
     EquipmentManufactureTimeMultiplier = 2539,
     AmmoManufactureMaterialMultiplier = 2540,
@@ -582,7 +583,11 @@ enum LocationModelType : byte
     AssetSafety = 1,
     Station = 2,
     Structure = 3,
-    SolarSystem = 4
+    SolarSystem = 4,
+    /// <summary>
+    /// A location that could not be resolved; such a model is never stored.
+    /// </summary>
+    Other = 5
 }
 
 [Flags]
@@ -634,7 +639,11 @@ public enum IndustryActivityType : byte
     ResearchMaterialEfficiency = 4,
     Copying = 5,
     Invention = 8,
-    Reactions = 9
+    Reactions = 9,
+
+    Reaction = Reactions,
+    Research_ME = ResearchMaterialEfficiency,
+    Research_TE = ResearchTimeEfficiency
 }
 
 /// <summary>
@@ -967,7 +976,14 @@ public enum SyncFrequencyEnum : byte
     Weekly = 3,
     Monthly = 4,
     Once = 254,
-    Never = 255
+    Never = 255,
+
+    /// <summary>
+    /// The module follows another module's schedule.
+    /// </summary>
+    Duplicate = 5,
+    OneHour = Hourly,
+    Deactive = Never
 }
 
 public enum SyncGroup
@@ -1012,6 +1028,16 @@ public enum SyncGroup
     Structure = 33
 }
 
+/// <summary>
+/// LastUpdated sync groups of the watch lists: a private market's orders are recorded under the
+/// structure, an NPC market's under its region.
+/// </summary>
+public enum SyncRegionExtendedEnum
+{
+    WatchlistRegionsMarketsOrders = SyncGroup.RegionOrders,
+    WatchlistImportExport = SyncGroup.StructureOrders
+}
+
 public enum SyncModulesEnum : short
 {
     /// <summary>
@@ -1039,6 +1065,16 @@ public enum SyncModulesEnum : short
     General_PlayerOwnedMarket = 205,
     General_PublicContracts = 206,
     General_PublicRegionContracts = 207,
+    General_Credits = 208,
+    General_Account = 209,
+    General_Skills = 210,
+    General_Industry = 211,
+    General_Industry_ContractOnCall = 212,
+    General_Industry_ContractCourier = 213,
+    Markets_Overview = 214,
+    Markets_History = 215,
+    Markets_Patchnotes = 216,
+    Global_PlayerOwnedMarkets = 217,
     Characters = 300,
     Character = 301,
     Character_Info = 302,
@@ -1059,6 +1095,13 @@ public enum SyncModulesEnum : short
     Character_IndustryJobs = 317,
     Character_BlueprintLibrary = 318,
     Character_ResearchAgents = 319,
+    Character_Mail = 320,
+    Character_Notifications = 321,
+    Character_Fittings = 322,
+    Character_Location = 323,
+    Character_Ship = 324,
+    Character_WarInteligence = 325,
+    Character_Contacts = 326,
     Corporations = 400,
     Corporation = 401,
     Corporation_Info = 402,
@@ -1069,7 +1112,51 @@ public enum SyncModulesEnum : short
     Corporation_Contracts = 407,
     Corporation_MarketOrders = 408,
     Corporation_IndustryJobs = 409,
-    Corporation_BlueprintLibrary = 410
+    Corporation_BlueprintLibrary = 410,
+
+    // The same modules under the names of the sync settings
+    DataNpcItemTypes = System_ItemTypes,
+    EsiAdjustedPrices = System_AdjustedPrices,
+    EsiCostIndices = System_SystemCostIndex,
+    EsiNpcStations = System_NPC_Facilities,
+    EsiUniverseStructures = System_PublicStructures,
+    EsiNpcLpSeller = System_LP_Stores,
+    EsiRegionalMarket = General_RegionalMarkets,
+    General_NpcMarketInRegion = General_RegionalMarket,
+    EsiPublicMarketHistory = General_AutoPublicMarkets,
+    EsiPrivateMarketHistory = General_PrivateMarkets,
+    EsiNpcItemContracts = General_PublicContracts,
+    Character_Account = Character,
+    Character_Orders = Character_MarketOrders,
+    EsiCharacterInfo = Character_Info,
+    EsiCharacterCorporationsEmploymentHistory = Character_EmploymentHistory,
+    EsiCharacterCorporationsMemberRoles = Character_CorpRoles,
+    EsiCharacterAttributes = Character_CharAttributes,
+    EsiCharacterSkills = Character_Skills,
+    EsiCharacterSkillQueue = Character_SkillQueue,
+    EsiCharacterStandings = Character_Standings,
+    EsiCharacterAssets = Character_Assets,
+    EsiCharacterLoyaltyPoints = Character_LoyaltyPoints,
+    EsiCharacterWalletBalance = Character_WalletBalance,
+    EsiCharacterWalletJournal = Character_WalletJournal,
+    EsiCharacterMarketTransactions = Character_MarketTransactions,
+    EsiCharacterContracts = Character_Contracts,
+    EsiCharacterMarketOrders = Character_MarketOrders,
+    EsiCharacterMiningLedger = Character_MiningLedger,
+    EsiCharacterIndustryJobs = Character_IndustryJobs,
+    EsiCharacterBlueprintLibrary = Character_BlueprintLibrary,
+    EsiCharacterResearchAgents = Character_ResearchAgents,
+    Corporation_Account = Corporation,
+    Corporation_Sheet = Corporation_Info,
+    EsiCorporationInfo = Corporation_Info,
+    EsiCorporationAssets = Corporation_Assets,
+    EsiCorporationWalletsBalance = Corporation_WalletBalance,
+    EsiCorporationWalletsJournal = Corporation_WalletJournal,
+    EsiCorporationMarketTransactions = Corporation_MarketTransactions,
+    EsiCorporationContracts = Corporation_Contracts,
+    EsiCorporationMarketOrders = Corporation_MarketOrders,
+    EsiCorporationIndustryJobs = Corporation_IndustryJobs,
+    EsiCorporationBlueprintLibrary = Corporation_BlueprintLibrary
 }
 
 public enum SyncTasks

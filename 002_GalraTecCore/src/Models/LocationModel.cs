@@ -10,7 +10,7 @@ namespace GalraTec.Core.Models
         {
         }
 
-        public LocationModel(long locationId, string name, LocationModelType locationType, int systemId)
+        public LocationModel(long locationId, string name, LocationModelType locationType, int systemId = 0)
         {
             LocationId = locationId;
             Name = name;

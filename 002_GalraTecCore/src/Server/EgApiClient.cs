@@ -82,9 +82,9 @@ public class ApiException : Exception
         var uri = response.RequestMessage?.RequestUri;
         switch (statusCode)
         {
-            case HttpStatusCode.Locked:
+            case (HttpStatusCode)423: // Locked
                 return new AccountSuspendedException(await ParseErrorAsync(response).ConfigureAwait(false), statusCode, host, uri);
-            case HttpStatusCode.FailedDependency:
+            case (HttpStatusCode)424: // FailedDependency
                 return new PendingMigrationException(await ParseErrorAsync(response).ConfigureAwait(false), statusCode, host, uri);
             case HttpStatusCode.Unauthorized:
                 return new UnathorizedException(await ParseErrorAsync(response).ConfigureAwait(false), statusCode, host, uri);
@@ -108,7 +108,7 @@ public class ApiException : Exception
         ApiError error = null;
         if (response.Content.Headers.ContentType?.MediaType == "application/json")
         {
-            await using var stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
+            using var stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
             try
             {
                 error = await JsonSerializer.DeserializeAsync<ApiError>(stream).ConfigureAwait(false);
