@@ -9,6 +9,9 @@ namespace System.Data.SqlServerCe;
 public sealed class SqlCeCommand : DbCommand
 {
     private string _text = string.Empty;
+    private string _preparedText;     // the CommandText that _preparedSql and _preparedTypes were made from
+    private string _preparedSql;
+    private Type[] _preparedTypes;
 
     public SqlCeCommand()
     {
@@ -125,7 +128,7 @@ public sealed class SqlCeCommand : DbCommand
             else
             {
                 var cmd = Inner(conn);
-                reader.OpenQuery(cmd, CeValues.SelectTypes(CommandText, conn.Schema.Table));
+                reader.OpenQuery(cmd, _preparedTypes ??= CeValues.SelectTypes(CommandText, conn.Schema.Table));
             }
         }
         catch (SqliteException e)
@@ -145,7 +148,14 @@ public sealed class SqlCeCommand : DbCommand
     /// <summary>The SQLite command for the SQL text, with the parameters the text names.</summary>
     private SqliteCommand Inner(SqlCeConnection conn)
     {
-        string sql = CeSql.Rewrite(conn, CommandText);
+        if (_preparedText != CommandText)
+        {
+            _preparedSql = CeSql.Rewrite(conn, CommandText);
+            _preparedTypes = null;
+            // the INFORMATION_SCHEMA index lists are taken when rewritten, so those are rewritten each time
+            _preparedText = CommandText.IndexOf("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) < 0 ? CommandText : null;
+        }
+        string sql = _preparedSql;
         var cmd = new SqliteCommand(sql, conn.Inner);
         foreach (var name in CeSql.ParameterNames(sql))
         {
