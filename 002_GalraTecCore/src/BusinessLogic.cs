@@ -87,10 +87,10 @@ namespace GalraTec.Core
             _dataFolder = dataFolder;
             // The data folder must end with a path separator: "C:\Data\" gives
             // "C:\Data\Media\Types\", while "C:\Data" would give "C:\DataMedia\Types\".
-            IconTypesPath = _dataFolder + @"Media\Types\";
-            PortraitDirectory = _dataFolder + @"Media\Portraits\";
-            CorpLogoDirectory = _dataFolder + @"Media\Corps\";
-            TypeIconDirectory = _dataFolder + @"Media\Types\";
+            IconTypesPath = _dataFolder + @"Media/Types/";
+            PortraitDirectory = _dataFolder + @"Media/Portraits/";
+            CorpLogoDirectory = _dataFolder + @"Media/Corps/";
+            TypeIconDirectory = _dataFolder + @"Media/Types/";
 
             _tokenCache = new TokenCache();
             var dbFile = dataFolder + CoreState.Get.DbFile;

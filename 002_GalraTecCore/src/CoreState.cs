@@ -23,8 +23,7 @@ namespace GalraTec.Core
         private FeatureSet _featureSet = FeatureSet.None;
         private LicenseTypes _licenseType;
         private GalraTecEditions _edition;
-        internal const string ListPackagesUrl = "https://www.googleapis.com/drive/v3/files?q=name " +
-            "contains 'StationTrades' and 'YOUR_DRIVE_FOLDER_ID'%20in%20parents&key=YOUR_GOOGLE_API_KEY";
+        internal static string ListPackagesUrl => CoreEndpoints.StationTradesListUrl;
         private static readonly string[] NewLineSeparators = ["\r\n", "\n", "\r"];
         private int _tradesImported;
 
@@ -322,7 +321,7 @@ namespace GalraTec.Core
         /// </summary>
         private static DateTime GetInstallDateUtc(CoreState coreState)
         {
-            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\" + coreState.UniqueName;
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"/" + coreState.UniqueName;
             string dbFilePath = coreState.DataFolder + coreState.DbFile;
             DateTime dbFileCreated = File.Exists(dbFilePath) ? File.GetCreationTimeUtc(dbFilePath) : DateTime.UtcNow;
             DateTime folderCreated = Directory.GetCreationTimeUtc(appDataFolder);
@@ -378,7 +377,7 @@ namespace GalraTec.Core
                     });
 
                     int downloaded = 0;
-                    string packagesFolder = DataFolder + @"import\";
+                    string packagesFolder = DataFolder + @"import/";
 
                     if (!Directory.Exists(packagesFolder))
                     {
@@ -425,7 +424,7 @@ namespace GalraTec.Core
                             try
                             {
                                 using FileStream fs = new(downFile, System.IO.FileMode.Create, FileAccess.Write, FileShare.None);
-                                string url = $"https://www.googleapis.com/drive/v3/files/{file.Id}?alt=media&key=YOUR_GOOGLE_API_KEY";
+                                string url = string.Format(CoreEndpoints.StationTradesDownloadUrl, file.Id);
                                 using HttpResponseMessage response = await httpClient.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false);
 
                                 using Stream down = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);

@@ -162,6 +162,30 @@ namespace GalraTec.Core.Data
 				cmd.CommandText = "DROP TABLE IndustryFavorites";
 				cmd.ExecuteNonQuery();
 			}
+
+			// The old product lists are still read and written (blacklist, favourites); each start
+			// moves their rows to TaggedTypes above, then they are made again empty, in the order
+			// of GalraTecDB's ordinals.
+			cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'IndustryProducts'";
+			if ((int)cmd.ExecuteScalar() != 1)
+			{
+				cmd.CommandText = "CREATE TABLE IndustryProducts (ProductId INT NOT NULL,Favorite BIT NOT NULL,Blacklisted BIT NOT NULL,Whitelisted BIT NOT NULL,CONSTRAINT PK_IndustryProducts PRIMARY KEY (ProductId))";
+				cmd.ExecuteNonQuery();
+			}
+
+			cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'IndustryBlacklist'";
+			if ((int)cmd.ExecuteScalar() != 1)
+			{
+				cmd.CommandText = "CREATE TABLE IndustryBlacklist (ProductId INT NOT NULL,CONSTRAINT PK_IndustryBlacklist PRIMARY KEY (ProductId))";
+				cmd.ExecuteNonQuery();
+			}
+
+			cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'IndustryFavorites'";
+			if ((int)cmd.ExecuteScalar() != 1)
+			{
+				cmd.CommandText = "CREATE TABLE IndustryFavorites (CharacterId INT NOT NULL,TypeId INT NOT NULL,CONSTRAINT PK_IndustryFavorites PRIMARY KEY (CharacterId, TypeId))";
+				cmd.ExecuteNonQuery();
+			}
 			cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'IndustryActivities'";
             if ((int)cmd.ExecuteScalar() != 1)
             {

@@ -356,6 +356,24 @@ namespace GalraTec.Core.Data
                     "CONSTRAINT PK_MarketPrices PRIMARY KEY (TypeId))";
                 cmd.ExecuteNonQuery();
             }
+
+            // Daily history rows for a region and type, in the order of GalraTecDB.MarketStatistics.
+            cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'MarketStatistics'";
+            if ((int)cmd.ExecuteScalar() != 1)
+            {
+                cmd.CommandText =
+                    "CREATE TABLE MarketStatistics " +
+                    "(RegionId INT NOT NULL," +
+                    "TypeId INT NOT NULL," +
+                    "Date DATETIME NOT NULL," +
+                    "Average FLOAT NOT NULL," +
+                    "Highest FLOAT NOT NULL," +
+                    "Lowest FLOAT NOT NULL," +
+                    "OrderCount BIGINT NOT NULL," +
+                    "Volume BIGINT NOT NULL," +
+                    "CONSTRAINT PK_MarketStatistics PRIMARY KEY (RegionId, TypeId, Date))";
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

@@ -460,6 +460,15 @@ namespace GalraTec.Core.Data
         {
             // Create Stars table if it doesn't exists
             var cmd = conn.CreateCommand();
+
+            // Names of unique items loaded by SdeLoader.LoadNames, in the order of GalraTecDB.UniqueNames.
+            cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'UniqueNames'";
+            if ((int)cmd.ExecuteScalar() != 1)
+            {
+                cmd.CommandText = "CREATE TABLE UniqueNames (ItemId INT NOT NULL,GroupId INT NOT NULL,Name NVARCHAR(200) NOT NULL,CONSTRAINT PK_UniqueNames PRIMARY KEY (ItemId))";
+                cmd.ExecuteNonQuery();
+            }
+
             cmd.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'Stars'";
 
             if ((int)cmd.ExecuteScalar() != 1)

@@ -848,7 +848,7 @@ namespace GalraTec.Core.Server
         // Methods help determine when the app and the database first get created. This is to help calulate the Trial subscription account transaction
         internal static DateTime GetDeploymentCreationDate()
         {
-            var commonPath = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)}\\{CoreState.Get.UniqueName}";
+            var commonPath = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)}/{CoreState.Get.UniqueName}";
             var dbPath = $"{CoreState.Get.DataFolder}{CoreState.Get.DbFile}";
 
             var dbFileDate = DateTime.UtcNow;

@@ -13,7 +13,7 @@ namespace GalraTec.Core.Server;
 /// </summary>
 internal class EgApiClient
 {
-    private const string ServerEndpoint = "https://app.gamecompanion.example";
+    private static string ServerEndpoint => CoreEndpoints.AccountServerUrl;
     private readonly HttpClient _http;
     private readonly Logger _logger;
     internal EgApiClient(Logger logger = null) :
