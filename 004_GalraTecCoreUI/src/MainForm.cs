@@ -6,7 +6,6 @@ using GalraTec.Core.UI.Properties;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using WeifenLuo.WinFormsUI.Docking;
-using static GalraTec.Core.ViewModels.MainFormViewModel;
 
 namespace GalraTec.Core.UI;
 
@@ -130,6 +129,24 @@ internal partial class MainForm : Form
     private void MainForm_Load(object sender, EventArgs e)
     {
         Bind();
+    }
+
+    /// <summary>
+    /// Binds the presenter's view model to the form; SetPresenter must have run before Load.
+    /// </summary>
+    private void Bind()
+    {
+        var vm = _presenter.ViewModel;
+        this.Bind(nameof(Text), vm, nameof(vm.Title));
+        this.Bind(nameof(StatusText), vm, nameof(vm.StatusText));
+        this.Bind(nameof(FreshDatabase), vm, nameof(vm.FreshDatabase));
+        this.Bind(nameof(LicenseText), vm, nameof(vm.LicenseText));
+        this.Bind(nameof(EsiSyncDate), vm, nameof(vm.EsiSyncDate));
+        this.Bind(nameof(SyncProfiles), vm, nameof(vm.SyncProfiles));
+        this.Bind(nameof(EsiSyncProgressEnabled), vm, nameof(vm.EsiSyncProgressEnabled));
+        this.Bind(nameof(UpdateInfo), vm, nameof(vm.UpdateInfo));
+        updateAllProgressBar.ProgressBar.Bind(nameof(ProgressBar.Value), vm, nameof(vm.EsiSyncProgressValue));
+        appUpdateUserControl.Bind(nameof(Visible), vm, nameof(vm.ShowAlertPanel));
     }
 
     private void MainForm_Shown(object sender, EventArgs e)

@@ -25,6 +25,29 @@ namespace GalraTec.Core.UI.Navigation
 		PlanetaryIndustry,
 		Messages,
 		LpStoreBrowser,
-		Trading
+		Trading,
+		INDUSTRY_DISABLED,
+		TRADER_DISABLED,
+
+		/// <summary>
+		/// The names GalraTecApp and the setup wizard use, each standing for the workspace of the
+		/// same meaning above.
+		/// </summary>
+		CHARACTER = Characters,
+		CharacterSheet = Characters,
+		SKILLS = Skills,
+		ASSETS = Assets,
+		MARKET = PublicMarket,
+		MARKETORDERS = MarketOrders,
+		WALLET = Wallet,
+		PUBLICCONTRACTS = PublicContracts,
+		CONTRACTS = Contracts,
+		INDUSTRY = Industry,
+		ACCOUNTING = Accounting,
+		UTILITIES = Utilities,
+		FLEET = Fleet,
+		SETTINGS = Settings,
+		LPSTOREBROWSER = LpStoreBrowser,
+		TRADER = Trading
 	}
 }

@@ -220,7 +220,7 @@ namespace GalraTec.Core.UI.UserManager
 							? "The character '" + uc.Name + "' is associated with another GalraTec account."
 							: "Something went wrong.\nPlease report the error to the system administrator.";
 						AppState.Get.App.ShowMessagebox("Add Character", msg,
-							Controls.GalraTecMessageBox.IconType.Information, DialogResult.OK);
+							GalraTecMessageBox.IconType.Information, DialogResult.OK);
 						return false;
 					}
 					catch (Exception ex)
@@ -228,7 +228,7 @@ namespace GalraTec.Core.UI.UserManager
 						logger?.Warning("Failed to add character to GalraTec account", ex, new {uc.Name, uc.CharacterId, uc.CharacterOwnerHash}, nameof(AddCharacter));
 						business.PurgeUserCharacter(uc);
 						AppState.Get.App.ShowMessagebox("Add Character",
-							"Account Service unavailable. Please try again later...", Controls.GalraTecMessageBox.IconType.Information, DialogResult.OK);
+							"Account Service unavailable. Please try again later...", GalraTecMessageBox.IconType.Information, DialogResult.OK);
 						return false;
 					}
 					
@@ -284,7 +284,7 @@ namespace GalraTec.Core.UI.UserManager
 						? $"The character is associated with another account."
 						: "Something went wrong.\nPlease report the error to the system administrator.";
 					AppState.Get.App.ShowMessagebox("Remove Character", msg,
-						Controls.GalraTecMessageBox.IconType.Information, DialogResult.OK);
+						GalraTecMessageBox.IconType.Information, DialogResult.OK);
 					return;
 				}
 				catch (Exception ex)
@@ -292,7 +292,7 @@ namespace GalraTec.Core.UI.UserManager
 					AppState.Get.Logger?.Warning("Failed to delete character from GalraTec account", ex, new {uc.Name, uc.CharacterId, uc.CharacterOwnerHash}, nameof(RemoveCharacter));
 					AppState.Get.App.ShowMessagebox("Remove Character",
 						"Account Servcie unavailable. Please try again later...",
-						Controls.GalraTecMessageBox.IconType.Information, DialogResult.OK);
+						GalraTecMessageBox.IconType.Information, DialogResult.OK);
 					return;
 				}
 			}

@@ -99,7 +99,7 @@ namespace GalraTec.Core.UI.Utils
             return result == 0;
         }
 
-        public static void SetDarkModeExplorer(IntPtr hWnd)
+        public static void SetDarkModeExplorer(this IntPtr hWnd)
         {
             SetWindowTheme(hWnd, "DarkMode_Explorer", null);
         }

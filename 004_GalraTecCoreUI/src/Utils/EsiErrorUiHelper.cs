@@ -230,3 +230,14 @@ internal static class EsiErrorUiHelper
 
 
 }
+
+/// <summary>
+/// The extension form of EsiErrorUiHelper.RetryMessageBox: this.RetryMessageBox(ex).
+/// </summary>
+internal static class EsiErrorUiExtensions
+{
+    public static DialogResult RetryMessageBox(this IWin32Window owner, Exception exception)
+    {
+        return EsiErrorUiHelper.RetryMessageBox(owner, exception);
+    }
+}

@@ -2,7 +2,6 @@ namespace GalraTec.Core.UI.Utils
 {
     using System.Collections.Generic;
 
-    using GalraTec.Core.EntityModels;
     using GalraTec.Core.Models;
     using GalraTec.Core.Utils;
 

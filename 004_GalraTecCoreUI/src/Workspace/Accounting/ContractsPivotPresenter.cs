@@ -1,9 +1,7 @@
-using GalraTec.Core.UI.Models;
 using GalraTec.Core.UI.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using GalraTec.Core.UI.Extensions;
 using GalraTec.Core.UI.Workspace.Shared;
 
 namespace GalraTec.Core.UI.Workspace.Accounting

@@ -1,6 +1,5 @@
 using EsiSharp;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Controls;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
 using System;

@@ -1,4 +1,3 @@
-using GalraTec.Core.UI.Controls;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

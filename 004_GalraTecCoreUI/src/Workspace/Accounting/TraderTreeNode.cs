@@ -1,5 +1,4 @@
 using GalraTec.Core.Cache;
-using GalraTec.Core.UI.Controls;
 using System.Collections.Generic;
 using System.Drawing;
 

@@ -1,5 +1,4 @@
 using GalraTec.Core.Models;
-using GalraTec.Core.Services;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Assets;
 using GalraTec.Core.UI.Workspace.Shared;

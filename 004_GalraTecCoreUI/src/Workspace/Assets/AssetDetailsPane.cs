@@ -3,7 +3,6 @@ namespace GalraTec.Core.UI.Workspace.Assets;
 using BrightIdeasSoftware;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
-using GalraTec.Core.UI.Controls;
 using GalraTec.Core.UI.Utils;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using EsiSharp;
 using GalraTec.Core.Config;
 using GalraTec.Core.Models;
-using GalraTec.Core.Tools;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.UI.Workspace.Trader;
 using System.Drawing;

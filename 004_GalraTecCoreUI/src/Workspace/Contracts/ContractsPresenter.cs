@@ -1,9 +1,7 @@
 using EsiSharp;
-using GalraTec.Core.Cache.Sql.SqlTable;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
-using GalraTec.Core.Utilities;
 using GalraTec.Core.UI.Properties;
 namespace GalraTec.Core.UI.Workspace.Contracts;
 

@@ -1,5 +1,4 @@
 #nullable disable warnings
-using GalraTec.Core.UI.Widgets.ObjectListView;
 using System;
 using System.Collections.Generic;
 

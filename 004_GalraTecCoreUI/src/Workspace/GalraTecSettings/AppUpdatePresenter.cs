@@ -1,4 +1,3 @@
-using GalraTec.Controls.MessageBox;
 using GalraTec.Core.Models;
 using GalraTec.Core.Subscription;
 

@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using GalraTec.Core.AppSettings;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Properties;
 using GalraTec.Core.UI.Style;

@@ -1,11 +1,8 @@
 using EsiSharp;
 using GalraTec.Controls;
 using GalraTec.Core.Cache;
-using GalraTec.Core.Client.Services;
 using GalraTec.Core.Config;
 using GalraTec.Core.Models;
-using GalraTec.Core.Repo;
-using GalraTec.Core.UI.Workspace.GalraTecDockContent.MarketModules.MarketOrders;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Utils;
 

@@ -1,11 +1,8 @@
 using GalraTec.Core.Claims;
 using GalraTec.Core.Models;
-using GalraTec.Core.Net;
 using GalraTec.Core.Server;
 using GalraTec.Core.Sde;
-using GalraTec.Core.UI.Dockstate;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.Services;
 using GalraTec.Core.UI.UserManager;
 using GalraTec.Core.Utils;
 using EsiSharp;

@@ -1,4 +1,3 @@
-using GalraTec.Core.UI.Services;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

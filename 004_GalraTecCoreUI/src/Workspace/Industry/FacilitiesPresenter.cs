@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
-using GalraTec.Model;
 using WinFormsApp = System.Windows.Forms.Application;
 
 namespace GalraTec.Core.UI.Workspace.Industry;

@@ -1,8 +1,6 @@
 using BrightIdeasSoftware;
 using GalraTec.Controls;
-using GalraTec.Core.Files;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Config;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Industry.Calc;

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using GalraTec.Core.Cache;
 using GalraTec.Core.Models;
-using GalraTec.Core.PulseData;
 
 namespace GalraTec.Core.UI.Workspace.Industry
 {

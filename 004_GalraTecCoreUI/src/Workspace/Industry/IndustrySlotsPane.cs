@@ -2,10 +2,8 @@ using System.Collections;
 using System.ComponentModel;
 using BrightIdeasSoftware;
 using EsiSharp;
-using GalraTec.Core.UI.Events;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Windows;
 using GalraTec.Core.UI.Workspace.MarketOrders;
 using WeifenLuo.WinFormsUI.Docking;
 

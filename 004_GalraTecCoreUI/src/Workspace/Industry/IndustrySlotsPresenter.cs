@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using EsiSharp;
 using GalraTec.Core.Config;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Extensions;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
 using List = System.Collections.Generic.List<GalraTec.Core.UI.Workspace.Industry.SlotTreeNode>;

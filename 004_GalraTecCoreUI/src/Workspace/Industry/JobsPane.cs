@@ -1,11 +1,9 @@
 using BrightIdeasSoftware;
-using Core.UI.Repositories;
 using EsiSharp;
 using GalraTec.Core;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Presenters.UI.Workspace.Industry;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;

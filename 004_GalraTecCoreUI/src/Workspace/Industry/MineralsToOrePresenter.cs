@@ -7,14 +7,13 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using EsiSharp.RoutesApi;
+using static EsiSharp.RoutesApi;
 using GalraTec.Core.Cache;
 using GalraTec.Core.Config;
 using GalraTec.Core.Data;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
-using GalraTec.Core.UI.Workspace.UILib;
 using GalraTec.Core.Utils;
 
 namespace GalraTec.Core.UI.Workspace.Industry

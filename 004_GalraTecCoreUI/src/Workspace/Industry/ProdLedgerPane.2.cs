@@ -1,14 +1,10 @@
 using BrightIdeasSoftware;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.MapData;
-using GalraTec.Core.UI.Presenters.Workspace.Industry;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Industry.Calc;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Utils;
-using GalraTec.ObjectListView2022NET.Data;
-using GalraTec.PersistGrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

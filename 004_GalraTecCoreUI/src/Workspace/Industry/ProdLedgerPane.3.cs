@@ -4,7 +4,6 @@ using EsiSharp;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Workspace.Core;
 using GalraTec.Core.UI.Workspace.Market;
 using GalraTec.Core.Utils;
 using System;
@@ -605,14 +604,6 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 ledgerTreeView.UpdateObjects(_rootNodes);
                 _presenter.UpdateShoppingListAndWarehouse().FireAndForget();
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-
-            base.Dispose(disposing);
         }
     }
 }

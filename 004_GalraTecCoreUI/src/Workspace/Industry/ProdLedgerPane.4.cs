@@ -1,11 +1,5 @@
 using GalraTec.Core;
-using GalraTec.Core.UI.Enums;
-using GalraTec.Core.UI.Events;
-using GalraTec.Core.UI.Panels;
 using GalraTec.Core.UI.Style;
-using GalraTec.Core.UI.Trit;
-using GalraTec.CustomControls.Controls;
-using GalraTec.Data;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System.Drawing;

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using EsiSharp;
-using EsiSharp.Builders;
 using GalraTec.Core.Models;
-using GalraTec.Core.Models.Building;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Shared;
 using WeifenLuo.WinFormsUI.Docking;

@@ -2,11 +2,8 @@ using System.ComponentModel;
 using BrightIdeasSoftware;
 using WeifenLuo.WinFormsUI.Docking;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.CreateProject;
-using GalraTec.Core.UI.Orders;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Workspace.ManufactureOrders;
 
 namespace GalraTec.Core.UI.Workspace.MarketOrders;
 

@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using GalraTec.Core.Common;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;

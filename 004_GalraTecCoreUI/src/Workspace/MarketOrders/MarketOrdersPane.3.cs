@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Workspace.MainChar;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core;
 using WeifenLuo.WinFormsUI.Docking;

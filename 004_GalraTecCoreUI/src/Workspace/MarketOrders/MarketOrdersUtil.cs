@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using BrightIdeasSoftware;
 using EsiSharp;
 using GalraTec.Core.Models;
-using GalraTec.Core.Services;
 
 namespace GalraTec.Core.UI.Workspace.MarketOrders;
 

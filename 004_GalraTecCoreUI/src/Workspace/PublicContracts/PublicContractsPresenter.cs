@@ -1,8 +1,6 @@
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.Utils.Threading;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Models;
-using GalraTec.Core.Models.JsonRequests;
 using GalraTec.Core.Utils;
 
 // ReSharper disable once CheckNamespace

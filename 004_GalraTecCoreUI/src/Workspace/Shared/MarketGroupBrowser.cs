@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using EsiSharp.EveAPI.Interface;
 using GalraTec.Controls;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;

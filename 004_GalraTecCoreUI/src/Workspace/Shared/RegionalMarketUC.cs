@@ -2,7 +2,6 @@ using BrightIdeasSoftware;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Workspace.MarketOrders;
-using GalraTec.Core.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

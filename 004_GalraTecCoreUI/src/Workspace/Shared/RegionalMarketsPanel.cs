@@ -1,4 +1,3 @@
-using EsiSharp.EveAPI.Interface;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using System;

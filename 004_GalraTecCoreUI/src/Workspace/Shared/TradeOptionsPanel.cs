@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
-using GalraTec.Core.UI.Workspace.Stations;
 
 namespace GalraTec.Core.UI.Workspace.Shared
 {

@@ -4,8 +4,6 @@ using BrightIdeasSoftware;
 
 using EsiSharp;
 
-using GalraTec.Core.Kernel;
-using GalraTec.Core.Kernel.Services;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;

@@ -1,8 +1,4 @@
 using GalraTec.Controls;
-using GalraTec.Core.Data.DataType;
-using GalraTec.Core.Helpers;
-using GalraTec.Core.UI.Utils.EF;
-using GalraTec.Core.UI.Utils.EF.Stores;
 
 namespace GalraTec.Core.UI.Workspace.Trader
 {

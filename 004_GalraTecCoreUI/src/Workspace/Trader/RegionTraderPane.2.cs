@@ -528,8 +528,6 @@ namespace GalraTec.Core.UI.Workspace.Trader
 
       #endregion Save Open Nodes
 
-      private RegionTraderTreeNode selectedItem = null;
-
       private async void OpportunitiesTreeView_SelectionChanged(object sender, EventArgs e)
       {
          //if nothing changed, then return

@@ -1,9 +1,6 @@
 using BrightIdeasSoftware;
 using EsiSharp;
 using GalraTec.Controls;
-using GalraTec.Core.EveOnlineData.SQLiteCache;
-using GalraTec.Core.SqLite;
-using GalraTec.Core.UI.Extensions;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Shared;

@@ -1,10 +1,6 @@
 using BrightIdeasSoftware;
-using EsiSharp.Responses;
 using GalraTec.Controls;
 using GalraTec.Core.UI.Properties;
-using GalraTec.Core.UI.Support.NumberFormatter;
-using Gallera.Farm;
-using Gallera.TimeDate;
 using System.Collections.Concurrent;
 using System.Drawing;
 using System.Drawing.Text;

@@ -7,24 +7,6 @@ public partial class RegionTraderPane : WeifenLuo.WinFormsUI.Docking.DockContent
     /// </summary>
     private System.ComponentModel.IContainer components = null;
 
-    /// <summary> 
-    /// Clean up any resources being used.
-    /// </summary>
-    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && (components != null))
-        {
-            components.Dispose();
-        }
-
-        _itemPreviewControl?.Dispose();
-        _adjustmentTimer?.Dispose();
-        _adjustmentPricer?.Dispose();
-
-        base.Dispose(disposing);
-    }
-
     #region Component Designer generated code
 
     private void InitializeComponent()

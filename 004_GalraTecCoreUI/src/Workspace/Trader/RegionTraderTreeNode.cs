@@ -1,10 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using GalraTec.Core.Data.DataType;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Utils.EF;
-using GalraTec.Core.UI.Utils.EF.Helpers.Store;
-using GalraTec.Core.UI.Utils.EF.Stores;
 
 namespace GalraTec.Core.UI.Workspace.Trader
 {

@@ -1,12 +1,9 @@
-using GalraTec.Core.UI.Helpers;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Workspace.UniverseBrowser.UserControls;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using GalraTec.Data;
 
 namespace GalraTec.Core.UI.Workspace.UniverseBrowser
 {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using GalraTec.Data;
 
 namespace GalraTec.Core.UI.Workspace.UniverseBrowser
 {

@@ -3,9 +3,6 @@ using System.Data.Common;
 using System.Data.SqlTypes;
 using System.Drawing;
 using System.Windows.Forms;
-using GalraTec.Core.Db;
-using GalraTec.Data;
-using GalraTec.Core.Model;
 using System.Threading.Tasks;
 
 namespace GalraTec.Core.UI.Workspace.UniverseBrowser

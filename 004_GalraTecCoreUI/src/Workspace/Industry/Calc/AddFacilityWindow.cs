@@ -1,15 +1,12 @@
 #nullable disable warnings
 using System.Diagnostics;
-using GalraTec.Core.Logging;
 using GalraTec.Core.Utils;
-using GalraTec.Core.UI.Workspace.Fleet;using GalraTec.Core.UI.Widgets;
+using GalraTec.Core.UI.Workspace.Fleet;
 using GalraTec.Core.UI.Workspace.Shared;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GalraTec.Core.Extensions;
 using GalraTec.Core.Models;
-using GalraTec.Core.EveConstants;
 using GalraTec.Core.UI.Properties;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc

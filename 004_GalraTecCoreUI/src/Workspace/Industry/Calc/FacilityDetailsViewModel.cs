@@ -1,11 +1,6 @@
 #nullable disable warnings
-using GalraTec.Core.Extensions;
-using GalraTec.Core.Logging;
-using GalraTec.Core.UI.Common;
 using GalraTec.Core.UI.Properties;
-using GalraTec.Core.UI.Widgets;
 using GalraTec.Core.UI.Workspace.Industry.Calc;
-using GalraTec.Core.UI.Workspace.Industry.Profiles;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Utils;
 using System;
@@ -14,8 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ConvertExtensions = GalraTec.Core.Utils.ConvertExtensions;
 using GalraTec.Core.Models;
-using GalraTec.Core.EveConstants;
-using GalraTec.Core.CoreServices;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc
 {

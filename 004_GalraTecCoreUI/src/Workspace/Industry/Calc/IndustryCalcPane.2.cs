@@ -9,14 +9,9 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
     using System.Windows.Forms;
     using GalraTec.Controls;
     using GalraTec.Core.Models;
-    using GalraTec.Core.UI.Application;
-    using GalraTec.Core.UI.Dialogs;
-    using GalraTec.Core.UI.Sde;
     using GalraTec.Core.UI.Style;
     using GalraTec.Core.UI.Utils;
     using System.Collections.Generic;
-    using GalraTec.Core.UI.Dialogs.Settings;
-    using GalraTec.Core.UI.Dialogs.Printing;
     using System.Threading.Tasks;
     using GalraTec.Core.UI.Workspace.Shared;
     using WeifenLuo.WinFormsUI.Docking;

@@ -1,10 +1,7 @@
 using BrightIdeasSoftware;
 using EsiSharp;
-using EsiSharp.Esi.Universe;
 using GalraTec.Controls;
-using GalraTec.Core.EveData;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Workspace.Infrastructure;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.Utils;

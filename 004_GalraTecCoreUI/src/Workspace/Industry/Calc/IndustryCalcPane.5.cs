@@ -1,11 +1,8 @@
 using BrightIdeasSoftware;
 using GalraTec.Controls;
 using GalraTec.Core.Data;
-using GalraTec.Core.Services;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.Utils;
-using GalraTec.Interfaces;
-using GalraTec.Localization;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.WinForms;
 using GalraTec.Core;
-using GalraTec.Controls.Windows.DataBase.Search;
-using GalraTec.Controls.Windows.Industry.Materials;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc
 {

@@ -1,8 +1,6 @@
 using BrightIdeasSoftware;
 using GalraTec.Controls;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Forms;
-using GalraTec.Core.UI.Interfaces;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Shared;
 using WeifenLuo.WinFormsUI.Docking;

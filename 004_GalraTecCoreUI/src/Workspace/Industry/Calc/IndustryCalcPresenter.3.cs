@@ -1,13 +1,8 @@
 using WeifenLuo.WinFormsUI.Docking;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.Models.DataImportModels;
-using Events = GalraTec.Core.Models.Events;
-using GalraTec.Controls.Common;
 using System.Collections.Concurrent;
 using System.IO.Compression;
-using GalraTec.Core.UI.Workspace.Industry.ShoppingList;
-using GalraTec.Core.UI.CustomDialogues;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc;
 

@@ -2,11 +2,8 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 {
     using System;
     using System.Collections.Generic;
-    using Diagnostics;
     using Models;
     using Navigation;
-    using Service;
-    using Log = GalraTec.Core.Log;
 
     internal partial class IndustryCalcPresenter : PresenterBase
     {

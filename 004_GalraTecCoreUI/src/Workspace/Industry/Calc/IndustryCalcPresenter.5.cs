@@ -1,8 +1,5 @@
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.Workspace.Inventory;
-using GalraTec.Core.UI.Workspace.Item;
-using GalraTec.Core.UI.Workspace.Planetary;
 using System.Diagnostics;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.Views.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

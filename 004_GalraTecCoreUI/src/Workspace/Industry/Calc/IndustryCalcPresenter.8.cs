@@ -1,7 +1,5 @@
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.Workspace.Smartbook;
-using GalraTec.Core.Views.IndustryCalc;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc;
 

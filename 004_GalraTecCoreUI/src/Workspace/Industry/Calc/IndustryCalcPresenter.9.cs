@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GalraTec.Core.Cache;
-using GalraTec.Core.Services.Interface;
 using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.Workspace.Industry.Calc.Process;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc
 {

@@ -1,12 +1,8 @@
 using EsiSharp;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Commands;
-using GalraTec.Core.UI.Notifications;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Shared;
-using ObjectListView;
-using static GalraTec.Core.UI.Notifications.NotificationService;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc
 {

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GalraTec.Core.Cache;
-using GalraTec.Core.CoreModels;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
-using GalraTec.Core.UI.Workspace.Shared.AssetSelector;
-using GalraTec.Core.UI.Workspace.Shared.MarketOrders;
 using LinkLabel = System.Windows.Forms.LinkLabel;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc;

@@ -3,8 +3,6 @@ using System.Text.Json;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Utils;
-using GalraTec.Core.UI.Workspace.Industry.Props;
-using GalraTec.Core.Voltaic;
 
 namespace GalraTec.Core.UI.Workspace.Industry.Calc;
 

@@ -1,4 +1,3 @@
-using Debugger;
 using EsiSharp;
 using GalraTec.Controls;
 using GalraTec.Core.Cache;

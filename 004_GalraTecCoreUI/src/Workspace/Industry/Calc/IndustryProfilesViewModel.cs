@@ -1,15 +1,11 @@
 #nullable disable warnings
-using GalraTec.Core.Extensions;
-using GalraTec.Core.Logging;
 using GalraTec.Core.Utils;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GalraTec.Core.Models;
-using GalraTec.Core.EveConstants;
 using GalraTec.Core.UI.Properties;
-using GalraTec.Core.UI.Widgets;
 using GalraTec.Core.UI.Workspace.Industry.Calc;
 using GalraTec.Core.UI.Workspace.Shared;
 
