@@ -11,6 +11,7 @@ using GalraTec.Core;
 using GalraTec.Core.Config;
 using GalraTec.Core.Models;
 using GalraTec.Core.Server;
+using GalraTec.Core.Subscription;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.GalraTecSettings;

@@ -74,12 +74,13 @@ namespace GalraTec.Core.UI.Navigation
 
 		/// <summary>
 		/// Marks the first button of the key, if there is one, and raises NavigationChange with the
-		/// key. Keys without a button (the setup wizard) are raised all the same.
+		/// key. Keys without a button (the setup wizard) are raised all the same. The task is the
+		/// handler's, so awaiting it waits for the workspace switch.
 		/// </summary>
-		public void SelectWorkspace(WorkspaceKey key)
+		public Task SelectWorkspace(WorkspaceKey key)
 		{
 			MarkSelected(_buttons.Find(b => ((NavSetting)b.Tag).Workspace == key));
-			NavigationChange?.Invoke(key);
+			return NavigationChange?.Invoke(key) ?? Task.CompletedTask;
 		}
 
 		private void Button_Click(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Core.UI.Navigation;
 
 namespace GalraTec.Core.UI.Workspace.Tools
 {

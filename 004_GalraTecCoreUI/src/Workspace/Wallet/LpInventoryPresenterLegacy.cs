@@ -1,4 +1,5 @@
 using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Properties;
 using GalraTec.Core.UI.Workspace.Shared;
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Workspace.Shared;
 
 namespace GalraTec.Core.UI.Workspace.Wallet

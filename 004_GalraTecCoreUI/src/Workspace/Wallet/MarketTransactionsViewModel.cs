@@ -1,4 +1,5 @@
 using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Core.Models;
 
 namespace GalraTec.Core.UI.Workspace.Wallet
 {
