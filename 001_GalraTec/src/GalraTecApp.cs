@@ -93,7 +93,7 @@ namespace GalraTec
                 return false;
 
             // Decide here which nav buttons will appear depending on the promo settings.
-            var plex = ConfigManager.GetPaneSettings("generalSettings").Settings["industryPromo"] ?? true;
+            var plex = ConfigManager.GetPaneSettings("generalSettings").Settings["industryPromo"].GetValueOrDefault(true);
             // A missing or null industryPromo setting counts as true. Both branches carry
             // WorkspaceKey.INDUSTRY and differ only in button key and image, so both map to the
             // INDUSTRY case in OnCreateWorkspace.
@@ -104,7 +104,7 @@ namespace GalraTec
 
             // Same rule for traderPromo: null means true, and both buttons carry
             // WorkspaceKey.TRADER.
-            plex = ConfigManager.GetPaneSettings("generalSettings").Settings["traderPromo"] ?? true;
+            plex = ConfigManager.GetPaneSettings("generalSettings").Settings["traderPromo"].GetValueOrDefault(true);
             if (plex)
                 _navSettings.Add(new NavSetting(NavButton.NAV_TRADER, WorkspaceKey.TRADER, Core.UI.Properties.Resources.marketGreen, "Market && Trading"));
             else
