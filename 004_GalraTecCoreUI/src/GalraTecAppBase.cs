@@ -221,6 +221,13 @@ internal abstract class GalraTecAppBase : AppBase
         }
         appState.UiContext = (WindowsFormsSynchronizationContext)SynchronizationContext.Current;
 
+        // The start command may point the servers elsewhere, e.g. at stand-ins on this machine.
+        EsiEndpoints.EsiBaseUrl = Environment.GetEnvironmentVariable("GALRATEC_ESI_URL") ?? EsiEndpoints.EsiBaseUrl;
+        EsiEndpoints.SsoBaseUrl = Environment.GetEnvironmentVariable("GALRATEC_SSO_URL") ?? EsiEndpoints.SsoBaseUrl;
+        EsiEndpoints.ImageBaseUrl = Environment.GetEnvironmentVariable("GALRATEC_IMAGE_URL") ?? EsiEndpoints.ImageBaseUrl;
+        EsiEndpoints.SsoSigningKey = Environment.GetEnvironmentVariable("GALRATEC_SSO_KEY") ?? EsiEndpoints.SsoSigningKey;
+        CoreEndpoints.AccountServerUrl = Environment.GetEnvironmentVariable("GALRATEC_ACCOUNT_URL") ?? CoreEndpoints.AccountServerUrl;
+
         appState.EsiClient = new EsiClient(_esiClientId, SsoCallbackUrl, OnSsoAuthorize, appState.Logger, _userAgents);
         appState.Business = new BusinessLogic(appState.EsiClient, appState.DataFolder, appState.Logger);
         appState.App = this;
