@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using GalraTec.Core;
+using GalraTec.Core.Models;
+using Xunit;
+
+namespace GalraTec.Tests.Core;
+
+[Collection("CoreState")]
+public class DatabaseTests
+{
+    private static List<string> Tables(string connectionString)
+    {
+        using var conn = new SqlCeConnection(connectionString);
+        conn.Open();
+        var cmd = conn.CreateCommand();
+        cmd.CommandText = "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES";
+        var tables = new List<string>();
+        using var reader = cmd.ExecuteReader();
+        while (reader.Read())
+            tables.Add(reader.GetString(0));
+        tables.Sort();
+        return tables;
+    }
+
+    [Fact]
+    public void NewDatabaseIsCreatedThenFoundCurrent()
+    {
+        var state = new TestCoreState();
+
+        _ = new BusinessLogic(null, state.DataFolder);
+
+        Assert.True(state.FreshDatabase);
+        Assert.Equal(GalraTecVersion.Current, state.DB.GetEntityVersion(GuruVersionType.DbVersion));
+        var tables = Tables(state.DB.ConnectionString);
+        // A few of each setup step, and the tables that are read and written without a
+        // CREATE of their own before.
+        foreach (var table in new[] { "VersionInfo", "Types", "Groups", "Regions", "Stations", "MarketOrders", "TaggedTypes",
+                     "ProdLedgerTasks", "AccountBalance", "MarketStatistics", "UniqueNames", "IndustryBlacklist", "IndustryFavorites", "IndustryProducts" })
+            Assert.Contains(table, tables);
+
+        // Second start on the same folder: the file is found, nothing is lost or added.
+        _ = new BusinessLogic(null, state.DataFolder);
+
+        Assert.False(state.FreshDatabase);
+        Assert.Equal(GalraTecVersion.Current, state.DB.GetEntityVersion(GuruVersionType.DbVersion));
+        Assert.Equal(tables, Tables(state.DB.ConnectionString));
+    }
+}
