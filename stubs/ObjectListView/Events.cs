@@ -5,10 +5,8 @@ namespace BrightIdeasSoftware;
 
 public class FormatRowEventArgs : EventArgs
 {
-    public ObjectListView ListView { get; internal set; }
     public OLVListItem Item { get; internal set; }
     public object Model => Item?.RowObject;
-    public int RowIndex { get; internal set; }
     public bool UseCellFormatEvents { get; set; }
 }
 
@@ -84,7 +82,6 @@ public class ToolTipShowingEventArgs : EventArgs
 {
     public object Model { get; internal set; }
     public OLVColumn Column { get; internal set; }
-    public OLVListItem Item { get; internal set; }
     public string Text { get; set; }
 }
 
@@ -92,7 +89,6 @@ public class ModelDropEventArgs : EventArgs
 {
     public IList SourceModels { get; internal set; }
     public ObjectListView SourceListView { get; internal set; }
-    public ObjectListView ListView { get; internal set; }
     public object TargetModel { get; internal set; }
     public SimpleDropSink DropSink { get; internal set; }
     public DragDropEffects Effect { get; set; }

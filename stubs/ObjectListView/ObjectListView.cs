@@ -12,7 +12,7 @@ public class ObjectListView : ListView, ISupportInitialize
 {
     public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
 
-    const int WM_CONTEXTMENU = 0x007B;
+    const int WM_CONTEXTMENU = 0x007B, WM_PAINT = 0x000F;
 
     protected readonly List<object> objects = new();
     internal readonly List<object> rows = new();
@@ -22,10 +22,9 @@ public class ObjectListView : ListView, ISupportInitialize
     ImageList smallImageList, rowImages;
     int rowHeight = -1;
     string emptyListMsg;
-    Label emptyLabel;
     bool selectionPending, suppressSelection;
     object[] lastSelection = new object[0];
-    readonly Control headerControl;
+    readonly Control headerControl, itemControl;
     ToolTip cellToolTip;
     (OLVListItem, int) tipCell;
     Control editor;
@@ -39,6 +38,8 @@ public class ObjectListView : ListView, ISupportInitialize
         DoubleBuffered = true;
         // Mono draws the header as a child control; its right-clicks open the header menu.
         headerControl = typeof(ListView).GetField("header_control", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) as Control;
+        itemControl = typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) as Control;
+        if (itemControl != null) itemControl.Paint += (s, e) => DrawEmptyListMsg(e.Graphics, headerControl != null && headerControl.Visible ? headerControl.Bottom : 0);
         if (headerControl != null)
             headerControl.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowHeaderMenu(e.X, headerControl.PointToScreen(e.Location)); };
     }
@@ -114,10 +115,10 @@ public class ObjectListView : ListView, ISupportInitialize
         return AllColumns;
     }
 
-    public OLVColumn GetColumn(int index) => index >= 0 && index < Columns.Count ? Columns[index] as OLVColumn : null;
+    internal OLVColumn GetColumn(int index) => index >= 0 && index < Columns.Count ? Columns[index] as OLVColumn : null;
 
     /// <summary>Makes Columns hold the visible columns of AllColumns, then rebuilds the rows.</summary>
-    public void RebuildColumns()
+    internal void RebuildColumns()
     {
         var all = AllKnownColumns().ToList();
         bool changed = false;
@@ -232,9 +233,6 @@ public class ObjectListView : ListView, ISupportInitialize
         Invalidate();
     }
 
-    /// <summary>Every model given to the list, in the order given.</summary>
-    public virtual IEnumerable Objects => objects;
-
     /// <summary>The models that pass the filters, in display order.</summary>
     public virtual IEnumerable FilteredObjects => rows.ToList();
 
@@ -242,7 +240,7 @@ public class ObjectListView : ListView, ISupportInitialize
 
     public object GetModelObject(int index) => index >= 0 && index < rows.Count ? rows[index] : null;
 
-    public int IndexOf(object modelObject) => modelObject != null && rowIndex.TryGetValue(modelObject, out int i) ? i : -1;
+    internal int IndexOf(object modelObject) => modelObject != null && rowIndex.TryGetValue(modelObject, out int i) ? i : -1;
 
     public void DisableObject(object modelObject)
     {
@@ -317,7 +315,7 @@ public class ObjectListView : ListView, ISupportInitialize
             cell.Text = column?.GetStringValue(model) ?? "";
             cell.ImageSelector = column != null && (i == 0 || ShowImagesOnSubItems || column.ImageGetter != null) ? column.GetImage(model) : null;
         }
-        var rowArgs = new FormatRowEventArgs { ListView = this, Item = item, RowIndex = item.Index, UseCellFormatEvents = UseCellFormatEvents };
+        var rowArgs = new FormatRowEventArgs { Item = item, UseCellFormatEvents = UseCellFormatEvents };
         FormatRow?.Invoke(this, rowArgs);
         foreach (ListViewItem.ListViewSubItem cell in item.SubItems)
         {
@@ -331,7 +329,7 @@ public class ObjectListView : ListView, ISupportInitialize
             var column = GetColumn(i);
             FormatCell(this, new FormatCellEventArgs
             {
-                ListView = this, Item = item, RowIndex = item.Index, UseCellFormatEvents = true,
+                Item = item, UseCellFormatEvents = true,
                 ColumnIndex = i, Column = column, SubItem = item.GetSubItem(i), CellValue = column?.GetValue(model),
             });
         }
@@ -359,8 +357,6 @@ public class ObjectListView : ListView, ISupportInitialize
 
     public void Sort(OLVColumn columnToSort) =>
         Sort(columnToSort, PrimarySortOrder == SortOrder.None ? SortOrder.Ascending : PrimarySortOrder);
-
-    public new void Sort() => Sort(PrimarySortColumn ?? GetColumn(0));
 
     protected override void OnColumnClick(ColumnClickEventArgs e)
     {
@@ -568,19 +564,15 @@ public class ObjectListView : ListView, ISupportInitialize
 
     void PlaceEmptyMessage()
     {
-        bool show = rows.Count == 0 && !string.IsNullOrEmpty(emptyListMsg);
-        if (!show && emptyLabel == null) return;
-        if (emptyLabel == null)
-        {
-            emptyLabel = new Label { AutoSize = true, BackColor = Color.Transparent };
-            Controls.Add(emptyLabel);
-        }
-        emptyLabel.Text = emptyListMsg;
-        emptyLabel.ForeColor = SystemColors.GrayText;
-        emptyLabel.Font = Font;
-        emptyLabel.Location = new Point(6, (HeaderStyle == ColumnHeaderStyle.None ? 0 : Font.Height + 10) + 6);
-        emptyLabel.Visible = show;
-        if (show) emptyLabel.BringToFront();
+        Invalidate();
+        itemControl?.Invalidate();
+    }
+
+    /// <summary>The message shown while the list has no rows.</summary>
+    void DrawEmptyListMsg(Graphics g, int top)
+    {
+        if (rows.Count > 0 || string.IsNullOrEmpty(emptyListMsg)) return;
+        TextRenderer.DrawText(g, emptyListMsg, Font, new Point(6, top + 6), SystemColors.GrayText);
     }
 
     #endregion
@@ -657,7 +649,7 @@ public class ObjectListView : ListView, ISupportInitialize
     }
 
     /// <summary>The cell's rectangle in client coordinates.</summary>
-    public Rectangle CalculateCellBounds(OLVListItem item, int subItemIndex)
+    internal Rectangle CalculateCellBounds(OLVListItem item, int subItemIndex)
     {
         var row = item.Bounds;
         int x = row.X;
@@ -734,7 +726,9 @@ public class ObjectListView : ListView, ISupportInitialize
             ColumnIndex = click.ColumnIndex, ClickCount = click.ClickCount, Location = click.Location, Url = isLink.Url,
         };
         HyperlinkClicked?.Invoke(this, args);
-        if (!args.Handled) Process.Start(new ProcessStartInfo(args.Url) { UseShellExecute = true });
+        if (args.Handled) return;
+        try { Process.Start(new ProcessStartInfo(args.Url) { UseShellExecute = true }); }
+        catch (System.ComponentModel.Win32Exception) { } // nothing on this machine opens the link
     }
 
     protected override void OnMouseUp(MouseEventArgs e)
@@ -760,6 +754,11 @@ public class ObjectListView : ListView, ISupportInitialize
             if (ShowHeaderMenu(p.X, Cursor.Position)) return;
         }
         base.WndProc(ref m);
+        if (m.Msg == WM_PAINT && itemControl == null && rows.Count == 0)
+        {
+            using var g = CreateGraphics();
+            DrawEmptyListMsg(g, HeaderStyle == ColumnHeaderStyle.None ? 0 : Font.Height + 10);
+        }
     }
 
     protected override void OnMouseMove(MouseEventArgs e)
@@ -780,7 +779,7 @@ public class ObjectListView : ListView, ISupportInitialize
         cellToolTip ??= new ToolTip();
         cellToolTip.Hide(this);
         if (item == null || cell.Item2 < 0) return;
-        var args = new ToolTipShowingEventArgs { Model = item.RowObject, Item = item, Column = GetColumn(cell.Item2) };
+        var args = new ToolTipShowingEventArgs { Model = item.RowObject, Column = GetColumn(cell.Item2) };
         CellToolTipShowing(this, args);
         if (!string.IsNullOrEmpty(args.Text)) cellToolTip.Show(args.Text, this, e.X + 12, e.Y + 18, 8000);
     }
@@ -921,7 +920,7 @@ public class ObjectListView : ListView, ISupportInitialize
         var item = ItemAt(PointToClient(new Point(e.X, e.Y)));
         return new ModelDropEventArgs
         {
-            SourceModels = data.Models, SourceListView = data.Source, ListView = this,
+            SourceModels = data.Models, SourceListView = data.Source,
             TargetModel = item?.RowObject, DropSink = dropSink, Effect = DragDropEffects.None,
         };
     }

@@ -42,8 +42,6 @@ public class TreeListView : ObjectListView
         set => SetObjects(value);
     }
 
-    public override IEnumerable Objects => roots;
-
     public override void SetObjects(IEnumerable collection)
     {
         roots.Clear();
@@ -107,7 +105,7 @@ public class TreeListView : ObjectListView
         }
     }
 
-    public bool CanExpand(object model) => model != null && CanExpandGetter != null && CanExpandGetter(model);
+    internal bool CanExpand(object model) => model != null && CanExpandGetter != null && CanExpandGetter(model);
 
     public IEnumerable GetChildren(object model) => ChildrenOf(model);
 
