@@ -1,11 +1,13 @@
 /* Stand-in for the Windows API: shell32.dll SHGetKnownFolderPath. It answers FOLDERID_Downloads
    with the user's Downloads folder, $HOME/Downloads; other folders are not known here (NULL).
    Mono does not apply PreserveSig = false to a DllImport, so it calls this with three arguments
-   and takes the path as the return value, a malloc'ed UTF-16 string that it frees itself. */
+   and takes the path as the return value, a malloc'ed UTF-16 string that it frees itself. As on
+   Windows, where the Downloads folder always exists, it is made when missing. */
 #include "winapi.h"
 #include <pwd.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include <unistd.h>
 
 /* {374DE290-123F-4565-9164-39C4925E467B} */
@@ -64,6 +66,7 @@ WINAPI_EXPORT WCHAR *SHGetKnownFolderPath(const GUID *rfid, DWORD flags, HANDLE 
         return NULL;
     strcpy(utf8, home);
     strcat(utf8, "/Downloads");
+    mkdir(utf8, 0755);
     path = utf8_to_utf16(utf8);
     free(utf8);
     return path;
