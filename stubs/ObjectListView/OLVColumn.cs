@@ -93,16 +93,9 @@ public class OLVColumn : ColumnHeader
         if (ImageGetter != null) return ImageGetter(rowObject);
         return string.IsNullOrEmpty(ImageAspectName) ? null : Munger.Get(rowObject, ImageAspectName);
     }
-
-    /// <summary>Writes an edited value back through AspectName when the model allows it.</summary>
-    internal void PutValue(object rowObject, object value)
-    {
-        if (rowObject == null || string.IsNullOrEmpty(AspectName)) return;
-        Munger.Set(rowObject, AspectName, value);
-    }
 }
 
-/// <summary>Reads and writes model members by name; dotted names walk nested members.</summary>
+/// <summary>Reads model members by name; dotted names walk nested members.</summary>
 static class Munger
 {
     const BindingFlags Flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -117,48 +110,28 @@ static class Munger
         return target;
     }
 
+    static readonly Dictionary<(Type, string), Func<object, object>> getters = new();
+
     static object GetOne(object target, string name)
     {
-        var type = target.GetType();
-        var prop = type.GetProperty(name, Flags);
-        if (prop != null && prop.GetIndexParameters().Length == 0) return prop.GetValue(target, null);
-        var field = type.GetField(name, Flags);
-        if (field != null) return field.GetValue(target);
-        var method = type.GetMethod(name, Flags, null, Type.EmptyTypes, null);
-        if (method != null) return method.Invoke(target, null);
-        return null;
+        var key = (target.GetType(), name);
+        if (!getters.TryGetValue(key, out var getter)) getters[key] = getter = MakeGetter(key.Item1, name);
+        return getter(target);
     }
 
-    public static void Set(object target, string path, object value)
+    /// <summary>The most derived property, else field, else parameterless method of that name.</summary>
+    static Func<object, object> MakeGetter(Type type, string name)
     {
-        int dot = path.LastIndexOf('.');
-        if (dot > 0)
+        for (var t = type; t != null; t = t.BaseType)
         {
-            target = Get(target, path.Substring(0, dot));
-            path = path.Substring(dot + 1);
+            var prop = t.GetProperties(Flags | BindingFlags.DeclaredOnly).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
+            if (prop != null) return o => prop.GetValue(o, null);
+            var field = t.GetField(name, Flags | BindingFlags.DeclaredOnly);
+            if (field != null) return o => field.GetValue(o);
+            var method = t.GetMethod(name, Flags | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            if (method != null) return o => method.Invoke(o, null);
         }
-        if (target == null) return;
-        var prop = target.GetType().GetProperty(path, Flags);
-        if (prop != null && prop.CanWrite && TryConvert(value, prop.PropertyType, out var v)) { prop.SetValue(target, v, null); return; }
-        var field = target.GetType().GetField(path, Flags);
-        if (field != null && !field.IsInitOnly && TryConvert(value, field.FieldType, out v)) field.SetValue(target, v);
-    }
-
-    static bool TryConvert(object value, Type type, out object result)
-    {
-        result = value;
-        if (value == null) return !type.IsValueType || Nullable.GetUnderlyingType(type) != null;
-        if (type.IsInstanceOfType(value)) return true;
-        var target = Nullable.GetUnderlyingType(type) ?? type;
-        try
-        {
-            result = target.IsEnum ? Enum.Parse(target, value.ToString()) : Convert.ChangeType(value, target);
-            return true;
-        }
-        catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
-        {
-            return false;
-        }
+        return o => null;
     }
 }
 

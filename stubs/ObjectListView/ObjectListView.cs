@@ -229,7 +229,7 @@ public class ObjectListView : ListView, ISupportInitialize
     public virtual void RefreshObjects(IList modelObjects)
     {
         foreach (var model in modelObjects)
-            if (model != null && rowIndex.TryGetValue(model, out int index)) FillItem((OLVListItem)Items[index]);
+            if (IndexOf(model) is int index and >= 0) FillItem((OLVListItem)Items[index]);
         Invalidate();
     }
 
@@ -240,7 +240,7 @@ public class ObjectListView : ListView, ISupportInitialize
 
     public object GetModelObject(int index) => index >= 0 && index < rows.Count ? rows[index] : null;
 
-    internal int IndexOf(object modelObject) => modelObject != null && rowIndex.TryGetValue(modelObject, out int i) ? i : -1;
+    internal int IndexOf(object modelObject) => modelObject != null && rowIndex.TryGetValue(modelObject, out int i) && i < Items.Count ? i : -1;
 
     public void DisableObject(object modelObject)
     {
@@ -508,6 +508,7 @@ public class ObjectListView : ListView, ISupportInitialize
     void RaiseSelectionChangedIfChanged()
     {
         selectionPending = false;
+        if (IsDisposed) return;
         var now = SelectedObjects.Cast<object>().ToArray();
         if (now.SequenceEqual(lastSelection)) return;
         lastSelection = now;
@@ -880,12 +881,8 @@ public class ObjectListView : ListView, ISupportInitialize
         editor = null;
         args.NewValue = ValueOf(control);
         args.Cancel = cancel;
+        // The handlers put the value into the model and the cell themselves.
         CellEditFinishing?.Invoke(this, args);
-        if (!args.Cancel)
-        {
-            args.Column.PutValue(args.RowObject, args.NewValue);
-            RefreshObject(args.RowObject);
-        }
         Controls.Remove(control);
         CellEditFinished?.Invoke(this, args);
         Focus();
