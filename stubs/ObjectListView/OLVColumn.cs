@@ -57,8 +57,8 @@ public class OLVColumn : ColumnHeader
         {
             if (isVisible == value) return;
             isVisible = value;
-            VisibilityChanged?.Invoke(this, EventArgs.Empty);
             Owner?.RebuildColumns();
+            VisibilityChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 

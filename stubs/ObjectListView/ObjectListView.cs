@@ -1000,7 +1000,7 @@ public class ObjectListView : ListView, ISupportInitialize
 
     public void EndInit()
     {
-        AllKnownColumns();
+        if (AllKnownColumns().Any(c => !c.IsVisible && c.ListView == this)) RebuildColumns();
         ApplyRowHeight();
     }
 
