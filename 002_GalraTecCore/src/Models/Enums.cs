@@ -27,7 +27,24 @@ public enum AccountTransactionType
     AutoBuyRegionDayTrader30Day = 16,
     BuyDiscountedRegionDayTrader30Day = 17,
     Deposit = 20,
-    Refund = 21
+    Refund = 21,
+
+    // The same transactions under the names of the account pane
+    FreeTrial = BuyTrial,
+    DepositClaim = RedeemDepositToken,
+    DirectDeposit = Deposit,
+    GiftVoucher = RedeemGiftVoucher,
+    Recruitment = RedeemIncentiveKickBack,
+    MigratedSubscription = MigrateFromV1,
+    PurchasedIndustry = BuyIndustry30Day,
+    PurchasedIndustryDiscount = BuyDiscountedIndustry30Day,
+    PurchasedStationTrader = BuyStationTrader30Day,
+    PurchasedStationTraderDiscount = BuyDiscountedStationTrader30Day,
+    PurchasedRegionalDayTrader = BuyRegionDayTrader30Day,
+    PurchasedRegionalDayTraderDiscount = BuyDiscountedRegionDayTrader30Day,
+    AutoRenewedIndustry = AutoBuyIndustry30Day,
+    AutoRenewedStationTrader = AutoBuyStationTrader30Day,
+    AutorenewedRegionalDayTrader = AutoBuyRegionDayTrader30Day
 }
 
 /// <summary>
@@ -109,7 +126,18 @@ internal enum ItemTypeTags : UInt64
     Industry_AlwaysBuild = 1 << 2,
     Trade_Favorite = 1 << 8,
     Trade_NeverTrade = 1 << 9,
-    Trade_AlwaysTrade = 1 << 10
+    Trade_AlwaysTrade = 1 << 10,
+
+    // The same tags under the names of the industry and trade lists
+    Favourite = Industry_Favorite,
+    SystemCostIndexBlacklisted = Industry_NeverBuild,
+    SystemCostIndexWhitelisted = Industry_AlwaysBuild,
+    TradeFavorite = Trade_Favorite,
+    TradeBlacklist = Trade_NeverTrade,
+    TradeWhitelist = Trade_AlwaysTrade,
+    StationTraderFavorite = Trade_Favorite,
+    StationTraderBlacklist = Trade_NeverTrade,
+    StationTraderWhitelist = Trade_AlwaysTrade
 }
 
 enum AgentTypes : byte
@@ -558,7 +586,14 @@ public enum GuruVersionType : byte
 
     GuruPublicKeySet = 13,
 
-    GuruRefreshToken = 14
+    GuruRefreshToken = 14,
+
+    SDE = SdeVersion,
+    Sde = SdeVersion,
+    ICCPSDE = SdeVersion,
+    AccountAssociatedCharId = IncentivePrg_AssociatedToon,
+    AccountProgramCode = IncentivePrg_ProgramCode,
+    AccountIncentiveProgram = IncentivePrg_ProgramStatus
 }
 
 enum IndustryProductTag : byte
@@ -642,6 +677,14 @@ public enum IndustryActivityType : byte
     Reactions = 9,
 
     Reaction = Reactions,
+    Manufacture = Manufacturing,
+    Copy = Copying,
+    ResearchME = ResearchMaterialEfficiency,
+    ResearchMaterial = ResearchMaterialEfficiency,
+    ResearchingMaterialEfficiency = ResearchMaterialEfficiency,
+    ResearchTE = ResearchTimeEfficiency,
+    ResearchTime = ResearchTimeEfficiency,
+    ResearchingTimeEfficiency = ResearchTimeEfficiency,
     Research_ME = ResearchMaterialEfficiency,
     Research_TE = ResearchTimeEfficiency
 }
@@ -677,7 +720,20 @@ public enum PurchasableSubscriptionType : UInt64
     /// The shift uses 1UL because 1L &lt;&lt; 63 is a negative long and cannot become a UInt64
     /// constant. This member takes the top bit, far from the subscription bits 0, 4, 6 and 7.
     /// </summary>
-    ShoppingCartTotalDummy = 1UL << 63
+    ShoppingCartTotalDummy = 1UL << 63,
+
+    // The same subscriptions under the names of the account pane
+    FreeTrial = Trial30Day,
+    TrialTier = Trial30Day,
+    Industry = Industrialist30Day,
+    IndustryTier = Industrialist30Day,
+    IndustryProfit = Industrialist30Day,
+    StationTrader = Trader30Day,
+    StationTrading = Trader30Day,
+    RegionalDayTrader = EliteTrader30Day,
+    RegionalTrading = EliteTrader30Day,
+    DayTrader = EliteTrader30Day,
+    Total = ShoppingCartTotalDummy
 }
 
 /// <summary>
@@ -701,7 +757,19 @@ public enum MetaGroupEnum : Byte
     Limited_Time = 19,
     Structure_Faction = 52,
     Structure_Tech_II = 53,
-    Structure_Tech_I = 54
+    Structure_Tech_I = 54,
+
+    Tech_1 = Tech_I,
+    TechI = Tech_I,
+    Tech_2 = Tech_II,
+    TechII = Tech_II,
+    Tech2 = Tech_II,
+    T2 = Tech_II,
+    Tech_3 = Tech_III,
+    TechIII = Tech_III,
+    Tech3 = Tech_III,
+    Relic = Tech_III,
+    Structure_Tech_2 = Structure_Tech_II
 }
 
 public enum NpcCorpDivisions : Byte
@@ -982,8 +1050,18 @@ public enum SyncFrequencyEnum : byte
     /// The module follows another module's schedule.
     /// </summary>
     Duplicate = 5,
+    /// <summary>
+    /// The module syncs at each start of the program.
+    /// </summary>
+    On_Login = 6,
     OneHour = Hourly,
-    Deactive = Never
+    Deactive = Never,
+    Every_hour = Hourly,
+    Every_day = Daily,
+    Every_week = Weekly,
+    Every_month = Monthly,
+    Match_expiry_time = Always,
+    Automatic = Once
 }
 
 public enum SyncGroup

@@ -15,6 +15,10 @@ public enum WellKnownLocations
 
     Jita = Jita_TradeHub,
     JitaIV_ = Jita_TradeHub,
+    Jita44 = Jita_TradeHub,
+    Jita4_4 = Jita_TradeHub,
+    Jita4And4 = Jita_TradeHub,
+    JitaIV_4_STATION = Jita_TradeHub,
     Amarr = Amarr_TradeHub,
     AmarrEmperor = Amarr_TradeHub,
     Dodixie = Dodixie_TradeHub,
