@@ -60,7 +60,10 @@ public enum AssetScopeFlags : Int64
     None = 0,
     SystemScope = 1,
     Industry = 1 << 1,
-    Trade = 1 << 2
+    Trade = 1 << 2,
+
+    CanAssetOwner = Industry,
+    IsShareAssset = Trade
 }
 
 /// <summary>
@@ -80,6 +83,7 @@ public enum AssetScopeLocationType : byte
     System = 3,
 
     NpcStation = 4,
+    Station = NpcStation,
 
     Structure = 5,
     Container = 6,
@@ -98,7 +102,15 @@ public enum AccountingGroupFlags : Int64
     None = 0,
     SystemGroup = 1L,
     Industry = 1L << 1,
-    Trade = 1L << 2
+    Trade = 1L << 2,
+
+    // The same flags under the names the industry, trade and profit panes use
+    IsDefault = SystemGroup,
+    IsAssetEntity = SystemGroup,
+    IsOwn = SystemGroup,
+    Military = SystemGroup,
+    CanAssetOwner = Industry,
+    IsShareAsset = Trade
 }
 
 public enum AccountingGroupMemberType : byte
@@ -394,7 +406,16 @@ public enum FittingSlot : byte
     Service_4 = 54,
     Service_5 = 55,
     Service_6 = 56,
-    Service_7 = 57
+    Service_7 = 57,
+
+    High10 = High_0,
+    Mid20 = Medium_0,
+    Low30 = Low_0,
+    Rig40 = Rig_0,
+    Rig41 = Rig_1,
+    Rig42 = Rig_2,
+    Rig47 = Rig_7,
+    Service50 = Service_0
 }
 
 public static class GroupConst
@@ -835,10 +856,13 @@ public enum TypeCategoriesEnum
     Abstract = 29,
     Apparel = 30,
     Subsystem = 32,
+    SubSystem = Subsystem,
     Ancient_Relics = 34,
     Decryptors = 35,
     Infrastructure_Upgrades = 39,
+    InfrastructureUpgrades = Infrastructure_Upgrades,
     Sovereignty_Structures = 40,
+    SovereigntyStructures = Sovereignty_Structures,
     Planetary_Industry = 41,
     Planetary_Resources = 42,
     Planetary_Commodities = 43,
@@ -850,6 +874,7 @@ public enum TypeCategoriesEnum
     Special_Edition_Assets = 63,
     Structure = 65,
     Structure_Module = 66,
+    StructureModule = Structure_Module,
     Fighter = 87,
     SKINs = 91,
     Expert_Systems = 2100,
@@ -940,11 +965,13 @@ public enum MarketsVariations
     /// Do not generate extra markets for structures based on the main-hub regional markets.
     /// </remarks>
     MainHubs = 1 << 0,
+    MajorTradeHubs = MainHubs,
 
     /// <remarks>
     /// Do not generate extra markets for extra structures and jump-gates in the wild.
     /// </remarks>
     Dynamic = 1 << 1,
+    ActiveOrders = Dynamic,
 
     /// <remarks>
     /// Do not generate custom markets. These represent more complex public destinations that are not present in the SDE.
