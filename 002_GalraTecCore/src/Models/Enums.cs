@@ -810,7 +810,24 @@ public enum ProductionItemStatus : Byte
     Ready = 6,
     InProgress = 7,
     Completed = 8,
-    Consumed = 9
+    Consumed = 9,
+
+    // Further states the production ledger shows
+    BlockedByPrecursor = 10,
+    BlockedFitting = 11,
+    BlockedMaterial = 12,
+    BlockedMaterialShared = 13,
+    BlockedValid = 14,
+    Ignored = 15,
+    LastRun = 16,
+    NotApplicable = 17,
+    NotPlanned = 18,
+    Off = 19,
+    PendingApproval = 20,
+    ThreeRunsRemain = 21,
+    TwoRunsRemain = 22,
+    Waiting = 23,
+    Done = Completed
 }
 
 [Flags]
@@ -907,7 +924,25 @@ public enum ScopeTypeEnum : Byte
     None = 0,
     Single = 1,
     Group = 2,
-    Scope = 3
+    Scope = 3,
+
+    // The same scopes under the names of the industry and trade panes, and their further scopes
+    NoScope = None,
+    Character = Single,
+    Personal = Single,
+    Accounting = Group,
+    Asset = Scope,
+    AssetScope = Scope,
+    AssetsScope = Scope,
+    CurrentSolarSystem = 4,
+    LP = 5,
+    Location = 6,
+    Manual = 7,
+    Outpost = 8,
+    RUNOUT = 9,
+    Region = 10,
+    System = 11,
+    YourCorps = 12
 }
 
 /// <summary>
