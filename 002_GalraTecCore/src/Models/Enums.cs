@@ -237,7 +237,10 @@ public enum DogmaEffectsEnum : short
     AdvCapitalCompManufactureMaterialBonus = 6888,
     AdvCapitalCompManufactureTimeBonus = 6889,
     ThukkerAdvCapitalCompManufactureMaterialBonus = 6890,
-    serviceModuleFullPowerHitpointPostAssign = 7009
+    serviceModuleFullPowerHitpointPostAssign = 7009,
+
+    rigSlot = RigSlot,
+    serviceSlot = ServiceSlot
 }
 
 public enum DogmaAttributesEnum : short
@@ -357,7 +360,13 @@ public enum DogmaAttributesEnum : short
     RefineryRigTimeBonus = 2713,
     RefineryRigMatBonus = 2714,
     ReactionTimeMultiplier = 2721,
-    RefiningYieldBonus = 2722
+    RefiningYieldBonus = 2722,
+
+    InventionTeModifier = Invention_TE_Modifier,
+    Willpower = WillPower,
+    primaryAttribute = PrimaryAttribute,
+    rigSize = RigSize,
+    secondaryAttribute = SecondaryAttribute
 }
 
 public enum FittingSlot : byte
@@ -1249,7 +1258,65 @@ public enum SyncGroup
     SyncAll = 30,
     WalletBalance = 31,
     PublicStructures = 32,
-    Structure = 33
+    Structure = 33,
+
+    // The same groups under the names the user interface reads them by
+    CharacterAttributes2 = CharacterAttributes,
+    CharacterBlueprints = Blueprints,
+    CharacterLoyaltyPoints = LoyaltyPoints,
+    CharacterMarketOrders = CharacterOrders,
+    CharacterResearch = ResearchAgents,
+    CharacterSkillsQueue = CharacterSkillQueue,
+    CharacterStanding = Standings,
+    CharacterWalletBalance = WalletBalance,
+    CharacterWallet = WalletBalance,
+    WalletBalances = WalletBalance,
+    CharacterWalletJournal = WalletJournal,
+    Journal = WalletJournal,
+    CharacterWalletTransactions = MarketTransactions,
+    Transactions = MarketTransactions,
+    CorpTransactions = MarketTransactions,
+    CharactersIndustryJobs = IndustryJobs,
+    Industry = IndustryJobs,
+    ContractItems = AssociatedContracts,
+    CorporationContractItems = AssociatedContracts,
+    Contracts = CharacterContracts,
+    CorpAssets = Assets,
+    CorporationHistory = CorpHistory,
+    CorporationOrders = CorporateOrders,
+    CorporationRole = CorporationRoles,
+    EsiLoyaltyStores = LoyaltyStore,
+    LoyaltyStoreOffers = LoyaltyStore,
+    StoreOffers = LoyaltyStore,
+    CacheLoyaltyStoreOffers = LoyaltyStore,
+    Industry_Facility = IndustryFacilities,
+    Industry_Symbol_Cost = SystemCostIndex,
+    MarketOrderRegion = RegionOrders,
+    RegionMarketOrders = RegionOrders,
+    MarketStructures = StructureOrders,
+    OrderStructure = StructureOrders,
+    Mining = MiningLedger,
+    Structures = PublicStructures,
+    Types = ItemTypes,
+
+    // Further groups the user interface records
+    CharacterClones = 34,
+    CharacterContacts = 35,
+    CharacterIndustrySlots = 36,
+    CharacterLocation = 37,
+    CharacterMail = 38,
+    CharacterNotification = 39,
+    CorpCorporationContainerLog = 40,
+    CorpMembers = 41,
+    FactionalWarfare = 42,
+    Forbidden = 43,
+    Incursions = 44,
+    LE = 45,
+    ManualESILastUpdate = 46,
+    MarketStatisticsImportAllGroups = 47,
+    Markets = 48,
+    Planets = 49,
+    Wars = 50
 }
 
 /// <summary>
@@ -1380,7 +1447,53 @@ public enum SyncModulesEnum : short
     EsiCorporationContracts = Corporation_Contracts,
     EsiCorporationMarketOrders = Corporation_MarketOrders,
     EsiCorporationIndustryJobs = Corporation_IndustryJobs,
-    EsiCorporationBlueprintLibrary = Corporation_BlueprintLibrary
+    EsiCorporationBlueprintLibrary = Corporation_BlueprintLibrary,
+
+    // The same modules under the names of the sync settings tree
+    CharacterContacts = Character_Contacts,
+    CharacterContracts = Character_Contracts,
+    CharacterIndustryJobs = Character_IndustryJobs,
+    CharacterLocation = Character_Location,
+    CharacterLoyaltyPoints = Character_LoyaltyPoints,
+    CharacterMail = Character_Mail,
+    CharacterMarketOrders = Character_MarketOrders,
+    CharacterMiningLedger = Character_MiningLedger,
+    CharacterSkills = Character_Skills,
+    CorporationAssets = Corporation_Assets,
+    CorporationContracts = Corporation_Contracts,
+    CorporationIndustryJobs = Corporation_IndustryJobs,
+    Assets = Character_Assets,
+    CharacterBlueprints = Character_BlueprintLibrary,
+    CharacterJournal = Character_WalletJournal,
+    CharacterStanding = Character_Standings,
+    CharacterTransactions = Character_MarketTransactions,
+    CharacterWallet = Character_WalletBalance,
+    CharacterNotification = Character_Notifications,
+    CorporationJournal = Corporation_WalletJournal,
+    CorporationTransactions = Corporation_MarketTransactions,
+    CorporationsMain = Corporations,
+    PrivateMarkets = General_PrivateMarkets,
+    PrivateMarket = General_PlayerOwnedMarket,
+    RegionalMarkets = General_RegionalMarkets,
+    StructureMarkets = General_AutoPublicMarkets,
+    Structures = System_PublicStructures,
+    System = SystemModules,
+    General = GeneralModules,
+
+    // Further modules the sync settings tree lists
+    CrestFacWarSystems = 107,
+    CrestIncursions = 108,
+    CrestIndustrySystems = 109,
+    CrestMarketMins = 110,
+    WarMutual = 111,
+    WarTypes = 112,
+    CharacterClones = 327,
+    CharacterIndustrySlots = 328,
+    CharacterPlanets = 329,
+    CorporationContainerLog = 411,
+    CorporationCustomsOffices = 412,
+    CorporationMembers = 413,
+    CorporationMiningObservers = 414
 }
 
 public enum SyncTasks
