@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace GalraTec.Core.UI.Extentions
+namespace GalraTec.Core.UI
 {
 	internal static class ControlExtentions
 	{

@@ -37,6 +37,14 @@ public static class BindingExtensions
     }
 
     /// <summary>
+    /// Bind with formatting on and the given format string, e.g. format: "#,#' '".
+    /// </summary>
+    public static FilterBinding Bind(this Control control, string propertyName, INotifyPropertyChanged dataSource, string dataMember, string format)
+    {
+        return Bind(control, propertyName, dataSource, dataMember, true, format);
+    }
+
+    /// <summary>
     /// Same as Bind, but the caller picks the update mode. The default Never writes nothing back to
     /// the model unless the caller writes the value.
     /// </summary>

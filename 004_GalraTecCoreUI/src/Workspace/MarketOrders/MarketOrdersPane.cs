@@ -8,7 +8,6 @@ using BrightIdeasSoftware;
 using WeifenLuo.WinFormsUI.Docking;
 using GalraTec.Core;
 using GalraTec.Core.Models;
-using GalraTec.Core.UI.Extentions;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
 using GalraTec.Core.UI.Workspace.Market;

@@ -13,7 +13,7 @@ namespace GalraTec.Core.UI.Workspace.Shared {
     public partial class WarehousePanel2 : UserControl {
 
         private DateTime _deadline = DateTime.MinValue;
-        private System.Timers.Timer _timer = new System.Timers.Timer(TimeSpan.FromMinutes(1));
+        private System.Timers.Timer _timer = new System.Timers.Timer(TimeSpan.FromMinutes(1).TotalMilliseconds);
         private bool _useCountDown;
         private bool _syncNow;
         private bool _prodLedger;
