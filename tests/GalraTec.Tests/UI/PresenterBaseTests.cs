@@ -1,0 +1,64 @@
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GalraTec.Core.Subscription;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.UserManager;
+using GalraTec.Core.UI.Workspace.Shared;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace GalraTec.Tests.UI;
+
+public class PresenterBaseTests
+{
+    private class PilotPresenter(WorkspaceSelectorBase workspace) : PresenterBase(workspace)
+    {
+        internal (int Character, int Corporation, string Name) Seen;
+
+        internal override Task CharacterSelected(CharacterItem characterItem)
+        {
+            Seen = (CurrentCharacterId, CurrentCorporationId, CurrentCharacterItem?.Name);
+            return Task.CompletedTask;
+        }
+    }
+
+    private class PilotWorkspace : WorkspaceSelectorBase
+    {
+        internal readonly PilotPresenter Presenter;
+
+        internal PilotWorkspace(DockPanel dockPanel) : base(dockPanel, "Pilots", true)
+        {
+            Presenter = new PilotPresenter(this);
+        }
+
+        protected override Task CharacterSelected(CharacterItem characterItem) => Presenter.CharacterSelected(characterItem);
+        public override void OnBuildDefaultLayout() { }
+        public override IDockContent OnGetContentFromPersistString(string persistString) => null;
+        internal override void OnActivate() { }
+        internal override void OnDeactivate() { }
+    }
+
+    [Fact]
+    public async Task PresenterSeesTheCharacterSelectedInItsWorkspace()
+    {
+        using var form = new Form();
+        if (AppState.Get == null)
+            AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, System.DateTime.MinValue));
+        AppState.Get.UiContext ??= new WindowsFormsSynchronizationContext();
+        AppState.Get.UserManager ??= new UserCharacterManager(_ => Task.FromResult(false));
+
+        var workspace = new PilotWorkspace(new DockPanel());
+        Assert.Equal(0, workspace.Presenter.CurrentCharacterId);
+
+        var pilot = new CharacterItem(90000001, "Pilot One", 0) { CorporationId = 98000001 };
+        await ((ICharacterPresenter)workspace).CharacterSelected(pilot);
+
+        Assert.Equal((90000001, 98000001, "Pilot One"), workspace.Presenter.Seen);
+        Assert.Same(pilot, workspace.Presenter.CurrentCharacterItem);
+
+        // A null pick keeps the character chosen before.
+        await ((ICharacterPresenter)workspace).CharacterSelected(null);
+        Assert.Equal(90000001, workspace.Presenter.CurrentCharacterId);
+    }
+}
