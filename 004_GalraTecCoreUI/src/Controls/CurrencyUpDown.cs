@@ -58,6 +58,8 @@ namespace GalraTec.Controls
 				text = _symbolAlign == LeftRightAlignment.Left ? _symbol + " " + text : text + " " + _symbol;
 			ChangingText = true;
 			Text = text;
+			// Also when the text was already the same and no change came in to clear it.
+			ChangingText = false;
 		}
 
 		protected override void ValidateEditText()

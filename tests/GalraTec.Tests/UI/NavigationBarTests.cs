@@ -38,7 +38,7 @@ public class NavigationBarTests
         bar.SelectWorkspace(WorkspaceKey.SetupWizard);
 
         // MainForm and the workspace manager use the other names for the same workspaces.
-        Assert.Equal(new[] { WorkspaceKey.Trading, WorkspaceKey.Settings, WorkspaceKey.SetupWizard }, raised);
+        Assert.Equal(new List<WorkspaceKey> { WorkspaceKey.Trading, WorkspaceKey.Settings, WorkspaceKey.SetupWizard }, raised);
         form.Close();
     }
 }

@@ -1,4 +1,10 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
 using System.Threading.Tasks;
+using GalraTec.Core;
 using System.Windows.Forms;
 using GalraTec.Core.Subscription;
 using GalraTec.Core.UI;
@@ -43,10 +49,17 @@ public class PresenterBaseTests
     public async Task PresenterSeesTheCharacterSelectedInItsWorkspace()
     {
         using var form = new Form();
-        if (AppState.Get == null)
-            AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, System.DateTime.MinValue));
-        AppState.Get.UiContext ??= new WindowsFormsSynchronizationContext();
-        AppState.Get.UserManager ??= new UserCharacterManager(_ => Task.FromResult(false));
+        // The program's state as GalraTecApp sets it, over a new data folder.
+        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
+        AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-ui-" + Guid.NewGuid().ToString("N")) + "/";
+        AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
+        // The character list shows this portrait for characters without one.
+        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        using (var blank = new Bitmap(8, 8))
+            blank.Save(portrait, ImageFormat.Png);
+        AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
 
         var workspace = new PilotWorkspace(new DockPanel());
         Assert.Equal(0, workspace.Presenter.CurrentCharacterId);

@@ -30,10 +30,14 @@ public partial class CharacterListPane : DockContent
     {
         // Creates the pane's window handle before it is shown, so the InvokeRequired and Invoke
         // calls in the event handlers have a handle to marshal to.
-        typeof(DockContent).GetMethod(
+        // Mono's WinForms has no internal CreateControl(bool); there the handle is made directly.
+        var createControl = typeof(DockContent).GetMethod(
             "CreateControl",
-            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(this, [true]);
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        if (createControl != null)
+            createControl.Invoke(this, [true]);
+        else
+            CreateHandle();
 
         // Cached so that handlers raised from another thread can re-post themselves through Invoke
         // without allocating a new delegate each time.

@@ -9,7 +9,7 @@ internal class CharacterListViewModel : ViewModelBase
     /// <summary>
     /// The path is appended directly, so DataFolder must end with a separator.
     /// </summary>
-    private static readonly string Default_Portrait = AppState.Get.DataFolder + @"Media\portrait.jfif";
+    private static readonly string Default_Portrait = AppState.Get.DataFolder + @"Media/portrait.jfif";
     private string? _listMessage;
     private readonly ConcurrentDictionary<int, CharacterItem> _itemList = [];
     private readonly ImageList _portraits = new();
