@@ -27,7 +27,24 @@ public enum AccountTransactionType
     AutoBuyRegionDayTrader30Day = 16,
     BuyDiscountedRegionDayTrader30Day = 17,
     Deposit = 20,
-    Refund = 21
+    Refund = 21,
+
+    // The same transactions under the names of the account pane
+    FreeTrial = BuyTrial,
+    DepositClaim = RedeemDepositToken,
+    DirectDeposit = Deposit,
+    GiftVoucher = RedeemGiftVoucher,
+    Recruitment = RedeemIncentiveKickBack,
+    MigratedSubscription = MigrateFromV1,
+    PurchasedIndustry = BuyIndustry30Day,
+    PurchasedIndustryDiscount = BuyDiscountedIndustry30Day,
+    PurchasedStationTrader = BuyStationTrader30Day,
+    PurchasedStationTraderDiscount = BuyDiscountedStationTrader30Day,
+    PurchasedRegionalDayTrader = BuyRegionDayTrader30Day,
+    PurchasedRegionalDayTraderDiscount = BuyDiscountedRegionDayTrader30Day,
+    AutoRenewedIndustry = AutoBuyIndustry30Day,
+    AutoRenewedStationTrader = AutoBuyStationTrader30Day,
+    AutorenewedRegionalDayTrader = AutoBuyRegionDayTrader30Day
 }
 
 /// <summary>
@@ -43,7 +60,10 @@ public enum AssetScopeFlags : Int64
     None = 0,
     SystemScope = 1,
     Industry = 1 << 1,
-    Trade = 1 << 2
+    Trade = 1 << 2,
+
+    CanAssetOwner = Industry,
+    IsShareAssset = Trade
 }
 
 /// <summary>
@@ -63,6 +83,7 @@ public enum AssetScopeLocationType : byte
     System = 3,
 
     NpcStation = 4,
+    Station = NpcStation,
 
     Structure = 5,
     Container = 6,
@@ -81,7 +102,15 @@ public enum AccountingGroupFlags : Int64
     None = 0,
     SystemGroup = 1L,
     Industry = 1L << 1,
-    Trade = 1L << 2
+    Trade = 1L << 2,
+
+    // The same flags under the names the industry, trade and profit panes use
+    IsDefault = SystemGroup,
+    IsAssetEntity = SystemGroup,
+    IsOwn = SystemGroup,
+    Military = SystemGroup,
+    CanAssetOwner = Industry,
+    IsShareAsset = Trade
 }
 
 public enum AccountingGroupMemberType : byte
@@ -109,7 +138,18 @@ internal enum ItemTypeTags : UInt64
     Industry_AlwaysBuild = 1 << 2,
     Trade_Favorite = 1 << 8,
     Trade_NeverTrade = 1 << 9,
-    Trade_AlwaysTrade = 1 << 10
+    Trade_AlwaysTrade = 1 << 10,
+
+    // The same tags under the names of the industry and trade lists
+    Favourite = Industry_Favorite,
+    SystemCostIndexBlacklisted = Industry_NeverBuild,
+    SystemCostIndexWhitelisted = Industry_AlwaysBuild,
+    TradeFavorite = Trade_Favorite,
+    TradeBlacklist = Trade_NeverTrade,
+    TradeWhitelist = Trade_AlwaysTrade,
+    StationTraderFavorite = Trade_Favorite,
+    StationTraderBlacklist = Trade_NeverTrade,
+    StationTraderWhitelist = Trade_AlwaysTrade
 }
 
 enum AgentTypes : byte
@@ -197,7 +237,10 @@ public enum DogmaEffectsEnum : short
     AdvCapitalCompManufactureMaterialBonus = 6888,
     AdvCapitalCompManufactureTimeBonus = 6889,
     ThukkerAdvCapitalCompManufactureMaterialBonus = 6890,
-    serviceModuleFullPowerHitpointPostAssign = 7009
+    serviceModuleFullPowerHitpointPostAssign = 7009,
+
+    rigSlot = RigSlot,
+    serviceSlot = ServiceSlot
 }
 
 public enum DogmaAttributesEnum : short
@@ -317,7 +360,13 @@ public enum DogmaAttributesEnum : short
     RefineryRigTimeBonus = 2713,
     RefineryRigMatBonus = 2714,
     ReactionTimeMultiplier = 2721,
-    RefiningYieldBonus = 2722
+    RefiningYieldBonus = 2722,
+
+    InventionTeModifier = Invention_TE_Modifier,
+    Willpower = WillPower,
+    primaryAttribute = PrimaryAttribute,
+    rigSize = RigSize,
+    secondaryAttribute = SecondaryAttribute
 }
 
 public enum FittingSlot : byte
@@ -366,7 +415,16 @@ public enum FittingSlot : byte
     Service_4 = 54,
     Service_5 = 55,
     Service_6 = 56,
-    Service_7 = 57
+    Service_7 = 57,
+
+    High10 = High_0,
+    Mid20 = Medium_0,
+    Low30 = Low_0,
+    Rig40 = Rig_0,
+    Rig41 = Rig_1,
+    Rig42 = Rig_2,
+    Rig47 = Rig_7,
+    Service50 = Service_0
 }
 
 public static class GroupConst
@@ -558,7 +616,14 @@ public enum GuruVersionType : byte
 
     GuruPublicKeySet = 13,
 
-    GuruRefreshToken = 14
+    GuruRefreshToken = 14,
+
+    SDE = SdeVersion,
+    Sde = SdeVersion,
+    ICCPSDE = SdeVersion,
+    AccountAssociatedCharId = IncentivePrg_AssociatedToon,
+    AccountProgramCode = IncentivePrg_ProgramCode,
+    AccountIncentiveProgram = IncentivePrg_ProgramStatus
 }
 
 enum IndustryProductTag : byte
@@ -621,7 +686,91 @@ public enum ManufacturingGroupsEnum : UInt64
     ResearchTE = 1L << 20,
     Reprocessing = 1L << 21,
     Capitals = 1L << 22,
-    SuperCapitals = 1L << 23
+    SuperCapitals = 1L << 23,
+
+    // The same groups under the names of the industry calculator and its profiles
+    Modules = Equipment,
+    EquipmentGroup = Equipment,
+    AmmoGroup = Ammo,
+    AmmoCharges = Ammo,
+    DroneGroup = Drones,
+    BasicSmallShip = BasicSmallShips,
+    BasSmallShipsGroup = BasicSmallShips,
+    BasicMediumShip = BasicMediumShips,
+    BasMedShipsGroup = BasicMediumShips,
+    BasicLargeShip = BasicLargeShips,
+    BasLargeShipsGroup = BasicLargeShips,
+    AdvCompGroup = AdvComponents,
+    AdvSmallShip = AdvSmallShips,
+    AdvSmallShipsGroup = AdvSmallShips,
+    AdvMediumShip = AdvMediumShips,
+    AdvMedShipsGroup = AdvMediumShips,
+    AdvLargeShip = AdvLargeShips,
+    AdvLargeShipsGroup = AdvLargeShips,
+    CapitalComponents = CapComponents,
+    CapCompGroup = CapComponents,
+    CapShipsGroup = CapitalShips,
+    AdvCapitalComponents = AdvCapComp,
+    AdvCapCompGroup = AdvCapComp,
+    Structures = Structure,
+    StructureGroup = Structure,
+    BioChemicalReactions = BioReactions,
+    BioReactionsGroup = BioReactions,
+    Composite = CompositeReactions,
+    CompositeReactionsGroup = CompositeReactions,
+    HybridReactionGroup = HybridReactions,
+    Invent = Invention,
+    InventionGroup = Invention,
+    ResearchT2 = Invention,
+    ResearchT2BPO = Invention,
+    BLUEPRINT_COPY = Copy,
+    CopyJobGroup = Copy,
+    ResearchMe = ResearchME,
+    ResearchBPME = ResearchME,
+    ResearchMeGroup = ResearchME,
+    ResearchTe = ResearchTE,
+    ResearchBPTE = ResearchTE,
+    ResearchTeGroup = ResearchTE,
+
+    // Rig and facility groups of the industry profiles
+    AdvFacility = 1L << 24,
+    AncientReliquaryComponents = 1L << 25,
+    Antimatter = 1L << 26,
+    Armor = 1L << 27,
+    BattleshipsFacility = 1L << 28,
+    BioChemEnzymeFacility = 1L << 29,
+    BoosterReactions = 1L << 30,
+    Charges = 1L << 31,
+    ComplexReactions = 1L << 32,
+    ComponentsFacility = 1L << 33,
+    Compute = 1L << 34,
+    ComputeTurrets = 1L << 35,
+    CruiserFacility = 1L << 36,
+    DreadnoughtsFacility = 1L << 37,
+    EquipmentFacility = 1L << 38,
+    FGBPostProcess = 1L << 39,
+    FighterFacility = 1L << 40,
+    FrigateFacility = 1L << 41,
+    Horizontal = 1L << 42,
+    HybridPolymers = 1L << 43,
+    Implants = 1L << 44,
+    Nanowire = 1L << 45,
+    OrbitalInfrastructureFacility = 1L << 46,
+    PlanetaryCommoditiesFacility = 1L << 47,
+    Propulsion = 1L << 48,
+    RigsFacility = 1L << 49,
+    Shields = 1L << 50,
+    ShipModificationYield = 1L << 51,
+    ShuttleFacility = 1L << 52,
+    SimpleReactions = 1L << 53,
+    Starship = 1L << 54,
+    SupercarriersFacility = 1L << 55,
+    SyntheticOilGasFacility = 1L << 56,
+    T2 = 1L << 57,
+    T2Facility = 1L << 58,
+    TacticalFacility = 1L << 59,
+    Weapon = 1L << 60,
+    EnableAll = (1L << 61) - 1
 }
 
 /// <summary>
@@ -642,6 +791,14 @@ public enum IndustryActivityType : byte
     Reactions = 9,
 
     Reaction = Reactions,
+    Manufacture = Manufacturing,
+    Copy = Copying,
+    ResearchME = ResearchMaterialEfficiency,
+    ResearchMaterial = ResearchMaterialEfficiency,
+    ResearchingMaterialEfficiency = ResearchMaterialEfficiency,
+    ResearchTE = ResearchTimeEfficiency,
+    ResearchTime = ResearchTimeEfficiency,
+    ResearchingTimeEfficiency = ResearchTimeEfficiency,
     Research_ME = ResearchMaterialEfficiency,
     Research_TE = ResearchTimeEfficiency
 }
@@ -662,7 +819,24 @@ public enum ProductionItemStatus : Byte
     Ready = 6,
     InProgress = 7,
     Completed = 8,
-    Consumed = 9
+    Consumed = 9,
+
+    // Further states the production ledger shows
+    BlockedByPrecursor = 10,
+    BlockedFitting = 11,
+    BlockedMaterial = 12,
+    BlockedMaterialShared = 13,
+    BlockedValid = 14,
+    Ignored = 15,
+    LastRun = 16,
+    NotApplicable = 17,
+    NotPlanned = 18,
+    Off = 19,
+    PendingApproval = 20,
+    ThreeRunsRemain = 21,
+    TwoRunsRemain = 22,
+    Waiting = 23,
+    Done = Completed
 }
 
 [Flags]
@@ -677,7 +851,20 @@ public enum PurchasableSubscriptionType : UInt64
     /// The shift uses 1UL because 1L &lt;&lt; 63 is a negative long and cannot become a UInt64
     /// constant. This member takes the top bit, far from the subscription bits 0, 4, 6 and 7.
     /// </summary>
-    ShoppingCartTotalDummy = 1UL << 63
+    ShoppingCartTotalDummy = 1UL << 63,
+
+    // The same subscriptions under the names of the account pane
+    FreeTrial = Trial30Day,
+    TrialTier = Trial30Day,
+    Industry = Industrialist30Day,
+    IndustryTier = Industrialist30Day,
+    IndustryProfit = Industrialist30Day,
+    StationTrader = Trader30Day,
+    StationTrading = Trader30Day,
+    RegionalDayTrader = EliteTrader30Day,
+    RegionalTrading = EliteTrader30Day,
+    DayTrader = EliteTrader30Day,
+    Total = ShoppingCartTotalDummy
 }
 
 /// <summary>
@@ -701,7 +888,19 @@ public enum MetaGroupEnum : Byte
     Limited_Time = 19,
     Structure_Faction = 52,
     Structure_Tech_II = 53,
-    Structure_Tech_I = 54
+    Structure_Tech_I = 54,
+
+    Tech_1 = Tech_I,
+    TechI = Tech_I,
+    Tech_2 = Tech_II,
+    TechII = Tech_II,
+    Tech2 = Tech_II,
+    T2 = Tech_II,
+    Tech_3 = Tech_III,
+    TechIII = Tech_III,
+    Tech3 = Tech_III,
+    Relic = Tech_III,
+    Structure_Tech_2 = Structure_Tech_II
 }
 
 public enum NpcCorpDivisions : Byte
@@ -734,7 +933,25 @@ public enum ScopeTypeEnum : Byte
     None = 0,
     Single = 1,
     Group = 2,
-    Scope = 3
+    Scope = 3,
+
+    // The same scopes under the names of the industry and trade panes, and their further scopes
+    NoScope = None,
+    Character = Single,
+    Personal = Single,
+    Accounting = Group,
+    Asset = Scope,
+    AssetScope = Scope,
+    AssetsScope = Scope,
+    CurrentSolarSystem = 4,
+    LP = 5,
+    Location = 6,
+    Manual = 7,
+    Outpost = 8,
+    RUNOUT = 9,
+    Region = 10,
+    System = 11,
+    YourCorps = 12
 }
 
 /// <summary>
@@ -767,10 +984,13 @@ public enum TypeCategoriesEnum
     Abstract = 29,
     Apparel = 30,
     Subsystem = 32,
+    SubSystem = Subsystem,
     Ancient_Relics = 34,
     Decryptors = 35,
     Infrastructure_Upgrades = 39,
+    InfrastructureUpgrades = Infrastructure_Upgrades,
     Sovereignty_Structures = 40,
+    SovereigntyStructures = Sovereignty_Structures,
     Planetary_Industry = 41,
     Planetary_Resources = 42,
     Planetary_Commodities = 43,
@@ -782,6 +1002,7 @@ public enum TypeCategoriesEnum
     Special_Edition_Assets = 63,
     Structure = 65,
     Structure_Module = 66,
+    StructureModule = Structure_Module,
     Fighter = 87,
     SKINs = 91,
     Expert_Systems = 2100,
@@ -872,11 +1093,13 @@ public enum MarketsVariations
     /// Do not generate extra markets for structures based on the main-hub regional markets.
     /// </remarks>
     MainHubs = 1 << 0,
+    MajorTradeHubs = MainHubs,
 
     /// <remarks>
     /// Do not generate extra markets for extra structures and jump-gates in the wild.
     /// </remarks>
     Dynamic = 1 << 1,
+    ActiveOrders = Dynamic,
 
     /// <remarks>
     /// Do not generate custom markets. These represent more complex public destinations that are not present in the SDE.
@@ -982,8 +1205,18 @@ public enum SyncFrequencyEnum : byte
     /// The module follows another module's schedule.
     /// </summary>
     Duplicate = 5,
+    /// <summary>
+    /// The module syncs at each start of the program.
+    /// </summary>
+    On_Login = 6,
     OneHour = Hourly,
-    Deactive = Never
+    Deactive = Never,
+    Every_hour = Hourly,
+    Every_day = Daily,
+    Every_week = Weekly,
+    Every_month = Monthly,
+    Match_expiry_time = Always,
+    Automatic = Once
 }
 
 public enum SyncGroup
@@ -1025,7 +1258,65 @@ public enum SyncGroup
     SyncAll = 30,
     WalletBalance = 31,
     PublicStructures = 32,
-    Structure = 33
+    Structure = 33,
+
+    // The same groups under the names the user interface reads them by
+    CharacterAttributes2 = CharacterAttributes,
+    CharacterBlueprints = Blueprints,
+    CharacterLoyaltyPoints = LoyaltyPoints,
+    CharacterMarketOrders = CharacterOrders,
+    CharacterResearch = ResearchAgents,
+    CharacterSkillsQueue = CharacterSkillQueue,
+    CharacterStanding = Standings,
+    CharacterWalletBalance = WalletBalance,
+    CharacterWallet = WalletBalance,
+    WalletBalances = WalletBalance,
+    CharacterWalletJournal = WalletJournal,
+    Journal = WalletJournal,
+    CharacterWalletTransactions = MarketTransactions,
+    Transactions = MarketTransactions,
+    CorpTransactions = MarketTransactions,
+    CharactersIndustryJobs = IndustryJobs,
+    Industry = IndustryJobs,
+    ContractItems = AssociatedContracts,
+    CorporationContractItems = AssociatedContracts,
+    Contracts = CharacterContracts,
+    CorpAssets = Assets,
+    CorporationHistory = CorpHistory,
+    CorporationOrders = CorporateOrders,
+    CorporationRole = CorporationRoles,
+    EsiLoyaltyStores = LoyaltyStore,
+    LoyaltyStoreOffers = LoyaltyStore,
+    StoreOffers = LoyaltyStore,
+    CacheLoyaltyStoreOffers = LoyaltyStore,
+    Industry_Facility = IndustryFacilities,
+    Industry_Symbol_Cost = SystemCostIndex,
+    MarketOrderRegion = RegionOrders,
+    RegionMarketOrders = RegionOrders,
+    MarketStructures = StructureOrders,
+    OrderStructure = StructureOrders,
+    Mining = MiningLedger,
+    Structures = PublicStructures,
+    Types = ItemTypes,
+
+    // Further groups the user interface records
+    CharacterClones = 34,
+    CharacterContacts = 35,
+    CharacterIndustrySlots = 36,
+    CharacterLocation = 37,
+    CharacterMail = 38,
+    CharacterNotification = 39,
+    CorpCorporationContainerLog = 40,
+    CorpMembers = 41,
+    FactionalWarfare = 42,
+    Forbidden = 43,
+    Incursions = 44,
+    LE = 45,
+    ManualESILastUpdate = 46,
+    MarketStatisticsImportAllGroups = 47,
+    Markets = 48,
+    Planets = 49,
+    Wars = 50
 }
 
 /// <summary>
@@ -1156,7 +1447,53 @@ public enum SyncModulesEnum : short
     EsiCorporationContracts = Corporation_Contracts,
     EsiCorporationMarketOrders = Corporation_MarketOrders,
     EsiCorporationIndustryJobs = Corporation_IndustryJobs,
-    EsiCorporationBlueprintLibrary = Corporation_BlueprintLibrary
+    EsiCorporationBlueprintLibrary = Corporation_BlueprintLibrary,
+
+    // The same modules under the names of the sync settings tree
+    CharacterContacts = Character_Contacts,
+    CharacterContracts = Character_Contracts,
+    CharacterIndustryJobs = Character_IndustryJobs,
+    CharacterLocation = Character_Location,
+    CharacterLoyaltyPoints = Character_LoyaltyPoints,
+    CharacterMail = Character_Mail,
+    CharacterMarketOrders = Character_MarketOrders,
+    CharacterMiningLedger = Character_MiningLedger,
+    CharacterSkills = Character_Skills,
+    CorporationAssets = Corporation_Assets,
+    CorporationContracts = Corporation_Contracts,
+    CorporationIndustryJobs = Corporation_IndustryJobs,
+    Assets = Character_Assets,
+    CharacterBlueprints = Character_BlueprintLibrary,
+    CharacterJournal = Character_WalletJournal,
+    CharacterStanding = Character_Standings,
+    CharacterTransactions = Character_MarketTransactions,
+    CharacterWallet = Character_WalletBalance,
+    CharacterNotification = Character_Notifications,
+    CorporationJournal = Corporation_WalletJournal,
+    CorporationTransactions = Corporation_MarketTransactions,
+    CorporationsMain = Corporations,
+    PrivateMarkets = General_PrivateMarkets,
+    PrivateMarket = General_PlayerOwnedMarket,
+    RegionalMarkets = General_RegionalMarkets,
+    StructureMarkets = General_AutoPublicMarkets,
+    Structures = System_PublicStructures,
+    System = SystemModules,
+    General = GeneralModules,
+
+    // Further modules the sync settings tree lists
+    CrestFacWarSystems = 107,
+    CrestIncursions = 108,
+    CrestIndustrySystems = 109,
+    CrestMarketMins = 110,
+    WarMutual = 111,
+    WarTypes = 112,
+    CharacterClones = 327,
+    CharacterIndustrySlots = 328,
+    CharacterPlanets = 329,
+    CorporationContainerLog = 411,
+    CorporationCustomsOffices = 412,
+    CorporationMembers = 413,
+    CorporationMiningObservers = 414
 }
 
 public enum SyncTasks
