@@ -1,0 +1,156 @@
+// Stand-in for the ESI web API. A route answers from the JSON file at the same path under data/esi
+// (the version segment dropped): GET /v6/characters/90000001/wallet/journal/?page=2 reads
+// data/esi/characters/90000001/wallet/journal.json. Arrays are filtered by the query (type_id,
+// order_type, include_completed, from_id) and paged when a page is asked for (X-Pages). Every answer
+// carries Last-Modified (the file's time), Expires, ETag and the error-limit headers.
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+
+namespace EveServer;
+
+public sealed class Esi
+{
+    private const int PageSize = 25;
+    private const int CacheSeconds = 300;
+    private static readonly Regex Versioned = new(@"^/(v\d+|latest)/(.+?)/?$");
+    // Sub-resources of a character or corporation are private (need a token) except these.
+    private static readonly Regex PublicRoute = new(@"^(characters|corporations)/\d+(/(corporationhistory|alliancehistory|portrait|icons))?$");
+    private static readonly Regex PrivateRoute = new(@"^((characters|corporations)/\d+/.+|fleets/.+|markets/structures/.+|universe/structures/.+|ui/.+)$");
+
+    private readonly string _dir;
+    private readonly Sso _sso;
+
+    public Esi(string esiDir, Sso sso)
+    {
+        _dir = esiDir;
+        _sso = sso;
+    }
+
+    public bool Handle(Exchange x)
+    {
+        Match m = Versioned.Match(x.Path);
+        if (!m.Success)
+            return false;
+        string route = m.Groups[2].Value;
+
+        if (x.BearerToken != null)
+        {
+            if (_sso.ReadAccessToken(x.BearerToken) == null)
+            {
+                x.Json(401, "{\"error\":\"authentication failure: token is invalid or expired\"}");
+                return true;
+            }
+        }
+        else if (PrivateRoute.IsMatch(route) && !PublicRoute.IsMatch(route))
+        {
+            x.Json(401, "{\"error\":\"authentication required\"}");
+            return true;
+        }
+
+        if (x.Method == "POST")
+        {
+            Post(x, route);
+            return true;
+        }
+
+        string file = Path.Combine(_dir, route.Replace('/', Path.DirectorySeparatorChar) + ".json");
+        if (x.Method != "GET" || !File.Exists(file))
+        {
+            x.Json(404, "{\"error\":\"Not found\"}");
+            return true;
+        }
+
+        JsonNode node = JsonNode.Parse(File.ReadAllText(file));
+        // A market history file holds one list per type id.
+        if (node is JsonObject byType && route.EndsWith("/history") && x.Query["type_id"] != null)
+            node = byType[x.Query["type_id"]]?.DeepClone() ?? new JsonArray();
+
+        int pages = 0;
+        if (node is JsonArray items)
+        {
+            items = Filter(items, x.Query);
+            if (x.Query["page"] != null)
+            {
+                int page = int.TryParse(x.Query["page"], out int p) ? p : 0;
+                pages = Math.Max(1, (items.Count + PageSize - 1) / PageSize);
+                if (page < 1 || page > pages)
+                {
+                    x.Json(404, "{\"error\":\"Requested page does not exist!\"}");
+                    return true;
+                }
+                items = new JsonArray(items.Skip((page - 1) * PageSize).Take(PageSize).Select(i => i?.DeepClone()).ToArray());
+            }
+            node = items;
+        }
+
+        string body = node.ToJsonString();
+        var headers = x.Response.Headers;
+        headers["Last-Modified"] = File.GetLastWriteTimeUtc(file).ToString("R");
+        headers["Expires"] = DateTime.UtcNow.AddSeconds(CacheSeconds).ToString("R");
+        headers["Cache-Control"] = $"public, max-age={CacheSeconds}";
+        headers["ETag"] = "\"" + Hex(body) + "\"";
+        if (pages > 0)
+            headers["X-Pages"] = pages.ToString();
+        headers["X-ESI-Error-Limit-Remain"] = "100";
+        headers["X-ESI-Error-Limit-Reset"] = "60";
+        headers["X-ESI-Request-ID"] = Guid.NewGuid().ToString();
+        x.Json(200, body);
+        return true;
+    }
+
+    private static JsonArray Filter(JsonArray items, System.Collections.Specialized.NameValueCollection query)
+    {
+        IEnumerable<JsonNode> result = items;
+        if (int.TryParse(query["type_id"], out int typeId))
+            result = result.Where(i => i["type_id"] != null && (int)i["type_id"] == typeId);
+        string orderType = query["order_type"]?.ToLowerInvariant();
+        if (orderType == "buy" || orderType == "sell")
+            result = result.Where(i => ((bool?)i["is_buy_order"] ?? false) == (orderType == "buy"));
+        if (string.Equals(query["include_completed"], "false", StringComparison.OrdinalIgnoreCase))
+            result = result.Where(i => (string)i["status"] is "active" or "paused" or "ready");
+        if (long.TryParse(query["from_id"], out long fromId))
+            result = result.Where(i => (long)i["transaction_id"] < fromId);
+        return new JsonArray(result.Select(i => i?.DeepClone()).ToArray());
+    }
+
+    /// <summary>
+    /// universe/names and universe/ids resolve against data/esi/universe/names.json; the UI routes
+    /// (open a window in the game client) have nothing to do here and answer 204.
+    /// </summary>
+    private void Post(Exchange x, string route)
+    {
+        if (route.StartsWith("ui/"))
+        {
+            x.Send(204, null, null);
+            return;
+        }
+        var names = JsonNode.Parse(File.ReadAllText(Path.Combine(_dir, "universe", "names.json"))).AsArray();
+        JsonArray body = JsonNode.Parse(x.Body)?.AsArray() ?? new JsonArray();
+        if (route == "universe/names")
+        {
+            var ids = new HashSet<long>(body.Select(i => (long)i));
+            x.Json(200, new JsonArray(names.Where(n => ids.Contains((long)n["id"])).Select(n => n.DeepClone()).ToArray()).ToJsonString());
+        }
+        else if (route == "universe/ids")
+        {
+            var wanted = new HashSet<string>(body.Select(i => (string)i), StringComparer.OrdinalIgnoreCase);
+            var result = new JsonObject();
+            foreach (var group in names.Where(n => wanted.Contains((string)n["name"])).GroupBy(n => (string)n["category"]))
+            {
+                string key = group.Key switch { "solar_system" => "systems", "inventory_type" => "inventory_types", _ => group.Key + "s" };
+                result[key] = new JsonArray(group.Select(n => (JsonNode)new JsonObject { ["id"] = (long)n["id"], ["name"] = (string)n["name"] }).ToArray());
+            }
+            x.Json(200, result.ToJsonString());
+        }
+        else
+            x.Json(404, "{\"error\":\"Not found\"}");
+    }
+
+    private static string Hex(string text)
+    {
+        using var sha = SHA1.Create();
+        return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
+    }
+}
