@@ -2,7 +2,10 @@
 // (the version segment dropped): GET /v6/characters/90000001/wallet/journal/?page=2 reads
 // data/esi/characters/90000001/wallet/journal.json. Arrays are filtered by the query (type_id,
 // order_type, include_completed, from_id) and paged when a page is asked for (X-Pages). Every answer
-// carries Last-Modified (the file's time), Expires, ETag and the error-limit headers.
+// carries Last-Modified (the file's time), Expires, ETag and the error-limit headers. The data are
+// written as of DataDate; their dates are moved by the days since then, so they stay current.
+// route/{from}/{to} is found over the jumps in data/esi/route.json, characters/{id}/search over
+// data/esi/universe/names.json.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -14,6 +17,10 @@ public sealed class Esi
 {
     private const int PageSize = 25;
     private const int CacheSeconds = 300;
+    private static readonly DateTime DataDate = new(2026, 12, 13);
+    private static readonly Regex IsoDate = new(@"""(\d{4}-\d{2}-\d{2})(T\d{2}:\d{2}:\d{2}Z)?""");
+    private static readonly Regex RouteRoute = new(@"^route/(\d+)/(\d+)$");
+    private static readonly Regex SearchRoute = new(@"^characters/\d+/search$");
     private static readonly Regex Versioned = new(@"^/(v\d+|latest)/(.+?)/?$");
     // Sub-resources of a character or corporation are private (need a token) except these.
     private static readonly Regex PublicRoute = new(@"^(characters|corporations)/\d+(/(corporationhistory|alliancehistory|portrait|icons))?$");
@@ -55,14 +62,21 @@ public sealed class Esi
             return true;
         }
 
-        string file = Path.Combine(_dir, route.Replace('/', Path.DirectorySeparatorChar) + ".json");
-        if (x.Method != "GET" || !File.Exists(file))
+        string file = FileOf(route);
+        JsonNode node;
+        if (x.Method != "GET")
+            node = null;
+        else if (RouteRoute.Match(route) is { Success: true } r)
+            node = Route(long.Parse(r.Groups[1].Value), long.Parse(r.Groups[2].Value));
+        else if (SearchRoute.IsMatch(route))
+            node = Search(x.Query["categories"] ?? "", x.Query["search"] ?? "", x.Query["strict"] == "true");
+        else
+            node = Read(route);
+        if (node == null)
         {
             x.Json(404, "{\"error\":\"Not found\"}");
             return true;
         }
-
-        JsonNode node = JsonNode.Parse(File.ReadAllText(file));
         // A market history file holds one list per type id.
         if (node is JsonObject byType && route.EndsWith("/history") && x.Query["type_id"] != null)
             node = byType[x.Query["type_id"]]?.DeepClone() ?? new JsonArray();
@@ -87,7 +101,7 @@ public sealed class Esi
 
         string body = node.ToJsonString();
         var headers = x.Response.Headers;
-        headers["Last-Modified"] = File.GetLastWriteTimeUtc(file).ToString("R");
+        headers["Last-Modified"] = (File.Exists(file) ? File.GetLastWriteTimeUtc(file) : DateTime.UtcNow).ToString("R");
         headers["Expires"] = DateTime.UtcNow.AddSeconds(CacheSeconds).ToString("R");
         headers["Cache-Control"] = $"public, max-age={CacheSeconds}";
         headers["ETag"] = "\"" + Hex(body) + "\"";
@@ -104,7 +118,7 @@ public sealed class Esi
     {
         IEnumerable<JsonNode> result = items;
         if (int.TryParse(query["type_id"], out int typeId))
-            result = result.Where(i => i["type_id"] != null && (int)i["type_id"] == typeId);
+            result = result.Where(i => i["type_id"] == null || (int)i["type_id"] == typeId);
         string orderType = query["order_type"]?.ToLowerInvariant();
         if (orderType == "buy" || orderType == "sell")
             result = result.Where(i => ((bool?)i["is_buy_order"] ?? false) == (orderType == "buy"));
@@ -115,9 +129,70 @@ public sealed class Esi
         return new JsonArray(result.Select(i => i?.DeepClone()).ToArray());
     }
 
+    private string FileOf(string route) => Path.Combine(_dir, route.Replace('/', Path.DirectorySeparatorChar) + ".json");
+
     /// <summary>
-    /// universe/names and universe/ids resolve against data/esi/universe/names.json; the UI routes
-    /// (open a window in the game client) have nothing to do here and answer 204.
+    /// The file of a route, its dates moved to today; null when there is none.
+    /// </summary>
+    private JsonNode Read(string route)
+    {
+        string file = FileOf(route);
+        if (!File.Exists(file))
+            return null;
+        int days = (DateTime.UtcNow.Date - DataDate).Days;
+        string text = IsoDate.Replace(File.ReadAllText(file), m =>
+        {
+            DateTime date = DateTime.ParseExact(m.Groups[1].Value, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture).AddDays(days);
+            return "\"" + date.ToString("yyyy-MM-dd") + m.Groups[2].Value + "\"";
+        });
+        return JsonNode.Parse(text);
+    }
+
+    /// <summary>
+    /// The fewest jumps from one system to another (both ends included), or null when there is no way.
+    /// </summary>
+    private JsonNode Route(long from, long to)
+    {
+        var jumps = Read("route").AsObject();
+        var previous = new Dictionary<long, long> { [from] = from };
+        var queue = new Queue<long>(new[] { from });
+        while (queue.Count > 0 && !previous.ContainsKey(to))
+        {
+            long system = queue.Dequeue();
+            foreach (JsonNode next in jumps[system.ToString()]?.AsArray() ?? new JsonArray())
+                if (!previous.ContainsKey((long)next))
+                {
+                    previous[(long)next] = system;
+                    queue.Enqueue((long)next);
+                }
+        }
+        if (!previous.ContainsKey(to))
+            return null;
+        var path = new List<long> { to };
+        while (path[0] != from)
+            path.Insert(0, previous[path[0]]);
+        return new JsonArray(path.Select(id => (JsonNode)id).ToArray());
+    }
+
+    /// <summary>
+    /// Ids of the names that hold the text (or equal it, when strict), by category.
+    /// </summary>
+    private JsonNode Search(string categories, string text, bool strict)
+    {
+        var result = new JsonObject();
+        foreach (JsonNode entry in Read("universe/names").AsArray())
+        {
+            string category = (string)entry["category"], name = (string)entry["name"];
+            bool match = strict ? name.Equals(text, StringComparison.OrdinalIgnoreCase) : name.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
+            if (match && text.Length > 0 && categories.Split(',').Contains(category))
+                ((JsonArray)(result[category] ??= new JsonArray())).Add((long)entry["id"]);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// A POST sends ids (or, to universe/ids, names) and gets the entries of the route's file that
+    /// have them; the UI routes (open a window in the game client) have nothing to do here and answer 204.
     /// </summary>
     private void Post(Exchange x, string route)
     {
@@ -126,26 +201,26 @@ public sealed class Esi
             x.Send(204, null, null);
             return;
         }
-        var names = JsonNode.Parse(File.ReadAllText(Path.Combine(_dir, "universe", "names.json"))).AsArray();
         JsonArray body = JsonNode.Parse(x.Body)?.AsArray() ?? new JsonArray();
-        if (route == "universe/names")
-        {
-            var ids = new HashSet<long>(body.Select(i => (long)i));
-            x.Json(200, new JsonArray(names.Where(n => ids.Contains((long)n["id"])).Select(n => n.DeepClone()).ToArray()).ToJsonString());
-        }
-        else if (route == "universe/ids")
+        if (route == "universe/ids")
         {
             var wanted = new HashSet<string>(body.Select(i => (string)i), StringComparer.OrdinalIgnoreCase);
             var result = new JsonObject();
-            foreach (var group in names.Where(n => wanted.Contains((string)n["name"])).GroupBy(n => (string)n["category"]))
+            foreach (var group in Read("universe/names").AsArray().Where(n => wanted.Contains((string)n["name"])).GroupBy(n => (string)n["category"]))
             {
                 string key = group.Key switch { "solar_system" => "systems", "inventory_type" => "inventory_types", _ => group.Key + "s" };
                 result[key] = new JsonArray(group.Select(n => (JsonNode)new JsonObject { ["id"] = (long)n["id"], ["name"] = (string)n["name"] }).ToArray());
             }
             x.Json(200, result.ToJsonString());
+            return;
         }
-        else
+        if (Read(route) is not JsonArray entries)
+        {
             x.Json(404, "{\"error\":\"Not found\"}");
+            return;
+        }
+        var ids = new HashSet<long>(body.Select(i => (long)i));
+        x.Json(200, new JsonArray(entries.Where(n => ids.Contains((long)(n["id"] ?? n["item_id"]))).Select(n => n.DeepClone()).ToArray()).ToJsonString());
     }
 
     private static string Hex(string text)
