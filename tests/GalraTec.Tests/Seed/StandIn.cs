@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using EveServer;
+using Xunit;
+
+// EsiEndpoints and EsiClient.LicenseException are static: tests that set them must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GalraTec.Tests.Seed;
+
+/// <summary>
+/// Starts the stand-in servers (stubs/EveServer) on a free port of 127.0.0.1, with the repository's
+/// data and static data and a fresh state folder.
+/// </summary>
+static class StandIn
+{
+    internal static string RepoRoot
+    {
+        get
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "GalraTec.sln")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+
+    internal static StandInServer Start()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string state = Path.Combine(Path.GetTempPath(), "EveServer-" + Guid.NewGuid().ToString("N"));
+        var server = new StandInServer(port, Path.Combine(RepoRoot, "stubs", "EveServer", "data"),
+            Path.Combine(RepoRoot, "tests", "GalraTec.Tests", "Core", "Data", "sde"), state);
+        server.Start();
+        return server;
+    }
+}
