@@ -1,7 +1,6 @@
 using EsiSharp;
 using GalraTec.Core.Data;
 using GalraTec.Core.Models;
-using GalraTec.Core.Telemetry;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -67,7 +66,7 @@ namespace GalraTec.Core
             }
         }
 
-        private async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter)
+        internal async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter, bool forceEsiSync = false)
         {
             SsoTokenData? currentToken = null;
             int updated = 0;
@@ -95,7 +94,7 @@ namespace GalraTec.Core
                         bool hasCorp = false;
                         if (privateMap.TryGetValue(structureId, out var privateMarket))
                         {
-                            var pCharacter = userCharacters.Find(x => x.CharacterId == privateMarket.CharacterId);
+                            var pCharacter = userCharacters.Find(x => x.CharacterId == privateMarket.AuthCharacterId);
                             if (pCharacter != null)
                             {
                                 // The private market is read with its owning character's token
