@@ -3,10 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using EveServer;
-using Xunit;
-
-// EsiEndpoints and EsiClient.LicenseException are static: tests that set them must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GalraTec.Tests.Seed;
 
