@@ -19,11 +19,12 @@ public sealed class SqlCeParameter : DbParameter
         Value = value;
     }
 
-    public SqlCeParameter(string parameterName, SqlDbType dbType, int size = 0)
+    public SqlCeParameter(string parameterName, SqlDbType dbType, int size = 0, string sourceColumn = null)
     {
         ParameterName = parameterName;
         SqlDbType = dbType;
         Size = size;
+        SourceColumn = sourceColumn ?? string.Empty;
     }
 
     public SqlDbType SqlDbType { get; set; } = SqlDbType.NVarChar;
@@ -68,6 +69,9 @@ public sealed class SqlCeParameterCollection : DbParameterCollection
     public SqlCeParameter Add(string parameterName, SqlDbType type) => Add(new SqlCeParameter(parameterName, type));
 
     public SqlCeParameter Add(string parameterName, SqlDbType type, int size) => Add(new SqlCeParameter(parameterName, type, size));
+
+    public SqlCeParameter Add(string parameterName, SqlDbType type, int size, string sourceColumn) =>
+        Add(new SqlCeParameter(parameterName, type, size, sourceColumn));
 
     public SqlCeParameter Add(SqlCeParameter parameter)
     {
