@@ -128,7 +128,7 @@ internal static class CeSql
     private static string TextCollation(string columnDefinition) =>
         columnDefinition.IndexOf("COLLATE", StringComparison.OrdinalIgnoreCase) >= 0
             ? columnDefinition
-            : s_textType.Replace(columnDefinition, "$1$2 COLLATE NOCASE", 1);
+            : s_textType.Replace(columnDefinition, "$1$2 COLLATE SQLCE", 1);
 
     /// <summary>The statement in the form SQLite runs.</summary>
     internal static string Rewrite(SqlCeConnection conn, string sql)
@@ -196,9 +196,9 @@ internal static class CeSql
         switch (view)
         {
             case "TABLES":
-                return "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')";
+                return "(SELECT name COLLATE SQLCE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')";
             case "COLUMNS":
-                return "(SELECT m.name COLLATE NOCASE AS TABLE_NAME, p.name COLLATE NOCASE AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, " +
+                return "(SELECT m.name COLLATE SQLCE AS TABLE_NAME, p.name COLLATE SQLCE AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, " +
                        "lower(trim(CASE WHEN instr(p.type, '(') > 0 THEN substr(p.type, 1, instr(p.type, '(') - 1) ELSE p.type END)) AS DATA_TYPE, " +
                        "CASE WHEN instr(p.type, '(') > 0 THEN CAST(substr(p.type, instr(p.type, '(') + 1) AS INTEGER) " +
                        "WHEN upper(trim(p.type)) = 'NTEXT' THEN 536870911 END AS CHARACTER_MAXIMUM_LENGTH, " +
@@ -208,7 +208,7 @@ internal static class CeSql
             {
                 var rows = conn.Schema.AllTables().SelectMany(t => t.Indexes).SelectMany(i => i.Columns.Select((c, n) =>
                     $"SELECT {Literal(i.Table)}, {Literal(i.Name)}, {Literal(c)}, {n + 1}, {(i.PrimaryKey ? 1 : 0)}, {(i.Unique ? 1 : 0)}"));
-                return "(SELECT column1 COLLATE NOCASE AS TABLE_NAME, column2 COLLATE NOCASE AS INDEX_NAME, column3 COLLATE NOCASE AS COLUMN_NAME, " +
+                return "(SELECT column1 COLLATE SQLCE AS TABLE_NAME, column2 COLLATE SQLCE AS INDEX_NAME, column3 COLLATE SQLCE AS COLUMN_NAME, " +
                        "column4 AS ORDINAL_POSITION, column5 AS PRIMARY_KEY, column6 AS \"UNIQUE\" FROM (" +
                        Rows(rows, 6) + "))";
             }
@@ -216,7 +216,7 @@ internal static class CeSql
             {
                 var rows = conn.Schema.AllTables().Select(t => t.PrimaryKey).Where(k => k != null).SelectMany(k => k.Columns.Select((c, n) =>
                     $"SELECT {Literal(k.Name)}, {Literal(k.Table)}, {Literal(c)}, {n + 1}"));
-                return "(SELECT column1 COLLATE NOCASE AS CONSTRAINT_NAME, column2 COLLATE NOCASE AS TABLE_NAME, column3 COLLATE NOCASE AS COLUMN_NAME, " +
+                return "(SELECT column1 COLLATE SQLCE AS CONSTRAINT_NAME, column2 COLLATE SQLCE AS TABLE_NAME, column3 COLLATE SQLCE AS COLUMN_NAME, " +
                        "column4 AS ORDINAL_POSITION FROM (" + Rows(rows, 4) + "))";
             }
         }

@@ -83,13 +83,14 @@ public sealed class SqlCeConnection : DbConnection
     /// </summary>
     internal static SqliteConnection OpenFile(string file)
     {
+        CeCollation.Register();
         var builder = new SqliteConnectionStringBuilder { DataSource = file, DateTimeFormat = SQLiteDateFormats.Ticks };
-        var conn = new SqliteConnection(builder.ConnectionString);
+        // Open sets the journal mode it is given; any mode but the file's own needs the file to itself.
+        var conn = new SqliteConnection(builder.ConnectionString + ";Journal Mode=WAL");
         try
         {
             conn.Open();
             CeSql.Exec(conn, "PRAGMA busy_timeout = 30000");
-            CeSql.Scalar(conn, "PRAGMA journal_mode = WAL");
             CeSql.Exec(conn, "PRAGMA synchronous = NORMAL");
         }
         catch (SqliteException e)
