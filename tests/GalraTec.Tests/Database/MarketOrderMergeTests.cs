@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EsiSharp;
+using GalraTec.Core;
+using GalraTec.Tests.Core;
+using Xunit;
+
+namespace GalraTec.Tests.Database;
+
+[Collection("CoreState")]
+public class MarketOrderMergeTests
+{
+    private const long StructureId = 1035466617946;
+
+    private static MarketOrder Order(long orderId, double price) => new()
+    {
+        OrderId = orderId,
+        TypeId = 34,
+        LocationId = StructureId,
+        IsBuyOrder = true,
+        Issued = new DateTime(2026, 1, 1),
+        Duration = 90,
+        Range = RangeEnum.Station,
+        Price = price,
+        MinVolume = 1,
+        VolumeTotal = 100,
+        VolumeRemain = 40,
+    };
+
+    [Fact]
+    public void StructureOrdersAreUpdatedPrunedAndAdded()
+    {
+        var state = new TestCoreState();
+        _ = new BusinessLogic(null, state.DataFolder);
+        var db = state.DB;
+
+        db.UpdateStructureOrders(StructureId, 10000002, 30000142, [Order(1, 5.0), Order(2, 6.0)], new DateTime(2026, 1, 2));
+        // The next download keeps order 1 at a new price, drops order 2 and brings order 3.
+        db.UpdateStructureOrders(StructureId, 10000002, 30000142, [Order(1, 5.5), Order(3, 7.0)], new DateTime(2026, 1, 3));
+
+        var orders = db.GetMarketOrdersForType(34, StructureId, OrderType.Buy).OrderBy(o => o.OrderId).ToList();
+        Assert.Equal(new long[] { 1, 3 }, orders.Select(o => o.OrderId));
+        Assert.Equal(5.5, orders[0].Price);
+        Assert.Equal(new DateTime(2026, 1, 1), orders[1].Issued);
+    }
+}
