@@ -41,4 +41,14 @@ namespace GalraTec.Core.Config{public class GalraTecConfigElement : Configuratio
 
  internal bool GetValueOrDefault(bool defaultValue){if(base[s_checked] == null) return defaultValue; return Checked;}
 
- internal decimal GetValueOrDefault(decimal defaultValue){if(base[s_decimal] == null) return defaultValue; return Decimal;}}}
+ internal decimal GetValueOrDefault(decimal defaultValue){if(base[s_decimal] == null) return defaultValue; return Decimal;}
+
+ /// <summary>
+ /// Read as a plain value (settings["x"] ?? 0): the stored value, or the type's default while none
+ /// is stored. The element itself is never null, so the right side of ?? is not reached.
+ /// </summary>
+ public static implicit operator bool(GalraTecConfigElement e) => e.GetValueOrDefault(false);
+
+ public static implicit operator int(GalraTecConfigElement e) => e.GetValueOrDefault(0);
+
+ public static implicit operator long(GalraTecConfigElement e) => e.GetValueOrDefault(0L);}}

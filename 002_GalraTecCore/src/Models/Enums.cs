@@ -149,7 +149,10 @@ internal enum ItemTypeTags : UInt64
     TradeWhitelist = Trade_AlwaysTrade,
     StationTraderFavorite = Trade_Favorite,
     StationTraderBlacklist = Trade_NeverTrade,
-    StationTraderWhitelist = Trade_AlwaysTrade
+    StationTraderWhitelist = Trade_AlwaysTrade,
+    Favorite = Industry_Favorite,
+    Blacklist = Industry_NeverBuild,
+    WhiteList = Industry_AlwaysBuild
 }
 
 enum AgentTypes : byte
@@ -240,7 +243,10 @@ public enum DogmaEffectsEnum : short
     serviceModuleFullPowerHitpointPostAssign = 7009,
 
     rigSlot = RigSlot,
-    serviceSlot = ServiceSlot
+    serviceSlot = ServiceSlot,
+    hiPower = HiPowerSlot,
+    medPower = MedPowerSlot,
+    loPower = LoPowerSlot
 }
 
 public enum DogmaAttributesEnum : short
@@ -424,7 +430,10 @@ public enum FittingSlot : byte
     Rig41 = Rig_1,
     Rig42 = Rig_2,
     Rig47 = Rig_7,
-    Service50 = Service_0
+    Service50 = Service_0,
+    Rig1 = Rig_0,
+    ServiceSlot1 = Service_0,
+    ServiceSlot8 = Service_7
 }
 
 public static class GroupConst
@@ -951,7 +960,8 @@ public enum ScopeTypeEnum : Byte
     RUNOUT = 9,
     Region = 10,
     System = 11,
-    YourCorps = 12
+    YourCorps = 12,
+    Row = 13
 }
 
 /// <summary>
@@ -1187,6 +1197,24 @@ enum StationOperations : byte
     The_Fulcrum = 121
 }
 
+/// <summary>
+/// Keys of TaxSettings.TaxConfig that the market settings pane tells apart: 0 is the manually set
+/// fixed taxes. LocationUpwell is none of the four keys the pane offers.
+/// </summary>
+public enum TaxesConfigData
+{
+    LocationFixed = 0,
+    LocationUpwell = 4
+}
+
+/// <summary>
+/// Keys of TaxSettings.UpwellConfig: 0 is the manually set upwell broker fee.
+/// </summary>
+public enum UpwellConfigData
+{
+    Access = 0
+}
+
 public enum SyncFrequencyEnum : byte
 {
     /// <summary>
@@ -1298,6 +1326,12 @@ public enum SyncGroup
     Mining = MiningLedger,
     Structures = PublicStructures,
     Types = ItemTypes,
+    TypeIDs = ItemTypes,
+    Forbidden = Structure,
+    LocationCache = Structure,
+    LE = LoyaltyStore,
+    Markets = RegionOrders,
+    MarketStatisticsImportAllGroups = MarketHistory,
 
     // Further groups the user interface records
     CharacterClones = 34,
@@ -1309,12 +1343,8 @@ public enum SyncGroup
     CorpCorporationContainerLog = 40,
     CorpMembers = 41,
     FactionalWarfare = 42,
-    Forbidden = 43,
     Incursions = 44,
-    LE = 45,
     ManualESILastUpdate = 46,
-    MarketStatisticsImportAllGroups = 47,
-    Markets = 48,
     Planets = 49,
     Wars = 50
 }

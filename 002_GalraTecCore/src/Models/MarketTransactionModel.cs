@@ -44,7 +44,7 @@ internal class MarketTransPivotModel
 {
     internal long Id;
     public int SecondaryId;
-    internal int TertiaryId;
+    internal int? TertiaryId;
     internal decimal Amount;
     internal double Volume;
     internal long Quantity;
