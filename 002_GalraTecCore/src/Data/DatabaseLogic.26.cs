@@ -489,7 +489,7 @@ internal partial class DatabaseLogic
             using SqlCeResultSet single = command.ExecuteResultSet(ResultSetOptions.Updatable);
 
             // update the leftovers
-            foreach (MarketOrder item in toUpsert.Values)
+            foreach (MarketOrder item in toUpsert.Values.ToList())
             {
                 // Seek only positions the cursor; Read loads that row so the setters below can
                 // change it.
@@ -639,7 +639,7 @@ internal partial class DatabaseLogic
             using SqlCeResultSet single = command.ExecuteResultSet(ResultSetOptions.Updatable);
 
             // update the leftovers
-            foreach (MarketOrder item in toUpsert.Values)
+            foreach (MarketOrder item in toUpsert.Values.ToList())
             {
                 // A leftover found here is stored outside this corporation's range. It is
                 // overwritten with no lastUpdated check and moved to corporationId.

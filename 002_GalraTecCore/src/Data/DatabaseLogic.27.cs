@@ -55,7 +55,7 @@ namespace GalraTec.Core.Data
 				using (var resultSet = cmd.ExecuteResultSet(ResultSetOptions.Scrollable))
 				{
 					//Check for exiting order
-					foreach (var item in inOrders.Values)
+					foreach (var item in inOrders.Values.ToList())
 					{
 						// Seek only positions the cursor on the primary key index; Read must
 						// succeed before the row counts as found.
@@ -126,7 +126,7 @@ namespace GalraTec.Core.Data
 				using (var resultSet = cmd.ExecuteResultSet(ResultSetOptions.Scrollable))
 				{
 					//Check for exiting order
-					foreach (var item in inOrders.Values)
+					foreach (var item in inOrders.Values.ToList())
 					{
 						if (resultSet.Seek(DbSeekOptions.FirstEqual, item.OrderId))
 						{

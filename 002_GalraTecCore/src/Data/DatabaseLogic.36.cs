@@ -89,7 +89,7 @@ namespace GalraTec.Core.Data
                 cmd.IndexName = "PK_MarketTransactions_TransactionId";
                 using (SqlCeResultSet resultSet = cmd.ExecuteResultSet(ResultSetOptions.Updatable))
                 {
-                    foreach (MarketTransaction transaction in corpTransIds.Values)
+                    foreach (MarketTransaction transaction in corpTransIds.Values.ToList())
                     {
                         // Seek only positions the cursor. Read is needed to load the row before
                         // its Owner column can be tested or set.
@@ -149,7 +149,7 @@ namespace GalraTec.Core.Data
                 cmd.IndexName = "PK_MarketTransactions_TransactionId";
                 using (SqlCeResultSet resultSet = cmd.ExecuteResultSet(ResultSetOptions.Updatable))
                 {
-                    foreach (MarketTransaction transaction in newTrans.Values)
+                    foreach (MarketTransaction transaction in newTrans.Values.ToList())
                     {
                         if (resultSet.Seek(DbSeekOptions.FirstEqual, transaction.TransactionId) && resultSet.Read())
                         {
@@ -453,7 +453,7 @@ namespace GalraTec.Core.Data
                     cmd.IndexName = "PK_WalletJournal_JournalId";
                     using (SqlCeResultSet resultSet = cmd.ExecuteResultSet(ResultSetOptions.Updatable))
                     {
-                        foreach (JournalEntry journalEntry in newEntries.Values)
+                        foreach (JournalEntry journalEntry in newEntries.Values.ToList())
                         {
                             // The seek key is (owner, division, journal id), so the index must
                             // hold those columns in that order. The same JournalId under another
