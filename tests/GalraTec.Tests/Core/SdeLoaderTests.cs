@@ -28,6 +28,7 @@ public class SdeLoaderTests
         await SdeLoader.LoadConstellations_New(dir + "mapConstellations.yaml");
         await SdeLoader.LoadSystems_New(dir + "mapSolarSystems.yaml");
         await SdeLoader.LoadPlanets_New(dir + "mapPlanets.yaml");
+        await SdeLoader.LoadMoons_New(dir + "mapMoons.yaml");
         await SdeLoader.LoadNpcCorps_New(dir + "npcCorporations.yaml");
         await SdeLoader.LoadStations_New(dir + "npcStations.yaml", dir + "stationOperations.yaml");
 

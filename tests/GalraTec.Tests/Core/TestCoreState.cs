@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
 using GalraTec.Core;
+using GalraTec.Core.Sde;
 using GalraTec.Core.Subscription;
 
 namespace GalraTec.Tests.Core;
@@ -16,6 +18,10 @@ sealed class TestCoreState : CoreState
         s_state = this;
         DataFolder = dataFolder ?? NewDataFolder();
         ConfigFolder = DataFolder;
+        // SdeLoader keeps the database of the first state it saw, the one the program has; a test
+        // run opens a state per test.
+        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)
+            .SetValue(null, "Data Source=" + DataFolder + DbFile + "; Max Database Size = 4091");
     }
 
     /// <summary>
