@@ -65,7 +65,7 @@ namespace GalraTec.Core
 
         static Dictionary<int, CategoryModel> s_categories = [];
 
-        static Dictionary<int, SystemModel> s_systems = [];
+        static Dictionary<int, SystemModel> s_systems;
 
         readonly SemaphoreSlim _structureLookupLock = new(1);
         Dictionary<long, SemaphoreSlim> _structureLocks = [];
