@@ -246,7 +246,19 @@ public enum DogmaEffectsEnum : short
     serviceSlot = ServiceSlot,
     hiPower = HiPowerSlot,
     medPower = MedPowerSlot,
-    loPower = LoPowerSlot
+    loPower = LoPowerSlot,
+
+    // Rig effects under the names of the industry profiles
+    rigSecurityMultiplierLow = EngRigSecModification,
+    rigSecurityMultiplierHigh = ReactionRigSecModification,
+    rigShipsCategoryBonusME = AllShipManufactureMaterialBonus,
+    rigShipsCategoryBonusTE = AllShipManufactureTimeBonus,
+    rigCategoryBonusChargesME = AmmoManufactureMaterialBonus,
+    rigCategoryBonusChargesTE = AmmoManufactureTimeBonus,
+    rigCategoryBonusDronesME = DroneManufactureMaterialBonus,
+    rigCategoryBonusDronesTE = DroneManufactureTimeBonus,
+    rigPropulsionMEBoosters = ReactionBioMaterialBonus,
+    rigPropulsionTEBoosters = ReactionBioTimeBonus
 }
 
 public enum DogmaAttributesEnum : short
