@@ -246,7 +246,19 @@ public enum DogmaEffectsEnum : short
     serviceSlot = ServiceSlot,
     hiPower = HiPowerSlot,
     medPower = MedPowerSlot,
-    loPower = LoPowerSlot
+    loPower = LoPowerSlot,
+
+    // Rig effects under the names of the industry profiles
+    rigSecurityMultiplierLow = EngRigSecModification,
+    rigSecurityMultiplierHigh = ReactionRigSecModification,
+    rigShipsCategoryBonusME = AllShipManufactureMaterialBonus,
+    rigShipsCategoryBonusTE = AllShipManufactureTimeBonus,
+    rigCategoryBonusChargesME = AmmoManufactureMaterialBonus,
+    rigCategoryBonusChargesTE = AmmoManufactureTimeBonus,
+    rigCategoryBonusDronesME = DroneManufactureMaterialBonus,
+    rigCategoryBonusDronesTE = DroneManufactureTimeBonus,
+    rigPropulsionMEBoosters = ReactionBioMaterialBonus,
+    rigPropulsionTEBoosters = ReactionBioTimeBonus
 }
 
 public enum DogmaAttributesEnum : short
@@ -372,7 +384,51 @@ public enum DogmaAttributesEnum : short
     Willpower = WillPower,
     primaryAttribute = PrimaryAttribute,
     rigSize = RigSize,
-    secondaryAttribute = SecondaryAttribute
+    secondaryAttribute = SecondaryAttribute,
+
+    // The same attributes under the names of the industry calculator, its profiles and slots
+    BpCopySpeedBonus = CopySpeedBonus,
+    BpMeResearchSpeedBonus = MineralNeedResearchBonus,
+    BpTeResearchSpeedBonus = BlueprintManufactureTimeBonus,
+    IndustryTimeBonus = AdvancedIndustrySkill_IndustryJob_TimeBonus,
+    MaterialConsumptionMultiplierBonus = ManufacturingTimeBonus,
+    TimeBonus = ReactionTimeBonus,
+    DecryptorMaxRunBonus = Invention_MaxRun_Modifier,
+    DecryptorMeModifier = Invention_ME_Modifier,
+    DecryptorTeModifier = Invention_TE_Modifier,
+    InventionME = Invention_ME_Modifier,
+    InventionMaterialModifier = Invention_ME_Modifier,
+    InventionMeModifierPercent = Invention_PropabilityMultiplier,
+    InventionOutcomeMultiplier = Invention_PropabilityMultiplier,
+    InventionRunModifier = Invention_MaxRun_Modifier,
+    MaxRunBonus = Invention_MaxRun_Modifier,
+    inventionMEProbabilityMultiplier = Invention_PropabilityMultiplier,
+    inventionMaterialEfficiencyBonus = Invention_ME_Modifier,
+    inventionMaxRunBonus = Invention_MaxRun_Modifier,
+    inventionTimeEfficiencyBonus = Invention_TE_Modifier,
+    maxJobs_manufacturing = ManufacturingSlotBonus,
+    maxJobs_reaction = ReactionSlotBonus,
+    maxJobs_science = LaboratorySlotBonus,
+    reprocessingSkillType = ReprocessingSkill,
+    groupID = ReprocessingSkill,
+    RigHighSecBonusMultiplier = HiSecModifier,
+    RigLowSecBonusMultiplier = LowSecModifier,
+    RigZeroSecBonusMultiplier = NullSecModifier,
+    IndustryItemMaterialCostBonus = EngRigMatBonus,
+    IndustryItemTimeBonus = EngRigTimeBonus,
+    RigManufacturingCostMaterialBonus = EngRigCostBonus,
+    RigManufacturingMBBaseCostUnits = RefineryRigMatBonus,
+    RigManufTimeBonus = RefineryRigTimeBonus,
+    RigManufacturingCPP36Bonus = ThukkerEngRigMatBonus,
+    StrEngMatBonus = StructureEng_MatBonus,
+    StrEngCostBonus = StructureEng_CostBonus,
+    StrEngTimeBonus = StructureEng_TimeBonus,
+    StrReactionTimeMultiplier = ReactionTimeMultiplier,
+    StructureManufacturingTimeBonus = StructureEng_MatBonus,
+    StructureManufacturingCostBonus = StructureEng_CostBonus,
+    StructureTeResearch = StructureEng_TimeBonus,
+    StructureReactionTimeBonus = ReactionTimeMultiplier,
+    StructureRefineOutputBonus = RefiningYieldBonus
 }
 
 public enum FittingSlot : byte
