@@ -203,6 +203,19 @@ internal abstract class GalraTecAppBase : AppBase
         appState.DataFolder = dataFolder.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
         appState.ConfigFolder = appState.DataFolder + "config" + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(appState.ConfigFolder);
+
+        // The default images (portrait, question mark) come with the program into a new data folder.
+        var media = Path.Combine(AppContext.BaseDirectory, "Media");
+        if (Directory.Exists(media))
+        {
+            Directory.CreateDirectory(appState.DataFolder + "Media");
+            foreach (var file in Directory.GetFiles(media))
+            {
+                var target = Path.Combine(appState.DataFolder + "Media", Path.GetFileName(file));
+                if (!File.Exists(target))
+                    File.Copy(file, target);
+            }
+        }
         return true;
     }
 
