@@ -12,9 +12,6 @@ using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.GalraTecSettings;
 using Xunit;
 
-// The program keeps its state in one static AppState/CoreState, so tests take turns.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace GalraTec.Tests.Start;
 
 public class StartTests
@@ -85,6 +82,7 @@ public class StartTests
             app.Run([]);
         });
         thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
         thread.Start();
 
         Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the main window did not close");
