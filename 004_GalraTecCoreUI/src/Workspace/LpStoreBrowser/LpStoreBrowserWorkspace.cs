@@ -9,7 +9,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
         private readonly LpStoresPresenter _lpStoresPresenter;
 
         public LpStoreBrowserWorkspace(DockPanel dockPanel)
-            : base(dockPanel, "Fleet")
+            : base(dockPanel, "LP Store Browser")
         {
             _lpStoresPresenter = new LpStoresPresenter();
 

@@ -13,6 +13,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
     internal class LpStoresPresenter
     {
         internal LpStoresViewModel StoresViewModel { get; }
+        internal Tools.LpPricesViewModel PricesViewModel { get; } = new();
 
         private Dictionary<int, PriceModel> _jitaPrices;
 
@@ -37,6 +38,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
 
             // 2) Get all the distinct items in the LP store offers
             vm.AllItems = logic.GetDistinctLoyaltyStoreOffers();
+            PricesViewModel.LpPrices = logic.GetLpPrices();
 
             // The whole store list uses the record keyed by 0, 0. Per-store offers use the
             // corporation id instead.

@@ -1,3 +1,4 @@
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Properties;
 using GalraTec.Core.UI.Workspace.Shared;

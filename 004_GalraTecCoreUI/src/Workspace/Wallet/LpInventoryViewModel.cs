@@ -1,3 +1,4 @@
+using GalraTec.Core.Models;
 using System.Drawing;
 using GalraTec.Core.UI.Workspace.Shared;
 

@@ -1,3 +1,4 @@
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Workspace.Shared;
 
 namespace GalraTec.Core.UI.Workspace.Wallet
