@@ -1,5 +1,6 @@
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Properties;
 using GalraTec.Core.UI.Workspace.Shared;
 

@@ -1,5 +1,6 @@
 using GalraTec.Core.Models;
 using System.Drawing;
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Workspace.Shared;
 
 namespace GalraTec.Core.UI.Workspace.Wallet

@@ -1,5 +1,6 @@
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Core.Models;
 
 namespace GalraTec.Core.UI.Workspace.Wallet
 {
