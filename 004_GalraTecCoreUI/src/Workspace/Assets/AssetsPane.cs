@@ -390,7 +390,6 @@ namespace GalraTec.Core.UI.Workspace.Assets
         {
             // -1 is the "None (hide column)" entry.
             olvOrderCountColumn.IsVisible = _vm.SellLocation >= 0;
-            assetsTreeView.RebuildColumns();
             await _presenter.UpdateActiveOrdersColumn(_source);
             if (_rootNodes != null)
                 assetsTreeView.RefreshObjects(_rootNodes);

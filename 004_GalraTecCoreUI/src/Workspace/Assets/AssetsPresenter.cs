@@ -586,7 +586,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
         {
             UserCharacter userChar = AppState.Get.UserManager.GetUserCharacter(CurrentCharacterId)!;
 
-            if (assetSource == DataSourceEnum.User)
+            if (assetSource == DataSourceEnum.Personal)
                 await AppState.Get.Business.FetchPackagedVolumesForAssets(userChar).ConfigureAwait(false);
             else
                 await AppState.Get.Business.FetchPackagedVolumesForAssets(CurrentCorporationId, userChar).ConfigureAwait(false);
@@ -601,15 +601,15 @@ namespace GalraTec.Core.UI.Workspace.Assets
 
         internal async Task RefreshAssets(DataSourceEnum assetSource)
         {
-            int ownerId = assetSource == DataSourceEnum.User ? CurrentCharacterId : CurrentCorporationId;
-            AssetsViewModel vm = assetSource == DataSourceEnum.User ? CharacterAssetsViewModel : CorpAssetsViewModel;
+            int ownerId = assetSource == DataSourceEnum.Personal ? CurrentCharacterId : CurrentCorporationId;
+            AssetsViewModel vm = assetSource == DataSourceEnum.Personal ? CharacterAssetsViewModel : CorpAssetsViewModel;
             // The message is restored after the reload because LoadViewModel replaces it.
             string oldMessage = vm.EmptyListMessage;
 
             vm.EmptyListMessage = "refreshing assets...";
             UserCharacter uc = CurrentUserCharacter;
 
-            if (assetSource == DataSourceEnum.User)
+            if (assetSource == DataSourceEnum.Personal)
                 await AppState.Get.Business.UpdateAssets(uc, vm.ForceEsiSync).ConfigureAwait(false);
             else
                 await AppState.Get.Business.UpdateCorpAssets(CurrentCorporationId, uc, vm.ForceEsiSync).ConfigureAwait(false);
@@ -624,10 +624,10 @@ namespace GalraTec.Core.UI.Workspace.Assets
         /// </summary>
         internal void SignalMissisngIcon(AssetTreeNode node, DataSourceEnum assetSource)
         {
-            var queue = assetSource == DataSourceEnum.User ? _missingPersonalIconQueue : _missingCorpIconQueue;
+            var queue = assetSource == DataSourceEnum.Personal ? _missingPersonalIconQueue : _missingCorpIconQueue;
             queue.Enqueue(node);
 
-            var task = assetSource == DataSourceEnum.User ? _missingPersonalIconsTask : _missingCorpIconsTask;
+            var task = assetSource == DataSourceEnum.Personal ? _missingPersonalIconsTask : _missingCorpIconsTask;
             if (task.IsCompleted)
                 _ = Task.Run(() => FetchMissingIcons(assetSource));
         }
@@ -636,8 +636,8 @@ namespace GalraTec.Core.UI.Workspace.Assets
         {
             await Task.Delay(1).ConfigureAwait(false);
 
-            AssetsViewModel vm = assetSource == DataSourceEnum.User ? CharacterAssetsViewModel : CorpAssetsViewModel;
-            ConcurrentQueue<AssetTreeNode> queue = assetSource == DataSourceEnum.User ? _missingPersonalIconQueue : _missingCorpIconQueue;
+            AssetsViewModel vm = assetSource == DataSourceEnum.Personal ? CharacterAssetsViewModel : CorpAssetsViewModel;
+            ConcurrentQueue<AssetTreeNode> queue = assetSource == DataSourceEnum.Personal ? _missingPersonalIconQueue : _missingCorpIconQueue;
 
             while (queue.TryDequeue(out AssetTreeNode? node))
             {
@@ -1021,8 +1021,8 @@ namespace GalraTec.Core.UI.Workspace.Assets
 
         internal async Task ImportFromClipboard(DataSourceEnum assetSource)
         {
-            AssetsViewModel vm = assetSource == DataSourceEnum.User ? CharacterAssetsViewModel : CorpAssetsViewModel;
-            int ownerId = assetSource == DataSourceEnum.User ? CurrentCharacterId : CurrentCorporationId;
+            AssetsViewModel vm = assetSource == DataSourceEnum.Personal ? CharacterAssetsViewModel : CorpAssetsViewModel;
+            int ownerId = assetSource == DataSourceEnum.Personal ? CurrentCharacterId : CurrentCorporationId;
             if (Clipboard.ContainsText())
             {
                 string data = Clipboard.GetText();
@@ -1265,8 +1265,8 @@ namespace GalraTec.Core.UI.Workspace.Assets
             // Existing comment applies; the asset tree is walked in place on this thread.
             await Task.Delay(1).ConfigureAwait(false); // force running on thread pool
 
-            AssetsViewModel vm = assetSource == DataSourceEnum.User ? CharacterAssetsViewModel : CorpAssetsViewModel;
-            int ownerId = assetSource == DataSourceEnum.User ? CurrentCharacterId : CurrentCorporationId;
+            AssetsViewModel vm = assetSource == DataSourceEnum.Personal ? CharacterAssetsViewModel : CorpAssetsViewModel;
+            int ownerId = assetSource == DataSourceEnum.Personal ? CurrentCharacterId : CurrentCorporationId;
 
             BusinessLogic business = AppState.Get.Business;
 

@@ -175,10 +175,10 @@ internal class CharacterPresenter(WorkspaceSelectorBase workspace) : PresenterBa
         // rest by character id.
         LastUpdatedModel characterTimestamp   = business.GetLastModifiedRecord(SyncGroup.Character,            CurrentCharacterId);
         LastUpdatedModel corporationTimestamp = business.GetLastModifiedRecord(SyncGroup.Corporation,          CurrentCorporationId);
-        LastUpdatedModel rolesTimestamp       = business.GetLastModifiedRecord(SyncGroup.CorporationRole,      CurrentCharacterId);
-        LastUpdatedModel standingsTimestamp   = business.GetLastModifiedRecord(SyncGroup.CharacterStanding,    CurrentCharacterId);
-        LastUpdatedModel attributesTimestamp  = business.GetLastModifiedRecord(SyncGroup.CharacterAttributes2, CurrentCharacterId);
-        LastUpdatedModel corpHistTimestamp    = business.GetLastModifiedRecord(SyncGroup.CorporationHistory,   CurrentCharacterId);
+        LastUpdatedModel rolesTimestamp       = business.GetLastModifiedRecord(SyncGroup.CorporationRoles,      CurrentCharacterId);
+        LastUpdatedModel standingsTimestamp   = business.GetLastModifiedRecord(SyncGroup.Standings,    CurrentCharacterId);
+        LastUpdatedModel attributesTimestamp  = business.GetLastModifiedRecord(SyncGroup.CharacterAttributes, CurrentCharacterId);
+        LastUpdatedModel corpHistTimestamp    = business.GetLastModifiedRecord(SyncGroup.CorpHistory,   CurrentCharacterId);
 
         DateTime[] lastUpdated = new[]
         {

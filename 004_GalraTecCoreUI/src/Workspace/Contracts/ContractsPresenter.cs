@@ -115,7 +115,7 @@ internal class ContractsPresenter : PresenterBase
         // ContractUpdated fires for each contract.
         vm.Contracts = contracts;
         // last updated property is mostly for developer/help desk troublshooting
-        var lastUpdated = logic.GetLastModifiedRecord(SyncGroup.ContractItems, CurrentCharacterId);
+        var lastUpdated = logic.GetLastModifiedRecord(SyncGroup.CharacterContracts, CurrentCharacterId);
         // These times come from the contract items sync record for this character, not from the
         // contracts themselves.
         vm.EsiLastUpdated = lastUpdated.LastModified;
@@ -168,7 +168,7 @@ internal class ContractsPresenter : PresenterBase
 
         vm.Contracts = contracts;
         // last updated property is mostly for developer/help desk troublshooting
-        var lastUpdated = logic.GetLastModifiedRecord(SyncGroup.CorporationContractItems, CurrentCorporationId);
+        var lastUpdated = logic.GetLastModifiedRecord(SyncGroup.CorporateContracts, CurrentCorporationId);
         vm.EsiLastUpdated = lastUpdated.LastModified;
         vm.EsiExpires = lastUpdated.Expires;
         // Location lookups run as the currently selected character.

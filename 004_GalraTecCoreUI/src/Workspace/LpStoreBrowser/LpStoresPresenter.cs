@@ -22,7 +22,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
             StoresViewModel = new LpStoresViewModel();
             // Not awaited, so LpStores, AllItems and the timestamps stay null until the first
             // refresh completes.
-            TaskExtensions.FireAndForget(RefreshViewModel());
+            RefreshViewModel().FireAndForget();
         }
 
         private async Task RefreshViewModel()
@@ -42,7 +42,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
 
             // The whole store list uses the record keyed by 0, 0. Per-store offers use the
             // corporation id instead.
-            var record = logic.GetLastModifiedRecord(SyncGroup.EsiLoyaltyStores, 0, 0);
+            var record = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, 0, 0);
             vm.EsiLastUpdated = record.LastModified;
             vm.EsiExpires = record.Expires;
         }
@@ -129,7 +129,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
             var offers = AppState.Get.Business.GetLoyaltyStoreOffers(model.CorporationId);
             vm.Offers = offers;
 
-            var record = logic.GetLastModifiedRecord(SyncGroup.EsiLoyaltyStores, model.CorporationId, 0);
+            var record = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, model.CorporationId, 0);
             vm.OfferLastUpdated = record.LastModified;
             vm.OfferExpires = record.Expires;
         }

@@ -92,7 +92,7 @@ internal class skillsPresenter : PresenterBase
 				// throw.
 				byte leftAttributeValue = leftAttribute switch
 				                          {
-					                          DogmaAttributesEnum.Willpower    => attributes?.Willpower    ?? 0,
+					                          DogmaAttributesEnum.WillPower    => attributes?.Willpower    ?? 0,
 					                          DogmaAttributesEnum.Perception   => attributes?.Perception   ?? 0,
 					                          DogmaAttributesEnum.Intelligence => attributes?.Intelligence ?? 0,
 					                          DogmaAttributesEnum.Memory       => attributes?.Memory       ?? 0,
@@ -103,7 +103,7 @@ internal class skillsPresenter : PresenterBase
 				// (10)".
 				double rightAttributeValue = rightAttribute switch
 				                             {
-					                             DogmaAttributesEnum.Willpower    => (attributes?.Willpower    ?? 0) / 2d,
+					                             DogmaAttributesEnum.WillPower    => (attributes?.Willpower    ?? 0) / 2d,
 					                             DogmaAttributesEnum.Perception   => (attributes?.Perception   ?? 0) / 2d,
 					                             DogmaAttributesEnum.Intelligence => (attributes?.Intelligence ?? 0) / 2d,
 					                             DogmaAttributesEnum.Memory       => (attributes?.Memory       ?? 0) / 2d,
@@ -143,14 +143,14 @@ internal class skillsPresenter : PresenterBase
 						Icon   = GetSkillGroupImage(categoryModel.GroupId),
 					};
 					// do not add empty groups when filter by known
-					if (cs != null || model.SkillFilter == SkillFilterEnum.All)
+					if (cs != null || model.SkillFilter == SkillFilterOption.All)
 					{
 						skillTree.Add(categoryModel.GroupId, category);
 					}
 				}
 				
 				// do not add unknown skills when filter by known
-				if (cs != null || model.SkillFilter == SkillFilterEnum.All)
+				if (cs != null || model.SkillFilter == SkillFilterOption.All)
 				{
 					category.Children.Add(skill);
 				}
@@ -210,7 +210,7 @@ internal class skillsPresenter : PresenterBase
 		model.EmptyListMessage = "no skills found";
 		model.EmptyQueueMessage = "skill queue empty";
 		LastUpdatedModel skillUpdated = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterSkills, characterId);
-		LastUpdatedModel queueUpdated = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterSkillsQueue, characterId);
+		LastUpdatedModel queueUpdated = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterSkillQueue, characterId);
 		// Reports the older last-modified time and the earlier expiry of the two sync groups, so
 		// the display reflects the stalest data.
 		model.EsiLastUpdated = skillUpdated.LastModified < queueUpdated.LastModified ? skillUpdated.LastModified : queueUpdated.LastModified;
@@ -354,19 +354,19 @@ public sealed class SkillQueueNode
 		TypeId = item.SkillId;
 		Position = item.Position;
 		Name = skillType.Name;
-        DogmaAttributesEnum leftAttribute = (DogmaAttributesEnum)(short)skillType.DogmaAttributes[DogmaAttributesEnum.primaryAttribute]!;
+        DogmaAttributesEnum leftAttribute = (DogmaAttributesEnum)(short)skillType.DogmaAttributes[DogmaAttributesEnum.PrimaryAttribute]!;
         byte leftAttributeValue = leftAttribute switch
         {
-            DogmaAttributesEnum.Willpower => attributes?.Willpower ?? 0,
+            DogmaAttributesEnum.WillPower => attributes?.Willpower ?? 0,
             DogmaAttributesEnum.Perception => attributes?.Perception ?? 0,
             DogmaAttributesEnum.Intelligence => attributes?.Intelligence ?? 0,
             DogmaAttributesEnum.Memory => attributes?.Memory ?? 0,
             DogmaAttributesEnum.Charisma => attributes?.Charisma ?? 0,
         };
-        DogmaAttributesEnum rightAttribute = (DogmaAttributesEnum)(short)skillType.DogmaAttributes[DogmaAttributesEnum.secondaryAttribute]!;
+        DogmaAttributesEnum rightAttribute = (DogmaAttributesEnum)(short)skillType.DogmaAttributes[DogmaAttributesEnum.SecondaryAttribute]!;
         double rightAttributeValue = rightAttribute switch
         {
-            DogmaAttributesEnum.Willpower => (attributes?.Willpower ?? 0) / 2d,
+            DogmaAttributesEnum.WillPower => (attributes?.Willpower ?? 0) / 2d,
             DogmaAttributesEnum.Perception => (attributes?.Perception ?? 0) / 2d,
             DogmaAttributesEnum.Intelligence => (attributes?.Intelligence ?? 0) / 2d,
             DogmaAttributesEnum.Memory => (attributes?.Memory ?? 0) / 2d,

@@ -1,3 +1,4 @@
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
 
@@ -104,9 +105,9 @@ namespace GalraTec.Core.UI.Workspace.Wallet
         private void UpdateWalletLastModified(WalletViewModel vm)
         {
             // get wallet sync records
-            LastUpdatedModel lmWalletBalance = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletBalances, CurrentCorporationId);
+            LastUpdatedModel lmWalletBalance = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletBalance, CurrentCorporationId);
             LastUpdatedModel lmWalletJournal = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletJournal, CurrentCorporationId);
-            LastUpdatedModel lmMarketTrans = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CorpTransactions, CurrentCorporationId);
+            LastUpdatedModel lmMarketTrans = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.MarketTransactions, CurrentCorporationId);
 
             // sync dates to workspace view model
             DateTime[] modifies = [
@@ -137,7 +138,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
             vm.EmptyListMessage = "no market transactions found";
 
             // get sync records
-            LastUpdatedModel lm = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CorpTransactions, CurrentCorporationId);
+            LastUpdatedModel lm = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.MarketTransactions, CurrentCorporationId);
             vm.EsiExpires = lm.Expires;
 
             // summarize data

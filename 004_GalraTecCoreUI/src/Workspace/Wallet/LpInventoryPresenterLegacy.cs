@@ -1,3 +1,4 @@
+using EsiSharp;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.Models;
@@ -121,7 +122,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
                 List<LoyaltyOfferModel> offers = logic.GetLoyaltyStoreOffers(model.CorporationId);
                 vm.Offers = offers;
 
-                LastUpdatedModel lupd = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStoreOffers, model.CorporationId);
+                LastUpdatedModel lupd = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, model.CorporationId);
                 vm.OfferLastUpdated = lupd.LastModified;
                 vm.OfferExpires = lupd.Expires;
 

@@ -95,10 +95,10 @@ namespace GalraTec.Core.UI.Workspace.Wallet
         /// </summary>
         private void UpdateWalletLastModified(WalletViewModel vm)
         {
-            var lm_account_balance = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterWalletBalance, CurrentCharacterId);
-            var lm_wallet_journal = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterWalletJournal, CurrentCharacterId);
-            var lm_market_transactions = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterWalletTransactions, CurrentCharacterId);
-            var lm_lp_balances = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterLoyaltyPoints, CurrentCharacterId);
+            var lm_account_balance = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletBalance, CurrentCharacterId);
+            var lm_wallet_journal = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletJournal, CurrentCharacterId);
+            var lm_market_transactions = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.MarketTransactions, CurrentCharacterId);
+            var lm_lp_balances = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.LoyaltyPoints, CurrentCharacterId);
             var aDates = new[] { lm_account_balance.LastModified, lm_wallet_journal.LastModified, lm_market_transactions.LastModified, lm_lp_balances.LastModified};
             var eDates = new[] { lm_account_balance.Expires, lm_wallet_journal.Expires, lm_market_transactions.Expires, lm_lp_balances.Expires};
             vm.EsiLastUpdated = aDates.Max();
@@ -116,7 +116,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
             // The loyalty point total is summed from the same list the grid shows.
             WalletViewModel.TotalLoyaltyPoints = points.Sum(x => x.Points);
 
-            var lastModifiedRecord = logic.GetLastModifiedRecord(SyncGroup.CharacterLoyaltyPoints, CurrentUserCharacter.CharacterId);
+            var lastModifiedRecord = logic.GetLastModifiedRecord(SyncGroup.LoyaltyPoints, CurrentUserCharacter.CharacterId);
             vm.EsiExpires = lastModifiedRecord.Expires;
         }
 
@@ -130,7 +130,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
             DateTime? cutOff = vm.RowsLimit == -1 ? null : DateTime.UtcNow.AddDays(-vm.RowsLimit);
             var transactions = AppState.Get.Business.GetCharacterMarketTransactions(CurrentCharacterId, cutOff);
             vm.MarketTransactions = transactions;
-            var lastModifiedRecord = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterWalletTransactions, CurrentCharacterId);
+            var lastModifiedRecord = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.MarketTransactions, CurrentCharacterId);
             vm.EsiExpires = lastModifiedRecord.Expires;
             
             // Set after the load, so this text only shows when the list came back empty.
@@ -208,7 +208,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
             DateTime? cutOff = vm.RowsLimit == -1 ? null : DateTime.UtcNow.AddDays(-vm.RowsLimit);
             var journal = AppState.Get.Business.GetWalletJournal(CurrentCharacterId, cutOff);
             vm.Journal = journal;
-            var lastModifiedRecord = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.CharacterWalletJournal, CurrentCharacterId);
+            var lastModifiedRecord = AppState.Get.Business.GetLastModifiedRecord(SyncGroup.WalletJournal, CurrentCharacterId);
             vm.EsiExpires = lastModifiedRecord.Expires;
             
             vm.EmptyListMessage = "no journal entries found";
@@ -367,7 +367,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
             var offers = logic.GetLoyaltyStoreOffers(model.CorporationId);
             vm.Offers = offers;
             
-            var lastModifiedRecord = logic.GetLastModifiedRecord(SyncGroup.StoreOffers, model.CorporationId);
+            var lastModifiedRecord = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, model.CorporationId);
             vm.OfferLastUpdated = lastModifiedRecord.LastModified;
             vm.OfferExpires = lastModifiedRecord.Expires;
 

@@ -1,0 +1,13 @@
+namespace GalraTec.Core.UI.Workspace.Assets
+{
+    /// <summary>
+    /// Item type ids the asset tree treats specially.
+    /// </summary>
+    internal static class es_ItemTypeIds
+    {
+        /// <summary>
+        /// A corporation office; AssetTreeNode.OpenInGame leaves it without a market link.
+        /// </summary>
+        internal const int OfficeItemTypeId = 27;
+    }
+}
