@@ -80,9 +80,9 @@ internal class CharacterPresenter(WorkspaceSelectorBase workspace) : PresenterBa
                 roleList.Add(new RoleModel { Scope = "General", Role = role.Trim() });
             foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Headquarter", Role = role.Trim() });
-            foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
+            foreach (string role in roleModels.RolesAtBase.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Base station", Role = role.Trim() });
-            foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
+            foreach (string role in roleModels.RolesAtOther.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Other stations", Role = role.Trim() });
 
             CorpRolesViewModel.RoleModels = roleList;
