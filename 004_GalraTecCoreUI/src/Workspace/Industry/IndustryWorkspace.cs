@@ -127,7 +127,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 // the menu with green icons: Industry Calculator, Production Ledger, Manufacturing
                 // Slots Overview, Batch Reprocess Calculator, Minerals To Ore Converter, then
                 // Blueprint Library.
-                if (Config.ConfigManager.GetPaneSettings("generalSettings").Settings["industryPromo"] ?? true)
+                if (Config.ConfigManager.GetPaneSettings("generalSettings").Settings["industryPromo"].GetValueOrDefault(true))
                 {
                     _menuList.Insert(0, new Shared.UtilityMenuItem()
                     {

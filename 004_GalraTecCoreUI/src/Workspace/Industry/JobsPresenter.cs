@@ -34,7 +34,7 @@ internal class JobsPresenter : PresenterBase
     {
         // The owner id follows the data source: the character id for character jobs, the
         // corporation id for corp jobs. UpdateJobs reloads with this stored id.
-        _ownerId = _dataSource == DataSourceEnum.Character ? CurrentCharacterId : CurrentCorporationId;
+        _ownerId = _dataSource == DataSourceEnum.Personal ? CurrentCharacterId : CurrentCorporationId;
         return RefreshViewModel(_ownerId);
     }
 
@@ -197,7 +197,7 @@ internal class JobsPresenter : PresenterBase
             var oldMessage = vm.EmptyListMessage;
             vm.EmptyListMessage = $"updating jobs...";
             vm.JobList = null;
-            if (_dataSource == DataSourceEnum.Character)
+            if (_dataSource == DataSourceEnum.Personal)
                 await AppState.Get.Business.UpdateIndustryJobs(CurrentUserCharacter, vm.ForceEsiSync).ConfigureAwait(false);
             else
                 await AppState.Get.Business.UpdateCorpIndustryJobs(CurrentCorporationId, CurrentUserCharacter, vm.ForceEsiSync).ConfigureAwait(false);

@@ -438,8 +438,8 @@ class ReprocessToolPresenter : PresenterBase
         // Whole portions only: with StackSize 250 and PortionSize 100, portions is 2 and stackSize
         // is 200, so the remainder is neither valued nor reprocessed. A missing PortionSize counts
         // as 1.
-        var stackSize = (int)Math.Floor(vm.StackSize / (double)itemType.PortionSize.GetValueOrDefault(1)) * itemType.PortionSize.GetValueOrDefault(1);
-        var portions = (int)Math.Floor(vm.StackSize / (double)itemType.PortionSize.GetValueOrDefault(1));
+        var stackSize = (int)Math.Floor((double)vm.StackSize / (double)itemType.PortionSize.GetValueOrDefault(1)) * itemType.PortionSize.GetValueOrDefault(1);
+        var portions = (int)Math.Floor((double)vm.StackSize / (double)itemType.PortionSize.GetValueOrDefault(1));
         var prices = AppState.Get.Business.GetJitaPricesForType(selectedType.TypeId);
         var beforeReprocessing = new CompareModel
         {

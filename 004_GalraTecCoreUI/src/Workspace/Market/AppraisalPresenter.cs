@@ -1,4 +1,6 @@
 using System.Net.Http;
+using GalraTec.Core.Models;
+using GalraTec.Core.Utils;
 using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.Shared;
 

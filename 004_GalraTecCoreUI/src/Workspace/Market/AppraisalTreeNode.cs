@@ -1,4 +1,5 @@
 using System.Drawing;
+using GalraTec.Core.Cache;
 
 namespace GalraTec.Core.UI.Workspace.Market
 {

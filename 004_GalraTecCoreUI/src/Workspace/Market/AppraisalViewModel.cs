@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using GalraTec.Core.Subscription;
 
 namespace GalraTec.Core.UI.Workspace.Market
 {

@@ -540,7 +540,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
                 pow = Math.Max(pow, 0);
 
                 // calculate undercut increment
-                double incr = (myOrder.IsBuyOrder
+                double incr = (double)(myOrder.IsBuyOrder
                     ? vm.BuyUndercutAmount
                     : vm.SellUndercutAmount) * 1.0;
                 if (pow > 0)

@@ -120,8 +120,8 @@ public partial class RegionTraderPane : DockContent
 		this.securityCombo.Bind(nameof(ComboBox.DataSource), vm, nameof(RegionTraderViewModel.SecurityOptions));
 		this.securityCombo.BindCombo(nameof(ComboBox.SelectedValue), vm, nameof(RegionTraderViewModel.SelectedSecurity));
 
-		this.sourceRegionCombo.DisplayMember = nameof(Region.RegionName);
-		this.sourceRegionCombo.ValueMember = nameof(Region.RegionId);
+		this.sourceRegionCombo.DisplayMember = nameof(Models.RegionModel.RegionName);
+		this.sourceRegionCombo.ValueMember = nameof(Models.RegionModel.RegionId);
 		this.sourceRegionCombo.Bind(nameof(ComboBox.DataSource), vm, nameof(RegionTraderViewModel.RegionList));
 		this.sourceRegionCombo.BindCombo(nameof(ComboBox.SelectedValue), vm, nameof(RegionTraderViewModel.SelectedRegion));
 

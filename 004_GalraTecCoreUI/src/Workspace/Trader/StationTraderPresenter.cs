@@ -22,7 +22,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
 {
   internal StationTraderPresenter(GalraTec.Core.UI.Navigation.WorkspaceSelectorBase workspace) : base(workspace)
   {
-    var b = GalraTec.Core.AppState.Get.Business;
+    var b = AppState.Get.Business;
     b.EsiSyncCompleted += Business_EsiSyncCompleted;
     b.AssetsUpdated += Business_AssetsUpdated;
     this.ViewModel.MarketplaceChanged += ViewModel_MarketplaceChanged;
@@ -105,7 +105,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
     // Market options are built once, while no marketplace is selected yet.
     if (ViewModel.SelectedMarketplace == 0)
     {
-      _marketOptions = GalraTec.Core.AppState.Get.DB.GetMarketOptions();
+      _marketOptions = AppState.Get.DB.GetMarketOptions();
       List<OptionItem<long>> marketOptions = new();
       foreach (var option in _marketOptions)
       {
@@ -124,7 +124,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
 
       // Uses 60003760 when no setting is stored. If the stored market is not an option, the first
       // one is used. At least one option with a positive MarketId is required, or First throws.
-      var marketplaceId = ConfigManager.GetPaneSettings("stationTrader").Settings["targetMarketplace"] ?? 60003760L;
+      var marketplaceId = ConfigManager.GetPaneSettings("stationTrader").Settings["targetMarketplace"].GetValueOrDefault(60003760L);
       if (marketOptions.Find(x => x.Key == marketplaceId) == null)
         marketplaceId = marketOptions.First().Key;
       vm.MarketplaceOptions = marketOptions;
@@ -188,7 +188,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
       new(AssetsWarehouse.CorporationScope, "Current Corporation", ScopeTypeEnum.Scope)
     };
 
-    _groups = GalraTec.Core.AppState.Get.DB.GetAccountingGroups();
+    _groups = AppState.Get.DB.GetAccountingGroups();
     bool aFirst = true;
     foreach (var accountingGroup in _groups.Values)
     {
@@ -201,7 +201,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
       }
     }
 
-    _scopes = GalraTec.Core.AppState.Get.DB.GetAssetScopes();
+    _scopes = AppState.Get.DB.GetAssetScopes();
     aFirst = true;
     foreach (var assetScope in _scopes.Values)
     {
@@ -213,7 +213,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
     }
 
     // Falls back to key 0, and if no option has that key, to the character scope.
-    int assetsScope = ConfigManager.GetPaneSettings("stationTrader").Settings["assetsScope"] ?? 0;
+    int assetsScope = ConfigManager.GetPaneSettings("stationTrader").Settings["assetsScope"].GetValueOrDefault(0);
     if (!assetScopeOptions.Exists(x => x.Key == assetsScope))
     {
       assetsScope = 0;
@@ -243,7 +243,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
       }
     }
 
-    int ordersGroup = ConfigManager.GetPaneSettings("stationTrader").Settings["activeOrdersGroup"] ?? 0;
+    int ordersGroup = ConfigManager.GetPaneSettings("stationTrader").Settings["activeOrdersGroup"].GetValueOrDefault(0);
     if (!ordersGroupOptions.Exists(x => x.Key == ordersGroup))
     {
       ordersGroup = 0;
@@ -289,8 +289,8 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
   {
     var marketPlace = _marketOptions.Find(x => x.MarketId == ViewModel.SelectedMarketplace)!;
     var lastUpd = marketPlace.MarketId < 70000000L
-      ? GalraTec.Core.AppState.Get.DB.GetLastModifiedRecord(SyncGroup.RegionOrders, marketPlace.RegionId, 0)
-      : GalraTec.Core.AppState.Get.DB.GetLastModifiedRecord(SyncGroup.StructureOrders, marketPlace.MarketId, 0);
+      ? AppState.Get.DB.GetLastModifiedRecord(SyncGroup.RegionOrders, marketPlace.RegionId, 0)
+      : AppState.Get.DB.GetLastModifiedRecord(SyncGroup.StructureOrders, marketPlace.MarketId, 0);
     ViewModel.EsiLastUpdated = lastUpd.LastModified;
     ViewModel.EsiExpires = lastUpd.Expires;
   }
