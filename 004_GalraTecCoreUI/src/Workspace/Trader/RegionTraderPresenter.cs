@@ -736,14 +736,15 @@ internal class RegionTraderPresenter : PresenterBase
         double units = checkedOrders.Sum(x => x.PurchaseDemand);
         if (units <= 0)
           continue;
-        _packagedVolumes.TryGetValue(item.TypeId, out var typeItem);
+        // The type's volume was worked out for all the units bought for it.
+        float? unitSize = item.ItemCount > 0 ? (float)(item.Volume / item.ItemCount) : null;
         items.Add(new ShoppingItem
         {
           TypeId = item.TypeId,
           Name = item.Name,
           Quantity = units,
-          UnitSize = typeItem.Item2,
-          TotalVolume = typeItem.Item2 * units,
+          UnitSize = unitSize,
+          TotalVolume = unitSize * units,
           UnitPrice = checkedOrders.Sum(x => x.PurchaseDemand * x.SourceAvgPrice) / units,
         });
       }

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GalraTec.Core;
+using GalraTec.Core.Subscription;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Core.UI.Workspace.Trader;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace GalraTec.Tests.Trading;
+
+public class RegionTraderTests
+{
+    private class TraderTestWorkspace(DockPanel dockPanel) : WorkspaceSelectorBase(dockPanel, "Market", false)
+    {
+        protected override Task CharacterSelected(CharacterItem characterItem) => Task.CompletedTask;
+        public override void OnBuildDefaultLayout() { }
+        public override IDockContent OnGetContentFromPersistString(string persistString) => null;
+        internal override void OnActivate() { }
+        internal override void OnDeactivate() { }
+    }
+
+    /// <summary>
+    /// The program's state as GalraTecApp sets it (TRIAL edition, no licence) over a new data
+    /// folder and database.
+    /// </summary>
+    private static RegionTraderPresenter NewPresenter()
+    {
+        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
+        AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-trader-" + Guid.NewGuid().ToString("N")) + "/";
+        AppState.Get.ConfigFolder = AppState.Get.DataFolder;
+        Directory.CreateDirectory(AppState.Get.DataFolder);
+        AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
+        AppState.Get.Business = new BusinessLogic(null, AppState.Get.DataFolder);
+        return new RegionTraderPresenter(new TraderTestWorkspace(new DockPanel()));
+    }
+
+    private static RegionTraderTreeNode Order(double units, double price) =>
+        new() { TypeId = 34, Name = "Tritanium", PurchaseDemand = units, SourceAvgPrice = price };
+
+    /// <summary>
+    /// Checking a product at a source station checks its orders and puts them on the shopping list
+    /// under that station; unchecking one order leaves the product and station half checked and
+    /// the list with the other order only.
+    /// </summary>
+    [Fact]
+    public async Task CheckedOrdersMakeTheShoppingListPerSourceStation()
+    {
+        var presenter = NewPresenter();
+        var vm = presenter.ViewModel;
+        var first = Order(100, 4.0);
+        var second = Order(300, 5.0);
+        var product = new RegionTraderTreeNode { TypeId = 34, Name = "Tritanium", PurchaseDemand = 400, ItemCount = 400, Volume = 4, Children = [first, second] };
+        var station = new RegionTraderTreeNode { IsRoot = true, Name = "Amarr VIII", Children = [product] };
+        vm.Opportunities = [station];
+
+        await presenter.CheckedChanged(product, station, null);
+
+        Assert.Equal(CheckState.Checked, second.CheckState);
+        Assert.Equal(CheckState.Checked, station.CheckState);
+        var stop = Assert.Single(vm.ShoppingListRoot);
+        Assert.Equal("Amarr VIII", stop.Name);
+        var item = Assert.Single(stop.Children);
+        Assert.Equal(400, item.Quantity);
+        Assert.Equal(4.75, item.UnitPrice!.Value, 6);
+        Assert.Equal(4.0, item.TotalVolume!.Value, 6);
+
+        await presenter.CheckedChanged(second, product, station);
+
+        Assert.Equal(CheckState.Indeterminate, product.CheckState);
+        Assert.Equal(CheckState.Indeterminate, station.CheckState);
+        item = Assert.Single(Assert.Single(vm.ShoppingListRoot).Children);
+        Assert.Equal(100, item.Quantity);
+        Assert.Equal(4.0, item.UnitPrice!.Value, 6);
+    }
+
+    /// <summary>
+    /// Lines copied from an inventory window (tab separated, with thousands separators) or typed
+    /// as "name quantity"; a name with no quantity counts one unit.
+    /// </summary>
+    [Fact]
+    public void InTransitLinesGiveNameAndQuantity()
+    {
+        Assert.Equal(("Tritanium", 12345L), RegionTraderPresenter.ParseInTransitLine("Tritanium\t12,345\tMineral\t\t123.45 m3"));
+        Assert.Equal(("Large Skill Injector", 3L), RegionTraderPresenter.ParseInTransitLine("Large Skill Injector 3"));
+        Assert.Equal(("Large Skill Injector", 1L), RegionTraderPresenter.ParseInTransitLine("Large Skill Injector"));
+    }
+
+    /// <summary>
+    /// The source security choice is a risk limit: high sec only, down to low sec, or anywhere.
+    /// </summary>
+    [Fact]
+    public void SourceSecurityAllowsOnlySaferSpace()
+    {
+        Assert.True(RegionTraderPresenter.IsAllowedSecurity(0.5f, 0));
+        Assert.False(RegionTraderPresenter.IsAllowedSecurity(0.4f, 0));
+        Assert.True(RegionTraderPresenter.IsAllowedSecurity(0.1f, 1));
+        Assert.False(RegionTraderPresenter.IsAllowedSecurity(-0.2f, 1));
+        Assert.True(RegionTraderPresenter.IsAllowedSecurity(-0.2f, 2));
+    }
+}
