@@ -285,7 +285,7 @@ internal class RegionTraderPresenter : PresenterBase
   {
     var business = AppState.Get.Business;
     _sourceOrders = [];
-    foreach (var order in AppState.Get.DB.GetRegionalOpportunitiesDirect2(marketPlace.MarketId, float.MinValue))
+    foreach (var order in AppState.Get.DB.GetRegionalOpportunitiesDirect2(marketPlace.MarketId, 0f))
     {
       if (ViewModel.SelectedRegion != ALL_REGIONS_ID && business.LookupSystemModel(order.SystemId)?.RegionId != ViewModel.SelectedRegion)
         continue;
@@ -436,7 +436,7 @@ internal class RegionTraderPresenter : PresenterBase
       double capital = 0;
       foreach (var order in orders)
       {
-        if (demand <= 0 && !alwaysShow)
+        if (demand <= 0)
           break;
         double unitProfit = targetPrice * sellFactor - order.SourcePrice - unitShipping;
         if (unitProfit / targetPrice < minOrderMargin && !alwaysShow)
@@ -445,7 +445,7 @@ internal class RegionTraderPresenter : PresenterBase
         if (!IsAllowedSecurity(system?.Security ?? -1f, vm.SelectedSecurity))
           continue;
 
-        double units = alwaysShow && demand <= 0 ? order.Units : Math.Min(order.Units, demand);
+        double units = Math.Min(order.Units, demand);
         if (capital + units * order.SourcePrice > maxCapital)
           units = Math.Floor((maxCapital - capital) / order.SourcePrice);
         if (units <= 0)
