@@ -45,6 +45,11 @@ internal class AccountingWorkspace : WorkspaceSelectorBase
             Image = Properties.Resources.marketorders,
             Text = "Trader Performance Report (deprecated)"
         },
+        new UtilityMenuItem()
+        {
+            Image = Properties.Resources.market,
+            Text = "Item Sales Report"
+        },
     };
 
     public AccountingWorkspace(DockPanel dockPanel) : base(dockPanel, WORKSPACE_NAME, false)

@@ -10,7 +10,7 @@ internal class FleetWorkspace : WorkspaceSelectorBase
     private readonly FleetPane _fleetPane;
     private readonly FleetPresenter _fleetPresenter;
 
-    public FleetWorkspace(DockPanel dockPanel) : base(dockPanel, "Fleet", isWorldSpace: false)
+    public FleetWorkspace(DockPanel dockPanel) : base(dockPanel, "Fleet", supressCharacterPicker: false)
     {
         // The presenter is created first because the pane takes it.
         _fleetPresenter = new FleetPresenter(this);

@@ -19,7 +19,13 @@ namespace GalraTec.Core.UI.Workspace.Tools
         private MarketAnalyzerPresenter _analyzerPresenter;
         private MarketAnalyzerPane _analyzerPane;
 
-        private List<UtilityMenuItem> _menuList = [];
+        private List<UtilityMenuItem> _menuList =
+        [
+            new() { Image = Properties.Resources.lpstore, Text = "LP Store Calculator", Key = 0 },
+            new() { Image = Properties.Resources.activityTracker, Text = "Profit Tracker", Key = 1 },
+            new() { Image = Properties.Resources.download, Text = "Market Statistics Import", Key = 99 },
+            new() { Image = Properties.Resources.marketorders, Text = "Market Analyzer", Key = 100 },
+        ];
 
         private const string WORKSPACE_NAME = "Utilities";
 
