@@ -102,6 +102,7 @@ partial class MainForm
         loginToolStripMenuItem.Name = "loginToolStripMenuItem";
         loginToolStripMenuItem.Size = new System.Drawing.Size(104, 22);
         loginToolStripMenuItem.Text = "Login";
+        loginToolStripMenuItem.Click += StatusSubscriptionLabel_Click;
         // 
         // toolStripSeparator1
         // 

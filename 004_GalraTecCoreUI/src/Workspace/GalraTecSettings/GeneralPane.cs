@@ -127,8 +127,9 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
                 Button btn when btn == dataFolderButton => _presenter.ViewModel.DataFolder,
                 Button btn when btn == logsFolderButton => _presenter.ViewModel.LogsFolder
             };
-            // The folder path is passed to Explorer as its command-line argument.
-            Process.Start("explorer.exe", folder);
+            // Shell-executing the folder opens it with the desktop's opener (Explorer on Windows,
+            // xdg-open under Mono on Linux).
+            Process.Start(new ProcessStartInfo(folder) { UseShellExecute = true });
         }
         protected override void Dispose(bool disposing)
         {

@@ -664,6 +664,25 @@ internal partial class SetupWizardPresenter
     }
     #endregion
 
+    #region Database Integrity Check
+    /// <summary>
+    /// Verifies the main database before the backup and the migration steps that follow.
+    /// </summary>
+    private void DatabaseIntegrityCheck()
+    {
+        var fullFilePath = AppState.Get.DataFolder + AppState.Get.DbFile;
+        ViewModel.IntegrityStatus = $"verifying database integrity '{fullFilePath}'...";
+        ViewModel.IntegrityProgress = 0;
+        ViewModel.IntegrityProgressStyle = ProgressBarStyle.Marquee;
+
+        bool isHealthy = AppState.Get.DB.DatabaseIntegrityCheck();
+
+        ViewModel.IntegrityStatus = isHealthy ? "database integrity check completed sucessfully." : $"'{fullFilePath}' is corrupted";
+        ViewModel.IntegrityProgress = 100;
+        ViewModel.IntegrityProgressStyle = ProgressBarStyle.Continuous;
+    }
+    #endregion
+
     #region Backup Database
     /// <summary>
     /// Copies the main database into a "backup" folder under the data folder, named after the
