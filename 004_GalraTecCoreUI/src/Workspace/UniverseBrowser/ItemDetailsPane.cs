@@ -1,4 +1,5 @@
 using GalraTec.Core.UI.Utils;
+using GalraTec.Core.UI.Workspace.UniverseBrowser.UserControls;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
