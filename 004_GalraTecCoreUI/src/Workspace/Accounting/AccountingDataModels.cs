@@ -49,12 +49,15 @@ namespace GalraTec.Core.UI.Workspace.Accounting
 	internal enum SubjectEnum
 	{
 		Personal,
-		Corporation
+		Corporation,
+		Character = Personal
 	}
 
 	internal enum TradeEnum
 	{
 		Buy,
-		Sell
+		Sell,
+		BuyOrders = Buy,
+		Courier = Buy
 	}
 }

@@ -1541,7 +1541,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             ClientSize = new Size(843, 602);
             Controls.Add(tabHost);
             Controls.Add(checkUpdatesPanel);
-            DockAreas = DockAreas.Document;
+            DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             Margin = new Padding(2);
             Name = "AccountMgmtPane";
             Text = "Account Management";

@@ -25,9 +25,9 @@ internal class AccountMgmtPresenter
 
 	public AccountMgmtPresenter()
 	{
-		PaneSettings paneSettings = ConfigManager.GetPaneSettings("accountMgmt");
+		GalraTecConfigSection paneSettings = ConfigManager.GetPaneSettings("accountMgmt");
 		// A missing or null setting counts as off.
-		if (paneSettings.Settings["autoRenew"] ?? false)
+		if (paneSettings.Settings["autoRenew"].GetValueOrDefault(false))
 		{
 			ViewModel.AutomaticRenewal = false;
 			ViewModel.AutoRenewIndustry = true;
@@ -364,7 +364,7 @@ internal class AccountMgmtPresenter
 		{
 			// The lookups run one character at a time. An exception from any of them propagates
 			// out of RefreshView, which skips the incentive and last-updated steps.
-			Character resChar = await businessLogic.GetCharacter(uc.CharacterId).ConfigureAwait(false);
+			EsiSharp.Character resChar = await businessLogic.GetCharacter(uc.CharacterId).ConfigureAwait(false);
 			Corporation corp = await businessLogic.GetCorporation(resChar.CorporationId).ConfigureAwait(false);
 			Image charPortrait = await businessLogic.GetPortrait(uc.CharacterId).ConfigureAwait(false);
 			// Portraits are keyed by character name, and CharacterItem.Portrait uses the same key.

@@ -293,9 +293,9 @@ class AccountingGroupsPresenter
         {
             again = false;
             name = $"My Group {groupNum}";
-            foreach (var group in _accountingGroups.Values)
+            foreach (var existing in _accountingGroups.Values)
             {
-                if (group.Name == name)
+                if (existing.Name == name)
                 {
                     again = true;
                     break;

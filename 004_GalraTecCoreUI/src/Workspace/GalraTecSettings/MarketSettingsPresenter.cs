@@ -252,7 +252,7 @@ internal class MarketSettingsPresenter
         }
         catch (Exception ex)
         {
-            AppState.Get.Logger?.Error(ex, new DTag<string>(model.Region), "AddNpcMarketSelected");
+            AppState.Get.Logger?.Error(ex, new DataItem<string>(model.Region), "AddNpcMarketSelected");
             vm.MarketStatus = "An error occured trying to update station market orders.";
             return false;
         }

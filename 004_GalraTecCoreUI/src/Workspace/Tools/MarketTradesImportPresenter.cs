@@ -165,7 +165,7 @@ namespace GalraTec.Core.UI.Workspace.Tools
             _locNames = AppState.Get.DB.GetLocationNames();
             watch.Stop();
             var message = TimeSpan.FromMilliseconds(watch.ElapsedMilliseconds);
-            logger.Info("MarketTradesImport: GetLocationNames", new LogValue<TimeSpan>(message), nameof(GetLocationNamesAsync));
+            logger.Info("MarketTradesImport: GetLocationNames", new DataItem<TimeSpan>(message), nameof(GetLocationNamesAsync));
             return Task.CompletedTask;
         }
 
@@ -180,7 +180,7 @@ namespace GalraTec.Core.UI.Workspace.Tools
             _packagedVolumes = AppState.Get.DB.GetAllPackagedVolumesTrader2();
             watch.Stop();
             var message = TimeSpan.FromMilliseconds(watch.ElapsedMilliseconds);
-            logger.Info("MarketTradesImport: GetPackagedVolumesForMarketItems", new LogValue<TimeSpan>(message), nameof(GetPackagedVolumesAsync));
+            logger.Info("MarketTradesImport: GetPackagedVolumesForMarketItems", new DataItem<TimeSpan>(message), nameof(GetPackagedVolumesAsync));
             return Task.CompletedTask;
         }
 
