@@ -775,7 +775,7 @@ internal partial class SetupWizardPresenter
     private async Task StationTradesImport()
     {
         ViewModel.StationTradesStatus = "searching for station trade files...";
-        var fileList = await ClaimsManager.Get<GDriveFileList>("https://www.googleapis.com/drive/v3/files?q=name contains 'StationTrades' and 'YOUR_DRIVE_FOLDER_ID'%20in%20parents&key=YOUR_API_KEY").ConfigureAwait(false);
+        var fileList = await ClaimsManager.Get<GDriveFileList>(CoreEndpoints.StationTradesListUrl).ConfigureAwait(false);
         int downloadCount = 0;
         int fileCount = fileList.Files.Count;
         string downloadDir = AppState.Get.DataFolder + @"import/";
@@ -835,7 +835,7 @@ internal partial class SetupWizardPresenter
                         {
                             const int bufferSize = 81920;
 
-                            string uriString = string.Format("https://www.googleapis.com/drive/v3/files/{0}?alt=media&key=YOUR_API_KEY", gdriveFile.Id);
+                            string uriString = string.Format(CoreEndpoints.StationTradesDownloadUrl, gdriveFile.Id);
 
                             using (var response = await _http.GetAsync(uriString, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
                             {
