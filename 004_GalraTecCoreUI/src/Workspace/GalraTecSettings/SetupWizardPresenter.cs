@@ -664,6 +664,25 @@ internal partial class SetupWizardPresenter
     }
     #endregion
 
+    #region Database Integrity Check
+    /// <summary>
+    /// Verifies the main database before the backup and the migration steps that follow.
+    /// </summary>
+    private void DatabaseIntegrityCheck()
+    {
+        var fullFilePath = AppState.Get.DataFolder + AppState.Get.DbFile;
+        ViewModel.IntegrityStatus = $"verifying database integrity '{fullFilePath}'...";
+        ViewModel.IntegrityProgress = 0;
+        ViewModel.IntegrityProgressStyle = ProgressBarStyle.Marquee;
+
+        bool isHealthy = AppState.Get.DB.DatabaseIntegrityCheck();
+
+        ViewModel.IntegrityStatus = isHealthy ? "database integrity check completed sucessfully." : $"'{fullFilePath}' is corrupted";
+        ViewModel.IntegrityProgress = 100;
+        ViewModel.IntegrityProgressStyle = ProgressBarStyle.Continuous;
+    }
+    #endregion
+
     #region Backup Database
     /// <summary>
     /// Copies the main database into a "backup" folder under the data folder, named after the
@@ -756,7 +775,7 @@ internal partial class SetupWizardPresenter
     private async Task StationTradesImport()
     {
         ViewModel.StationTradesStatus = "searching for station trade files...";
-        var fileList = await ClaimsManager.Get<GDriveFileList>("https://www.googleapis.com/drive/v3/files?q=name contains 'StationTrades' and 'YOUR_DRIVE_FOLDER_ID'%20in%20parents&key=YOUR_API_KEY").ConfigureAwait(false);
+        var fileList = await ClaimsManager.Get<GDriveFileList>(CoreEndpoints.StationTradesListUrl).ConfigureAwait(false);
         int downloadCount = 0;
         int fileCount = fileList.Files.Count;
         string downloadDir = AppState.Get.DataFolder + @"import/";
@@ -816,7 +835,7 @@ internal partial class SetupWizardPresenter
                         {
                             const int bufferSize = 81920;
 
-                            string uriString = string.Format("https://www.googleapis.com/drive/v3/files/{0}?alt=media&key=YOUR_API_KEY", gdriveFile.Id);
+                            string uriString = string.Format(CoreEndpoints.StationTradesDownloadUrl, gdriveFile.Id);
 
                             using (var response = await _http.GetAsync(uriString, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
                             {
