@@ -561,7 +561,7 @@ namespace GalraTec.Core.UI.Workspace.Industry {
       if (_fitEditing == false && e.Column == this.strFittingModuleColumn) {
         // This relies on enum order. Slots below Rig1 are fixed, while Rig1 and above, including
         // the service slots, open an editor.
-        if (e.Model is StructureFittingModel s && s.Slot >= FittingSlotsEnum.Rig1) {
+        if (e.Model is StructureFittingModel s && s.Slot >= FittingSlot.Rig_0) {
           this.strFittingListView.StartCellEdit(e.Item, e.ColumnIndex);
         }
       }
@@ -694,10 +694,10 @@ namespace GalraTec.Core.UI.Workspace.Industry {
 
       // Returning without cancelling leaves no custom combo for fixed slots. ListView_CellClick
       // never starts an edit on them anyway.
-      if (s.Slot < FittingSlotsEnum.Rig1) return;
+      if (s.Slot < FittingSlot.Rig_0) return;
 
       // Service slots choose from ServiceModules; every other editable slot chooses from Rigs.
-      bool service = s.Slot >= FittingSlotsEnum.ServiceSlot1 && s.Slot <= FittingSlotsEnum.ServiceSlot8;
+      bool service = s.Slot >= FittingSlot.Service_0 && s.Slot <= FittingSlot.Service_7;
 
       _fitEditing = true;
       ComboBox comboBox = new ComboBox();

@@ -52,7 +52,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             _priceCache = IndustryMarketPriceCache.Get;
             // The procurement value may be negative. Callers pass Math.Abs of it to the hub price
             // preload.
-            var procurement = settings["procurementPrice"] ?? -60003760L;
+            var procurement = settings["procurementPrice"].GetValueOrDefault(-60003760L);
             List<OptionItem<long>> procurementOptions = [];
             foreach (var option in AppState.Get.DB.GetMarketOptions())
             {
@@ -74,7 +74,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private void LoadWarehouseScopes(GalraTecConfigCollection? settings = null)
         {
             // Without settings, the current selection is kept and only the option list is rebuilt.
-            var warehouseScope = settings != null ? settings["warehouseScope"] ?? 0 : ViewModel.WarehouseScope;
+            var warehouseScope = settings != null ? settings["warehouseScope"].GetValueOrDefault(0) : ViewModel.WarehouseScope;
             List<ScopeOption> warehouseScopes = [
                 new ScopeOption(-1, "None", ScopeTypeEnum.Character, false),
                 new ScopeOption(-2, "Current Character", ScopeTypeEnum.Character, false),

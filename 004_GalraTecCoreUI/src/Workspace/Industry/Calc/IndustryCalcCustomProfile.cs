@@ -219,13 +219,13 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 // A structure attribute that is absent defaults to a multiplier of 1, which
                 // becomes a bonus of 0.
                 ItemTypeModel facilityType = AppState.Get.DB.GetItemTypeEx(facility.TypeId);
-                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StrEngMatBonus, out float meMultiplier))
+                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_MatBonus, out float meMultiplier))
                     meMultiplier = 1f;
-                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StrEngTimeBonus, out float teMultiplier))
+                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_TimeBonus, out float teMultiplier))
                     teMultiplier = 1f;
-                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StrEngCostBonus, out float costMultiplier))
+                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_CostBonus, out float costMultiplier))
                     costMultiplier = 1f;
-                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StrReactionTimeMultiplier, out float reactionTeMultiplier))
+                if (!facilityType.DogmaAttributes.TryGetValue(DogmaAttributesEnum.ReactionTimeMultiplier, out float reactionTeMultiplier))
                     reactionTeMultiplier = 1f;
 
                 foreach (ManufacturingGroupsEnum group in Extentions.GetFlags(facilityUsage.ManufacturingGroups))

@@ -12,6 +12,20 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 		ResearchME
 	}
 
+	/// <summary>
+	/// The simple profile's facility choices: Npc1 to Sotiyo are the keys of
+	/// IndustryCalcViewModel.FacilityOptions; the two refineries are not among its choices.
+	/// </summary>
+	internal enum IndustryStationEnum
+	{
+		Npc1 = 0,
+		Raitaru = 1,
+		Azbel = 2,
+		Sotiyo = 3,
+		Upwell_Athanor = 4,
+		Upwell_Tatara = 5
+	}
+
 	[Flags]
 	internal enum JobReadyState : byte
 	{

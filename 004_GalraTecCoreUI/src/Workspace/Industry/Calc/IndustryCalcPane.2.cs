@@ -645,11 +645,11 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             {
                 // ConfigureAwait(true) brings execution back to the UI thread, which the tree
                 // calls below require.
-                await _presenter.ModelQuantityChanged(model: model, quantity: iVal).ConfigureAwait(true);
+                await _presenter.ModelQuantityChanged(node: model, requestedQuantity: iVal).ConfigureAwait(true);
             }
             else
             {
-                await _presenter.ModelRunsChanged(model: model, runs: iVal).ConfigureAwait(true);
+                await _presenter.ModelRunsChanged(node: model, requestedRuns: iVal).ConfigureAwait(true);
             }
 
             // BeginUpdate and EndUpdate batch the refresh, select, expand and resize into one
@@ -712,7 +712,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 
             var paths = new List<List<int>>();
 
-            CaptureChildren(children: node.Children, childPath: new List<int>(), paths: paths);
+            CaptureChildren(children: node.Children, parents: new List<int>(), mainList: paths);
 
             return paths;
         }

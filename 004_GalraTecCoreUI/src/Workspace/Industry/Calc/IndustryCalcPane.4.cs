@@ -4,6 +4,7 @@ using GalraTec.Controls;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.Utils;
+using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Utils;
 using System.ComponentModel;
 using WeifenLuo.WinFormsUI.Docking;
@@ -16,10 +17,10 @@ public partial class IndustryCalcPane : DockContent
     {
         calcTreeView.Bind(nameof(calcTreeView.EmptyListMsg), vm, nameof(vm.EmptyListMessage));
         calcTreeView.Bind(nameof(calcTreeView.SmallImageList), vm, nameof(vm.SmallIcons));
-        Bind(nameof(RootNodes), vm, nameof(vm.RootNodes));
+        this.Bind(nameof(RootNodes), vm, nameof(vm.RootNodes));
         vm.RootNodeAdded += Vm_RootNodeAdded;
-        ownedOptionsCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        ownedOptionsCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        ownedOptionsCombo.DisplayMember = nameof(OptionItem.Name);
+        ownedOptionsCombo.ValueMember = nameof(OptionItem.Key);
         ownedOptionsCombo.Bind(
             nameof(ownedOptionsCombo.DataSource),
             vm,
@@ -43,7 +44,7 @@ public partial class IndustryCalcPane : DockContent
         factionCheck.Bind(nameof(factionCheck.Checked), vm, nameof(vm.ShowFaction));
         miscCheck.Bind(nameof(miscCheck.Checked), vm, nameof(vm.ShowMisc));
         reactionsCheck.Bind(nameof(reactionsCheck.Checked), vm, nameof(vm.ShowReactions));
-        Bind(nameof(EnableReactions), vm, nameof(vm.EnableReactions));
+        this.Bind(nameof(EnableReactions), vm, nameof(vm.EnableReactions));
         shipsCheck.Bind(nameof(shipsCheck.Checked), vm, nameof(vm.ShowShips));
         modulesCheck.Bind(nameof(modulesCheck.Checked), vm, nameof(vm.ShowModules));
         rigsCheck.Bind(nameof(rigsCheck.Checked), vm, nameof(vm.ShowRigs));
@@ -60,8 +61,8 @@ public partial class IndustryCalcPane : DockContent
         largeCheck.Bind(nameof(largeCheck.Checked), vm, nameof(vm.ShowLarge));
         xlargeCheck.Bind(nameof(xlargeCheck.Checked), vm, nameof(vm.ShowXLarge));
         unisizeCheck.Bind(nameof(unisizeCheck.Checked), vm, nameof(vm.ShowUnisize));
-        profileCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        profileCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        profileCombo.DisplayMember = nameof(OptionItem.Name);
+        profileCombo.ValueMember = nameof(OptionItem.Key);
         profileCombo.Bind(
             nameof(profileCombo.DataSource),
             vm,
@@ -73,8 +74,8 @@ public partial class IndustryCalcPane : DockContent
             vm,
             nameof(vm.SelectedProfile)
             );
-        skillsCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        skillsCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        skillsCombo.DisplayMember = nameof(OptionItem.Name);
+        skillsCombo.ValueMember = nameof(OptionItem.Key);
         skillsCombo.Bind(
             nameof(skillsCombo.DataSource),
             vm,
@@ -86,8 +87,8 @@ public partial class IndustryCalcPane : DockContent
             vm,
             nameof(vm.SelectedSkillSource)
             );
-        decryptorCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        decryptorCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        decryptorCombo.DisplayMember = nameof(OptionItem.Name);
+        decryptorCombo.ValueMember = nameof(OptionItem.Key);
         decryptorCombo.Bind(
             nameof(decryptorCombo.DataSource),
             vm,
@@ -99,8 +100,8 @@ public partial class IndustryCalcPane : DockContent
             vm,
             nameof(vm.SelectedDecryptor)
             );
-        relicCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        relicCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        relicCombo.DisplayMember = nameof(OptionItem.Name);
+        relicCombo.ValueMember = nameof(OptionItem.Key);
         relicCombo.Bind(
             nameof(relicCombo.DataSource),
             vm,
@@ -120,8 +121,8 @@ public partial class IndustryCalcPane : DockContent
         warehousePanel.Bind(nameof(warehousePanel.WarehouseRoots), vm, nameof(vm.WarehouseRoots));
         warehousePanel.Bind(nameof(warehousePanel.EmptyListMessage), vm, nameof(vm.WarehouseMessage), false);
 
-        warehousePanel.ScopeCombo.DisplayMember = nameof(SimpleKeyValue.Name);
-        warehousePanel.ScopeCombo.ValueMember = nameof(SimpleKeyValue.Key);
+        warehousePanel.ScopeCombo.DisplayMember = nameof(OptionItem.Name);
+        warehousePanel.ScopeCombo.ValueMember = nameof(OptionItem.Key);
         warehousePanel.ScopeCombo.Bind(nameof(warehousePanel.ScopeCombo.DataSource), vm, nameof(vm.WarehouseScopeOptions));
         warehousePanel.ScopeCombo.BindCombo(nameof(warehousePanel.ScopeCombo.SelectedValue), vm, nameof(vm.WarehouseScope));
 
@@ -135,7 +136,7 @@ public partial class IndustryCalcPane : DockContent
             vm,
             nameof(vm.PriceOptionsMsg)
             );
-        Bind(
+        this.Bind(
             nameof(SellOptions),
             vm,
             nameof(vm.SellOptions)
@@ -146,7 +147,7 @@ public partial class IndustryCalcPane : DockContent
             vm,
             nameof(vm.PriceOptionsMsg)
             );
-        Bind(
+        this.Bind(
             nameof(BuyOptions),
             vm,
             nameof(vm.BuyOptions)
@@ -378,16 +379,16 @@ public partial class IndustryCalcPane : DockContent
                     else if (node.IsRoot)
                     {
                         // These checks run from the highest ReadyState down, so they depend on the
-                        // enum order Untrained >= CopyingOriginals >= BuildReady. Reordering them
+                        // enum order MissingSkill >= MissingResource >= Ready. Reordering them
                         // would let a lower test catch a higher state. A root below
-                        // CopyingOriginals is always green.
-                        if (node.ReadyState >= ReadyState.Untrained)
+                        // MissingResource is always green.
+                        if (node.ReadyState >= JobReadyState.MissingSkill)
                         {
                             e.SubItem.ForeColor = node.Owned ?
                                 System.Drawing.Color.LightSalmon :
                                 System.Drawing.Color.DarkSalmon;
                         }
-                        else if (node.ReadyState >= ReadyState.CopyingOriginals)
+                        else if (node.ReadyState >= JobReadyState.MissingResource)
                         {
                             e.SubItem.ForeColor = node.Owned ?
                                 System.Drawing.Color.Yellow :
@@ -404,20 +405,20 @@ public partial class IndustryCalcPane : DockContent
                     {
                         // Unlike roots, a non-root node below BuildReady keeps the colour it
                         // already had.
-                        if (node.ReadyState >= ReadyState.Untrained)
+                        if (node.ReadyState >= JobReadyState.MissingSkill)
                         {
                             e.SubItem.ForeColor = node.Owned ?
                                 System.Drawing.Color.LightSalmon :
                                 System.Drawing.Color.DarkSalmon;
                         }
                         else if (
-                            node.ReadyState >= ReadyState.CopyingOriginals)
+                            node.ReadyState >= JobReadyState.MissingResource)
                         {
                             e.SubItem.ForeColor = node.Owned ?
                                 System.Drawing.Color.Yellow :
                                 System.Drawing.Color.Gold;
                         }
-                        else if (node.ReadyState >= ReadyState.BuildReady)
+                        else if (node.ReadyState >= JobReadyState.Ready)
                         {
                             e.SubItem.ForeColor = node.Owned ?
                                 System.Drawing.Color.PaleGreen :

@@ -22,7 +22,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 		// rest never runs on the caller's context.
 		await Task.Delay(1).ConfigureAwait(continueOnCapturedContext: false);
 		await _initTask.ConfigureAwait(continueOnCapturedContext: false);
-		IndustryCalcModel viewModel = ViewModel;
+		IndustryCalcViewModel viewModel = ViewModel;
 		BusinessLogic business = AppState.Get.Business;
 		_ = viewModel.EmptyListMessage;
 		viewModel.EmptyListMessage = "loading market statistics...";
@@ -298,7 +298,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 						decimal d = Math.Max(value7 * viewModel.DaysOfDemandRatio, 1m);
 						num2 = (int)Math.Round(d / (decimal)product.Quantity, 0, MidpointRounding.ToPositiveInfinity);
 					}
-					IndustryCalcTreeNode parent = new IndustryCalcTreeNode(isRoot: true, product.TypeId, product.TypeName + " (invention)", groupModel.Name, groupModel.Category.Name, isJob: true, isPublished: true)
+					IndustryCalcTreeNode parent = new IndustryCalcTreeNode(owned: true, product.TypeId, product.TypeName + " (invention)", groupModel.Name, groupModel.Category.Name, branch: true, isRoot: true)
 					{
 						Quantity = product.Quantity * num2,
 						Cost = 0.0,
@@ -325,9 +325,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
 					// Kept only when the ready state is below Blocked (when the skill filter is
 					// on) and masking with NoMat gives at most Good (when the material filter is
 					// on).
-					if (!viewModel.FilterHaveSkills || item2.ReadyState < NodeReadyState.Blocked)
+					if (!viewModel.FilterHaveSkills || item2.ReadyState < JobReadyState.MissingSkill)
 					{
-						if (!viewModel.FilterHaveMaterials || (item2.ReadyState & NodeReadyState.NoMat) <= NodeReadyState.Good)
+						if (!viewModel.FilterHaveMaterials || (item2.ReadyState & JobReadyState.MissingResource) <= JobReadyState.NotDefined)
 						{
 							jobs.Add(item2);
 							freshControlSet.Add(blueprintModel.TypeId);
@@ -674,7 +674,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 						product2.GroupId = itemType2.GroupId;
 					}
 					GroupModel groupModel3 = business.LookupGroupModel(product2.GroupId.Value);
-					IndustryCalcTreeNode parent2 = new IndustryCalcTreeNode(flag8, product2.TypeId, product2.TypeName, groupModel3.Name, groupModel3.Category.Name, isJob: true, isPublished: true)
+					IndustryCalcTreeNode parent2 = new IndustryCalcTreeNode(flag8, product2.TypeId, product2.TypeName, groupModel3.Name, groupModel3.Category.Name, branch: true, isRoot: true)
 					{
 						Quantity = product2.Quantity,
 						PackagedVolume = 0.0,
@@ -769,11 +769,11 @@ internal partial class IndustryCalcPresenter : PresenterBase
 					{
 						continue;
 					}
-					if (viewModel.FilterHaveSkills && item4.ReadyState >= NodeReadyState.Blocked)
+					if (viewModel.FilterHaveSkills && item4.ReadyState >= JobReadyState.MissingSkill)
 					{
 						continue;
 					}
-					if (viewModel.FilterHaveMaterials && (item4.ReadyState & NodeReadyState.NoMat) > NodeReadyState.Good)
+					if (viewModel.FilterHaveMaterials && (item4.ReadyState & JobReadyState.MissingResource) > JobReadyState.NotDefined)
 					{
 						continue;
 					}

@@ -511,10 +511,10 @@ internal partial class IndustryCalcPresenter : PresenterBase
 
         foreach (ItemTypeModel decryptor in _decryptors.Values)
         {
-            float invMe = decryptor.DogmaAttributes[DogmaAttributesEnum.InventionMeModifierPercent];
-            int probMe = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.InventionMaterialModifier];
+            float invMe = decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_PropabilityMultiplier];
+            int probMe = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_ME_Modifier];
             int probTe = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.InventionTeModifier];
-            int seqRuns = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.InventionRunModifier];
+            int seqRuns = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_MaxRun_Modifier];
 
             StringBuilder nameBldr = new(decryptor.Name.Replace("Decryptor", "  "));
             // The custom formats force a sign. For TE and Runs the third section prints zero as

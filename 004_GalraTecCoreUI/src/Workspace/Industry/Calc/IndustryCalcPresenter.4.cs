@@ -53,8 +53,8 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     var runBonus = 0;
                     if (decryptor != null)
                     {
-                        inventionMe = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.InventionME];
-                        runBonus = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.MaxRunBonus];
+                        inventionMe = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_ME_Modifier];
+                        runBonus = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_MaxRun_Modifier];
                     }
 
                     // This is 4 without a decryptor. usedBlueprintModel only feeds the duration
@@ -416,7 +416,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 
             if (copyNode == null)
             {
-                copyNode = new IndustryCalcTreeNode(isOwnedBlueprint, blueprintModelToUse, isCopyNotPurchase: vm.BuildFromCopy & bpoExists);
+                copyNode = new IndustryCalcTreeNode(isOwnedBlueprint, blueprintModelToUse, branch: vm.BuildFromCopy & bpoExists);
             }
 
             if (copyNode.Owner == null)

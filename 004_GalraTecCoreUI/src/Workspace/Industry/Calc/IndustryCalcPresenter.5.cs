@@ -21,7 +21,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
         JobTypeEnum jobType,
         int researchTimeDelta = 0)
     {
-        var jobCost = new IndustryCalcTreeNode(owned, 0, "Job cost", isHead: true)
+        var jobCost = new IndustryCalcTreeNode(owned, 0, "Job cost", branch: true)
         {
             IconIndex = _jobcost_icon_index
         };
@@ -344,9 +344,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
         // Advanced Industry applies to every job except reactions. It uses percent per level times
         // level. For example, -3 * 5 = -15% gives a factor of 0.85.
         if (jobType != JobTypeEnum.Reaction &&
-            _skills.TryGetValue(Const.AdvancedIndustry, out var advIndSkill) && advIndSkill.ActiveLevel > 0)
+            _skills.TryGetValue(SkillIDs.ADVANCED_INDUSTRY, out var advIndSkill) && advIndSkill.ActiveLevel > 0)
         {
-            var te = advIndSkill.DogmaAttributes[DogmaAttributesEnum.IndustryTimeBonus] / 100.0d;
+            var te = advIndSkill.DogmaAttributes[DogmaAttributesEnum.AdvancedIndustrySkill_IndustryJob_TimeBonus] / 100.0d;
             te *= advIndSkill.ActiveLevel;
             var teIndUpdMul = 1.0d + te;
             teMul *= teIndUpdMul;
@@ -367,9 +367,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
         {
             case JobTypeEnum.Manufacture:
                 {
-                    if (_skills.TryGetValue(Const.Industry, out var indSkill) && indSkill.ActiveLevel > 0)
+                    if (_skills.TryGetValue(SkillIDs.INDUSTRY, out var indSkill) && indSkill.ActiveLevel > 0)
                     {
-                        var te = indSkill.DogmaAttributes[DogmaAttributesEnum.MaterialConsumptionMultiplierBonus] / 100.0d;
+                        var te = indSkill.DogmaAttributes[DogmaAttributesEnum.ManufacturingTimeBonus] / 100.0d;
                         te *= indSkill.ActiveLevel;
                         var teIndUpdMul = 1.0d + te;
                         teMul *= teIndUpdMul;
@@ -387,7 +387,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                     {
                         // Industry is skipped here because it was already applied above through
                         // its own attribute. Counting it twice would shorten the time twice.
-                        if (skillModel.SkillId == Const.Industry)
+                        if (skillModel.SkillId == SkillIDs.INDUSTRY)
                         {
                             continue;
                         }
@@ -420,7 +420,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                 {
                     if (_skills.TryGetValue(45746, out var sciSkill) && sciSkill.ActiveLevel > 0)
                     {
-                        var te = sciSkill.DogmaAttributes[DogmaAttributesEnum.TimeBonus] / 100.0d;
+                        var te = sciSkill.DogmaAttributes[DogmaAttributesEnum.ReactionTimeBonus] / 100.0d;
                         te *= sciSkill.ActiveLevel;
                         var teSkillMul = 1.0d + te;
                         teMul *= teSkillMul;
@@ -441,9 +441,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
                 break;
             case JobTypeEnum.Copy:
                 {
-                    if (_skills.TryGetValue(Const.Science, out var sciSkill) && sciSkill.ActiveLevel > 0)
+                    if (_skills.TryGetValue(SkillIDs.SCIENCE, out var sciSkill) && sciSkill.ActiveLevel > 0)
                     {
-                        var te = sciSkill.DogmaAttributes[DogmaAttributesEnum.BpCopySpeedBonus] / 100.0d;
+                        var te = sciSkill.DogmaAttributes[DogmaAttributesEnum.CopySpeedBonus] / 100.0d;
                         te *= sciSkill.ActiveLevel;
                         var teSkillMul = 1.0d + te;
                         teMul *= teSkillMul;
@@ -469,9 +469,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
                 break;
             case JobTypeEnum.ResearchTE:
                 {
-                    if (_skills.TryGetValue(Const.Research, out var resSkill) && resSkill.ActiveLevel > 0)
+                    if (_skills.TryGetValue(SkillIDs.RESEARCH, out var resSkill) && resSkill.ActiveLevel > 0)
                     {
-                        var te = resSkill.DogmaAttributes[DogmaAttributesEnum.BpTeResearchSpeedBonus] / 100.0d;
+                        var te = resSkill.DogmaAttributes[DogmaAttributesEnum.BlueprintManufactureTimeBonus] / 100.0d;
                         te *= resSkill.ActiveLevel;
                         var teSkillMul = 1.0d + te;
                         teMul *= teSkillMul;
@@ -491,9 +491,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
                 break;
             case JobTypeEnum.ResearchME:
                 {
-                    if (_skills.TryGetValue(Const.Metallurgy, out var mgranSkill) && mgranSkill.ActiveLevel > 0)
+                    if (_skills.TryGetValue(SkillIDs.METALLURGY, out var mgranSkill) && mgranSkill.ActiveLevel > 0)
                     {
-                        var te = mgranSkill.DogmaAttributes[DogmaAttributesEnum.BpMeResearchSpeedBonus] / 100.0d;
+                        var te = mgranSkill.DogmaAttributes[DogmaAttributesEnum.MineralNeedResearchBonus] / 100.0d;
                         te *= mgranSkill.ActiveLevel;
                         var teSkillMul = 1.0d + te;
                         teMul *= teSkillMul;
@@ -591,7 +591,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
         string name = "Required Materials",
         bool isInvention = false)
     {
-        var materialsNode = new IndustryCalcTreeNode(owned, 0, name, isHead: true)
+        var materialsNode = new IndustryCalcTreeNode(owned, 0, name, branch: true)
         {
             IconIndex = _materials_icon_index,
             PackagedVolume = 0,
@@ -671,7 +671,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                             RemoveFromReservedWarehouse(build);
                         }
                         var aggregateDenyReaction =
-                            new IndustryCalcTreeNode(false, -911, "Cannot do reactions in hi-sec", isHead: true)
+                            new IndustryCalcTreeNode(false, -911, "Cannot do reactions in hi-sec", branch: true)
                             {
                                 Children = { build }
                             };
@@ -704,7 +704,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                                     RemoveFromReservedWarehouse(build);
                                 }
                                 var buildName = build.Name + " (from warehouse)";
-                                build = new IndustryCalcTreeNode(true, build.TypeId, buildName, isHead: true)
+                                build = new IndustryCalcTreeNode(true, build.TypeId, buildName, branch: true)
                                 {
                                     Quantity = build.Quantity,
                                     PackagedVolume = build.PackagedVolume,
@@ -745,7 +745,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                             // Ready states are ordered. The build is used unless
                             // BuildMaterialsIfSkilled is set and skills are missing. When it is
                             // used, it becomes the take and its cost feeds the head.
-                            if (!ViewModel.BuildMaterialsIfSkilled || build.ReadyState < JobReadyState.MissingSkills)
+                            if (!ViewModel.BuildMaterialsIfSkilled || build.ReadyState < JobReadyState.MissingSkill)
                             {
                                 build.BaseDecimal = warehouseLevel;
                                 itemCost = build.Cost;
@@ -832,11 +832,11 @@ internal partial class IndustryCalcPresenter : PresenterBase
                             buildNr = nr > 0 ? "Building is less profitable" : "Building is not profitable";
                         }
                         // Missing skills override either profit label.
-                        if (ViewModel.BuildMaterialsIfSkilled && build.ReadyState >= JobReadyState.MissingSkills)
+                        if (ViewModel.BuildMaterialsIfSkilled && build.ReadyState >= JobReadyState.MissingSkill)
                         {
                             buildNr = "Missing skills";
                         }
-                        var buildResource = new IndustryCalcTreeNode(owned, -1, buildNr, isHead: true);
+                        var buildResource = new IndustryCalcTreeNode(owned, -1, buildNr, branch: true);
                         buildResource.Children.Add(build);
                         take.Children.Add(buildResource);
                     }

@@ -11,7 +11,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 	private IndustryCalcTreeNode MakeMaterialsNode(bool owned, IndustryActivityModel activityModel, float materialEfficiency = 0f, double multiplier = 1.0, string name = "Required Materials", bool useFractions = false)
 	{
 		bool fractional = !double.IsInteger(multiplier);
-		IndustryCalcTreeNode materialsNode = new IndustryCalcTreeNode(owned, 0, name, leaf: true)
+		IndustryCalcTreeNode materialsNode = new IndustryCalcTreeNode(owned, 0, name, branch: true)
 		{
 			IconIndex = _materials_icon_index,
 			PackagedVolume = 0.0,
@@ -37,7 +37,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 			double? cost = procurementPrice * quantity;
 			IndustryCalcTreeNode materialNode = null;
 			IndustryCalcTreeNode buildNode = null;
-			if (base.ViewModel.BuildMaterials)
+			if (ViewModel.BuildMaterials)
 			{
 				buildNode = BuildSubComponentNode(owned, material, quantity);
 				if (buildNode != null)
@@ -55,12 +55,12 @@ internal partial class IndustryCalcPresenter : PresenterBase
 						{
 							RemoveFromReservedWarehouse(buildNode);
 						}
-						buildNode = new IndustryCalcTreeNode(owned: false, -911, "Cannot do reactions in hi-sec", leaf: true)
+						buildNode = new IndustryCalcTreeNode(owned: false, -911, "Cannot do reactions in hi-sec", branch: true)
 						{
 							Children = { buildNode }
 						};
 					}
-					else if (cost - buildNode.Cost - buildNode.Shipping > 0.0 || !base.ViewModel.BuildMaterialsIfProfitable)
+					else if (cost - buildNode.Cost - buildNode.Shipping > 0.0 || !ViewModel.BuildMaterialsIfProfitable)
 					{
 						long warehouseLevel = GetWarehouseLevel(material.TypeId);
 						// Stock covers the need. Reservations made while building are released,
@@ -73,7 +73,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 								RemoveFromReservedWarehouse(buildNode);
 							}
 							string warehouseName = material.TypeName + " (from warehouse)";
-							buildNode = new IndustryCalcTreeNode(owned: true, buildNode.TypeId, warehouseName, leaf: true)
+							buildNode = new IndustryCalcTreeNode(owned: true, buildNode.TypeId, warehouseName, branch: true)
 							{
 								Quantity = buildNode.Quantity,
 								PackagedVolume = buildNode.PackagedVolume,
@@ -92,7 +92,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 						else
 						{
 							double levelToReserve = quantity - (double)warehouseLevel;
-							if (!base.ViewModel.MaxRuns && buildNode.Quantity > levelToReserve)
+							if (!ViewModel.MaxRuns && buildNode.Quantity > levelToReserve)
 							{
 								RemoveFromReservedWarehouse(buildNode);
 								// Only the shortfall beyond stock is built, and the stock part is
@@ -107,7 +107,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 						}
 						// Only states below MissingSkill count as buildable when skills are
 						// required.
-						if (!base.ViewModel.BuildMaterialsIfSkilled || buildNode.ReadyState < JobReadyState.MissingSkill)
+						if (!ViewModel.BuildMaterialsIfSkilled || buildNode.ReadyState < JobReadyState.MissingSkill)
 						{
 							buildNode.BaseDecimal = warehouseLevel;
 							cost = buildNode.Cost;
@@ -147,9 +147,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
 				else
 				{
 					materialNode.Kind = "Buy";
-					if (base.ViewModel.EnableFromMarketRate)
+					if (ViewModel.EnableFromMarketRate)
 					{
-						materialNode.Shipping = (double)base.ViewModel.FromMarketRate * packagedVolume;
+						materialNode.Shipping = (double)ViewModel.FromMarketRate * packagedVolume;
 					}
 				}
 				if (buildNode != null)
@@ -161,11 +161,11 @@ internal partial class IndustryCalcPresenter : PresenterBase
 					else
 					{
 						string reason = ((!(buildNode.Cost < cost)) ? ((buildNode.Roi > 0.0) ? "Building is less profitable" : "Building is not profitable") : "Product more profitable to sell than to use");
-						if (base.ViewModel.BuildMaterialsIfSkilled && buildNode.ReadyState >= JobReadyState.MissingSkill)
+						if (ViewModel.BuildMaterialsIfSkilled && buildNode.ReadyState >= JobReadyState.MissingSkill)
 						{
 							reason = "Missing skills";
 						}
-						IndustryCalcTreeNode reasonNode = new IndustryCalcTreeNode(owned, -1, reason, leaf: true);
+						IndustryCalcTreeNode reasonNode = new IndustryCalcTreeNode(owned, -1, reason, branch: true);
 						reasonNode.Children.Add(buildNode);
 						materialNode.Children.Add(reasonNode);
 					}
@@ -194,7 +194,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 		double? shippingPerVolume = testBuild.Shipping / testBuild.PackagedVolume;
 		double? packagedVolume = testBuild.PackagedVolume * (quantity / testBuild.Quantity);
 		string name = $"{testBuild.Name} (take {quantity:#.#,##} of {testBuild.Quantity:#.#,##})";
-		IndustryCalcTreeNode takeNode = new IndustryCalcTreeNode(testBuild.Owned, testBuild.TypeId, name, leaf: true)
+		IndustryCalcTreeNode takeNode = new IndustryCalcTreeNode(testBuild.Owned, testBuild.TypeId, name, branch: true)
 		{
 			Quantity = quantity,
 			PackagedVolume = packagedVolume,
@@ -325,7 +325,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 		{
 			return null;
 		}
-		if (base.ViewModel.UseBlacklist && s_blacklistedProducts.Contains(material.TypeId))
+		if (ViewModel.UseBlacklist && s_blacklistedProducts.Contains(material.TypeId))
 		{
 			return null;
 		}
@@ -354,9 +354,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
 		}
 		// Runs round up. Example: need 25 at 10 per run gives 3 runs and 30 units.
 		int requiredRuns = (int)Math.Round(requiredQuantity / productModel.Quantity, 0, MidpointRounding.ToPositiveInfinity);
-		int runs = (base.ViewModel.MaxRuns ? Math.Max(industryModel.ProductionLimit, requiredRuns) : requiredRuns);
+		int runs = (ViewModel.MaxRuns ? Math.Max(industryModel.ProductionLimit, requiredRuns) : requiredRuns);
 		GroupModel groupModel = business.LookupGroupModel(productModel.GroupId.Value);
-		IndustryCalcTreeNode node = new IndustryCalcTreeNode(owned, productModel.TypeId, productModel.TypeName, groupModel.Name, groupModel.Category.Name, leaf: true)
+		IndustryCalcTreeNode node = new IndustryCalcTreeNode(owned, productModel.TypeId, productModel.TypeName, groupModel.Name, groupModel.Category.Name, branch: true)
 		{
 			Quantity = productModel.Quantity * runs,
 			PackagedVolume = 0.0,
@@ -370,7 +370,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
 			TypeName = industryModel.BlueprintName,
 			Runs = (hasMarketGroup ? (-1) : runs)
 		};
-		IEnumerable<BlueprintModel> source = (base.ViewModel.IncludeResearch ? _ownedBlueprints.Values.Where((BlueprintModel bp) => bp.TypeId == industryModel.BlueprintTypeId && ((bp.Runs >= (double)runs && (decimal)bp.MaterialEfficiency >= base.ViewModel.MaterialEfficiencyTarget && (decimal)bp.TimeEfficiency >= base.ViewModel.TimeEfficiencyTarget) || bp.Runs == -1.0)) : _ownedBlueprints.Values.Where((BlueprintModel bp) => bp.TypeId == industryModel.BlueprintTypeId && (bp.Runs >= (double)runs || bp.Runs == -1.0)));
+		IEnumerable<BlueprintModel> source = (ViewModel.IncludeResearch ? _ownedBlueprints.Values.Where((BlueprintModel bp) => bp.TypeId == industryModel.BlueprintTypeId && ((bp.Runs >= (double)runs && (decimal)bp.MaterialEfficiency >= ViewModel.MaterialEfficiencyTarget && (decimal)bp.TimeEfficiency >= ViewModel.TimeEfficiencyTarget) || bp.Runs == -1.0)) : _ownedBlueprints.Values.Where((BlueprintModel bp) => bp.TypeId == industryModel.BlueprintTypeId && (bp.Runs >= (double)runs || bp.Runs == -1.0)));
 		// ME counts double. Blueprints with no positive run count rank as 1,000,000 runs, so they
 		// win unless efficiencies differ greatly.
 		source = source.OrderByDescending((BlueprintModel yy) => yy.MaterialEfficiency * 2 + yy.TimeEfficiency + ((yy.Runs > 0.0) ? yy.Runs : 1000000.0));
@@ -380,8 +380,8 @@ internal partial class IndustryCalcPresenter : PresenterBase
 		}
 		if (!isReaction && blueprintModel.ItemId == 0L && (!productModel.MetaGroup.HasValue || productModel.MetaGroup == MetaGroupEnum.TechI) && industryModel.MarketGroupId.HasValue)
 		{
-			blueprintModel.MaterialEfficiency = (sbyte)base.ViewModel.MaterialEfficiencyTarget;
-			blueprintModel.TimeEfficiency = (sbyte)base.ViewModel.TimeEfficiencyTarget;
+			blueprintModel.MaterialEfficiency = (sbyte)ViewModel.MaterialEfficiencyTarget;
+			blueprintModel.TimeEfficiency = (sbyte)ViewModel.TimeEfficiencyTarget;
 		}
 		// With no owned blueprint, invented Tech II and III items use ME 2, TE 4 and the run count
 		// from the invention output.
@@ -393,14 +393,14 @@ internal partial class IndustryCalcPresenter : PresenterBase
 			blueprintModel.Runs = inventionModel.Invention.Products[0].Quantity;
 		}
 		node.Owned = blueprintModel.ItemId > 0;
-		node = CreateJobNode(node, tax, runs, blueprintModel, hasMarketGroup, activityModel, isReaction, null, onlyLeaves: false);
+		node = CreateJobNode(node, tax, runs, blueprintModel, hasMarketGroup, activityModel, isReaction, null, runsOverride: false);
 		// The product's own volume and outbound shipping are taken off, because it is consumed
 		// here rather than hauled to market.
 		double? productVolume = node.Quantity * GetTypePackagedVolume(node.TypeId);
 		node.PackagedVolume -= productVolume;
-		if (base.ViewModel.EnableToMarketRate)
+		if (ViewModel.EnableToMarketRate)
 		{
-			node.Shipping -= productVolume * (double)base.ViewModel.ToMarketRate;
+			node.Shipping -= productVolume * (double)ViewModel.ToMarketRate;
 		}
 		return node;
 	}

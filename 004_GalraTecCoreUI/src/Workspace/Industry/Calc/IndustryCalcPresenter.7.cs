@@ -55,10 +55,10 @@ internal partial class IndustryCalcPresenter : PresenterBase {
       int runsAdd = 0;
       sbyte meAdd = 0, teAdd = 0;
       if (decryptor!=null) {
-        probMul = (float)decryptor.DogmaAttributes[DogmaAttributesEnum.inventionMEProbabilityMultiplier];
-        runsAdd = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.inventionMaxRunBonus];
-        meAdd = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.inventionMaterialEfficiencyBonus];
-        teAdd = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.inventionTimeEfficiencyBonus];
+        probMul = (float)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_PropabilityMultiplier];
+        runsAdd = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_MaxRun_Modifier];
+        meAdd = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_ME_Modifier];
+        teAdd = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_TE_Modifier];
       }
       t2Blueprint.Runs=productModel.Quantity + runsAdd;            
       // With a relic, ME and TE come only from the decryptor. Otherwise they start from 2 and 4.

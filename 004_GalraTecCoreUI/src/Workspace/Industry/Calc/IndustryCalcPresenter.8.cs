@@ -62,10 +62,10 @@ internal partial class IndustryCalcPresenter : PresenterBase
 
         if (decryptor != null)
         {
-            blueprintModifier = decryptor.DogmaAttributes[DogmaAttributesEnum.InventionOutcomeMultiplier]; // Modifier On Attempt success
-            encryptionModifier = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.DecryptorMaxRunBonus]; // Bonus runs
-            meModifier = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.DecryptorMeModifier]; // ME Modifier
-            teModifier = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.DecryptorTeModifier]; // TE Modifier
+            blueprintModifier = decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_PropabilityMultiplier]; // Modifier On Attempt success
+            encryptionModifier = (int)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_MaxRun_Modifier]; // Bonus runs
+            meModifier = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_ME_Modifier]; // ME Modifier
+            teModifier = (sbyte)decryptor.DogmaAttributes[DogmaAttributesEnum.Invention_TE_Modifier]; // TE Modifier
         }
 
         t2Blueprint.Runs = product.Quantity + encryptionModifier;
@@ -124,7 +124,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
         {
             // Caps runs per job so one job fits the configured maximum days. It keeps at least one
             // run even when a single run is longer.
-            var maxRuns = TimeSpan.FromDays(ViewModel.MaxJobDuration) / baseJob.Duration!.Value;
+            var maxRuns = TimeSpan.FromDays((double)ViewModel.MaxJobDuration) / baseJob.Duration!.Value;
 
             if (adjMaxRuns > maxRuns)
             {
@@ -153,7 +153,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
         if (finalRuns > copyCount)
         {
             // A zero minimum never stops the search.
-            var finalJobDuration = ViewModel.EnableMinJobDuration ? TimeSpan.FromDays(ViewModel.MinJobDuration) : TimeSpan.Zero;
+            var finalJobDuration = ViewModel.EnableMinJobDuration ? TimeSpan.FromDays((double)ViewModel.MinJobDuration) : TimeSpan.Zero;
             int minRuns = (int)Math.Floor(jobRuns - (jobRuns / 3d));
             double lastProb = finalRuns - copyCount;
             int lastRuns = jobRuns;

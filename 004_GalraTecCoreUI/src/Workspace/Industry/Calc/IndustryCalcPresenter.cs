@@ -40,6 +40,8 @@ internal partial class IndustryCalcPresenter : PresenterBase
 
     internal IndustryCalcViewModel ViewModel { get; } = new();
 
+    private IndustryWorkspace Workspace { get; }
+
     private readonly int _manufacture_icon_index;
     private readonly int _reaction_icon_index;
     private readonly int _materials_icon_index;
@@ -165,6 +167,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
     internal IndustryCalcPresenter(IndustryWorkspace workspace)
         : base(workspace)
     {
+        Workspace = workspace;
 
         // Each icon's index is looked up by its key right after adding it and cached for node
         // creation.

@@ -60,13 +60,13 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 		/// <summary>
 		/// The view model holds percents, so a cost bonus of 25 gives 0.25.
 		/// </summary>
-		public double GetFacilityCostBonus(int? groupId) => _vm.FacilityCostBonus / 100.0;
+		public double GetFacilityCostBonus(int? groupId) => (double)_vm.FacilityCostBonus / 100.0;
 
-		public double GetFacilityCostBonus(JobTypeEnum jobType) => _vm.FacilityCostBonus / 100.0;
+		public double GetFacilityCostBonus(JobTypeEnum jobType) => (double)_vm.FacilityCostBonus / 100.0;
 
-		public double GetFacilityTax(int? groupId) => _vm.FacilityTax / 100.00;
+		public double GetFacilityTax(int? groupId) => (double)_vm.FacilityTax / 100.00;
 
-		public double GetFacilityTax(JobTypeEnum jobType) => _vm.FacilityTax / 100.0;
+		public double GetFacilityTax(JobTypeEnum jobType) => (double)_vm.FacilityTax / 100.0;
 
 		public double GetFacilityMeBonus(int? groupId)
 		{
@@ -83,7 +83,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 		/// <summary>
 		/// Rig ME is entered as a positive percent and returned as a reduction, so 2 gives -0.02.
 		/// </summary>
-		public double GetRigMeBonus(int? groupId) => _vm.FacilityRigsME / -100.0;
+		public double GetRigMeBonus(int? groupId) => (double)_vm.FacilityRigsME / -100.0;
 
 		public double GetFacilityTeBonus(int? groupId)
 		{
@@ -96,7 +96,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 			};
 		}
 
-		public double GetRigTeBonus(int? groupId) => _vm.FacilityRigsTE / -100.0;
+		public double GetRigTeBonus(int? groupId) => (double)_vm.FacilityRigsTE / -100.0;
 
 		/// <summary>
 		/// Only a Tatara gives a reaction time bonus (-25%). An Athanor and every other facility
