@@ -26,6 +26,16 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
 		Upwell_Tatara = 5
 	}
 
+	/// <summary>
+	/// A structure's rig size, as its rigSize attribute holds it.
+	/// </summary>
+	internal enum Sizes : byte
+	{
+		Medium = 2,
+		Large = 3,
+		XLarge = 4
+	}
+
 	[Flags]
 	internal enum JobReadyState : byte
 	{

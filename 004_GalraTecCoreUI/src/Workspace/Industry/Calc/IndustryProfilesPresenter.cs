@@ -740,7 +740,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     List<StructureEffectModel> structureEffectList = new List<StructureEffectModel>();
                     // Structure bonuses are stored as multipliers and shown as reductions. For
                     // example, 0.99 is shown as 0.01.
-                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureManufacturingTimeBonus, out var me))
+                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_MatBonus, out var me))
                     {
                         structureEffectList.Add(new StructureEffectModel
                         {
@@ -748,7 +748,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             Value = (1 - me)
                         });
                     }
-                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureTeResearch, out var te))
+                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_TimeBonus, out var te))
                     {
                         structureEffectList.Add(new StructureEffectModel
                         {
@@ -756,7 +756,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             Value = (1 - te)
                         });
                     }
-                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureManufacturingCostBonus, out var cost))
+                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_CostBonus, out var cost))
                     {
                         structureEffectList.Add(new StructureEffectModel
                         {
@@ -764,7 +764,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             Value = (1 - cost)
                         });
                     }
-                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureReactionTimeBonus, out var rTime))
+                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.ReactionTimeMultiplier, out var rTime))
                     {
                         structureEffectList.Add(new StructureEffectModel
                         {
@@ -774,7 +774,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     }
                     // The refine bonus is a percentage rather than a multiplier. For example, 2 is
                     // shown as 0.02.
-                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureRefineOutputBonus, out var refine))
+                    if (type.DogmaAttributes.TryGetValue(DogmaAttributesEnum.RefiningYieldBonus, out var refine))
                     {
                         structureEffectList.Add(new StructureEffectModel
                         {
@@ -1108,7 +1108,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             }
             AddFacilityViewModel.StructureFitting = fittingList;
             List<StructureEffectModel> structureEffectList = new List<StructureEffectModel>();
-            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureManufacturingTimeBonus, out var me))
+            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_MatBonus, out var me))
             {
                 structureEffectList.Add(new StructureEffectModel
                 {
@@ -1116,7 +1116,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     Value = (1 - me)
                 });
             }
-            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureTeResearch, out var te))
+            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_TimeBonus, out var te))
             {
                 structureEffectList.Add(new StructureEffectModel
                 {
@@ -1124,7 +1124,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     Value = (1 - te)
                 });
             }
-            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureManufacturingCostBonus, out var cost))
+            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureEng_CostBonus, out var cost))
             {
                 structureEffectList.Add(new StructureEffectModel
                 {
@@ -1132,7 +1132,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     Value = (1 - cost)
                 });
             }
-            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureReactionTimeBonus, out var rTime))
+            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.ReactionTimeMultiplier, out var rTime))
             {
                 structureEffectList.Add(new StructureEffectModel
                 {
@@ -1140,7 +1140,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     Value = (1 - rTime)
                 });
             }
-            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.StructureRefineOutputBonus, out var refine))
+            if (structure.DogmaAttributes.TryGetValue(DogmaAttributesEnum.RefiningYieldBonus, out var refine))
             {
                 structureEffectList.Add(new StructureEffectModel
                 {
@@ -1296,15 +1296,15 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                                     {
                                         currentSlot = currService++;
                                     }
-                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.loPower))
+                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.LoPowerSlot))
                                     {
                                         currentSlot = currLow++;
                                     }
-                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.hiPower))
+                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.HiPowerSlot))
                                     {
                                         currentSlot = currHigh++;
                                     }
-                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.medPower))
+                                    else if (typeModel.DogmaEffects.ContainsKey(DogmaEffectsEnum.MedPowerSlot))
                                     {
                                         currentSlot = currMed++;
                                     }
@@ -1439,27 +1439,27 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
         {
             var rigTemplate = AppState.Get.DB.GetItemTypeEx(rigTypeId);
             decimal sec = 1;
-            if (rigTemplate.DogmaEffects.ContainsKey(DogmaEffectsEnum.rigSecurityMultiplierLow))
+            if (rigTemplate.DogmaEffects.ContainsKey(DogmaEffectsEnum.EngRigSecModification))
             {
                 // The security band picks the multiplier: 0.0 or below uses the zero-sec
                 // attribute, below 0.5 the low-sec one, anything else the high-sec one. A rig with
                 // neither effect keeps sec = 1, so its bonus is used unscaled.
                 sec = security switch
                 {
-                    var n when n <= 0f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigZeroSecBonusMultiplier],
-                    var n when n < 0.5f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigLowSecBonusMultiplier],
-                    _ => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigHighSecBonusMultiplier],
+                    var n when n <= 0f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.NullSecModifier],
+                    var n when n < 0.5f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.LowSecModifier],
+                    _ => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.HiSecModifier],
                 };
             }
             // This check runs after the low one, so a rig carrying both effects takes this table.
             // Here high security gives a multiplier of 0, which removes the rig's bonus outside
             // low and zero security.
-            if (rigTemplate.DogmaEffects.ContainsKey(DogmaEffectsEnum.rigSecurityMultiplierHigh))
+            if (rigTemplate.DogmaEffects.ContainsKey(DogmaEffectsEnum.ReactionRigSecModification))
             {
                 sec = security switch
                 {
-                    var n when n <= 0f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigZeroSecBonusMultiplier],
-                    var n when n < 0.5f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigLowSecBonusMultiplier],
+                    var n when n <= 0f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.NullSecModifier],
+                    var n when n < 0.5f => (decimal)rigTemplate.DogmaAttributes[DogmaAttributesEnum.LowSecModifier],
                     _ => 0,
                 };
             }
@@ -1467,10 +1467,10 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             {
                 // Ship-category rigs fill every group in ShipGroups at once. The loop then
                 // continues past the per-group table, so these effects never fall through to it.
-                if (dogmaEffect == DogmaEffectsEnum.rigShipsCategoryBonusME)
+                if (dogmaEffect == DogmaEffectsEnum.AllShipManufactureMaterialBonus)
                 {
                     // applies to all ship groups
-                    decimal shipMe = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.IndustryItemMaterialCostBonus]) / 100m;
+                    decimal shipMe = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigMatBonus]) / 100m;
                     shipMe *= sec;
                     foreach (var group in ShipGroups)
                     {
@@ -1478,10 +1478,10 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     }
                     continue;
                 }
-                if (dogmaEffect == DogmaEffectsEnum.rigShipsCategoryBonusTE)
+                if (dogmaEffect == DogmaEffectsEnum.AllShipManufactureTimeBonus)
                 {
                     // applies to all ship groups
-                    decimal shipTe = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.IndustryItemTimeBonus]) / 100m;
+                    decimal shipTe = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigTimeBonus]) / 100m;
                     shipTe *= sec;
                     foreach (var group in ShipGroups)
                     {
@@ -1540,7 +1540,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             // Attributes are stored as signed percentages, so the sign is dropped
                             // and the value scaled to a fraction. For example, -2.4 becomes 0.024,
                             // and with a multiplier of 1.9 it becomes 0.0456.
-                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.IndustryItemMaterialCostBonus]) / 100m;
+                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigMatBonus]) / 100m;
                             effect.ME *= sec;
                             break;
                         case DogmaEffectsEnum.rigComputationFunctionMEAdvancedMaterialProcessing:
@@ -1548,12 +1548,12 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                         case DogmaEffectsEnum.rigPropulsionMEBoosters:
                             // Reaction rigs keep their material bonus in a different attribute
                             // from the item rigs above, so they need their own case.
-                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigManufacturingMBBaseCostUnits]) / 100m;
+                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RefineryRigMatBonus]) / 100m;
                             effect.ME *= sec;
                             break;
                         case DogmaEffectsEnum.rigLargeCPUMECapital:
                         case DogmaEffectsEnum.rigLargeArmorMECapital:
-                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigManufacturingCPP36Bonus]) / 100m;
+                            effect.ME = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.ThukkerEngRigMatBonus]) / 100m;
                             effect.ME *= sec;
                             break;
 
@@ -1576,13 +1576,13 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                         case DogmaEffectsEnum.rigBonusLargeDroneTEAdvancedPIProcessing:
                         case DogmaEffectsEnum.rigBonusComputeTEAnthologyRigs:
                         case DogmaEffectsEnum.rigBonusLargeShieldTELargeRemoteCapacitorTransmitter:
-                            effect.TE = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.IndustryItemTimeBonus]) / 100m;
+                            effect.TE = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigTimeBonus]) / 100m;
                             effect.TE *= sec;
                             break;
                         case DogmaEffectsEnum.rigComputationFunctionTEAdvancedMaterialProcessing:
                         case DogmaEffectsEnum.rigComputationFunctionTESimpleMaterialProcessing:
                         case DogmaEffectsEnum.rigPropulsionTEBoosters:
-                            effect.TE = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigManufTimeBonus]) / 100m;
+                            effect.TE = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RefineryRigTimeBonus]) / 100m;
                             effect.TE *= sec;
                             break;
                         // Cost
@@ -1593,7 +1593,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             // For these groups the rig's material bonus is shown as a cost bonus
                             // rather than ME, which matches the sample profile where these groups
                             // carry only TE and CostBonus.
-                            effect.CostBonus = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigManufacturingCostMaterialBonus]) / 100m;
+                            effect.CostBonus = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigMatBonus]) / 100m;
                             effect.CostBonus *= sec;
                             break;
 
@@ -1613,7 +1613,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             var rigTemplate = AppState.Get.DB.GetItemTypeEx(rigTypeId);
             foreach (var dogmaEffect in rigTemplate.DogmaEffects.Keys)
             {
-                if (dogmaEffect == DogmaEffectsEnum.rigShipsCategoryBonusME)
+                if (dogmaEffect == DogmaEffectsEnum.AllShipManufactureMaterialBonus)
                 {
                     // applies to all ship groups
                     foreach (var group in ShipGroups)
@@ -1622,7 +1622,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     }
                     continue;
                 }
-                if (dogmaEffect == DogmaEffectsEnum.rigShipsCategoryBonusTE)
+                if (dogmaEffect == DogmaEffectsEnum.AllShipManufactureTimeBonus)
                 {
                     // applies to all ship groups
                     foreach (var group in ShipGroups)
@@ -1791,9 +1791,9 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             Sizes size = (Sizes)(byte)facilityType.DogmaAttributes[DogmaAttributesEnum.rigSize];
             int mId = size switch
             {
-                Sizes.Medium => (int)Market.Rigs.MediumSquare,
-                Sizes.Large => (int)Market.Rigs.LargeSquare,
-                Sizes.XLarge => (int)Market.Rigs.XLargeSquare,
+                Sizes.Medium => MarketGroupConst.Medium_Structure_Engineering_Rigs,
+                Sizes.Large => MarketGroupConst.Large_Structure_Engineering_Rigs,
+                Sizes.XLarge => MarketGroupConst.XLarge_Structure_Engineering_Rigs,
             };
             var types = AppState.Get.DB.GetMarketGroupTypes(mId);
             foreach (var item in types.Values)
@@ -1802,9 +1802,9 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             }
             mId = size switch
             {
-                Sizes.Medium => (int)Market.Rigs.MediumCircle,
-                Sizes.Large => (int)Market.Rigs.LargeCircle,
-                Sizes.XLarge => (int)Market.Rigs.XLargeCircle,
+                Sizes.Medium => MarketGroupConst.Medium_Structure_Resource_Processing_Rigs,
+                Sizes.Large => MarketGroupConst.Large_Structure_Resource_Processing_Rigs,
+                Sizes.XLarge => MarketGroupConst.XLarge_Structure_Resource_Processing_Rigs,
             };
             var types2 = AppState.Get.DB.GetMarketGroupTypes(mId);
             foreach (var item in types2.Values)
@@ -1820,7 +1820,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
         /// </summary>
         private static List<OptionItem<int>> MakeServiceModuleList()
         {
-            var types = AppState.Get.DB.GetGroupTypes((int)Market.Upwell.Services);
+            var types = AppState.Get.DB.GetGroupTypes(GroupConst.Engineering_Service_Module);
             List<OptionItem<int>> list = new List<OptionItem<int>>();
             list.Add(new OptionItem<int>(0, "None"));
             foreach (var item in types.Values)
