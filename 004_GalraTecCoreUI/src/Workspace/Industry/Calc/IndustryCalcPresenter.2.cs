@@ -412,8 +412,8 @@ internal partial class IndustryCalcPresenter : PresenterBase
         vm.BlueprintOwnerOptions = scopes;
         vm.SelectedBlueprintOwner = selectedBpOwner;
 
-        long proc = settings["buyPrice"].GetValueOrDefault(-60003760);
-        long sales = settings["sellPrice"].GetValueOrDefault(60003760);
+        long proc = settings["buyPrice"].GetValueOrDefault(-60003760L);
+        long sales = settings["sellPrice"].GetValueOrDefault(60003760L);
 
         // initialize market options.
         _marketOptions = AppState.Get.DB.GetMarketOptions();
