@@ -196,6 +196,13 @@ public class ObjectListView : ListView, ISupportInitialize
         BuildList();
     }
 
+    /// <summary>Without preserveState, the selection of the old rows is dropped.</summary>
+    public void SetObjects(IEnumerable collection, bool preserveState)
+    {
+        if (!preserveState) SelectedIndices.Clear();
+        SetObjects(collection);
+    }
+
     public virtual void AddObject(object modelObject) => AddObjects(new[] { modelObject });
 
     public virtual void AddObjects(ICollection modelObjects)

@@ -121,10 +121,14 @@ internal static class BclCompat
     extension(long)
     {
         internal static long Abs(long value) => Math.Abs(value);
+
+        internal static long Min(long x, long y) => Math.Min(x, y);
     }
 
     extension(double)
     {
+        internal static double Max(double x, double y) => Math.Max(x, y);
+
         internal static bool IsInteger(double value) => !double.IsInfinity(value) && value == Math.Floor(value);
 
         internal static double Parse(ReadOnlySpan<char> s) => double.Parse(s.ToString(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);

@@ -11,6 +11,12 @@ namespace GalraTec.Core.UI.Utils
     internal static class MarketUtil
     {
         /// <summary>
+        /// Whether an order counts as outbid by cheaper orders anywhere in its region, rather than
+        /// only at its own location (the character orders' check).
+        /// </summary>
+        internal static bool GlobalMatching;
+
+        /// <summary>
         /// Appends one row per hub and never clears the list, so rows already in it stay ahead of
         /// these. A hub with no price still gets a row, with Price set to NaN rather than being
         /// left out.

@@ -186,6 +186,11 @@ internal abstract class WarehouseBase
 
 internal class AssetsWarehouse : WarehouseBase
 {
+    // The fixed scopes offered ahead of the asset scopes and accounting groups.
+    internal const int NoScope = -1;
+    internal const int CharacterScope = -2;
+    internal const int CorporationScope = -3;
+
     public AssetsWarehouse(int scopeId, ScopeTypeEnum scopeType) : base(scopeId, scopeType)
     { }
 
