@@ -320,6 +320,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             ledgerTreeView.SetColumnStateConfigFile(AppState.Get.ConfigFolder + "productionLedgerTree.json");
 
             warehousePanel.UseCountDown = true;
+            warehousePanel.RefreshButtonClicked += WarehousePanel_RefreshButtonClicked;
             // DrawItem is raised only in an owner-draw mode. Without it the combo would draw plain
             // text and lose the scope colours and separators.
             warehousePanel.ScopeCombo.DrawMode = DrawMode.OwnerDrawFixed;

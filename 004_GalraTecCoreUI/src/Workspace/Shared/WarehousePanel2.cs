@@ -37,6 +37,8 @@ namespace GalraTec.Core.UI.Workspace.Shared {
             SetStyle(StyleManager.Get.CurrentStyleTable);
 
             warehouseTreeView.CellClick += WarehouseListView_CellClick;
+            // Once the deadline has passed, clicking the age label asks for a new ESI sync.
+            ageLabel.Click += (s, e) => { if (_syncNow) RefreshButtonClicked?.Invoke(); };
             warehouseTreeView.Collapsed += WarehouseTreeView_Collapsed;
             warehouseTreeView.Expanded += WarehouseTreeView_Expanded;
 
