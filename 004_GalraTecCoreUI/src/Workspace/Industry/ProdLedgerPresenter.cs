@@ -45,7 +45,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 var id = ViewModel.WarehouseScope switch { -1 => 0, -2 => CurrentCharacterId, -3 => CurrentCorporationId, _ => ViewModel.WarehouseScope };
                 var type = ViewModel.WarehouseScope < 1000000
                     ? ViewModel.WarehouseScope switch { -1 => ScopeTypeEnum.Character, -2 => ScopeTypeEnum.Character, -3 => ScopeTypeEnum.Character, _ => ScopeTypeEnum.Group }
-                    : ScopeTypeEnum.Manual;
+                    : ScopeTypeEnum.Scope;
                 _warehouse = new IndustryWarehouse(id, type);
             }
             UpdateWarehouseExpires();
@@ -1195,7 +1195,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                     -3 => ScopeTypeEnum.Character, 
                     _ => ScopeTypeEnum.Group 
                 }
-                : ScopeTypeEnum.Manual;
+                : ScopeTypeEnum.Scope;
 
             // Nothing reloads when the scope type and id are unchanged.
             if (_warehouse.ScopeType != type || _warehouse.ScopeId != id)

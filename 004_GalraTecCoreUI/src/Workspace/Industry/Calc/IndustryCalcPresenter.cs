@@ -391,13 +391,13 @@ internal partial class IndustryCalcPresenter : PresenterBase
             -3 => CurrentCorporationId,
             _ => ViewModel.WarehouseScope
         };
-        // All special scopes are groups. Other values below 1000000 are asset scope ids, for
-        // example 5 gives AssetScope 5; values of 1000000 and above are locations.
+        // The special scopes are single owners. Other values below 1000000 are accounting group
+        // ids, for example 5 gives Group 5; asset scope ids start at 1000101.
         ScopeTypeEnum scopeType = ViewModel.WarehouseScope switch
         {
-            -1 or -2 or -3 => ScopeTypeEnum.Group,
-            < 1000000 => ScopeTypeEnum.AssetScope,
-            _ => ScopeTypeEnum.Location,
+            -1 or -2 or -3 => ScopeTypeEnum.Single,
+            < 1000000 => ScopeTypeEnum.Group,
+            _ => ScopeTypeEnum.Scope,
         };
         // The warehouse is rebuilt, and its reserved assets reloaded, only when the scope type or
         // id actually changes.
