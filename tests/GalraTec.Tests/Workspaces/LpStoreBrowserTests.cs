@@ -29,11 +29,16 @@ public class LpStoreBrowserTests
         AppState.Get.UiContext ??= new WindowsFormsSynchronizationContext();
         AppState.Get.DataFolder = Core.TestCoreState.NewDataFolder();
         AppState.Get.ConfigFolder = AppState.Get.DataFolder;
-        // Pictures come from the image server's stand-in, as the program's settings point it there.
+        // ESI and pictures come from the stand-in, as the program's settings point them there.
         s_server ??= StandIn.Start();
-        EsiEndpoints.ImageBaseUrl = s_server.BaseUrl;
+        EsiEndpoints.EsiBaseUrl = EsiEndpoints.ImageBaseUrl = s_server.BaseUrl;
         AppState.Get.EsiClient = new EsiClient("YOUR_ESI_CLIENT_ID", "http://localhost:8635/callback", (authUrl, callbackUrl) => Task.FromResult<string>(null));
         var business = new BusinessLogic(AppState.Get.EsiClient, AppState.Get.DataFolder);
+        // As the program starts: the licence check against the account server's stand-in, which
+        // refuses.
+        CoreEndpoints.AccountServerUrl = s_server.BaseUrl.TrimEnd('/');
+        if (AppState.Get.AccountMgr == null)
+            AppState.Get.Events.OnRun();
         AppState.Get.Business = business;
         return business;
     }
