@@ -149,7 +149,10 @@ internal enum ItemTypeTags : UInt64
     TradeWhitelist = Trade_AlwaysTrade,
     StationTraderFavorite = Trade_Favorite,
     StationTraderBlacklist = Trade_NeverTrade,
-    StationTraderWhitelist = Trade_AlwaysTrade
+    StationTraderWhitelist = Trade_AlwaysTrade,
+    Favorite = Industry_Favorite,
+    Blacklist = Industry_NeverBuild,
+    WhiteList = Industry_AlwaysBuild
 }
 
 enum AgentTypes : byte
@@ -240,7 +243,22 @@ public enum DogmaEffectsEnum : short
     serviceModuleFullPowerHitpointPostAssign = 7009,
 
     rigSlot = RigSlot,
-    serviceSlot = ServiceSlot
+    serviceSlot = ServiceSlot,
+    hiPower = HiPowerSlot,
+    medPower = MedPowerSlot,
+    loPower = LoPowerSlot,
+
+    // Rig effects under the names of the industry profiles
+    rigSecurityMultiplierLow = EngRigSecModification,
+    rigSecurityMultiplierHigh = ReactionRigSecModification,
+    rigShipsCategoryBonusME = AllShipManufactureMaterialBonus,
+    rigShipsCategoryBonusTE = AllShipManufactureTimeBonus,
+    rigCategoryBonusChargesME = AmmoManufactureMaterialBonus,
+    rigCategoryBonusChargesTE = AmmoManufactureTimeBonus,
+    rigCategoryBonusDronesME = DroneManufactureMaterialBonus,
+    rigCategoryBonusDronesTE = DroneManufactureTimeBonus,
+    rigPropulsionMEBoosters = ReactionBioMaterialBonus,
+    rigPropulsionTEBoosters = ReactionBioTimeBonus
 }
 
 public enum DogmaAttributesEnum : short
@@ -366,7 +384,51 @@ public enum DogmaAttributesEnum : short
     Willpower = WillPower,
     primaryAttribute = PrimaryAttribute,
     rigSize = RigSize,
-    secondaryAttribute = SecondaryAttribute
+    secondaryAttribute = SecondaryAttribute,
+
+    // The same attributes under the names of the industry calculator, its profiles and slots
+    BpCopySpeedBonus = CopySpeedBonus,
+    BpMeResearchSpeedBonus = MineralNeedResearchBonus,
+    BpTeResearchSpeedBonus = BlueprintManufactureTimeBonus,
+    IndustryTimeBonus = AdvancedIndustrySkill_IndustryJob_TimeBonus,
+    MaterialConsumptionMultiplierBonus = ManufacturingTimeBonus,
+    TimeBonus = ReactionTimeBonus,
+    DecryptorMaxRunBonus = Invention_MaxRun_Modifier,
+    DecryptorMeModifier = Invention_ME_Modifier,
+    DecryptorTeModifier = Invention_TE_Modifier,
+    InventionME = Invention_ME_Modifier,
+    InventionMaterialModifier = Invention_ME_Modifier,
+    InventionMeModifierPercent = Invention_PropabilityMultiplier,
+    InventionOutcomeMultiplier = Invention_PropabilityMultiplier,
+    InventionRunModifier = Invention_MaxRun_Modifier,
+    MaxRunBonus = Invention_MaxRun_Modifier,
+    inventionMEProbabilityMultiplier = Invention_PropabilityMultiplier,
+    inventionMaterialEfficiencyBonus = Invention_ME_Modifier,
+    inventionMaxRunBonus = Invention_MaxRun_Modifier,
+    inventionTimeEfficiencyBonus = Invention_TE_Modifier,
+    maxJobs_manufacturing = ManufacturingSlotBonus,
+    maxJobs_reaction = ReactionSlotBonus,
+    maxJobs_science = LaboratorySlotBonus,
+    reprocessingSkillType = ReprocessingSkill,
+    groupID = ReprocessingSkill,
+    RigHighSecBonusMultiplier = HiSecModifier,
+    RigLowSecBonusMultiplier = LowSecModifier,
+    RigZeroSecBonusMultiplier = NullSecModifier,
+    IndustryItemMaterialCostBonus = EngRigMatBonus,
+    IndustryItemTimeBonus = EngRigTimeBonus,
+    RigManufacturingCostMaterialBonus = EngRigCostBonus,
+    RigManufacturingMBBaseCostUnits = RefineryRigMatBonus,
+    RigManufTimeBonus = RefineryRigTimeBonus,
+    RigManufacturingCPP36Bonus = ThukkerEngRigMatBonus,
+    StrEngMatBonus = StructureEng_MatBonus,
+    StrEngCostBonus = StructureEng_CostBonus,
+    StrEngTimeBonus = StructureEng_TimeBonus,
+    StrReactionTimeMultiplier = ReactionTimeMultiplier,
+    StructureManufacturingTimeBonus = StructureEng_MatBonus,
+    StructureManufacturingCostBonus = StructureEng_CostBonus,
+    StructureTeResearch = StructureEng_TimeBonus,
+    StructureReactionTimeBonus = ReactionTimeMultiplier,
+    StructureRefineOutputBonus = RefiningYieldBonus
 }
 
 public enum FittingSlot : byte
@@ -424,7 +486,10 @@ public enum FittingSlot : byte
     Rig41 = Rig_1,
     Rig42 = Rig_2,
     Rig47 = Rig_7,
-    Service50 = Service_0
+    Service50 = Service_0,
+    Rig1 = Rig_0,
+    ServiceSlot1 = Service_0,
+    ServiceSlot8 = Service_7
 }
 
 public static class GroupConst
@@ -951,7 +1016,8 @@ public enum ScopeTypeEnum : Byte
     RUNOUT = 9,
     Region = 10,
     System = 11,
-    YourCorps = 12
+    YourCorps = 12,
+    Row = 13
 }
 
 /// <summary>
@@ -1187,6 +1253,24 @@ enum StationOperations : byte
     The_Fulcrum = 121
 }
 
+/// <summary>
+/// Keys of TaxSettings.TaxConfig that the market settings pane tells apart: 0 is the manually set
+/// fixed taxes. LocationUpwell is none of the four keys the pane offers.
+/// </summary>
+public enum TaxesConfigData
+{
+    LocationFixed = 0,
+    LocationUpwell = 4
+}
+
+/// <summary>
+/// Keys of TaxSettings.UpwellConfig: 0 is the manually set upwell broker fee.
+/// </summary>
+public enum UpwellConfigData
+{
+    Access = 0
+}
+
 public enum SyncFrequencyEnum : byte
 {
     /// <summary>
@@ -1298,6 +1382,12 @@ public enum SyncGroup
     Mining = MiningLedger,
     Structures = PublicStructures,
     Types = ItemTypes,
+    TypeIDs = ItemTypes,
+    Forbidden = Structure,
+    LocationCache = Structure,
+    LE = LoyaltyStore,
+    Markets = RegionOrders,
+    MarketStatisticsImportAllGroups = MarketHistory,
 
     // Further groups the user interface records
     CharacterClones = 34,
@@ -1309,12 +1399,8 @@ public enum SyncGroup
     CorpCorporationContainerLog = 40,
     CorpMembers = 41,
     FactionalWarfare = 42,
-    Forbidden = 43,
     Incursions = 44,
-    LE = 45,
     ManualESILastUpdate = 46,
-    MarketStatisticsImportAllGroups = 47,
-    Markets = 48,
     Planets = 49,
     Wars = 50
 }
