@@ -25,6 +25,7 @@ using Xunit;
 
 namespace GalraTec.Tests.IndustryCalc;
 
+[Collection("CoreState")]
 public class IndustryCalcTests
 {
     static StandInServer s_standIn;
@@ -46,6 +47,8 @@ public class IndustryCalcTests
         state.MainViewModel = new MainFormViewModel();
         state.Logger = new Logger(new FileStream(state.DataFolder + "test.log", FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
         state.Business = new BusinessLogic(null, state.DataFolder);
+        // The static-data loader keeps the database of its first use; this one is new.
+        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, "Data Source=" + state.DataFolder + state.DbFile);
         string dir = AppDomain.CurrentDomain.BaseDirectory + "/Core/Data/sde/";
         await SdeLoader.LoadCategories(dir + "categories.yaml");
         await SdeLoader.LoadGroups(dir + "groups.yaml");
@@ -71,11 +74,12 @@ public class IndustryCalcTests
             async (authUrl, callbackUrl) => (await browser.GetAsync(authUrl)).Headers.Location.ToString(), state.Logger);
         var business = state.Business = new BusinessLogic(state.EsiClient, state.DataFolder, state.Logger);
         // The stand-in's pilot, added through SSO and synced as "Update All" does: a Rifter BPO
-        // (ME 10, TE 20) and a copy, Industry V, and Jita's orders.
+        // (ME 10, TE 20) and a copy, Industry V, minerals in Jita, and Jita's orders.
         var uc = await business.AddUserCharacter();
         await business.UpdateCorporation(AppState.Get.DB.GetCharacter(uc.CharacterId).CorporationId);
         await business.UpdateBlueprints(uc);
         await business.UpdateCharacterSkills(uc);
+        await business.UpdateAssets(uc);
         await business.UpdateRegionOrders(10000002);
         await business.BatchUpdateMarketStatisticsForProductSet(10000002, 10, [587]);
         // The markets to buy from and sell to: Jita, the only hub of the tests' static data.
