@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 using GalraTec.Core.Subscription;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.UserManager;
 using GalraTec.Core.UI.Workspace.Shared;
 using WeifenLuo.WinFormsUI.Docking;
@@ -33,7 +33,7 @@ public class PresenterBaseTests
     {
         internal readonly PilotPresenter Presenter;
 
-        internal PilotWorkspace(DockPanel dockPanel) : base(dockPanel, "Pilots", true)
+        internal PilotWorkspace(DockPanel dockPanel, bool supressCharacterPicker = true) : base(dockPanel, "Pilots", supressCharacterPicker)
         {
             Presenter = new PilotPresenter(this);
         }
@@ -45,21 +45,21 @@ public class PresenterBaseTests
         internal override void OnDeactivate() { }
     }
 
-    [Fact]
-    public async Task PresenterSeesTheCharacterSelectedInItsWorkspace()
+    /// <summary>The program's state as GalraTecApp sets it, over a new data folder (no Media in it yet).</summary>
+    private static void StartState()
     {
-        using var form = new Form();
-        // The program's state as GalraTecApp sets it, over a new data folder.
         typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
         AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
         AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-ui-" + Guid.NewGuid().ToString("N")) + "/";
         AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
-        // The character list shows this portrait for characters without one.
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        using (var blank = new Bitmap(8, 8))
-            blank.Save(portrait, ImageFormat.Png);
         AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
+    }
+
+    [Fact]
+    public async Task PresenterSeesTheCharacterSelectedInItsWorkspace()
+    {
+        using var form = new Form();
+        StartState();
 
         var workspace = new PilotWorkspace(new DockPanel());
         Assert.Equal(0, workspace.Presenter.CurrentCharacterId);
@@ -73,5 +73,26 @@ public class PresenterBaseTests
         // A null pick keeps the character chosen before.
         await ((ICharacterPresenter)workspace).CharacterSelected(null);
         Assert.Equal(90000001, workspace.Presenter.CurrentCharacterId);
+    }
+
+    /// <summary>
+    /// A workspace's default layout docks the character list on the left of a dock panel dressed in
+    /// the program's dark theme, in a window on the screen.
+    /// </summary>
+    [Fact]
+    public void WorkspaceDocksItsCharacterListInTheThemedDockPanel()
+    {
+        StartState();
+        using var form = new Form { Size = new Size(800, 600) };
+        var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+        form.Controls.Add(dockPanel);
+        form.Show();
+
+        new PilotWorkspace(dockPanel, supressCharacterPicker: false).BuildDefaultLayout();
+        Application.DoEvents();
+
+        var pane = Assert.IsType<CharacterListPane>(Assert.Single(dockPanel.Contents));
+        Assert.Equal(DockState.DockLeft, pane.DockState);
+        Assert.True(pane.Visible);
     }
 }
