@@ -80,9 +80,9 @@ internal class CharacterPresenter(WorkspaceSelectorBase workspace) : PresenterBa
                 roleList.Add(new RoleModel { Scope = "General", Role = role.Trim() });
             foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Headquarter", Role = role.Trim() });
-            foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
+            foreach (string role in roleModels.RolesAtBase.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Base station", Role = role.Trim() });
-            foreach (string role in roleModels.RolesAtHQ.ToString().Split(','))
+            foreach (string role in roleModels.RolesAtOther.ToString().Split(','))
                 roleList.Add(new RoleModel { Scope = "At Other stations", Role = role.Trim() });
 
             CorpRolesViewModel.RoleModels = roleList;
@@ -175,10 +175,10 @@ internal class CharacterPresenter(WorkspaceSelectorBase workspace) : PresenterBa
         // rest by character id.
         LastUpdatedModel characterTimestamp   = business.GetLastModifiedRecord(SyncGroup.Character,            CurrentCharacterId);
         LastUpdatedModel corporationTimestamp = business.GetLastModifiedRecord(SyncGroup.Corporation,          CurrentCorporationId);
-        LastUpdatedModel rolesTimestamp       = business.GetLastModifiedRecord(SyncGroup.CorporationRole,      CurrentCharacterId);
-        LastUpdatedModel standingsTimestamp   = business.GetLastModifiedRecord(SyncGroup.CharacterStanding,    CurrentCharacterId);
-        LastUpdatedModel attributesTimestamp  = business.GetLastModifiedRecord(SyncGroup.CharacterAttributes2, CurrentCharacterId);
-        LastUpdatedModel corpHistTimestamp    = business.GetLastModifiedRecord(SyncGroup.CorporationHistory,   CurrentCharacterId);
+        LastUpdatedModel rolesTimestamp       = business.GetLastModifiedRecord(SyncGroup.CorporationRoles,      CurrentCharacterId);
+        LastUpdatedModel standingsTimestamp   = business.GetLastModifiedRecord(SyncGroup.Standings,    CurrentCharacterId);
+        LastUpdatedModel attributesTimestamp  = business.GetLastModifiedRecord(SyncGroup.CharacterAttributes, CurrentCharacterId);
+        LastUpdatedModel corpHistTimestamp    = business.GetLastModifiedRecord(SyncGroup.CorpHistory,   CurrentCharacterId);
 
         DateTime[] lastUpdated = new[]
         {

@@ -1,3 +1,4 @@
+using GalraTec.Core.Models;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.Models;
 
