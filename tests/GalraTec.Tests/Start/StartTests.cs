@@ -12,9 +12,6 @@ using GalraTec.Core.UI.Navigation;
 using GalraTec.Core.UI.Workspace.GalraTecSettings;
 using Xunit;
 
-// The program keeps its state in one static AppState/CoreState, so tests take turns.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace GalraTec.Tests.Start;
 
 public class StartTests

@@ -266,10 +266,10 @@ namespace GalraTec.Core.UI.Workspace.Accounting
                             // written back onto the pivot item.
                             if (item.Name == null)
                             {
-                                var it = await business.GetItemType(item.TertiaryId).ConfigureAwait(false);
+                                var it = await business.GetItemType((int)item.TertiaryId.Value).ConfigureAwait(false);
                                 item.Name = it.Name;
                             }
-                            var child = new TransactionsTreeNode(item.TertiaryId, item.Name, false);
+                            var child = new TransactionsTreeNode(item.TertiaryId.Value, item.Name, false);
                             parent.Children.Add(child);
                             child.Isk = item.Amount;
                             child.Quantity = item.Quantity;
