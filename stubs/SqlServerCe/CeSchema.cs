@@ -160,7 +160,7 @@ internal sealed class CeSchema
 
         var name = CeSql.Quote(table.Name);
         var create = new StringBuilder("CREATE TABLE ").Append(table.Name).Append(" (").Append(string.Join(", ", newItems)).Append(')').ToString();
-        CeSql.Exec(_conn, "BEGIN");
+        CeSql.Exec(_conn, "BEGIN IMMEDIATE");
         try
         {
             CeSql.Exec(_conn, $"CREATE TEMP TABLE ce_rebuild AS SELECT * FROM {name}");

@@ -74,10 +74,13 @@ public sealed class SqlCeCommand : DbCommand
         {
             if (CommandType == CommandType.TableDirect)
                 throw new InvalidOperationException("ExecuteNonQuery needs SQL text.");
-            if (CeSql.TryExecuteSpecial(conn, CommandText))
-                return -1;
-            using var cmd = Inner(conn);
-            return cmd.ExecuteNonQuery();
+            lock (conn.WriteLock)
+            {
+                if (CeSql.TryExecuteSpecial(conn, CommandText))
+                    return -1;
+                using var cmd = Inner(conn, conn.Inner);
+                return cmd.ExecuteNonQuery();
+            }
         }
         catch (SqliteException e)
         {
@@ -127,7 +130,7 @@ public sealed class SqlCeCommand : DbCommand
             }
             else
             {
-                var cmd = Inner(conn);
+                var cmd = Inner(conn, reader.ReadConnection);
                 reader.OpenQuery(cmd, _preparedTypes ??= CeValues.SelectTypes(CommandText, conn.Schema.Table));
             }
         }
@@ -145,8 +148,8 @@ public sealed class SqlCeCommand : DbCommand
         return conn;
     }
 
-    /// <summary>The SQLite command for the SQL text, with the parameters the text names.</summary>
-    private SqliteCommand Inner(SqlCeConnection conn)
+    /// <summary>The SQLite command for the SQL text, on the given SQLite connection, with the parameters the text names.</summary>
+    private SqliteCommand Inner(SqlCeConnection conn, SqliteConnection on)
     {
         if (_preparedText != CommandText)
         {
@@ -156,7 +159,7 @@ public sealed class SqlCeCommand : DbCommand
             _preparedText = CommandText.IndexOf("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) < 0 ? CommandText : null;
         }
         string sql = _preparedSql;
-        var cmd = new SqliteCommand(sql, conn.Inner);
+        var cmd = new SqliteCommand(sql, on);
         foreach (var name in CeSql.ParameterNames(sql))
         {
             var parameter = Parameters.Find(name)

@@ -1,5 +1,7 @@
 // Stand-in for SQL Server Compact 4.0 (System.Data.SqlServerCe) over SQLite: a connection to the database file
-// named by "Data Source=…", held open as a SQLite connection.
+// named by "Data Source=…", held open as a SQLite connection that writes, with a SQLite connection of its own
+// for each open reader.
+using System.Collections.Concurrent;
 using System.Data.Common;
 using Mono.Data.Sqlite;
 
@@ -10,6 +12,9 @@ public sealed class SqlCeConnection : DbConnection
     private string _connectionString = string.Empty;
     private SqliteConnection _inner;
     private CeSchema _schema;
+    private readonly Stack<SqliteConnection> _idleReaders = new();
+    private readonly HashSet<SqlCeDataReader> _openReaders = [];
+    private static readonly ConcurrentDictionary<string, object> s_writeLocks = new(StringComparer.Ordinal);
 
     public SqlCeConnection()
     {
@@ -31,6 +36,39 @@ public sealed class SqlCeConnection : DbConnection
     internal SqliteConnection Inner => _inner ?? throw new InvalidOperationException("The connection is not open.");
     internal CeSchema Schema => _schema ??= new CeSchema(Inner);
 
+    /// <summary>
+    /// Taken for each write on this file, so that the writers of this process wait their turn as SQL Server
+    /// Compact's writers do, rather than polling SQLite's lock (busy_timeout still waits for other processes).
+    /// </summary>
+    internal object WriteLock => s_writeLocks.GetOrAdd(Path.GetFullPath(DataSource), _ => new object());
+
+    /// <summary>
+    /// A SQLite connection for a reader. A statement left open keeps its SQLite connection's transaction open,
+    /// so a reader on the connection that writes would hold the write lock (or an old snapshot that can no
+    /// longer write) until it is closed; on a connection of its own it holds neither, and each statement it
+    /// starts reads what was written up to then.
+    /// </summary>
+    internal SqliteConnection OpenReader(SqlCeDataReader reader)
+    {
+        lock (_openReaders)
+        {
+            var conn = _idleReaders.Count > 0 ? _idleReaders.Pop() : OpenFile(FileOf(_connectionString));
+            _openReaders.Add(reader);
+            return conn;
+        }
+    }
+
+    internal void CloseReader(SqlCeDataReader reader, SqliteConnection conn)
+    {
+        lock (_openReaders)
+        {
+            if (_openReaders.Remove(reader) && _inner != null)
+                _idleReaders.Push(conn);
+            else
+                conn.Dispose();
+        }
+    }
+
     public override void Open()
     {
         if (_inner != null)
@@ -44,6 +82,16 @@ public sealed class SqlCeConnection : DbConnection
     public override void Close()
     {
         _schema = null;
+        List<SqlCeDataReader> open;
+        lock (_openReaders)
+        {
+            open = _openReaders.ToList();
+            _openReaders.Clear();
+            while (_idleReaders.Count > 0)
+                _idleReaders.Pop().Dispose();
+        }
+        foreach (var reader in open)
+            reader.Close();
         if (_inner == null)
             return;
         _inner.Dispose();

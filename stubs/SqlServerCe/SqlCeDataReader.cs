@@ -13,6 +13,7 @@ namespace System.Data.SqlServerCe;
 public class SqlCeDataReader : DbDataReader
 {
     private protected readonly SqlCeConnection _conn;
+    private SqliteConnection _read;
     private SqliteCommand _command;
     private SqliteDataReader _inner;
     private Type[] _types;
@@ -29,6 +30,9 @@ public class SqlCeDataReader : DbDataReader
     private readonly List<object> _rangeValues = [];
 
     internal SqlCeDataReader(SqlCeConnection conn) => _conn = conn;
+
+    /// <summary>The SQLite connection this reader's statements run on, its own while it is open.</summary>
+    internal SqliteConnection ReadConnection => _read ??= _conn.OpenReader(this);
 
     internal void OpenQuery(SqliteCommand command, Type[] selectTypes)
     {
@@ -101,7 +105,7 @@ public class SqlCeDataReader : DbDataReader
             sql.Append(" WHERE ").Append(string.Join(" AND ", where));
         var order = (_index?.Columns ?? []).Select(CeSql.Quote).Append("rowid").Select(c => descending ? c + " DESC" : c);
         sql.Append(" ORDER BY ").Append(string.Join(", ", order));
-        _command = new SqliteCommand(sql.ToString(), _conn.Inner);
+        _command = new SqliteCommand(sql.ToString(), ReadConnection);
         for (int i = 0; i < _rangeValues.Count; i++)
             _command.Parameters.Add(new SqliteParameter("@k" + i, _rangeValues[i]));
         for (int i = 0; i < extraValues.Count; i++)
@@ -298,6 +302,9 @@ public class SqlCeDataReader : DbDataReader
     public override void Close()
     {
         CloseInner();
+        if (_read != null)
+            _conn.CloseReader(this, _read);
+        _read = null;
         _closed = true;
         _onRow = false;
     }

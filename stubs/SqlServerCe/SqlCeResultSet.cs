@@ -44,7 +44,7 @@ public sealed class SqlCeResultSet : SqlCeDataReader
         }
         cmd.CommandText = $"UPDATE {CeSql.Quote(_table.Name)} SET {string.Join(", ", sets)} WHERE rowid = @rowid";
         cmd.Parameters.Add(new SqliteParameter("@rowid", rowId));
-        Run(cmd);
+        Run(cmd, _conn);
     }
 
     /// <summary>Removes the current row; the next Read goes on with the row after it.</summary>
@@ -53,7 +53,7 @@ public sealed class SqlCeResultSet : SqlCeDataReader
         long rowId = CurrentRowId;
         var cmd = new SqliteCommand($"DELETE FROM {CeSql.Quote(_table.Name)} WHERE rowid = @rowid", _conn.Inner);
         cmd.Parameters.Add(new SqliteParameter("@rowid", rowId));
-        Run(cmd);
+        Run(cmd, _conn);
         LeaveRow();
     }
 
@@ -75,14 +75,15 @@ public sealed class SqlCeResultSet : SqlCeDataReader
         cmd.CommandText = columns.Count == 0
             ? $"INSERT INTO {CeSql.Quote(_table.Name)} DEFAULT VALUES"
             : $"INSERT INTO {CeSql.Quote(_table.Name)} ({string.Join(", ", columns)}) VALUES ({string.Join(", ", names)})";
-        Run(cmd);
+        Run(cmd, _conn);
     }
 
-    private static void Run(SqliteCommand cmd)
+    private static void Run(SqliteCommand cmd, SqlCeConnection conn)
     {
         try
         {
-            cmd.ExecuteNonQuery();
+            lock (conn.WriteLock)
+                cmd.ExecuteNonQuery();
         }
         catch (SqliteException e)
         {
