@@ -45,14 +45,14 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 var id = ViewModel.WarehouseScope switch { -1 => 0, -2 => CurrentCharacterId, -3 => CurrentCorporationId, _ => ViewModel.WarehouseScope };
                 var type = ViewModel.WarehouseScope < 1000000
                     ? ViewModel.WarehouseScope switch { -1 => ScopeTypeEnum.Character, -2 => ScopeTypeEnum.Character, -3 => ScopeTypeEnum.Character, _ => ScopeTypeEnum.Group }
-                    : ScopeTypeEnum.Manual;
+                    : ScopeTypeEnum.Scope;
                 _warehouse = new IndustryWarehouse(id, type);
             }
             UpdateWarehouseExpires();
             _priceCache = IndustryMarketPriceCache.Get;
             // The procurement value may be negative. Callers pass Math.Abs of it to the hub price
             // preload.
-            var procurement = settings["procurementPrice"] ?? -60003760L;
+            var procurement = settings["procurementPrice"].GetValueOrDefault(-60003760L);
             List<OptionItem<long>> procurementOptions = [];
             foreach (var option in AppState.Get.DB.GetMarketOptions())
             {
@@ -74,7 +74,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private void LoadWarehouseScopes(GalraTecConfigCollection? settings = null)
         {
             // Without settings, the current selection is kept and only the option list is rebuilt.
-            var warehouseScope = settings != null ? settings["warehouseScope"] ?? 0 : ViewModel.WarehouseScope;
+            var warehouseScope = settings != null ? settings["warehouseScope"].GetValueOrDefault(0) : ViewModel.WarehouseScope;
             List<ScopeOption> warehouseScopes = [
                 new ScopeOption(-1, "None", ScopeTypeEnum.Character, false),
                 new ScopeOption(-2, "Current Character", ScopeTypeEnum.Character, false),
@@ -1195,7 +1195,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                     -3 => ScopeTypeEnum.Character, 
                     _ => ScopeTypeEnum.Group 
                 }
-                : ScopeTypeEnum.Manual;
+                : ScopeTypeEnum.Scope;
 
             // Nothing reloads when the scope type and id are unchanged.
             if (_warehouse.ScopeType != type || _warehouse.ScopeId != id)

@@ -13,6 +13,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
     internal class LpStoresPresenter
     {
         internal LpStoresViewModel StoresViewModel { get; }
+        internal Tools.LpPricesViewModel PricesViewModel { get; } = new();
 
         private Dictionary<int, PriceModel> _jitaPrices;
 
@@ -21,7 +22,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
             StoresViewModel = new LpStoresViewModel();
             // Not awaited, so LpStores, AllItems and the timestamps stay null until the first
             // refresh completes.
-            TaskExtensions.FireAndForget(RefreshViewModel());
+            RefreshViewModel().FireAndForget();
         }
 
         private async Task RefreshViewModel()
@@ -37,10 +38,11 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
 
             // 2) Get all the distinct items in the LP store offers
             vm.AllItems = logic.GetDistinctLoyaltyStoreOffers();
+            PricesViewModel.LpPrices = logic.GetLpPrices();
 
             // The whole store list uses the record keyed by 0, 0. Per-store offers use the
             // corporation id instead.
-            var record = logic.GetLastModifiedRecord(SyncGroup.EsiLoyaltyStores, 0, 0);
+            var record = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, 0, 0);
             vm.EsiLastUpdated = record.LastModified;
             vm.EsiExpires = record.Expires;
         }
@@ -127,7 +129,7 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
             var offers = AppState.Get.Business.GetLoyaltyStoreOffers(model.CorporationId);
             vm.Offers = offers;
 
-            var record = logic.GetLastModifiedRecord(SyncGroup.EsiLoyaltyStores, model.CorporationId, 0);
+            var record = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, model.CorporationId, 0);
             vm.OfferLastUpdated = record.LastModified;
             vm.OfferExpires = record.Expires;
         }
