@@ -17,6 +17,8 @@ namespace GalraTec.Core.Config{public class GalraTecConfigElement : Configuratio
 
  protected override ConfigurationPropertyCollection Properties => s_properties;
 
+ private new Configuration CurrentConfiguration => ConfigurationCompat.ConfigurationOf(this);
+
  public string Name{get => (string)base[s_name];set => base[s_name] = value;}
 
  /// <summary>

@@ -7,4 +7,4 @@ namespace GalraTec.Core.Config{public class GalraTecConfigSection : Configuratio
  /// Settings maps to the settings child element. The property collection is static and shared by
  /// every section.
  /// </summary>
- protected override ConfigurationPropertyCollection Properties => s_properties; public GalraTecConfigCollection Settings => (GalraTecConfigCollection)base[s_settings];}}
+ protected override ConfigurationPropertyCollection Properties => s_properties; public GalraTecConfigCollection Settings => ((GalraTecConfigCollection)base[s_settings]).WithConfigurationOf(this);}}
