@@ -27,6 +27,8 @@ internal class AppBase
     /// </summary>
     protected bool ForceFirst;
 
+    private Thread _splashThread;
+
     #endregion
 
     #region Events
@@ -253,9 +255,9 @@ internal class AppBase
         {
             // The splash runs its own message loop on a separate thread so it keeps painting while
             // this thread does startup work. WinForms needs an STA thread for this.
-            var splashThread = new Thread(() => Application.Run(SplashScreen));
-            splashThread.SetApartmentState(ApartmentState.STA);
-            splashThread.Start();
+            _splashThread = new Thread(() => Application.Run(SplashScreen));
+            _splashThread.SetApartmentState(ApartmentState.STA);
+            _splashThread.Start();
         }
     }
 
@@ -330,16 +332,14 @@ internal class AppBase
                          {
                              MainForm.Activate();
                          });
+        // The splash closes, and its thread ends, before the main form goes on: on Mono all
+        // windows share one X connection, and a splash thread still pumping messages takes the
+        // events the main form waits for when it scrolls (the setup wizard's pane does), which
+        // hangs the main form.
+        HideSplashScreen();
+        _splashThread.Join();
         Application.DoEvents();
 
-        // The splash stays up one second after the main form appears. It is closed from a pool
-        // thread, which is why HideSplashScreen uses Invoke.
-        Task.Run(async () =>
-                 {
-                     await Task.Delay(1000).ConfigureAwait(false);
-                     HideSplashScreen();
-                 });
-        // This is raised without waiting for the splash to close.
         MainFormShown?.Invoke();
     }
 

@@ -85,7 +85,7 @@ public class StartTests
         thread.IsBackground = true;
         thread.Start();
 
-        Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the main window did not close");
+        Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the main window did not close");
         Assert.Null(failure);
         Assert.True(setupWizardShown);
         Assert.Equal(NavigationButtons, buttonTexts);
@@ -95,7 +95,7 @@ public class StartTests
 
     static async Task WaitFor(Func<bool> condition)
     {
-        for (int i = 0; i < 600; i++)
+        for (int i = 0; i < 300; i++)
         {
             try
             {

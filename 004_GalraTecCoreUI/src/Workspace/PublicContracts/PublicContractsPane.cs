@@ -34,10 +34,11 @@ public partial class PublicContractsPane : DockContent
         _presenter = presenter;
         // CreateControl(true) builds the handles of the whole control tree while the pane is still
         // hidden. The bindings made next in BindModel therefore have live controls to push values
-        // into before the pane is first shown.
+        // into before the pane is first shown. Mono's WinForms has no CreateControl(bool); there the
+        // handle is made directly.
         var createControlMethod = GetType().GetMethod("CreateControl",
             System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-        createControlMethod.Invoke(this, [true]);
+        if (createControlMethod != null) createControlMethod.Invoke(this, [true]); else CreateHandle();
         SetStyle(StyleManager.Get.CurrentStyleTable);
         BindModel(_presenter.PublicContractsViewModel);
         contractsListView.UseHyperlinks = true;
