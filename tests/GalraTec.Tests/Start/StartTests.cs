@@ -24,7 +24,8 @@ public class StartTests
 
     /// <summary>
     /// GalraTecApp started on a remembered data folder with a fresh database: the main window
-    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace.
+    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace;
+    /// an error while opening one is shown.
     /// </summary>
     [Fact]
     public void MainWindowOpensEachWorkspaceOfItsTwelveButtons()
@@ -46,11 +47,20 @@ public class StartTests
 
         Exception failure = null;
         bool setupWizardShown = false;
+        bool errorShown = false;
         List<string> buttonTexts = null;
         var opened = new List<string>();
 
         var thread = new Thread(() =>
         {
+            // Mono's WinForms posts every UI-context callback to one control, made on the first
+            // thread that used it; earlier UI tests made it on theirs. The program's UI thread is
+            // this one.
+            var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            var earlierInvokeControl = invokeControlField?.GetValue(null);
+            var invokeControl = new Control();
+            invokeControl.CreateControl();
+            invokeControlField?.SetValue(null, invokeControl);
             var app = new GalraTecApp();
             app.MainFormShown += async () =>
             {
@@ -69,6 +79,16 @@ public class StartTests
                         await mainForm.NavigationBar.SelectWorkspace(((NavSetting)button.Tag).Workspace);
                         opened.Add(AppState.Get.WorkspaceMgr.ActiveWorkspace.Name);
                     }
+
+                    // An error while opening a workspace reaches the program's error box; Retry
+                    // goes on.
+                    mainForm.NavigationBar.NavigationChange += async key => { await Task.Yield(); throw new InvalidOperationException("no workspace"); };
+                    _ = mainForm.NavigationBar.SelectWorkspace(WorkspaceKey.Characters);
+                    await WaitFor(() => Application.OpenForms.OfType<GalraTecMessageBox>().Any());
+                    var errorBox = Application.OpenForms.OfType<GalraTecMessageBox>().First();
+                    errorBox.DialogResult = DialogResult.Retry;
+                    await WaitFor(() => errorBox.IsDisposed);
+                    errorShown = true;
                 }
                 catch (Exception e)
                 {
@@ -80,6 +100,7 @@ public class StartTests
                 }
             };
             app.Run([]);
+            invokeControlField?.SetValue(null, earlierInvokeControl);
         });
         thread.SetApartmentState(ApartmentState.STA);
         thread.IsBackground = true;
@@ -90,6 +111,7 @@ public class StartTests
         Assert.True(setupWizardShown);
         Assert.Equal(NavigationButtons, buttonTexts);
         Assert.Equal(NavigationButtons.Length, opened.Count);
+        Assert.True(errorShown);
         Assert.True(File.Exists(Path.Combine(dataFolder, "galratec.sdf")));
     }
 
@@ -108,6 +130,6 @@ public class StartTests
             }
             await Task.Delay(100);
         }
-        throw new TimeoutException("the setup wizard did not open");
+        throw new TimeoutException();
     }
 }
