@@ -46,8 +46,12 @@ namespace GalraTec
                 _appPath = Application.ExecutablePath;
                 if (IsIllegalLocation(_appPath))
                 {
-                    string root = Path.GetPathRoot(new FileInfo(_appPath).FullName);
-                    _dataFolderPath = $"{root}GalraTec\\Data";
+                    // On Linux only the user's home is a legal place (IsIllegalLocation), so the
+                    // suggestion goes there.
+                    string root = Environment.OSVersion.Platform == PlatformID.Unix
+                        ? Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/"
+                        : Path.GetPathRoot(new FileInfo(_appPath).FullName);
+                    _dataFolderPath = $"{root}GalraTec/Data";
                 }
                 else
                 {
@@ -58,12 +62,12 @@ namespace GalraTec
                     // falls back to the root default, e.g. C:\GalraTec\Data.
                     if (dirInfo.Parent?.Parent != null)
                     {
-                        _dataFolderPath = $"{dirInfo.Parent.Parent.FullName}\\Data";
+                        _dataFolderPath = $"{dirInfo.Parent.Parent.FullName}/Data";
                     }
                     else
                     {
                         string root = Path.GetPathRoot(new FileInfo(_appPath).FullName);
-                        _dataFolderPath = $"{root}GalraTec\\Data";
+                        _dataFolderPath = $"{root}GalraTec/Data";
                     }
                 }
 

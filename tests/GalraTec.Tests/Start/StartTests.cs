@@ -115,6 +115,18 @@ public class StartTests
         Assert.True(File.Exists(Path.Combine(dataFolder, "galratec.sdf")));
     }
 
+    /// <summary>
+    /// The first start suggests a data folder the form itself takes as legal: on Linux one in the
+    /// user's home, joined with forward slashes.
+    /// </summary>
+    [Fact]
+    public void FirstStartSuggestsADataFolderInTheHomeFolder()
+    {
+        using var form = new FirstTimeForm();
+        Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/", form.DataFolderPath);
+        Assert.DoesNotContain("\\", form.DataFolderPath);
+    }
+
     static async Task WaitFor(Func<bool> condition)
     {
         for (int i = 0; i < 300; i++)
