@@ -18,6 +18,7 @@ using GalraTec.Core.UI.Workspace.PublicContracts;
 using GalraTec.Core.UI.Workspace.Skills;
 using GalraTec.Core.UI.Workspace.Tools;
 using GalraTec.Core.UI.Workspace.Trader;
+using GalraTec.Core.UI.Workspace.UniverseBrowser;
 using GalraTec.Core.UI.Workspace.Wallet;
 
 namespace GalraTec
@@ -71,6 +72,8 @@ namespace GalraTec
             new NavSetting(NavButton.NAV_LP_STORE_BROWSER, WorkspaceKey.LPSTOREBROWSER, Core.UI.Properties.Resources.lpstore,"LP Store Browser"),
             new NavSetting(NavButton.NAV_ACCOUNTING, WorkspaceKey.ACCOUNTING, Core.UI.Properties.Resources.other, "Accounting && Reports"), 
             new NavSetting(NavButton.NAV_FLEET, WorkspaceKey.FLEET, Core.UI.Properties.Resources.fleet, "Fleet Support"),
+            new NavSetting(NavButton.Button14, WorkspaceKey.UTILITIES, Core.UI.Properties.Resources.directoryUtilities, "Utilities"),
+            new NavSetting(NavButton.Button15, WorkspaceKey.UniverseBrowser, Core.UI.Properties.Resources.planets, "Universe Browser"),
             new NavSetting(NavButton.NAV_SETTINGS, WorkspaceKey.SETTINGS,  Core.UI.Properties.Resources.Settings, "Settings"),
             ];
 
@@ -219,6 +222,9 @@ namespace GalraTec
                     break;
                 case WorkspaceKey.TRADER:
                     workspace = new TraderWorkspace(DockPanel);
+                    break;
+                case WorkspaceKey.UniverseBrowser:
+                    workspace = new UniverseBrowserWorkspace(DockPanel);
                     break;
                 // The disabled buttons added in OnStartup carry INDUSTRY and TRADER, not these
                 // keys.

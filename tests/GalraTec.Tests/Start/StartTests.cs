@@ -19,16 +19,16 @@ public class StartTests
     static readonly string[] NavigationButtons =
     [
         "Characters", "Skills", "Assets", "Wallet", "Public Contracts Search", "Contracts", "LP Store Browser",
-        "Accounting && Reports", "Fleet Support", "Settings", "Industry", "Market && Trading",
+        "Accounting && Reports", "Fleet Support", "Utilities", "Universe Browser", "Settings", "Industry", "Market && Trading",
     ];
 
     /// <summary>
     /// GalraTecApp started on a remembered data folder with a fresh database: the main window
-    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace;
+    /// shows the setup wizard and the navigation buttons, and each button opens its workspace;
     /// an error while opening one is shown.
     /// </summary>
     [Fact]
-    public void MainWindowOpensEachWorkspaceOfItsTwelveButtons()
+    public void MainWindowOpensEachWorkspaceOfItsNavigationButtons()
     {
         string root = Path.Combine(Path.GetTempPath(), "galratec-start-" + Guid.NewGuid().ToString("N"));
         string dataFolder = Path.Combine(root, "Data");
