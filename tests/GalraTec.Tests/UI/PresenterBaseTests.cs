@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -45,13 +46,18 @@ public class PresenterBaseTests
         internal override void OnDeactivate() { }
     }
 
-    /// <summary>The program's state as GalraTecApp sets it, over a new data folder (no Media in it yet).</summary>
+    /// <summary>The program's state as GalraTecApp sets it, over a new data folder.</summary>
     private static void StartState()
     {
         typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
         AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
         AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-ui-" + Guid.NewGuid().ToString("N")) + "/";
         AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
+        // The character list shows this portrait for characters without one.
+        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        using (var blank = new Bitmap(8, 8))
+            blank.Save(portrait, ImageFormat.Png);
         AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
     }
 

@@ -19,8 +19,7 @@ internal class CharacterListViewModel : ViewModelBase
         // Portraits are drawn at 95x95, and images added later are scaled to this size.
         _portraits.ImageSize = new(95, 95);
         _portraits.ColorDepth = ColorDepth.Depth32Bit;
-        // A data folder the program has just made holds no Media yet: the assembly's own default portrait stands in.
-        _portraits.Images.Add("default", File.Exists(Default_Portrait) ? System.Drawing.Image.FromFile(Default_Portrait) : Properties.Resources.portrait_64);
+        _portraits.Images.Add("default", System.Drawing.Image.FromFile(Default_Portrait));
     }
 
     public event Action<CharacterItem>? ItemAdded;
