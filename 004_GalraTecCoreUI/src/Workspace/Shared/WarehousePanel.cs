@@ -10,6 +10,17 @@ namespace GalraTec.Core.UI.Workspace.Shared
         // Internal viewmodel - cleared on refresh, used to provide roots to the TreeListView
         private List<WarehouseTreeNode>? _warehouseRoots;
 
+        public WarehousePanel()
+        {
+            InitializeComponent();
+
+            warehouseTreeView.CanExpandGetter = x => x is WarehouseTreeNode node && node.HasChildren;
+            warehouseTreeView.ChildrenGetter = x => x is WarehouseTreeNode node ? node.Children.Values : null;
+            SetStyle(GalraTec.Core.UI.Style.StyleManager.Get.CurrentStyleTable);
+
+            warehouseTreeView.CellClick += WarehouseListView_CellClick;
+        }
+
         # region Tree navigation
         /// <summary>
         /// Until this is called, ScopeChanged and RangeChanged never fire; calling it twice raises
