@@ -349,6 +349,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 e.DrawFocusRectangle();
             }
 
+            // An index of -1 is passed when there is no item to draw.
+            if (e.Index < 0)
+                return;
             // e.Index refers to WarehouseScopeOptions, so the combo items must stay in the same
             // order as that list.
             var option = _presenter.ViewModel.WarehouseScopeOptions[e.Index];

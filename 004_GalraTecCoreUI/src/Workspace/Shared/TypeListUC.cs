@@ -148,8 +148,9 @@ public partial class TypeListUC : UserControl
             BindingExtensions.Bind(groupBrowserTreeView, "DropDownItems", vm, "DropDownItems", true, null, null, false);
 
             BindingExtensions.Bind(listView, "EmptyListMsg", vm, "EmptyListMsg", true, null, null, false);
-            // Only the placeholder follows SearchText; what the user types is never written back.
-            BindingExtensions.Bind(searchBox, "PlaceholderText", vm, "SearchText", true, null, null, false);
+            // The placeholder shows SearchText, which the presenter sets once; what the user types is
+            // never written back.
+            searchBox.PlaceholderText = vm.SearchText;
 
             // Copied once here, so later changes to these texts do not reach the menu.
             browserAddGroupItemsMenuItem.Text = vm.BrowserAddText;
