@@ -87,9 +87,10 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 dd.Add(bp.Children[bp.Children.Count - 1]);
             }
             // Iterates a snapshot because RemoveEmptyGroup edits the dictionary. This prunes
-            // groups that have nothing beneath them.
+            // groups that have nothing beneath them; a group already pruned with its child is
+            // skipped, as its parent may be gone too.
             foreach (var group in marketGroups.Values.ToList())
-                if (group.Children is not { Count: > 0 })
+                if (group.Children is not { Count: > 0 } && marketGroups.ContainsKey(group.MarketGroupId))
                     RemoveEmptyGroup(group, marketGroups);
             // RemoveEmptyGroup never touches the root list, so empty roots are dropped here.
             foreach (var group in browserRoots.ToList())
