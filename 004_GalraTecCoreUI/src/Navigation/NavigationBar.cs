@@ -75,19 +75,34 @@ namespace GalraTec.Core.UI.Navigation
 		/// <summary>
 		/// Marks the first button of the key, if there is one, and raises NavigationChange with the
 		/// key. Keys without a button (the setup wizard) are raised all the same. The task is the
-		/// handler's, so awaiting it waits for the workspace switch.
+		/// handler's, so awaiting it waits for the workspace switch; an error in it also goes to the
+		/// app's handler of UI thread exceptions, since most callers don't await it.
 		/// </summary>
 		public Task SelectWorkspace(WorkspaceKey key)
 		{
 			MarkSelected(_buttons.Find(b => ((NavSetting)b.Tag).Workspace == key));
-			return NavigationChange?.Invoke(key) ?? Task.CompletedTask;
+			var task = NavigationChange?.Invoke(key) ?? Task.CompletedTask;
+			ReportError(task);
+			return task;
 		}
 
 		private void Button_Click(object sender, EventArgs e)
 		{
 			var button = (Button)sender;
 			MarkSelected(button);
-			NavigationChange?.Invoke(((NavSetting)button.Tag).Workspace);
+			ReportError(NavigationChange?.Invoke(((NavSetting)button.Tag).Workspace) ?? Task.CompletedTask);
+		}
+
+		private static async void ReportError(Task task)
+		{
+			try
+			{
+				await task;
+			}
+			catch (Exception e)
+			{
+				Application.OnThreadException(e);
+			}
 		}
 
 		private void MarkSelected(Button button)

@@ -24,7 +24,8 @@ public class StartTests
 
     /// <summary>
     /// GalraTecApp started on a remembered data folder with a fresh database: the main window
-    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace.
+    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace;
+    /// an error while opening one is shown.
     /// </summary>
     [Fact]
     public void MainWindowOpensEachWorkspaceOfItsTwelveButtons()
@@ -46,6 +47,7 @@ public class StartTests
 
         Exception failure = null;
         bool setupWizardShown = false;
+        bool errorShown = false;
         List<string> buttonTexts = null;
         var opened = new List<string>();
 
@@ -69,6 +71,14 @@ public class StartTests
                         await mainForm.NavigationBar.SelectWorkspace(((NavSetting)button.Tag).Workspace);
                         opened.Add(AppState.Get.WorkspaceMgr.ActiveWorkspace.Name);
                     }
+
+                    // An error while opening a workspace reaches the program's error box, whose
+                    // Cancel closes the program.
+                    mainForm.NavigationBar.NavigationChange += async key => { await Task.Yield(); throw new InvalidOperationException("no workspace"); };
+                    _ = mainForm.NavigationBar.SelectWorkspace(WorkspaceKey.Characters);
+                    await WaitFor(() => Application.OpenForms.OfType<GalraTecMessageBox>().Any());
+                    errorShown = true;
+                    Application.OpenForms.OfType<GalraTecMessageBox>().First().Close();
                 }
                 catch (Exception e)
                 {
@@ -76,7 +86,8 @@ public class StartTests
                 }
                 finally
                 {
-                    mainForm.Close();
+                    if (!errorShown)
+                        mainForm.Close();
                 }
             };
             app.Run([]);
@@ -90,6 +101,7 @@ public class StartTests
         Assert.True(setupWizardShown);
         Assert.Equal(NavigationButtons, buttonTexts);
         Assert.Equal(NavigationButtons.Length, opened.Count);
+        Assert.True(errorShown);
         Assert.True(File.Exists(Path.Combine(dataFolder, "galratec.sdf")));
     }
 
@@ -108,6 +120,6 @@ public class StartTests
             }
             await Task.Delay(100);
         }
-        throw new TimeoutException("the setup wizard did not open");
+        throw new TimeoutException();
     }
 }
