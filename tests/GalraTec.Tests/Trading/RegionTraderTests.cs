@@ -7,6 +7,7 @@ using GalraTec.Core;
 using GalraTec.Core.Subscription;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.UserManager;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.UI.Workspace.Trader;
 using WeifenLuo.WinFormsUI.Docking;
@@ -14,6 +15,7 @@ using Xunit;
 
 namespace GalraTec.Tests.Trading;
 
+[Collection("CoreState")]
 public class RegionTraderTests
 {
     private class TraderTestWorkspace(DockPanel dockPanel) : WorkspaceSelectorBase(dockPanel, "Market", false)
@@ -38,6 +40,7 @@ public class RegionTraderTests
         Directory.CreateDirectory(AppState.Get.DataFolder);
         AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
         AppState.Get.Business = new BusinessLogic(null, AppState.Get.DataFolder);
+        AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
         return new RegionTraderPresenter(new TraderTestWorkspace(new DockPanel()));
     }
 
