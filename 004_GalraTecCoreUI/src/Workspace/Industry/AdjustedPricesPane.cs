@@ -32,10 +32,10 @@ namespace GalraTec.Core.UI.Workspace.Industry
             _presenter = presenter;
             _vm = presenter.ViewModel;
 
-            // Force creation of the handle before binding.
-            GetType()
-                .GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-                .Invoke(this, new object[] { true });
+            // Force creation of the handle before binding (made directly on Mono, whose WinForms has
+            // no CreateControl(bool)).
+            var createControl = GetType().GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (createControl != null) createControl.Invoke(this, new object[] { true }); else CreateHandle();
 
             modelListView.AllowColumnReorder = true;
             modelListView.TintSortColumn = true;

@@ -35,8 +35,10 @@ public class FacilitiesPane : DockContent
         _presenter = presenter;
         _vm = presenter.ViewModel;
         // Calls the non-public CreateControl(true) so the control tree is created even while the
-        // pane is not visible, before bindings are set up below.
-        GetType().GetMethod("CreateControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, new object[] {true});
+        // pane is not visible, before bindings are set up below. Mono's WinForms has no
+        // CreateControl(bool); there the handle is made directly.
+        var createControl = GetType().GetMethod("CreateControl", BindingFlags.NonPublic | BindingFlags.Instance);
+        if (createControl != null) createControl.Invoke(this, new object[] {true}); else CreateHandle();
         facilitiesListView.AllowColumnReorder = true;
         facilitiesListView.TintSortColumn = true;
 

@@ -285,8 +285,9 @@ public partial class CorpOrdersPane : DockContent
         var method = GetType().GetMethod("CreateControl", BindingFlags.Instance | BindingFlags.NonPublic);
         // The true argument is passed to the CreateControl(bool) overload found by the lookup
         // above. The call runs before the presenter constructor body, so the handles exist before
-        // any columns or events are set up there.
-        method.Invoke(this, new object[] { true });
+        // any columns or events are set up there. Mono's WinForms has no CreateControl(bool); there
+        // the handle is made directly.
+        if (method != null) method.Invoke(this, new object[] { true }); else CreateHandle();
     }
 
     /// <summary>

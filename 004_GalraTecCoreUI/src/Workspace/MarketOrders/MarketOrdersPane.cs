@@ -272,9 +272,10 @@ public partial class MarketOrdersPane : DockContent
 
       // Invokes Control's non-public CreateControl(bool) with true so the pane and its children
       // get window handles even while the pane is not visible. The NonPublic flag leaves out the
-      // public parameterless overload, so the lookup matches only the one-argument version. If
-      // GetMethod finds nothing, the Invoke call throws NullReferenceException.
-      GetType().GetMethod("CreateControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { true });
+      // public parameterless overload, so the lookup matches only the one-argument version. Mono's
+      // WinForms has no CreateControl(bool); there the handle is made directly.
+      var createControl = GetType().GetMethod("CreateControl", BindingFlags.Instance | BindingFlags.NonPublic);
+      if (createControl != null) createControl.Invoke(this, new object[] { true }); else CreateHandle();
    }
 
    /// <summary>

@@ -76,13 +76,13 @@ namespace GalraTec.Core.UI.Workspace.Shared
                     // Only indices 0 and 1 are swapped, so extra pages added later keep their
                     // places. The buy and sell pages must stay in the first two slots, because
                     // TabHost_PageSelected shows the option strip only for those indices.
-                    tabHost.TabPages[0] = buyPage;
-                    tabHost.TabPages[1] = sellPage;
+                    tabHost.TabPages.Remove(buyPage);
+                    tabHost.TabPages.Insert(0, buyPage);
                 }
                 else
                 {
-                    tabHost.TabPages[0] = sellPage;
-                    tabHost.TabPages[1] = buyPage;
+                    tabHost.TabPages.Remove(sellPage);
+                    tabHost.TabPages.Insert(0, sellPage);
                 }
             }
         }

@@ -166,7 +166,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
         /// </summary>
         private int _selectedRegionId = -1;
         private bool _flagExtremePrices;
-        private List<RegionModel> _regionList;
+        private List<RegionModel> _regionList = [];
         private DateTime? _esiLastUpdated;
         private DateTime? _esiExpires;
         private bool _publishedOnly;
