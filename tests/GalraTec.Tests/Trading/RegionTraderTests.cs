@@ -1,16 +1,6 @@
-using System;
-using System.IO;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using GalraTec.Core;
-using GalraTec.Core.Subscription;
-using GalraTec.Core.UI;
-using GalraTec.Core.UI.Navigation;
-using GalraTec.Core.UI.UserManager;
-using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.UI.Workspace.Trader;
-using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace GalraTec.Tests.Trading;
@@ -18,30 +8,15 @@ namespace GalraTec.Tests.Trading;
 [Collection("CoreState")]
 public class RegionTraderTests
 {
-    private class TraderTestWorkspace(DockPanel dockPanel) : WorkspaceSelectorBase(dockPanel, "Market", false)
-    {
-        protected override Task CharacterSelected(CharacterItem characterItem) => Task.CompletedTask;
-        public override void OnBuildDefaultLayout() { }
-        public override IDockContent OnGetContentFromPersistString(string persistString) => null;
-        internal override void OnActivate() { }
-        internal override void OnDeactivate() { }
-    }
-
     /// <summary>
-    /// The program's state as GalraTecApp sets it (TRIAL edition, no licence) over a new data
-    /// folder and database.
+    /// The Regional Day-Trader as the Market &amp; Trading workspace opens it for the stand-in pilot.
     /// </summary>
-    private static RegionTraderPresenter NewPresenter()
+    private static async Task<RegionTraderPresenter> NewPresenter()
     {
-        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
-        AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
-        AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-trader-" + Guid.NewGuid().ToString("N")) + "/";
-        AppState.Get.ConfigFolder = AppState.Get.DataFolder;
-        Directory.CreateDirectory(AppState.Get.DataFolder);
-        AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
-        AppState.Get.Business = new BusinessLogic(null, AppState.Get.DataFolder);
-        AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
-        return new RegionTraderPresenter(new TraderTestWorkspace(new DockPanel()));
+        var workspace = await SeededPilot.Open(dock => new TraderWorkspace(dock));
+        var presenter = new RegionTraderPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        return presenter;
     }
 
     private static RegionTraderTreeNode Order(double units, double price) =>
@@ -55,7 +30,7 @@ public class RegionTraderTests
     [Fact]
     public async Task CheckedOrdersMakeTheShoppingListPerSourceStation()
     {
-        var presenter = NewPresenter();
+        var presenter = await NewPresenter();
         var vm = presenter.ViewModel;
         var first = Order(100, 4.0);
         var second = Order(300, 5.0);

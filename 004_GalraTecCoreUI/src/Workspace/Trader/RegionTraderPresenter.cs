@@ -240,9 +240,9 @@ internal class RegionTraderPresenter : PresenterBase
 
     var scopeType = ViewModel.SelectedAssetsScope switch
     {
-      AssetsWarehouse.CharacterScope or AssetsWarehouse.CorporationScope or AssetsWarehouse.NoScope => ScopeTypeEnum.Scope,
+      AssetsWarehouse.CharacterScope or AssetsWarehouse.CorporationScope or AssetsWarehouse.NoScope => ScopeTypeEnum.Character,
       < 1000000 => ScopeTypeEnum.Accounting,
-      _ => ScopeTypeEnum.Outpost
+      _ => ScopeTypeEnum.AssetScope
     };
 
     // The warehouse is rebuilt only when scope type or id changes. Its load is awaited either way.

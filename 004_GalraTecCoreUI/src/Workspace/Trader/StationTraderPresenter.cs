@@ -265,17 +265,18 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
       _ => ViewModel.SelectedAssetsScope
     };
 
-    // Mirrors the key ranges used in LoadActiveOrders. At or above 1,000,000 is an outpost scope.
+    // Mirrors the key ranges used in LoadActiveOrders. At or above 1,000,000 is an asset scope;
+    // the fixed scopes are one owner's assets.
     var scopeType = ViewModel.SelectedAssetsScope switch
     {
       < 1000000 => ViewModel.SelectedAssetsScope switch
       {
-        AssetsWarehouse.CharacterScope => ScopeTypeEnum.Scope,
-        AssetsWarehouse.CorporationScope => ScopeTypeEnum.Scope,
-        AssetsWarehouse.NoScope => ScopeTypeEnum.Scope,
+        AssetsWarehouse.CharacterScope => ScopeTypeEnum.Character,
+        AssetsWarehouse.CorporationScope => ScopeTypeEnum.Character,
+        AssetsWarehouse.NoScope => ScopeTypeEnum.Character,
         _ => ScopeTypeEnum.Accounting
       },
-      _ => ScopeTypeEnum.Outpost
+      _ => ScopeTypeEnum.AssetScope
     };
 
     // The warehouse is rebuilt only when scope type or id changes. Its load is awaited either way.

@@ -1,0 +1,72 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using EsiSharp;
+using GalraTec.Core;
+using GalraTec.Core.Subscription;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.UserManager;
+using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Tests.Seed;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace GalraTec.Tests.Trading;
+
+/// <summary>
+/// The program started on a data folder that holds the stand-in pilot and its synced data (as
+/// Seed/SeedDataFolder makes it, once a run; each test gets its own copy), with the pilot picked in
+/// the workspace under test. The licence stays refused.
+/// </summary>
+static class SeededPilot
+{
+    static string s_seed;
+    static EveServer.StandInServer s_server;
+
+    internal static async Task<T> Open<T>(Func<DockPanel, T> workspace) where T : WorkspaceSelectorBase
+    {
+        if (s_seed == null)
+        {
+            await new SeedDataFolder().SeedsTheStandInCharacterAndItsData();
+            s_seed = CoreState.Get.DataFolder;
+            s_server = StandIn.Start();
+        }
+        string folder = Core.TestCoreState.NewDataFolder();
+        foreach (var file in Directory.GetFiles(s_seed, "*.sdf"))
+            File.Copy(file, folder + Path.GetFileName(file));
+
+        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
+        var state = AppState.Get;
+        state.DataFolder = state.ConfigFolder = folder;
+        state.UiContext = new WindowsFormsSynchronizationContext();
+        state.MainViewModel = new MainFormViewModel();
+        state.Logger = new Logger(new FileStream(folder + "test.log", FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
+        EsiEndpoints.EsiBaseUrl = EsiEndpoints.SsoBaseUrl = EsiEndpoints.ImageBaseUrl = s_server.BaseUrl;
+        EsiEndpoints.SsoSigningKey = s_server.SigningKey;
+        CoreEndpoints.AccountServerUrl = s_server.BaseUrl.TrimEnd('/');
+        state.EsiClient = new EsiClient("YOUR_ESI_CLIENT_ID", "http://localhost:8635/callback", (authUrl, callbackUrl) => Task.FromResult<string>(null), state.Logger);
+        state.Business = new BusinessLogic(state.EsiClient, folder, state.Logger);
+        // As the program starts: the licence check, which the account server's stand-in refuses.
+        state.Events.OnRun();
+        await state.AccountMgr.InitializeAsync();
+        // The character list shows this portrait for characters without one.
+        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        using (var blank = new Bitmap(8, 8))
+            blank.Save(portrait, ImageFormat.Png);
+        state.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
+        state.UserManager.Init();
+        // As the seed's sync steps, the test's own steps run past the refused licence.
+        EsiClient.LicenseException = null;
+
+        var ws = workspace(new DockPanel());
+        await ((ICharacterPresenter)ws).CharacterSelected(state.UserManager.CharacterListViewModel.Characters.Single());
+        return ws;
+    }
+}

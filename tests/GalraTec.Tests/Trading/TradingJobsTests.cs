@@ -1,0 +1,97 @@
+using System.Linq;
+using System.Threading.Tasks;
+using GalraTec.Core.UI.Workspace.Market;
+using GalraTec.Core.UI.Workspace.MarketOrders;
+using GalraTec.Core.UI.Workspace.Trader;
+using Xunit;
+
+namespace GalraTec.Tests.Trading;
+
+/// <summary>
+/// The market tools as the Market &amp; Trading workspace opens them for the stand-in pilot: Jita's
+/// orders and the pilot's own orders come from the stand-in's ESI through the program's sync steps.
+/// </summary>
+[Collection("CoreState")]
+public class TradingJobsTests
+{
+    static Task<TraderWorkspace> Open() => SeededPilot.Open(dock => new TraderWorkspace(dock));
+
+    [Fact]
+    public async Task StationTraderFindsSpreadsInJita()
+    {
+        var workspace = await Open();
+        var presenter = new StationTraderPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        var vm = presenter.ViewModel;
+        Assert.Equal(60003760, vm.SelectedMarketplace);
+        // Jita has no station trade statistics yet, so only whitelisted products pass the filters.
+        await presenter.WhiteklistType(new StationTraderTreeNode { TypeId = 34 });
+        vm.UseWhitelist = true;
+
+        await presenter.ScanForOpportunties();
+
+        var tritanium = Assert.Single(vm.Opportunities);
+        Assert.Equal(34, tritanium.TypeId);
+        Assert.Equal(4.20, tritanium.TargetNowSellPrice, 2);
+        Assert.Equal(4.12, tritanium.SourceNowBuyPrice, 2);
+    }
+
+    [Fact]
+    public async Task MarketSearchListsTheRegionsOrdersAtTheirStation()
+    {
+        var workspace = await Open();
+        var presenter = new MarketSearchPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        var vm = presenter.MarketViewModel;
+        vm.SelectedRegion = 10000002;
+        for (int i = 0; i < 100 && vm.ItemTypes == null; i++)
+            await Task.Delay(50);
+
+        await presenter.ItemTypeSelected(vm.ItemTypes.Single(t => t.Name == "Tritanium"));
+
+        Assert.Equal(new[] { 4.20, 4.28 }, vm.SellOrders.Select(o => o.Price).OrderBy(p => p));
+        Assert.Equal(new[] { 4.03, 4.12 }, vm.BuyOrders.Select(o => o.Price).OrderBy(p => p));
+        Assert.All(vm.SellOrders, o => Assert.EndsWith("Caldari Navy Assembly Plant", o.Location));
+    }
+
+    [Fact]
+    public async Task AppraisalValuesPastedItemsAtJita()
+    {
+        var workspace = await Open();
+        var presenter = new AppraisalPresenter(workspace);
+        var vm = presenter.ReportViewModel;
+        vm.PastedItems = "Tritanium\t1,000\nPyerite\t10";
+
+        await presenter.BuildReport();
+
+        var sell = Assert.Single(vm.RootNodes, n => n.Name == "Jita Sell Appraisal");
+        var buy = Assert.Single(vm.RootNodes, n => n.Name == "Jita Buy Appraisal");
+        Assert.Equal(1000 * 4.20 + 10 * 11.50, sell.Value, 2);
+        Assert.Equal(1000 * 4.12 + 10 * 11.27, buy.Value, 2);
+    }
+
+    [Fact]
+    public async Task CharacterOrdersShowThePilotsOrderHistory()
+    {
+        var workspace = await Open();
+        var presenter = new MarketOrdersPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        var vm = presenter.MarketOrdersViewModel;
+        Assert.Equal(new[] { 34, 36 }, vm.HistoricBuyOrders.Select(o => o.TypeId).OrderBy(t => t));
+        // "Show Corp Orders" starts checked: the order the pilot placed for the corporation is listed too.
+        Assert.Equal(new[] { 6690000002, 6690000004, 6690000101 }, vm.HistoricSellOrders.Select(o => o.OrderId).OrderBy(t => t));
+    }
+
+    [Fact]
+    public async Task CorporationOrdersShowTheCorporationsOrderHistory()
+    {
+        var workspace = await Open();
+        var presenter = new CorpOrdersPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        var vm = presenter.MarketOrdersViewModel;
+        Assert.Empty(vm.HistoricBuyOrders);
+        Assert.Equal(37, Assert.Single(vm.HistoricSellOrders).TypeId);
+    }
+}
