@@ -1,0 +1,119 @@
+using System.Linq;
+using System.Threading.Tasks;
+using GalraTec.Core.UI.Workspace;
+using GalraTec.Core.UI.Workspace.Industry;
+using GalraTec.Tests.Trading;
+using Xunit;
+
+namespace GalraTec.Tests.Industry;
+
+/// <summary>
+/// The industry tools as the Industry workspace opens them for the stand-in pilot, whose
+/// blueprints, jobs, mining and research, and the game's cost indices, facilities and prices, come
+/// from the stand-in's ESI through the program's sync steps.
+/// </summary>
+[Collection("CoreState")]
+public class IndustryJobsTests
+{
+    static Task<IndustryWorkspace> Open() => SeededPilot.Open(dock => new IndustryWorkspace(dock));
+
+    [Fact]
+    public async Task BlueprintLibraryListsThePilotsRifterOriginalAndCopy()
+    {
+        var workspace = await Open();
+        var presenter = new BlueprintsPresenter(workspace, DataSourceEnum.Personal);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        var vm = presenter.ViewModel;
+        Assert.Equal((2, 1, 1), (vm.Totalblueprints, vm.OriginalsCount, vm.CopiesCount));
+        Assert.StartsWith("Rifter", Assert.Single(vm.RootNodes).Name);
+    }
+
+    [Fact]
+    public async Task IndustryJobsCountTheActiveBuild()
+    {
+        var workspace = await Open();
+        var presenter = new JobsPresenter(workspace, DataSourceEnum.Personal);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal(2, presenter.ViewModel.JobList.Count);
+        Assert.Equal(1, presenter.ViewModel.ActiveJobs);
+    }
+
+    [Fact]
+    public async Task MiningLedgerListsTheDaysMined()
+    {
+        var workspace = await Open();
+        var presenter = new MiningLedgerPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal(10, presenter.ViewModel.Ledger.Count);
+        Assert.Equal(172650, presenter.ViewModel.Ledger.Sum(r => r.Quantity));
+    }
+
+    [Fact]
+    public async Task CostIndexFacilitiesAndAdjustedPricesShowTheGamesFigures()
+    {
+        var workspace = await Open();
+        var costs = new CostIndexPresenter(workspace);
+        await costs.CharacterSelected(workspace.SelectedCharacter);
+        var facilities = new FacilitiesPresenter(workspace);
+        await facilities.CharacterSelected(workspace.SelectedCharacter);
+        var prices = new AdjustedPricesPresenter(workspace);
+        await prices.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal(3, costs.ViewModel.FacilityList.Count);
+        Assert.Equal(60003760, Assert.Single(facilities.ViewModel.FacilityList).FacilityId);
+        Assert.Equal(4.12, prices.ViewModel.ModelList.Single(p => p.TypeId == 34).AdjustedPrice!.Value, 2);
+    }
+
+    [Fact]
+    public async Task ResearchAgentsShowThePilotsAgent()
+    {
+        var workspace = await Open();
+        var presenter = new ResearchAgentsPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal(1, presenter.ViewModel.ActiveAgents);
+        Assert.Equal(68.5, presenter.ViewModel.PointsPerDay, 1);
+    }
+
+    [Fact]
+    public async Task SlotsOverviewCountsUsedSlots()
+    {
+        var workspace = await Open();
+        var presenter = new IndustrySlotsPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal("1 / 4", presenter.ViewModel.ManufacturingSlots);
+        Assert.Equal("1 / 1", presenter.ViewModel.ScienceSlots);
+    }
+
+    [Fact]
+    public async Task BatchReprocessorWithNothingPastedListsNothing()
+    {
+        var workspace = await Open();
+        var presenter = new BatchReprocessorPresenter(workspace);
+        presenter.ViewModel.ReprocessPastedText = "";
+
+        await presenter.ReprocessItems();
+
+        Assert.Null(presenter.ViewModel.ReprocessList);
+        Assert.Equal("no reprocessed items", presenter.ViewModel.ReprocessListMessage);
+    }
+
+    [Fact]
+    public async Task MineralsToOreConverterBackfillsMineralsNoOreYields()
+    {
+        var workspace = await Open();
+        var presenter = new MineralsToOrePresenter(workspace);
+        presenter.ViewModel.MineralsPastedText = "Tritanium 1000";
+
+        await presenter.ProcessMinerals();
+
+        // No ore of the static data yields Tritanium: the mineral itself is bought as backfill.
+        var list = presenter.ViewModel.OreList.Single(n => n.Name == "Resulting Shopping List");
+        var tritanium = Assert.Single(list.Children);
+        Assert.Equal(("Tritanium", 1000L), (tritanium.Name, tritanium.Quantity));
+    }
+}
