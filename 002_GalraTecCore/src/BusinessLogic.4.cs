@@ -70,10 +70,10 @@ namespace GalraTec.Core
                     };
                     // Categories and groups fetched here are added to the caches, so later lookups
                     // for the same id skip the fetch.
-                    s_categories.Add(categoryModel.CategoryId, categoryModel);
+                    s_categories[categoryModel.CategoryId] = categoryModel;
                 }
                 groupModel.Category = categoryModel;
-                s_groups.Add(groupModel.GroupId, groupModel);
+                s_groups[groupModel.GroupId] = groupModel;
             }
             return groupModel;
         }

@@ -685,7 +685,8 @@ public class ObjectListView : ListView, ISupportInitialize
 
     #region Mouse: clicks, hyperlinks, context menus, tooltips
 
-    OLVListItem ItemAt(Point p) => (HitTest(p).Item ?? GetItemAt(p.X, p.Y)) as OLVListItem;
+    // Mono's HitTest refuses points left of or above the list, which a captured mouse reports.
+    OLVListItem ItemAt(Point p) => p.X < 0 || p.Y < 0 ? null : (HitTest(p).Item ?? GetItemAt(p.X, p.Y)) as OLVListItem;
 
     T MakeClickArgs<T>(Point p, int clicks) where T : CellClickEventArgs, new()
     {

@@ -597,7 +597,15 @@ internal partial class DatabaseLogic {
 		return locationModel;
 	}
 
+	// The personal and corporation asset trees resolve their locations side by side; one store at a
+	// time, so the second finds the row the first inserted and updates it.
+	static readonly object s_storeLocationLock = new();
+
 	internal void StoreLocationModel(LocationModel data) {
+		lock (s_storeLocationLock) StoreLocation(data);
+	}
+
+	void StoreLocation(LocationModel data) {
 		using var conn = new SqlCeConnection(_connectionString);
 		conn.Open();
 

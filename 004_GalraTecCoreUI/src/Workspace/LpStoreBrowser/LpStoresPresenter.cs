@@ -127,11 +127,78 @@ namespace GalraTec.Core.UI.Workspace.LpStoreBrowser
 
             // 1) Get offers for the selected loyalty store
             var offers = AppState.Get.Business.GetLoyaltyStoreOffers(model.CorporationId);
+            EstimateProfits(offers);
             vm.Offers = offers;
 
             var record = logic.GetLastModifiedRecord(SyncGroup.LoyaltyStore, model.CorporationId, 0);
             vm.OfferLastUpdated = record.LastModified;
             vm.OfferExpires = record.Expires;
+        }
+
+        /// <summary>
+        /// Jita profit of each offer, sold to buy orders and through sell orders, less its ISK cost
+        /// and the required items, and the ISK per LP at the sell price; as the LP store
+        /// calculator values offers. Prices come from the Jita prices of the loyalty items, a type
+        /// missing there is read on its own and kept.
+        /// </summary>
+        private void EstimateProfits(List<LoyaltyOfferModel> offers)
+        {
+            var logic = AppState.Get.Business;
+            _jitaPrices = logic.GetJitaPricesForLoyaltyItems();
+
+            foreach (var offer in offers)
+            {
+                var sellValue = 0.0;
+                var buyValue = 0.0;
+
+                // category 9 is blueprint: the product of its runs is sold, its materials bought
+                if (offer.CategoryId == 9)
+                {
+                    var result = logic.GetIndustryModel(offer.TypeId);
+                    var runs = offer.Quantity;
+                    var product = result.Manufacture.Products[0];
+                    var quantity = product.Quantity * runs;
+
+                    var jita = GetJitaPrice(product.TypeId);
+                    sellValue += quantity * (jita.SellPrice ?? 0) * 0.95 - offer.IskCost;
+                    buyValue += quantity * (jita.BuyPrice ?? 0) * 0.964 - offer.IskCost;
+
+                    foreach (var mat in result.Manufacture.Materials)
+                    {
+                        jita = GetJitaPrice(mat.TypeId);
+                        sellValue -= mat.Quantity * runs * (jita.SellPrice ?? 0);
+                        buyValue -= mat.Quantity * runs * (jita.BuyPrice ?? 0) * 1.015;
+                    }
+                }
+                else
+                {
+                    var jita = GetJitaPrice(offer.TypeId);
+                    sellValue += offer.Quantity * (jita.SellPrice ?? 0) * 0.95 - offer.IskCost;
+                    buyValue += offer.Quantity * (jita.BuyPrice ?? 0) - offer.IskCost;
+                }
+
+                foreach (var item in offer.RequiredItems)
+                {
+                    var jita = GetJitaPrice(item.TypeId);
+                    sellValue -= item.Quantity * (jita.SellPrice ?? 0);
+                    buyValue -= item.Quantity * (jita.BuyPrice ?? 0) * 1.015;
+                }
+
+                offer.JitaBuyProfit = buyValue;
+                offer.JitaSellProfit = sellValue;
+                offer.LpValueSell = sellValue / offer.LpCost;
+            }
+        }
+
+        private PriceModel GetJitaPrice(int typeId)
+        {
+            if (!_jitaPrices.TryGetValue(typeId, out var value))
+            {
+                var hub = AppState.Get.Business.GetJitaPricesForType(typeId);
+                value = new PriceModel { TypeId = typeId, BuyPrice = hub.JitaBuy, SellPrice = hub.JitaSell };
+                _jitaPrices[typeId] = value;
+            }
+            return value;
         }
 
         internal async Task ItemSelected(LoyaltyOfferModel model)

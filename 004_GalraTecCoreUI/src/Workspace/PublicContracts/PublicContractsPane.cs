@@ -37,7 +37,8 @@ public partial class PublicContractsPane : DockContent
         // into before the pane is first shown.
         var createControlMethod = GetType().GetMethod("CreateControl",
             System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-        createControlMethod.Invoke(this, [true]);
+        // Mono's Control has no CreateControl(bool); its CreateControl() does the same here.
+        if (createControlMethod != null) createControlMethod.Invoke(this, [true]); else CreateControl();
         SetStyle(StyleManager.Get.CurrentStyleTable);
         BindModel(_presenter.PublicContractsViewModel);
         contractsListView.UseHyperlinks = true;
