@@ -2,6 +2,8 @@
 // licence, account and store call with 401 and an error body {"errorCode","message"}, and answers
 // the public update catalogue from data/account/updateinfo.json, whose "{server}" stands for this
 // server's base URL. The SDE download it names is a zip of the YAML static data, made at start.
+// It also stands for the station-trade statistics packages: a Drive-style file list of the CSV files
+// in data/account/stationtrades, each served as a zip holding that file.
 using System.IO.Compression;
 
 namespace EveServer;
@@ -9,6 +11,7 @@ namespace EveServer;
 public sealed class Account
 {
     private const string SdeZipPath = "/files/sde.zip";
+    private const string StationTradesPath = "/files/stationtrades";
     private readonly string _accountDir;
     private readonly string _baseUrl;
     private readonly byte[] _sdeZip;
@@ -36,12 +39,38 @@ public sealed class Account
             x.Send(200, "application/zip", _sdeZip);
             return true;
         }
+        if ((path == StationTradesPath || path.StartsWith(StationTradesPath + "/")) && x.Method == "GET")
+            return StationTrades(x, path.Substring(StationTradesPath.Length).TrimStart('/'));
         if (path.StartsWith("/auth/") || path.StartsWith("/app/api/"))
         {
             x.Json(401, "{\"errorCode\":401,\"message\":\"Refused: this server grants no account, licence or subscription.\"}");
             return true;
         }
         return false;
+    }
+
+    /// <summary>
+    /// The list names each package "<file>.zip" under the id "<file>"; the id answers with the zip.
+    /// </summary>
+    private bool StationTrades(Exchange x, string id)
+    {
+        string dir = Path.Combine(_accountDir, "stationtrades");
+        var files = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.csv").OrderBy(f => f).ToList() : new List<string>();
+        if (id.Length == 0)
+        {
+            var entries = files.Select(f => Path.GetFileNameWithoutExtension(f)).Select(n =>
+                $"{{\"kind\":\"drive#file\",\"mimeType\":\"application/zip\",\"id\":\"{n}\",\"name\":\"{n}.zip\"}}");
+            x.Json(200, "{\"kind\":\"drive#fileList\",\"incompleteSearch\":false,\"files\":[" + string.Join(",", entries) + "]}");
+            return true;
+        }
+        string file = files.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == id);
+        if (file == null)
+            return false;
+        using var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            archive.CreateEntryFromFile(file, Path.GetFileName(file));
+        x.Send(200, "application/zip", zip.ToArray());
+        return true;
     }
 
     /// <summary>
