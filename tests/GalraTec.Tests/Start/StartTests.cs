@@ -82,6 +82,7 @@ public class StartTests
             app.Run([]);
         });
         thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
         thread.Start();
 
         Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the main window did not close");
