@@ -17,6 +17,17 @@ public class IndustryJobsTests
 {
     static Task<IndustryWorkspace> Open() => SeededPilot.Open(dock => new IndustryWorkspace(dock));
 
+    /// <summary>
+    /// Without a licence the menu offers the libraries, ledgers and indices; each opens, the
+    /// blueprints and jobs with a personal and a corporation tab.
+    /// </summary>
+    [Fact]
+    public async Task EveryToolOfTheMenuOpensItsPane()
+    {
+        var panes = await SeededPilot.ClickEveryTool(dock => new IndustryWorkspace(dock));
+        Assert.Equal(new[] { "AdjustedPricesPane", "BlueprintsPane", "BlueprintsPane", "CharacterListPane", "CostIndexPane", "FacilitiesPane", "JobsPane", "JobsPane", "MiningLedgerPane", "UtilitySelectorPane" }, panes);
+    }
+
     [Fact]
     public async Task BlueprintLibraryListsThePilotsRifterOriginalAndCopy()
     {

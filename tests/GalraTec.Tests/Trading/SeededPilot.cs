@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,7 @@ using GalraTec.Core;
 using GalraTec.Core.Subscription;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Navigation;
+using GalraTec.Core.UI.Style;
 using GalraTec.Core.UI.UserManager;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Tests.Seed;
@@ -65,8 +67,30 @@ static class SeededPilot
         // As the seed's sync steps, the test's own steps run past the refused licence.
         EsiClient.LicenseException = null;
 
-        var ws = workspace(new DockPanel());
+        var ws = workspace(new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme });
         await ((ICharacterPresenter)ws).CharacterSelected(state.UserManager.CharacterListViewModel.Characters.Single());
         return ws;
+    }
+
+    /// <summary>
+    /// Opens the workspace in a window on the screen, as the navigation bar does, and clicks each
+    /// entry of its tools menu; gives the kinds of the panes then docked, in alphabetical order.
+    /// </summary>
+    internal static async Task<List<string>> ClickEveryTool<T>(Func<DockPanel, T> workspace) where T : WorkspaceSelectorBase
+    {
+        DockPanel dock = null;
+        var ws = await Open(d => workspace(dock = d));
+        using var form = new Form { Size = new Size(1400, 850) };
+        form.Controls.Add(dock);
+        form.Show();
+        ws.BuildDefaultLayout();
+        ws.Activate();
+        var menu = dock.Contents.OfType<UtilitySelectorPane>().Single();
+        foreach (var button in menu.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>())
+        {
+            button.PerformClick();
+            Application.DoEvents();
+        }
+        return dock.Contents.Select(c => c.GetType().Name).OrderBy(t => t).ToList();
     }
 }

@@ -16,6 +16,16 @@ public class TradingJobsTests
 {
     static Task<TraderWorkspace> Open() => SeededPilot.Open(dock => new TraderWorkspace(dock));
 
+    /// <summary>
+    /// Without a licence the menu offers the orders, search and appraisal tools; each opens.
+    /// </summary>
+    [Fact]
+    public async Task EveryToolOfTheMenuOpensItsPane()
+    {
+        var panes = await SeededPilot.ClickEveryTool(dock => new TraderWorkspace(dock));
+        Assert.Equal(new[] { "AppraisalPane", "CharacterListPane", "CorpOrdersPane", "MarketOrdersPane", "MarketSearchPane", "UtilitySelectorPane" }, panes);
+    }
+
     [Fact]
     public async Task StationTraderFindsSpreadsInJita()
     {
@@ -34,6 +44,12 @@ public class TradingJobsTests
         Assert.Equal(34, tritanium.TypeId);
         Assert.Equal(4.20, tritanium.TargetNowSellPrice, 2);
         Assert.Equal(4.12, tritanium.SourceNowBuyPrice, 2);
+
+        // A blacklisted product is left out even when whitelisted.
+        await presenter.BlacklistType(tritanium);
+        vm.UseBlacklist = true;
+        await presenter.ScanForOpportunties();
+        Assert.Empty(vm.Opportunities);
     }
 
     [Fact]
@@ -52,6 +68,12 @@ public class TradingJobsTests
         Assert.Equal(new[] { 4.20, 4.28 }, vm.SellOrders.Select(o => o.Price).OrderBy(p => p));
         Assert.Equal(new[] { 4.03, 4.12 }, vm.BuyOrders.Select(o => o.Price).OrderBy(p => p));
         Assert.All(vm.SellOrders, o => Assert.EndsWith("Caldari Navy Assembly Plant", o.Location));
+
+        // "Best price per region only" keeps the region's lowest sell and highest buy.
+        vm.BestPriceOption = true;
+        await presenter.BestPriceOptionChanged();
+        Assert.Equal(4.20, Assert.Single(vm.SellOrders).Price);
+        Assert.Equal(4.12, Assert.Single(vm.BuyOrders).Price);
     }
 
     [Fact]
