@@ -17,12 +17,15 @@ internal partial class DatabaseLogic
     private readonly string _dbFile;
     private readonly string _connectionString;
 
-    private static string s_acceptedWhPlacement;
+    // The warehouse holds what lies in the personal and corporation hangars.
+    private static string s_acceptedWhPlacement = string.Join(",", new[] { LocationFlag.Hangar, LocationFlag.CorpSag1, LocationFlag.CorpSag2,
+        LocationFlag.CorpSag3, LocationFlag.CorpSag4, LocationFlag.CorpSag5, LocationFlag.CorpSag6, LocationFlag.CorpSag7 }.Select(x => (byte)x));
     private const int ELDEVIO_PROFILE_ID = -1;
     internal static HashSet<int> s_relicGroups;
     internal static HashSet<int> s_reactionGroups;
-    private static readonly string[] s_RomanNumerals;
-    private static readonly byte[] newline;
+    private static readonly string[] s_RomanNumerals = ["", "I", "II", "III", "IV", "V", "VI", "VII", "VIII", "IX", "X",
+        "XI", "XII", "XIII", "XIV", "XV", "XVI", "XVII", "XVIII", "XIX", "XX"];
+    private static readonly byte[] newline = Encoding.UTF8.GetBytes("\n");
     private static readonly JsonSerializerOptions jsonOptions;
 
     internal string ConnectionString => _connectionString;

@@ -11,6 +11,18 @@ using System.Data.Common;
 
 internal partial class DatabaseLogic
 { 
+    private static HashSet<int> ReadGroupIds(SqlCeCommand cmd, string sql, int id)
+    {
+        cmd.CommandText = sql;
+        cmd.Parameters.AddWithValue("@id", id);
+        HashSet<int> groups = [];
+        using (SqlCeDataReader reader = cmd.ExecuteReader())
+            while (reader.Read())
+                groups.Add(reader.GetInt32(0));
+        cmd.Parameters.Clear();
+        return groups;
+    }
+
     /// <summary>
     /// Loads projects matching activeProjects, then their jobs and materials, then groups the jobs
     /// of each project into tasks.
@@ -54,6 +66,10 @@ internal partial class DatabaseLogic
 
             // Get all jobs
             cmd.CommandType = CommandType.Text;
+            // Relic blueprints are the types of the Ancient Relics category, reaction formulas the
+            // blueprints with a reaction activity.
+            s_relicGroups = ReadGroupIds(cmd, "SELECT GroupId FROM Groups WHERE CategoryId = @id", (int)TypeCategoriesEnum.Ancient_Relics);
+            s_reactionGroups = ReadGroupIds(cmd, "SELECT DISTINCT T.GroupId FROM IndustryActivities A JOIN Types T ON T.TypeId = A.BlueprintId WHERE A.ActivityId = @id", (byte)IndustryActivity.Reaction);
             // PT.* must keep its column order, because the joined columns are read by position:
             // blueprint name, volume and group at 25 to 27, and output name, volume and group at
             // 28 to 30. Adding a column to ProdLedgerTasks shifts all six. LEFT JOIN leaves them

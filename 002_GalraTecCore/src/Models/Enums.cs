@@ -457,7 +457,7 @@ public enum DogmaAttributesEnum : short
     RigZeroSecBonusMultiplier = NullSecModifier,
     IndustryItemMaterialCostBonus = EngRigMatBonus,
     IndustryItemTimeBonus = EngRigTimeBonus,
-    RigManufacturingCostMaterialBonus = EngRigCostBonus,
+    RigManufacturingCostMaterialBonus = EngRigMatBonus,
     RigManufacturingMBBaseCostUnits = RefineryRigMatBonus,
     RigManufTimeBonus = RefineryRigTimeBonus,
     RigManufacturingCPP36Bonus = ThukkerEngRigMatBonus,
@@ -915,33 +915,32 @@ public enum IndustryActivityType : byte
 public enum ProductionItemStatus : Byte
 {
     /// <summary>
-    /// The value 4 has no member, so a cast from 4 yields an unnamed status.
+    /// The ledger compares statuses by number and keeps the lowest: states that need nothing come
+    /// first, then the blocked ones, Ready, the running ones, and the finished ones last.
     /// </summary>
     None = 0,
-    Blocked = 1,
-    Missing = 2,
-    Constrained = 3,
-    Available = 5,
-    Ready = 6,
-    InProgress = 7,
-    Completed = 8,
-    Consumed = 9,
-
-    // Further states the production ledger shows
-    BlockedByPrecursor = 10,
-    BlockedFitting = 11,
-    BlockedMaterial = 12,
-    BlockedMaterialShared = 13,
-    BlockedValid = 14,
-    Ignored = 15,
-    LastRun = 16,
-    NotApplicable = 17,
-    NotPlanned = 18,
-    Off = 19,
-    PendingApproval = 20,
-    ThreeRunsRemain = 21,
-    TwoRunsRemain = 22,
-    Waiting = 23,
+    NotApplicable = 1,
+    Off = 2,
+    Blocked = 3,
+    BlockedByPrecursor = 4,
+    BlockedFitting = 5,
+    BlockedValid = 6,
+    Waiting = 7,
+    Missing = 8,
+    BlockedMaterial = 9,
+    Constrained = 10,
+    BlockedMaterialShared = 11,
+    NotPlanned = 12,
+    Available = 13,
+    Ready = 14,
+    InProgress = 15,
+    PendingApproval = 16,
+    ThreeRunsRemain = 17,
+    TwoRunsRemain = 18,
+    LastRun = 19,
+    Ignored = 20,
+    Completed = 21,
+    Consumed = 22,
     Done = Completed
 }
 

@@ -20,6 +20,7 @@ using GalraTec.Core.UI.Workspace.Industry;
 using GalraTec.Core.UI.Workspace.Industry.Calc;
 using WeifenLuo.WinFormsUI.Docking;
 using EveServer;
+using GalraTec.Tests.Core;
 using GalraTec.Tests.Seed;
 using Xunit;
 
@@ -37,42 +38,39 @@ public class IndustryCalcTests
     /// </summary>
     internal static async Task<IndustryWorkspace> StartIndustry()
     {
+        // As the program starts: its state over the data folder, the servers' settings pointed at
+        // the stand-ins, the ESI client and the business logic, then the licence check, which the
+        // account server's stand-in refuses.
         typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
         AppState.SetSingleton(new AppState(GalraTecEditions.TRIAL, "GalraTec", "galratec.sdf", "GalraTec!", LicenseTypes.None, DateTime.MinValue));
         var state = AppState.Get;
-        state.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-industry-" + Guid.NewGuid().ToString("N")) + "/";
-        Directory.CreateDirectory(state.DataFolder);
-        state.ConfigFolder = state.DataFolder;
-        state.UiContext = new WindowsFormsSynchronizationContext();
-        state.MainViewModel = new MainFormViewModel();
+        state.DataFolder = state.ConfigFolder = TestCoreState.NewDataFolder();
+        // The data folder gets the program's default portrait, shown for characters without one.
+        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        using (var blank = new Bitmap(8, 8))
+            blank.Save(portrait, ImageFormat.Png);
         state.Logger = new Logger(new FileStream(state.DataFolder + "test.log", FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
-        state.Business = new BusinessLogic(null, state.DataFolder);
-        // The static-data loader keeps the database of its first use; this one is new.
-        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, "Data Source=" + state.DataFolder + state.DbFile);
-        string dir = AppDomain.CurrentDomain.BaseDirectory + "/Core/Data/sde/";
-        await SdeLoader.LoadCategories(dir + "categories.yaml");
-        await SdeLoader.LoadGroups(dir + "groups.yaml");
-        await SdeLoader.LoadMarketGroups_New(dir + "marketGroups.yaml");
-        await SdeLoader.LoadTypes(dir + "types.yaml");
-        await SdeLoader.LoadTypeMaterials(dir + "typeMaterials.yaml");
-        await SdeLoader.LoadIndustryBlueprints(dir + "blueprints.yaml");
-        // Industry: 4 % less manufacturing time a level.
-        await SdeLoader.LoadTypeDogma_New(AppDomain.CurrentDomain.BaseDirectory + "/IndustryCalc/Data/typeDogma.yaml");
-        await SdeLoader.LoadRegions_New(dir + "mapRegions.yaml");
-        await SdeLoader.LoadConstellations_New(dir + "mapConstellations.yaml");
-        await SdeLoader.LoadSystems_New(dir + "mapSolarSystems.yaml");
-        await SdeLoader.LoadPlanets_New(dir + "mapPlanets.yaml");
-        await SdeLoader.LoadNpcCorps_New(dir + "npcCorporations.yaml");
-        await SdeLoader.LoadStations_New(dir + "npcStations.yaml", dir + "stationOperations.yaml");
-        // The next start finds the imported data in its caches; the stand-in servers answer.
+        state.UiContext = new WindowsFormsSynchronizationContext();
         s_standIn ??= StandIn.Start();
         EsiEndpoints.EsiBaseUrl = EsiEndpoints.SsoBaseUrl = EsiEndpoints.ImageBaseUrl = s_standIn.BaseUrl;
         EsiEndpoints.SsoSigningKey = s_standIn.SigningKey;
-        EsiClient.LicenseException = null;
+        CoreEndpoints.AccountServerUrl = s_standIn.BaseUrl.TrimEnd('/');
         var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
         state.EsiClient = new EsiClient("YOUR_ESI_CLIENT_ID", "http://localhost:8635/callback",
             async (authUrl, callbackUrl) => (await browser.GetAsync(authUrl)).Headers.Location.ToString(), state.Logger);
         var business = state.Business = new BusinessLogic(state.EsiClient, state.DataFolder, state.Logger);
+        state.Events.OnRun();
+        state.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
+        state.MainViewModel = new MainFormViewModel();
+
+        // The setup wizard's static data import, into this database.
+        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, "Data Source=" + state.DataFolder + state.DbFile);
+        await SeedDataFolder.ImportStaticData(AppDomain.CurrentDomain.BaseDirectory + "/Core/Data/sde/");
+        // Industry: 4 % less manufacturing time a level; Science: 5 % less copying time a level.
+        await SdeLoader.LoadTypeDogma_New(AppDomain.CurrentDomain.BaseDirectory + "/IndustryCalc/Data/typeDogma.yaml");
+        // The data enters behind the refused licence through the program's sync steps.
+        EsiClient.LicenseException = null;
         // The stand-in's pilot, added through SSO and synced as "Update All" does: a Rifter BPO
         // (ME 10, TE 20) and a copy, Industry V, minerals in Jita, and Jita's orders.
         var uc = await business.AddUserCharacter();
@@ -85,13 +83,7 @@ public class IndustryCalcTests
         // The markets to buy from and sell to: Jita, the only hub of the tests' static data.
         state.DB.AddMarketOption(new MarketOptionModel { MarketId = -60003760, DisplayName = "Jita Buy", SystemId = 30000142, RegionId = 10000002, BuyOrders = true, ShowInBuy = true, ShowInSell = true });
         state.DB.AddMarketOption(new MarketOptionModel { MarketId = 60003760, DisplayName = "Jita Sell", SystemId = 30000142, RegionId = 10000002, ShowInBuy = true, ShowInSell = true });
-        // The character list shows this portrait for characters without one.
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        using (var blank = new Bitmap(8, 8))
-            blank.Save(portrait, ImageFormat.Png);
         // The account server refuses every licence; the pilot is listed all the same.
-        state.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
         state.UserManager.Init();
         return new IndustryWorkspace(new DockPanel());
     }

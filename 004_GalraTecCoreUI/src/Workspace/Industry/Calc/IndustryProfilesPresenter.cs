@@ -1593,7 +1593,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                             // For these groups the rig's material bonus is shown as a cost bonus
                             // rather than ME, which matches the sample profile where these groups
                             // carry only TE and CostBonus.
-                            effect.CostBonus = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.EngRigMatBonus]) / 100m;
+                            effect.CostBonus = (decimal)Math.Abs(rigTemplate.DogmaAttributes[DogmaAttributesEnum.RigManufacturingCostMaterialBonus]) / 100m;
                             effect.CostBonus *= sec;
                             break;
 
