@@ -106,7 +106,10 @@ public class StartTests
         thread.IsBackground = true;
         thread.Start();
 
-        Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the main window did not close");
+        bool closed = thread.Join(TimeSpan.FromMinutes(1));
+        // Later tests set the program's state of their own.
+        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        Assert.True(closed, "the main window did not close");
         Assert.Null(failure);
         Assert.True(setupWizardShown);
         Assert.Equal(NavigationButtons, buttonTexts);
