@@ -243,7 +243,7 @@ namespace GalraTec
             this.layoutPanel.ColumnStyles.Add(new ColumnStyle());
             this.layoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 15F));
             this.layoutPanel.Controls.Add(this.labelHelpText, 1, 1);
-            this.layoutPanel.Controls.Add(this.dataFolderBrowseButton, 2, 5);
+            this.layoutPanel.Controls.Add(this.dataFolderBrowseButton, 3, 5);
             this.layoutPanel.Controls.Add(this.acceptButton, 2, 6);
             this.layoutPanel.Controls.Add(this.dataFolder, 2, 5);
             this.layoutPanel.Controls.Add(this.dataFolderLabel, 1, 5);
