@@ -160,7 +160,9 @@ internal abstract class GalraTecAppBase : AppBase
 
         if (_defaultPosition)
         {
-            // The defaults bring back the first-launch placement of the main window.
+            // The defaults bring back the first-launch placement of the main window. Mono resets
+            // only settings it has read, and reading one reads them all.
+            _ = Properties.Settings.Default.FirstLaunch;
             Properties.Settings.Default.Reset();
         }
 
