@@ -21,6 +21,8 @@ namespace GalraTec.Core.UI.Navigation
 		{
 			FlowDirection = FlowDirection.TopDown;
 			WrapContents = false;
+			// More buttons than the window is high scroll.
+			AutoScroll = true;
 		}
 
 		public NavigationBar(IEnumerable<NavSetting> navSettings) : this()
