@@ -190,7 +190,7 @@ public partial class RepairDbForm : Form
 
                 // Only the local date goes into the backup name.
                 var dt = DateTime.Now.Date;
-                var backupFolder = $@"{AppState.Get.DataFolder}backup\";
+                var backupFolder = $@"{AppState.Get.DataFolder}backup/";
                 if (!Directory.Exists(backupFolder))
                 {
                     Directory.CreateDirectory(backupFolder);
