@@ -338,9 +338,11 @@ internal class AppBase
         // hangs the main form.
         HideSplashScreen();
         _splashThread.Join();
-        Application.DoEvents();
 
+        // Raised before the messages waiting meanwhile run (the first workspace is built among
+        // them), so the account check's first answer comes before it.
         MainFormShown?.Invoke();
+        Application.DoEvents();
     }
 
     /// <summary>

@@ -48,6 +48,7 @@ public class StartTests
         Exception failure = null;
         bool setupWizardShown = false;
         bool errorShown = false;
+        string wizardButtonText = null;
         List<string> buttonTexts = null;
         var opened = new List<string>();
 
@@ -71,6 +72,8 @@ public class StartTests
                     await WaitFor(() => AppState.Get.AccountMgr.InitializeTask?.IsCompleted == true
                         && AppState.Get.WorkspaceMgr.ActiveWorkspace is SetupWorkspace);
                     setupWizardShown = true;
+                    // The wizard is made once the account check has told a fresh database.
+                    wizardButtonText = Application.OpenForms.OfType<SetupWizardPane>().Single().Controls.Find("setupButton", true).Single().Text;
 
                     var buttons = mainForm.NavigationBar.Controls.OfType<Button>().ToList();
                     buttonTexts = buttons.Select(b => b.Text).ToList();
@@ -112,6 +115,7 @@ public class StartTests
         Assert.True(closed, "the main window did not close");
         Assert.Null(failure);
         Assert.True(setupWizardShown);
+        Assert.NotEmpty(wizardButtonText);
         Assert.Equal(NavigationButtons, buttonTexts);
         Assert.Equal(NavigationButtons.Length, opened.Count);
         Assert.True(errorShown);
