@@ -326,7 +326,10 @@ internal abstract class GalraTecAppBase : AppBase
         listener.Prefixes.Add($"{callback.Scheme}://{callback.Authority}/");
         listener.Start();
 
-        Process.Start(new ProcessStartInfo(authUrl) { UseShellExecute = true });
+        // Mono can't shell-execute a URL; there the desktop's opener is xdg-open.
+        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+            ? new ProcessStartInfo("xdg-open", $"\"{authUrl}\"")
+            : new ProcessStartInfo(authUrl) { UseShellExecute = true });
 
         var deadline = Task.Delay(SsoCallbackTimeout);
         while (true)
