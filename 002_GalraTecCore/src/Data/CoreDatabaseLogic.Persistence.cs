@@ -17,9 +17,10 @@ internal partial class DatabaseLogic
     private readonly string _dbFile;
     private readonly string _connectionString;
 
-    // The warehouse holds what lies in the personal and corporation hangars.
+    // The warehouse holds what lies in the personal and corporation hangars and in containers there.
     private static string s_acceptedWhPlacement = string.Join(",", new[] { LocationFlag.Hangar, LocationFlag.CorpSag1, LocationFlag.CorpSag2,
-        LocationFlag.CorpSag3, LocationFlag.CorpSag4, LocationFlag.CorpSag5, LocationFlag.CorpSag6, LocationFlag.CorpSag7 }.Select(x => (byte)x));
+        LocationFlag.CorpSag3, LocationFlag.CorpSag4, LocationFlag.CorpSag5, LocationFlag.CorpSag6, LocationFlag.CorpSag7,
+        LocationFlag.Unlocked, LocationFlag.Locked }.Select(x => (byte)x));
     private const int ELDEVIO_PROFILE_ID = -1;
     internal static HashSet<int> s_relicGroups;
     internal static HashSet<int> s_reactionGroups;

@@ -11,6 +11,9 @@ public class FilterBinding : Binding
     public FilterBinding(string propertyName, INotifyPropertyChanged dataSource, string dataMember, bool formattingEnabled = false)
     : base(propertyName, dataSource, dataMember, formattingEnabled)
     {
+        // Mono's Binding constructor drops formattingEnabled; with it set, a value the control
+        // refuses is reported to BindingComplete instead of thrown, as on .NET.
+        FormattingEnabled = formattingEnabled;
         // The handler is never removed, so the data source keeps this binding reachable for as
         // long as the source lives.
         dataSource.PropertyChanged += OnPropertyChanged;

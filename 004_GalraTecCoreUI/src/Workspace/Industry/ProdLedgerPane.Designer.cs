@@ -1783,7 +1783,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             // 
             AutoScaleDimensions = new SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            AutoSize = true;
+            AutoSize = false;
             ClientSize = new Size(1302, 741);
             Controls.Add(tabHost);
             Controls.Add(topPanel);
