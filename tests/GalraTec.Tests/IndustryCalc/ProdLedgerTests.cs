@@ -12,7 +12,8 @@ namespace GalraTec.Tests.IndustryCalc;
 public class ProdLedgerTests
 {
     /// <summary>
-    /// A project of one Rifter job, as the calculator saves it: the minerals it takes.
+    /// A project of one Rifter job, as the calculator saves it: the corporation's BPO (ME 6, TE 12;
+    /// the pilot's own is busy in a job) and the minerals it takes.
     /// </summary>
     static ProductionProject RifterProject(string name, int tritanium) => new()
     {
@@ -22,23 +23,22 @@ public class ProdLedgerTests
             [0] = new ProductionJob
             {
                 ActivityId = IndustryActivityType.Manufacturing, BlueprintId = 691, BlueprintName = "Rifter Blueprint",
-                BlueprintRuns = -1, BlueprintME = 10, BlueprintTE = 20, JobRuns = 1, JobQuantity = 1, Step = 1,
+                BlueprintRuns = -1, BlueprintME = 6, BlueprintTE = 12, JobRuns = 1, JobQuantity = 1, Step = 1,
                 OutputTypeId = 587, OutputType = "Rifter", OutputQuantity = 1, SystemId = 30000142,
-                Materials = { new ProductionTaskMaterial { MaterialId = 34, Quantity = tritanium }, new ProductionTaskMaterial { MaterialId = 35, Quantity = 5400 } },
+                Materials = { new ProductionTaskMaterial { MaterialId = 34, Quantity = tritanium }, new ProductionTaskMaterial { MaterialId = 35, Quantity = 5640 } },
             },
         },
     };
 
     /// <summary>
-    /// The ledger lists the pilot's project with its task ready (BPO and minerals in the pilot's
-    /// hangar), and an archived project moves to the completed ones.
+    /// The ledger lists the pilot's project with its task ready (BPO and minerals in the hangars),
+    /// and an archived project moves to the completed ones.
     /// </summary>
     [Fact]
     public async Task LedgerListsAReadyProjectAndArchivesIt()
     {
         var workspace = await IndustryCalcTests.StartIndustry();
-        AppState.Get.Business.SaveNewProductionProject(RifterProject("Rifters", 28800));
-        await ((ICharacterPresenter)workspace).CharacterSelected(AppState.Get.UserManager.CharacterListViewModel.Characters.Single());
+        AppState.Get.Business.SaveNewProductionProject(RifterProject("Rifters", 30080));
 
         // As the workspace opens the Production Ledger.
         var presenter = new ProdLedgerPresenter(workspace);
@@ -57,22 +57,22 @@ public class ProdLedgerTests
     }
 
     /// <summary>
-    /// Two projects that each fit in the hangar's 1 250 000 Tritanium but not together are both
-    /// constrained; a third that needs more than the hangar holds is neither ready nor constrained.
+    /// Two projects that each fit in the warehouse's 3 750 000 Tritanium (the pilot's and the
+    /// corporation's hangars) but not together are both constrained; a third that needs more than
+    /// the warehouse holds is neither ready nor constrained.
     /// </summary>
     [Fact]
     public async Task LedgerTellsSharedShortagesFromMissingMaterials()
     {
         var workspace = await IndustryCalcTests.StartIndustry();
-        AppState.Get.Business.SaveNewProductionProject(RifterProject("One", 28800));
-        AppState.Get.Business.SaveNewProductionProject(RifterProject("Two", 1240000));
-        await ((ICharacterPresenter)workspace).CharacterSelected(AppState.Get.UserManager.CharacterListViewModel.Characters.Single());
+        AppState.Get.Business.SaveNewProductionProject(RifterProject("One", 30080));
+        AppState.Get.Business.SaveNewProductionProject(RifterProject("Two", 3740000));
         var presenter = new ProdLedgerPresenter(workspace);
         await presenter.CharacterSelected(workspace.SelectedCharacter);
 
         Assert.Equal((0, 2, 0), (presenter.ViewModel.TasksReady, presenter.ViewModel.TasksConstrained, presenter.ViewModel.TasksBlocked));
 
-        AppState.Get.Business.SaveNewProductionProject(RifterProject("Three", 2000000));
+        AppState.Get.Business.SaveNewProductionProject(RifterProject("Three", 5000000));
         await presenter.UpdateLedger();
 
         Assert.Equal(3, presenter.ViewModel.ActiveProjects.Count);
