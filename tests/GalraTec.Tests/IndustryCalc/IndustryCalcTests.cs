@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using GalraTec.Core.Config;
 using GalraTec.Core.Sde;
 using GalraTec.Core.UI;
@@ -61,5 +62,20 @@ public class IndustryCalcTests
         Assert.InRange(rifter.Cost.Value, 198000 + 1, 198000 + 20000);
         Assert.Equal(1000000, rifter.SellValue);
         Assert.InRange(rifter.Profits.Value, 700000, 1000000 - rifter.Cost.Value - 1);
+    }
+
+    /// <summary>
+    /// The profiles tab binds the facility's cost indices, which start at 0, to fields whose least
+    /// value is 0.14: the tab opens, as a refused value is reported instead of thrown.
+    /// </summary>
+    [Fact]
+    public async Task ProfilesTabOpensOnCostIndicesBelowItsFields()
+    {
+        var presenter = new IndustryCalcPresenter(await StartIndustry());
+        using var form = new Form();
+        var profiles = new IndustryProfilesUC();
+        form.Controls.Add(profiles);
+
+        profiles.SetPresenter(presenter.ProfilesPresenter);
     }
 }
