@@ -1,0 +1,50 @@
+using System.Linq;
+using GalraTec.Core.UI.Workspace.Character;
+using GalraTec.Core.UI.Workspace.Skills;
+using Xunit;
+using static GalraTec.Tests.Workspaces.SeededProgram;
+
+namespace GalraTec.Tests.Workspaces;
+
+[Collection("CoreState")]
+public class CharactersTests
+{
+    /// <summary>
+    /// C1 and C2: the character list holds the database's pilot with its corporation and picks it
+    /// for the workspace; the character sheet shows it tab by tab.
+    /// </summary>
+    [Fact]
+    public async System.Threading.Tasks.Task CharacterSheetShowsThePilotPickedInTheList()
+    {
+        var pilot = await Start();
+        var presenter = Presenter<CharacterPresenter>(Open(dock => new CharacterWorkspace(dock)));
+        Until(() => presenter.CurrentCharacterViewModel.EsiExpires != null);
+
+        Assert.Equal(("Tavi Ostrava", "Ostrava Logistics"), (pilot.Name, pilot.Corporation));
+        Assert.Same(pilot, presenter.CurrentCharacterItem);
+
+        Assert.Equal("Tavi Ostrava", presenter.CurrentCharacterViewModel.Name);
+        Assert.Equal("Caldari", presenter.CurrentCharacterViewModel.Race);
+        Assert.Equal("Ostrava Logistics (98000001)", presenter.CorporationViewModel.Corporation);
+        Assert.Equal("Tavi Ostrava    (2118000001)", presenter.CorporationViewModel.Ceo);
+        Assert.Contains(presenter.CorpRolesViewModel.RoleModels, r => r.Scope == "General" && r.Role == "Director");
+        Assert.Equal(new[] { "Ostrava Logistics", "State War Academy" }, presenter.CorpHistoryViewModel.HistoryModels.Select(h => h.Corporation));
+        Assert.Equal((byte)24, presenter.AttributesViewModel.Intelligence);
+        Assert.Equal(new[] { "Factions", "Corporations", "Agents" }, presenter.StandingsViewModel.Standings.Select(s => s.Name));
+    }
+
+    /// <summary>C3: skills by group with totals, and the training queue.</summary>
+    [Fact]
+    public async System.Threading.Tasks.Task SkillsShowTheTreeTotalsAndQueue()
+    {
+        await Start();
+        var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
+        Until(() => vm.EsiLastUpdated != null);
+
+        Assert.Equal(999850, vm.TotalSkillpoints);
+        Assert.Equal(12000, vm.UnassignedSkillpoints);
+        Assert.Equal(new[] { "Production", "Resource Processing", "Science", "Spaceship Command", "Trade" }, vm.Skills.Select(s => s.Name).OrderBy(n => n));
+        Assert.Equal(3, vm.QueueSize);
+        Assert.Equal(new[] { "Retail", "Mass Production", "Minmatar Frigate" }, vm.SkillQueue.Select(q => q.Name));
+    }
+}
