@@ -59,6 +59,22 @@ public class RegionTraderTests
     }
 
     /// <summary>
+    /// Hauling within The Forge, the only region with orders, to Jita: nothing there sells below
+    /// Jita's own lowest price.
+    /// </summary>
+    [Fact]
+    public async Task ScanFindsNothingToHaulIntoTheOnlyRegionWithOrders()
+    {
+        var presenter = await NewPresenter();
+        presenter.ViewModel.SelectedRegion = 10000002;
+
+        await presenter.ScanForOpportunties();
+
+        Assert.Empty(presenter.ViewModel.Opportunities ?? []);
+        Assert.Equal("no opportunities found", presenter.ViewModel.EmptyListMessage);
+    }
+
+    /// <summary>
     /// Lines copied from an inventory window (tab separated, with thousands separators) or typed
     /// as "name quantity"; a name with no quantity counts one unit.
     /// </summary>
