@@ -5,7 +5,7 @@ using GalraTec.Core;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.GalraTecSettings;
-using GalraTec.Tests.Workspaces;
+using GalraTec.Tests.Reports;
 using Xunit;
 
 namespace GalraTec.Tests.Settings;
@@ -21,7 +21,7 @@ public class SetupWizardTests
     [Fact]
     public async Task FreshDatabaseImportsTheCataloguesStaticDataAndStationTrades()
     {
-        LpStoreBrowserTests.Start();
+        SeededState.UiState();
         var appState = AppState.Get;
         CoreEndpoints.StationTradesListUrl = EsiEndpoints.EsiBaseUrl + "files/stationtrades";
         CoreEndpoints.StationTradesDownloadUrl = EsiEndpoints.EsiBaseUrl + "files/stationtrades/{0}";

@@ -1,0 +1,48 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using EsiSharp;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Workspace.Accounting;
+using GalraTec.Core.UI.Workspace.Shared;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace GalraTec.Tests.Reports;
+
+[Collection("CoreState")]
+public class AccountingTests
+{
+    /// <summary>
+    /// Market Transactions report of the picked pilot: sales (not purchases) by location, then by the pilot who traded.
+    /// </summary>
+    [Fact]
+    public async Task TransactionsReportSumsThePilotsSalesByLocationAndTrader()
+    {
+        var uc = await SeededState.Start();
+        AppState.Get.DB.UpdateCharacterMarketTransactions(
+        [
+            new MarketTransaction { TransactionId = 1, Date = DateTime.UtcNow.AddDays(-2), LocationId = 60003760, TypeId = 34, Quantity = 1000, UnitPrice = 5, ClientId = 2118000002, IsPersonal = true },
+            new MarketTransaction { TransactionId = 2, Date = DateTime.UtcNow.AddDays(-3), LocationId = 60003760, TypeId = 35, Quantity = 100, UnitPrice = 10, ClientId = 2118000003, IsPersonal = true },
+            new MarketTransaction { TransactionId = 3, Date = DateTime.UtcNow.AddDays(-4), LocationId = 60003760, TypeId = 35, Quantity = 50, UnitPrice = 10, ClientId = 2118000003, IsBuy = true, IsPersonal = true },
+        ], uc.CharacterId);
+        // The workspace's controls give this thread the forms' synchronization context, which no
+        // message loop runs here.
+        var workspace = new AccountingWorkspace(new DockPanel());
+        await ((ICharacterPresenter)workspace).CharacterSelected(new CharacterItem(uc.CharacterId, uc.Name, 0)).ConfigureAwait(false);
+
+        var presenter = new TransactionsPivotPresenter(workspace);
+        var vm = presenter.ReportViewModel;
+        vm.Subject = SubjectEnum.Personal;
+        vm.Secondary = AlternateEnum.Trader;
+        await presenter.BuildReport().ConfigureAwait(false);
+
+        var sales = Assert.Single(vm.RootNodes).Children.Single(n => n.Name == "Sales Revenue");
+        Assert.Equal(6000m, sales.Isk);
+        var location = Assert.Single(sales.Children);
+        Assert.Equal(60003760, location.Id);
+        var trader = Assert.Single(location.Children);
+        Assert.Equal(uc.CharacterId, trader.Id);
+        Assert.Equal(6000m, trader.Isk);
+    }
+}

@@ -1,0 +1,30 @@
+using System.Linq;
+using System.Threading.Tasks;
+using GalraTec.Core.UI.Workspace.UniverseBrowser;
+using Xunit;
+
+namespace GalraTec.Tests.Reports;
+
+[Collection("CoreState")]
+public class UniverseBrowserTests
+{
+    /// <summary>
+    /// The item-type tree goes category, group, type; picking a type fills the details.
+    /// </summary>
+    [Fact]
+    public async Task TreeListsTypesByCategoryAndGroupAndShowsThePickedType()
+    {
+        await SeededState.Start();
+        var presenter = new UniversePresenter();
+        for (int i = 0; i < 200 && presenter.ItemTreeViewModel.RootNodes == null; i++)
+            await Task.Delay(50);
+
+        var material = presenter.ItemTreeViewModel.RootNodes.Single(c => c.Name == "Material");
+        var tritanium = material.Children.SelectMany(g => g.Children).Single(t => t.Name == "Tritanium");
+        Assert.Null(tritanium.Children);
+
+        presenter.ItemSelected(tritanium);
+        Assert.Equal(34, presenter.ItemViewModel.TypeId);
+        Assert.Equal("Tritanium", presenter.ItemViewModel.Name);
+    }
+}
