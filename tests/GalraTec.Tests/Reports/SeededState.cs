@@ -55,6 +55,9 @@ static class SeededState
             async (authUrl, callbackUrl) => (await s_browser.GetAsync(authUrl)).Headers.Location.ToString());
         var business = appState.Business = new BusinessLogic(appState.EsiClient, appState.DataFolder);
         EsiClient.LicenseException = null;
+        // The image folders the downloads are written into; the program does not make them yet.
+        Directory.CreateDirectory(appState.DataFolder + "Media/Portraits");
+        Directory.CreateDirectory(appState.DataFolder + "Media/Corps");
         var uc = await business.AddUserCharacter();
         await business.UpdateCorporation(appState.DB.GetCharacter(uc.CharacterId).CorporationId);
         // The character list shows this portrait for characters without one; the licence handler
