@@ -35,6 +35,9 @@ static class SeededState
         if (CoreState.Get is not AppState)
             typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         LpStoreBrowserTests.Start();
+        // SdeLoader keeps the database of the first state it saw, as TestCoreState notes.
+        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)
+            .SetValue(null, "Data Source=" + AppState.Get.DataFolder + AppState.Get.DbFile + "; Max Database Size = 4091");
     }
 
     internal static async Task<UserCharacter> Start()
@@ -46,9 +49,6 @@ static class SeededState
         EsiEndpoints.SsoSigningKey = s_server.SigningKey;
         CoreEndpoints.AccountServerUrl = s_server.BaseUrl.TrimEnd('/');
         appState.MainViewModel ??= new MainFormViewModel();
-        // SdeLoader keeps the database of the first state it saw, as TestCoreState notes.
-        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)
-            .SetValue(null, "Data Source=" + appState.DataFolder + appState.DbFile + "; Max Database Size = 4091");
         await new SetupWizardPresenter().LoadSdeAll(Path.Combine(StandIn.RepoRoot, "tests", "GalraTec.Tests", "Core", "Data", "sde"));
 
         appState.EsiClient = new EsiClient("YOUR_ESI_CLIENT_ID", "http://localhost:8635/callback",

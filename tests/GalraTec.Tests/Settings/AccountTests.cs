@@ -17,6 +17,8 @@ public class AccountTests
     public async Task AccountManagementShowsTheRefusedSignIn()
     {
         await SeededState.Start();
+        // As the program starts: the account manager signs in with the character it holds.
+        AppState.Get.Events.OnRun();
         var accountMgr = AppState.Get.AccountMgr;
         await accountMgr.InitializeAsync();
 
