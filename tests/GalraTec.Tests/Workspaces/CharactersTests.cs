@@ -16,7 +16,7 @@ public class CharactersTests
     [Fact]
     public async System.Threading.Tasks.Task CharacterSheetShowsThePilotPickedInTheList()
     {
-        var pilot = await Start();
+        var pilot = await SeededProgram.Start();
         var presenter = Presenter<CharacterPresenter>(Open(dock => new CharacterWorkspace(dock)));
         Until(() => presenter.CurrentCharacterViewModel.EsiExpires != null);
 
@@ -37,7 +37,7 @@ public class CharactersTests
     [Fact]
     public async System.Threading.Tasks.Task SkillsShowTheTreeTotalsAndQueue()
     {
-        await Start();
+        await SeededProgram.Start();
         var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
         Until(() => vm.EsiLastUpdated != null);
 

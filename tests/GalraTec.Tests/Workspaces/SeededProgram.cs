@@ -65,6 +65,11 @@ static class SeededProgram
         // As the program starts: the account server's stand-in refuses the licence, and without a
         // licence the program accepts the characters already in the database (GalraTecApp).
         state.Events.OnRun();
+        // The character list shows this portrait for characters without one.
+        var portrait = (string)typeof(GalraTec.Core.UI.Workspace.Shared.CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        using (var blank = new System.Drawing.Bitmap(8, 8))
+            blank.Save(portrait, System.Drawing.Imaging.ImageFormat.Png);
         state.UserManager = new UserCharacterManager(uc => Task.FromResult(state.Business.VerifyUserCharacterExists(uc.CharacterId)));
         state.UserManager.Init();
         return state.UserManager.CharacterListViewModel.Characters[0];

@@ -17,7 +17,7 @@ public class WalletTests
     [Fact]
     public async Task WalletsShowBalancesTransactionsAndLoyaltyPoints()
     {
-        await Start();
+        await SeededProgram.Start();
         var workspace = Open(dock => new WalletWorkspace(dock));
         var personal = Presenter<WalletPresenter>(workspace);
         var corp = Presenter<CorpWalletsPresenter>(workspace);
@@ -42,7 +42,7 @@ public class WalletTests
     [Fact]
     public async Task AssetDetailsShowTheItemAndItsHubPrices()
     {
-        await Start();
+        await SeededProgram.Start();
         var presenter = new AssetDetailsPresenter();
         Wait(presenter.SetAssetModel(1040000001));
         var vm = presenter.AssetDetailsViewModel;
