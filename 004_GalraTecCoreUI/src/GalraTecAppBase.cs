@@ -242,6 +242,8 @@ internal abstract class GalraTecAppBase : AppBase
         EsiEndpoints.ImageBaseUrl = Environment.GetEnvironmentVariable("GALRATEC_IMAGE_URL") ?? EsiEndpoints.ImageBaseUrl;
         EsiEndpoints.SsoSigningKey = Environment.GetEnvironmentVariable("GALRATEC_SSO_KEY") ?? EsiEndpoints.SsoSigningKey;
         CoreEndpoints.AccountServerUrl = Environment.GetEnvironmentVariable("GALRATEC_ACCOUNT_URL") ?? CoreEndpoints.AccountServerUrl;
+        CoreEndpoints.StationTradesListUrl = Environment.GetEnvironmentVariable("GALRATEC_STATIONTRADES_LIST_URL") ?? CoreEndpoints.StationTradesListUrl;
+        CoreEndpoints.StationTradesDownloadUrl = Environment.GetEnvironmentVariable("GALRATEC_STATIONTRADES_DOWNLOAD_URL") ?? CoreEndpoints.StationTradesDownloadUrl;
 
         appState.EsiClient = new EsiClient(_esiClientId, SsoCallbackUrl, OnSsoAuthorize, appState.Logger, _userAgents);
         appState.Business = new BusinessLogic(appState.EsiClient, appState.DataFolder, appState.Logger);
