@@ -21,6 +21,8 @@ public sealed class Esi
     private static readonly Regex IsoDate = new(@"""(\d{4}-\d{2}-\d{2})(T\d{2}:\d{2}:\d{2}Z)?""");
     private static readonly Regex RouteRoute = new(@"^route/(\d+)/(\d+)$");
     private static readonly Regex SearchRoute = new(@"^characters/\d+/search$");
+    // A region with no public contracts in the data folder has none: ESI answers an empty list.
+    private static readonly Regex PublicContractsRoute = new(@"^contracts/public/\d+$");
     private static readonly Regex Versioned = new(@"^/(v\d+|latest)/(.+?)/?$");
     // Sub-resources of a character or corporation are private (need a token) except these.
     private static readonly Regex PublicRoute = new(@"^(characters|corporations)/\d+(/(corporationhistory|alliancehistory|portrait|icons))?$");
@@ -71,7 +73,7 @@ public sealed class Esi
         else if (SearchRoute.IsMatch(route))
             node = Search(x.Query["categories"] ?? "", x.Query["search"] ?? "", x.Query["strict"] == "true");
         else
-            node = Read(route);
+            node = Read(route) ?? (PublicContractsRoute.IsMatch(route) ? new JsonArray() : null);
         if (node == null)
         {
             x.Json(404, "{\"error\":\"Not found\"}");

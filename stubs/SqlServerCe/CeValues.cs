@@ -217,13 +217,13 @@ internal static class CeValues
         }
         if (Regex.IsMatch(e, @"^\d+\.\d*$"))
             return typeof(decimal);
-        // Arithmetic: the widest operand type wins.
+        // Arithmetic: the widest operand type wins; float ranks above numeric, as in SQL Server.
         var operands = SplitOperators(e);
         if (operands.Count < 2)
             return null;
         var types = operands.Select(o => ExprType(o, aliases)).ToList();
-        if (types.Contains(typeof(decimal))) return typeof(decimal);
         if (types.Contains(typeof(double)) || types.Contains(typeof(float))) return typeof(double);
+        if (types.Contains(typeof(decimal))) return typeof(decimal);
         if (types.Contains(null)) return null;
         if (types.Contains(typeof(long))) return typeof(long);
         return typeof(int);

@@ -7,7 +7,7 @@ using static GalraTec.Tests.Workspaces.SeededProgram;
 namespace GalraTec.Tests.Workspaces;
 
 [Collection("CoreState")]
-public class CharactersTests
+public class CharactersTests : SeededTests
 {
     /// <summary>
     /// C1 and C2: the character list holds the database's pilot with its corporation and picks it
@@ -16,7 +16,7 @@ public class CharactersTests
     [Fact]
     public async System.Threading.Tasks.Task CharacterSheetShowsThePilotPickedInTheList()
     {
-        var pilot = await Start();
+        var pilot = await StartSeeded();
         var presenter = Presenter<CharacterPresenter>(Open(dock => new CharacterWorkspace(dock)));
         Until(() => presenter.CurrentCharacterViewModel.EsiExpires != null);
 
@@ -37,7 +37,7 @@ public class CharactersTests
     [Fact]
     public async System.Threading.Tasks.Task SkillsShowTheTreeTotalsAndQueue()
     {
-        await Start();
+        await StartSeeded();
         var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
         Until(() => vm.EsiLastUpdated != null);
 

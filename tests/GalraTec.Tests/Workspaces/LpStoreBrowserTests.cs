@@ -29,6 +29,9 @@ public class LpStoreBrowserTests
         AppState.Get.UiContext ??= new WindowsFormsSynchronizationContext();
         AppState.Get.DataFolder = Core.TestCoreState.NewDataFolder();
         AppState.Get.ConfigFolder = AppState.Get.DataFolder;
+        // The static-data loader keeps the database of its first use; this one is new.
+        typeof(GalraTec.Core.Sde.SdeLoader).GetField("connectionString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!
+            .SetValue(null, "Data Source=" + AppState.Get.DataFolder + AppState.Get.DbFile);
         // ESI and pictures come from the stand-in, as the program's settings point them there.
         s_server ??= StandIn.Start();
         EsiEndpoints.EsiBaseUrl = EsiEndpoints.ImageBaseUrl = s_server.BaseUrl;

@@ -28,10 +28,11 @@ static class SeededProgram
     static string s_seeded;
     static EveServer.StandInServer s_server;
 
-    internal static async Task<CharacterItem> Start()
+    internal static async Task<CharacterItem> StartSeeded()
     {
         // A control made on the test's thread would make the UI context the thread's own, and the
         // program's blocking waits (the character list's) would then wait for this thread itself.
+        // SeededTests puts it back after each test.
         WindowsFormsSynchronizationContext.AutoInstall = false;
         SynchronizationContext.SetSynchronizationContext(null);
         if (s_seeded == null)
@@ -65,6 +66,13 @@ static class SeededProgram
         // As the program starts: the account server's stand-in refuses the licence, and without a
         // licence the program accepts the characters already in the database (GalraTecApp).
         state.Events.OnRun();
+        // The character list shows this portrait for characters without one (the program puts it
+        // into the data folder).
+        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        if (!File.Exists(portrait))
+            using (var blank = new System.Drawing.Bitmap(8, 8))
+                blank.Save(portrait, System.Drawing.Imaging.ImageFormat.Png);
         state.UserManager = new UserCharacterManager(uc => Task.FromResult(state.Business.VerifyUserCharacterExists(uc.CharacterId)));
         state.UserManager.Init();
         return state.UserManager.CharacterListViewModel.Characters[0];
@@ -102,4 +110,10 @@ static class SeededProgram
         Until(() => task.IsCompleted);
         task.GetAwaiter().GetResult();
     }
+}
+
+/// <summary>Tests over <see cref="SeededProgram"/>; each leaves the UI context's setting as it found it.</summary>
+public abstract class SeededTests : IDisposable
+{
+    public void Dispose() => WindowsFormsSynchronizationContext.AutoInstall = true;
 }

@@ -8,7 +8,7 @@ using static GalraTec.Tests.Workspaces.SeededProgram;
 namespace GalraTec.Tests.Workspaces;
 
 [Collection("CoreState")]
-public class WalletTests
+public class WalletTests : SeededTests
 {
     /// <summary>
     /// W1 and W2: the personal wallet (balance, transactions, loyalty points and a store's offers)
@@ -17,7 +17,7 @@ public class WalletTests
     [Fact]
     public async Task WalletsShowBalancesTransactionsAndLoyaltyPoints()
     {
-        await Start();
+        await StartSeeded();
         var workspace = Open(dock => new WalletWorkspace(dock));
         var personal = Presenter<WalletPresenter>(workspace);
         var corp = Presenter<CorpWalletsPresenter>(workspace);
@@ -42,7 +42,7 @@ public class WalletTests
     [Fact]
     public async Task AssetDetailsShowTheItemAndItsHubPrices()
     {
-        await Start();
+        await StartSeeded();
         var presenter = new AssetDetailsPresenter();
         Wait(presenter.SetAssetModel(1040000001));
         var vm = presenter.AssetDetailsViewModel;
