@@ -19,16 +19,16 @@ public class StartTests
     static readonly string[] NavigationButtons =
     [
         "Characters", "Skills", "Assets", "Wallet", "Public Contracts Search", "Contracts", "LP Store Browser",
-        "Accounting && Reports", "Fleet Support", "Settings", "Industry", "Market && Trading",
+        "Accounting && Reports", "Fleet Support", "Utilities", "Universe Browser", "Settings", "Industry", "Market && Trading",
     ];
 
     /// <summary>
     /// GalraTecApp started on a remembered data folder with a fresh database: the main window
-    /// shows the setup wizard and the twelve navigation buttons, and each button opens its workspace;
+    /// shows the setup wizard and the navigation buttons, and each button opens its workspace;
     /// an error while opening one is shown.
     /// </summary>
     [Fact]
-    public void MainWindowOpensEachWorkspaceOfItsTwelveButtons()
+    public void MainWindowOpensEachWorkspaceOfItsNavigationButtons()
     {
         string root = Path.Combine(Path.GetTempPath(), "galratec-start-" + Guid.NewGuid().ToString("N"));
         string dataFolder = Path.Combine(root, "Data");
@@ -53,6 +53,14 @@ public class StartTests
 
         var thread = new Thread(() =>
         {
+            // Mono's WinForms posts every UI-context callback to one control, made on the first
+            // thread that used it; earlier UI tests made it on theirs. The program's UI thread is
+            // this one.
+            var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            var earlierInvokeControl = invokeControlField?.GetValue(null);
+            var invokeControl = new Control();
+            invokeControl.CreateControl();
+            invokeControlField?.SetValue(null, invokeControl);
             var app = new GalraTecApp();
             app.MainFormShown += async () =>
             {
@@ -72,13 +80,15 @@ public class StartTests
                         opened.Add(AppState.Get.WorkspaceMgr.ActiveWorkspace.Name);
                     }
 
-                    // An error while opening a workspace reaches the program's error box, whose
-                    // Cancel closes the program.
+                    // An error while opening a workspace reaches the program's error box; Retry
+                    // goes on.
                     mainForm.NavigationBar.NavigationChange += async key => { await Task.Yield(); throw new InvalidOperationException("no workspace"); };
                     _ = mainForm.NavigationBar.SelectWorkspace(WorkspaceKey.Characters);
                     await WaitFor(() => Application.OpenForms.OfType<GalraTecMessageBox>().Any());
+                    var errorBox = Application.OpenForms.OfType<GalraTecMessageBox>().First();
+                    errorBox.DialogResult = DialogResult.Retry;
+                    await WaitFor(() => errorBox.IsDisposed);
                     errorShown = true;
-                    Application.OpenForms.OfType<GalraTecMessageBox>().First().Close();
                 }
                 catch (Exception e)
                 {
@@ -86,23 +96,38 @@ public class StartTests
                 }
                 finally
                 {
-                    if (!errorShown)
-                        mainForm.Close();
+                    mainForm.Close();
                 }
             };
             app.Run([]);
+            invokeControlField?.SetValue(null, earlierInvokeControl);
         });
         thread.SetApartmentState(ApartmentState.STA);
         thread.IsBackground = true;
         thread.Start();
 
-        Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the main window did not close");
+        bool closed = thread.Join(TimeSpan.FromMinutes(1));
+        // Later tests set the program's state of their own.
+        typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        Assert.True(closed, "the main window did not close");
         Assert.Null(failure);
         Assert.True(setupWizardShown);
         Assert.Equal(NavigationButtons, buttonTexts);
         Assert.Equal(NavigationButtons.Length, opened.Count);
         Assert.True(errorShown);
         Assert.True(File.Exists(Path.Combine(dataFolder, "galratec.sdf")));
+    }
+
+    /// <summary>
+    /// The first start suggests a data folder the form itself takes as legal: on Linux one in the
+    /// user's home, joined with forward slashes.
+    /// </summary>
+    [Fact]
+    public void FirstStartSuggestsADataFolderInTheHomeFolder()
+    {
+        using var form = new FirstTimeForm();
+        Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/", form.DataFolderPath);
+        Assert.DoesNotContain("\\", form.DataFolderPath);
     }
 
     static async Task WaitFor(Func<bool> condition)
