@@ -344,6 +344,8 @@ public class CharacterDetailsPane : DockContent
         topPanel.Margin = new System.Windows.Forms.Padding(0);
         topPanel.Name = "topPanel";
         topPanel.Size = new System.Drawing.Size(800, 101);
+        // Mono sizes an AutoSize panel without its docked children; the header keeps its height.
+        topPanel.MinimumSize = new System.Drawing.Size(0, 101);
         topPanel.TabIndex = 3;
         // 
         // tableLayoutPanel1
