@@ -1,0 +1,35 @@
+using System.Threading.Tasks;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Core.UI.Workspace.Tools;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace GalraTec.Tests.Reports;
+
+[Collection("CoreState")]
+public class UtilitiesTests
+{
+    /// <summary>
+    /// LP Store Calculator: the pilot's LP stores and, for the picked store, its offers.
+    /// </summary>
+    [Fact]
+    public async Task LpStoreCalculatorListsThePilotsStoresAndTheOffersOfThePickedOne()
+    {
+        var uc = await SeededState.Start();
+        await AppState.Get.Business.UpdateLoyaltyPoints(uc);
+        await AppState.Get.Business.UpdateLoyaltyStoreOffers(1000035);
+        // The workspace's controls give this thread the forms' synchronization context, which no
+        // message loop runs here.
+        var workspace = new UtilitiesWorkspace(new DockPanel());
+        await ((ICharacterPresenter)workspace).CharacterSelected(new CharacterItem(uc.CharacterId, uc.Name, 0)).ConfigureAwait(false);
+        var presenter = new LpStoreCalculatorPresenter(workspace);
+
+        await presenter.CharacterSelected(workspace.SelectedCharacter).ConfigureAwait(false);
+        var store = Assert.Single(presenter.StoresViewModel.LpStores);
+        Assert.Equal(1000035, store.CorporationId);
+        await presenter.ModelSelected(store).ConfigureAwait(false);
+
+        Assert.Equal(3, presenter.StoresViewModel.Offers.Count);
+    }
+}
