@@ -211,6 +211,9 @@ internal abstract class GalraTecAppBase : AppBase
         if (Directory.Exists(media))
         {
             Directory.CreateDirectory(appState.DataFolder + "Media");
+            // Portraits and corporation logos are downloaded into these.
+            Directory.CreateDirectory(appState.DataFolder + "Media/Portraits");
+            Directory.CreateDirectory(appState.DataFolder + "Media/Corps");
             foreach (var file in Directory.GetFiles(media))
             {
                 var target = Path.Combine(appState.DataFolder + "Media", Path.GetFileName(file));

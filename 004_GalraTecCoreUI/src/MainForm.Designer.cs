@@ -114,6 +114,7 @@ partial class MainForm
         quitAppMenuItem.Name = "quitAppMenuItem";
         quitAppMenuItem.Size = new System.Drawing.Size(104, 22);
         quitAppMenuItem.Text = "&Quit";
+        quitAppMenuItem.Click += QuitAppMenuItem_Click;
         // 
         // mainToolStrip
         // 

@@ -566,4 +566,9 @@ internal partial class MainForm : Form
     private static Image syncGreen = Resources.dotGreen2;
 
     private static Image syncFresh = Resources.dotGreen;
+
+    private void QuitAppMenuItem_Click(object sender, EventArgs e)
+    {
+        Close();
+    }
 }
