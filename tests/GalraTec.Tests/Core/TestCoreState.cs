@@ -20,8 +20,26 @@ sealed class TestCoreState : CoreState
         ConfigFolder = DataFolder;
         // SdeLoader keeps the database of the first state it saw, the one the program has; a test
         // run opens a state per test.
+        UseDatabaseOf(DataFolder + DbFile);
+    }
+
+    /// <summary>
+    /// Points SdeLoader's static connection string at the given database file.
+    /// </summary>
+    public static void UseDatabaseOf(string dbFile) =>
         typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)
-            .SetValue(null, "Data Source=" + DataFolder + DbFile + "; Max Database Size = 4091");
+            .SetValue(null, "Data Source=" + dbFile + "; Max Database Size = 4091");
+
+    /// <summary>
+    /// Puts a blank image where the character list reads the portrait of characters without one.
+    /// </summary>
+    public static void PutDefaultPortrait()
+    {
+        var portrait = (string)typeof(GalraTec.Core.UI.Workspace.Shared.CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
+        if (!File.Exists(portrait))
+            using (var blank = new System.Drawing.Bitmap(8, 8))
+                blank.Save(portrait, System.Drawing.Imaging.ImageFormat.Png);
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public class IndustryCalcTests
     {
         var workspace = await SeededPilot.Open(d => new IndustryWorkspace(d));
         // The static-data loader writes to this copy of the database.
-        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, "Data Source=" + AppState.Get.DataFolder + AppState.Get.DbFile);
+        Core.TestCoreState.UseDatabaseOf(AppState.Get.DataFolder + AppState.Get.DbFile);
         // Industry: 4 % less manufacturing time a level; Science: 5 % less copying time a level.
         await SdeLoader.LoadTypeDogma_New(AppDomain.CurrentDomain.BaseDirectory + "/IndustryCalc/Data/typeDogma.yaml");
         return workspace;

@@ -35,9 +35,6 @@ static class SeededState
         if (CoreState.Get is not AppState)
             typeof(CoreState).GetField("s_state", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         LpStoreBrowserTests.Start();
-        // SdeLoader keeps the database of the first state it saw, as TestCoreState notes.
-        typeof(SdeLoader).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Static)
-            .SetValue(null, "Data Source=" + AppState.Get.DataFolder + AppState.Get.DbFile + "; Max Database Size = 4091");
     }
 
     internal static async Task<UserCharacter> Start()
@@ -62,11 +59,7 @@ static class SeededState
         await business.UpdateCorporation(appState.DB.GetCharacter(uc.CharacterId).CorporationId);
         // The character list shows this portrait for characters without one; the licence handler
         // decides as the program's does unlicensed: only characters it already holds.
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        if (!File.Exists(portrait))
-            using (var blank = new Bitmap(8, 8))
-                blank.Save(portrait, ImageFormat.Png);
+        Core.TestCoreState.PutDefaultPortrait();
         appState.UserManager = new UserCharacterManager(c => Task.FromResult(business.VerifyUserCharacterExists(c.CharacterId)));
         appState.UserManager.Init();
         return uc;

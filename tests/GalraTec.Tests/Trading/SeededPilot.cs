@@ -58,10 +58,7 @@ static class SeededPilot
         state.Events.OnRun();
         await state.AccountMgr.InitializeAsync();
         // The character list shows this portrait for characters without one.
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        using (var blank = new Bitmap(8, 8))
-            blank.Save(portrait, ImageFormat.Png);
+        Core.TestCoreState.PutDefaultPortrait();
         state.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
         state.UserManager.Init();
         // As the seed's sync steps, the test's own steps run past the refused licence.

@@ -54,10 +54,7 @@ public class PresenterBaseTests
         AppState.Get.DataFolder = Path.Combine(Path.GetTempPath(), "galratec-ui-" + Guid.NewGuid().ToString("N")) + "/";
         AppState.Get.UiContext = new WindowsFormsSynchronizationContext();
         // The character list shows this portrait for characters without one.
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        using (var blank = new Bitmap(8, 8))
-            blank.Save(portrait, ImageFormat.Png);
+        Core.TestCoreState.PutDefaultPortrait();
         AppState.Get.UserManager = new UserCharacterManager(_ => Task.FromResult(false));
     }
 

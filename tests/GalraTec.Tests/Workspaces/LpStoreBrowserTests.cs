@@ -30,8 +30,7 @@ public class LpStoreBrowserTests
         AppState.Get.DataFolder = Core.TestCoreState.NewDataFolder();
         AppState.Get.ConfigFolder = AppState.Get.DataFolder;
         // SdeLoader keeps the database of the first state it saw; each test has its own.
-        typeof(GalraTec.Core.Sde.SdeLoader).GetField("connectionString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-            .SetValue(null, "Data Source=" + AppState.Get.DataFolder + AppState.Get.DbFile + "; Max Database Size = 4091");
+        Core.TestCoreState.UseDatabaseOf(AppState.Get.DataFolder + AppState.Get.DbFile);
         // ESI and pictures come from the stand-in, as the program's settings point them there.
         s_server ??= StandIn.Start();
         EsiEndpoints.EsiBaseUrl = EsiEndpoints.ImageBaseUrl = s_server.BaseUrl;

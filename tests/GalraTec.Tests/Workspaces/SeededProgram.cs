@@ -68,11 +68,7 @@ static class SeededProgram
         state.Events.OnRun();
         // The character list shows this portrait for characters without one (the program puts it
         // into the data folder).
-        var portrait = (string)typeof(CharacterListViewModel).GetField("Default_Portrait", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-        Directory.CreateDirectory(Path.GetDirectoryName(portrait));
-        if (!File.Exists(portrait))
-            using (var blank = new System.Drawing.Bitmap(8, 8))
-                blank.Save(portrait, System.Drawing.Imaging.ImageFormat.Png);
+        Core.TestCoreState.PutDefaultPortrait();
         state.UserManager = new UserCharacterManager(uc => Task.FromResult(state.Business.VerifyUserCharacterExists(uc.CharacterId)));
         state.UserManager.Init();
         return state.UserManager.CharacterListViewModel.Characters[0];
