@@ -127,9 +127,11 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
                 Button btn when btn == dataFolderButton => _presenter.ViewModel.DataFolder,
                 Button btn when btn == logsFolderButton => _presenter.ViewModel.LogsFolder
             };
-            // Shell-executing the folder opens it with the desktop's opener (Explorer on Windows,
-            // xdg-open under Mono on Linux).
-            Process.Start(new ProcessStartInfo(folder) { UseShellExecute = true });
+            // The folder opens with the desktop's opener: Explorer on Windows; Mono can't
+            // shell-execute a folder, so there it is handed to xdg-open.
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                ? new ProcessStartInfo("xdg-open", $"\"{folder}\"")
+                : new ProcessStartInfo(folder) { UseShellExecute = true });
         }
         protected override void Dispose(bool disposing)
         {

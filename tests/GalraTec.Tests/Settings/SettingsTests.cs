@@ -1,0 +1,191 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GalraTec.Core;
+using GalraTec.Core.Models;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Style;
+using GalraTec.Core.UI.Workspace.GalraTecSettings;
+using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Tests.Reports;
+using GalraTec.Tests.Workspaces;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace GalraTec.Tests.Settings;
+
+[Collection("CoreState")]
+public class SettingsTests
+{
+    /// <summary>
+    /// Every entry of the settings menu, the preview ones too, opens its pane in a window on the
+    /// screen without an error (the warehouse scopes pane binds its owner-group list while its
+    /// presenter has it emptied).
+    /// </summary>
+    [Fact]
+    public async Task SettingsMenuOpensEachOfItsPanes()
+    {
+        await SeededState.Start();
+        typeof(CoreState).GetProperty(nameof(CoreState.Preview))!.SetValue(AppState.Get, true);
+        try
+        {
+            using var form = new Form { Size = new Size(1200, 800) };
+            var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+            form.Controls.Add(dock);
+            form.Show();
+            var workspace = new SettingsWorkspace(dock);
+            workspace.BuildDefaultLayout();
+            var menu = dock.Contents.OfType<UtilitySelectorPane>().Single();
+            foreach (var button in menu.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>())
+            {
+                button.PerformClick();
+                Application.DoEvents();
+            }
+
+            Assert.Equal(10, dock.Contents.Count);
+            Assert.Contains(dock.Contents, c => c is WarehouseScopePane);
+            Assert.Contains(dock.Contents, c => c is YamlLoaderPane);
+            Assert.Contains(dock.Contents, c => c is EsiLoaderPane);
+        }
+        finally
+        {
+            typeof(CoreState).GetProperty(nameof(CoreState.Preview))!.SetValue(AppState.Get, false);
+        }
+    }
+
+    /// <summary>
+    /// Application Update compares the installed versions with the update catalogue of the account
+    /// server's stand-in.
+    /// </summary>
+    [Fact]
+    public async Task ApplicationUpdateComparesTheInstalledVersionsWithTheCatalogue()
+    {
+        await SeededState.Start();
+        var state = AppState.Get;
+        // The main window's presenter, as the program makes it; the window itself is not needed.
+        state.MainPresenter = new MainFormPresenter((GalraTecAppBase)FormatterServices.GetUninitializedObject(typeof(GalraTecApp)));
+        state.MainViewModel = state.MainPresenter.ViewModel;
+        state.DB.SetEntityVersion(GuruVersionType.SDE, "2026.11.01");
+
+        var presenter = new AppUpdatePresenter();
+        await presenter.CheckForUpdates();
+
+        var vm = presenter.ViewModel;
+        Assert.Equal("2026.11.01", vm.InstalledSdeVersion);
+        Assert.Equal("application is up to date", vm.NewAppVersionText);
+        Assert.Equal("new sde version available", vm.NewSdeVersionText);
+
+    }
+
+    /// <summary>
+    /// Esi sync profiles: a new profile joins the built-in one in the list, and deleting it takes it
+    /// off the list and out of the database.
+    /// </summary>
+    [Fact]
+    public async Task EsiSyncListsANewProfileUntilItIsDeleted()
+    {
+        await SeededState.Start();
+        var db = AppState.Get.DB;
+        // What New Profile stores once its name dialog is answered.
+        var profile = new SyncProfileModel { Name = "Hauling", Enabled = true };
+        db.StoreNewSyncProfile(profile);
+
+        var presenter = new EsiSyncSettingsPresenter();
+        var vm = presenter.ViewModel;
+        SeededProgram.Until(() => vm.ProfileList?.Count == 3);
+        Assert.Equal(["no profile selected", "Standard Esi Sync (built-in)", "Hauling"], vm.ProfileList.Select(o => o.Name));
+
+        await presenter.DeleteProfile(profile.ProfileId);
+        Assert.Equal(["no profile selected", "Standard Esi Sync (built-in)"], vm.ProfileList.Select(o => o.Name));
+        Assert.False(db.GetSyncProfiles().ContainsKey(profile.ProfileId));
+    }
+
+    /// <summary>
+    /// Adding an NPC market: the dialog lists the stations of the picked system, and picking one
+    /// fetches its region's orders from the stand-in.
+    /// </summary>
+    [Fact]
+    public async Task NpcMarketDialogVerifiesThePickedStationsMarket()
+    {
+        await SeededState.Start();
+        var presenter = new MarketSettingsPresenter();
+        var add = presenter.AddNpcMarketViewModel;
+        add.SelectedSystem = 30000142;
+        await presenter.AddNpcMarketSystemChanged();
+
+        Assert.True(await presenter.AddNpcMarketSelected(add.StationList.Single(s => s.StationId == 60003760)));
+        Assert.Equal("Station market orders updated sucessfully", add.MarketStatus);
+        Assert.Equal(10000002, add.RegionId);
+    }
+
+    /// <summary>
+    /// The tax level sets the fees from the base rates: the manual level takes them as they are, the
+    /// perfect-skills levels lower sales tax and broker fee and raise the relist discount. The test
+    /// ends on the default level, with the default fees.
+    /// </summary>
+    [Fact]
+    public void TaxLevelSetsTheFeesFromTheBaseRates()
+    {
+        SeededState.UiState();
+        var vm = new MarketTaxesViewModel();
+        vm.TaxConfig = 0;
+        Assert.Equal((vm.BaseSalesTax, vm.BaseBrokerFee, vm.BaseRelistDiscount), (vm.SalesTax / 100, vm.NpcBrokerFee / 100, vm.RelistDiscount / 100));
+        vm.TaxConfig = 2;
+        Assert.Equal((vm.BaseSalesTax * 0.45m, vm.BaseBrokerFee - 0.02m, vm.BaseRelistDiscount + 0.3m), (vm.SalesTax / 100, vm.NpcBrokerFee / 100, vm.RelistDiscount / 100));
+        vm.TaxConfig = 1;
+        Assert.Equal((vm.BaseSalesTax * 0.45m, vm.BaseBrokerFee - 0.015m, vm.BaseRelistDiscount + 0.3m), (vm.SalesTax / 100, vm.NpcBrokerFee / 100, vm.RelistDiscount / 100));
+    }
+
+    /// <summary>
+    /// A new accounting group offers the pilot among the unassigned members; adding it moves it to
+    /// the group's members and into the database.
+    /// </summary>
+    [Fact]
+    public async Task AccountingGroupTakesThePilotFromTheUnassigned()
+    {
+        var uc = await SeededState.Start();
+        // What New Group stores once its name dialog is answered.
+        var group = new AccountingGroupModel { Name = "Traders" };
+        AppState.Get.DB.CreateAccountingGroup(group, true);
+
+        var presenter = new AccountingGroupsPresenter();
+        var vm = presenter.AllGroupsViewModel;
+        SeededProgram.Until(() => vm.AccountingGroups != null);
+        vm.SelectedGroup = vm.AccountingGroups.Single(g => g.Id == group.Id);
+        SeededProgram.Until(() => vm.Unselected != null);
+        var pilot = vm.Unselected.Single(n => n.MemberType == AccountingGroupMemberType.Character).Children.Single(n => n.MemberId == uc.CharacterId);
+        await presenter.AddGroupMembers(new[] { pilot });
+
+        Assert.Contains(pilot, vm.GroupMembers.Single(n => n.MemberType == AccountingGroupMemberType.Character).Children);
+        Assert.True(AppState.Get.DB.GetAccountingGroups()[group.Id].Members.ContainsKey(uc.CharacterId));
+    }
+
+    /// <summary>
+    /// Miscellaneous: "Open in Windows Explorer..." hands the data folder to the desktop's opener,
+    /// which on Linux is xdg-open (here a script on the PATH that notes what it was given).
+    /// </summary>
+    [Fact]
+    public void OpenFolderHandsTheDataFolderToTheDesktopsOpener()
+    {
+        SeededState.UiState();
+        string bin = Core.TestCoreState.NewDataFolder();
+        File.WriteAllText(bin + "xdg-open", $"#!/bin/sh\necho \"$1\" > {bin}opened\n");
+        System.Diagnostics.Process.Start("chmod", $"+x {bin}xdg-open").WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        try
+        {
+            using var pane = new GeneralPane(new GeneralPresenter());
+            pane.Show();
+            ((Button)pane.Controls.Find("dataFolderButton", true).Single()).PerformClick();
+            SeededProgram.Until(() => File.Exists(bin + "opened") && File.ReadAllText(bin + "opened").Length > 0);
+        }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
+        Assert.Equal(AppState.Get.DataFolder, File.ReadAllText(bin + "opened").Trim());
+    }
+}
