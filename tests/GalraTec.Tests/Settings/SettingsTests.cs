@@ -73,13 +73,18 @@ public class SettingsTests
         state.DB.SetEntityVersion(GuruVersionType.SDE, "2026.11.01");
 
         var presenter = new AppUpdatePresenter();
-        await presenter.CheckForUpdates();
+        try { await presenter.CheckForUpdates(); }
+        finally
+        {
+            // The main presenter listens to the account manager; a new one leaves it behind.
+            state.MainPresenter = null;
+            state.Events.OnRun();
+        }
 
         var vm = presenter.ViewModel;
         Assert.Equal("2026.11.01", vm.InstalledSdeVersion);
         Assert.Equal("application is up to date", vm.NewAppVersionText);
         Assert.Equal("new sde version available", vm.NewSdeVersionText);
-
     }
 
     /// <summary>
