@@ -99,6 +99,10 @@ public class SetupWizardTests
             cmd.Parameters["@date"].Value = new DateTime(2026, 11, 2);
             cmd.ExecuteNonQuery();
         }
+        // A backup taken earlier today keeps its name; this one is numbered after it.
+        string backup = $"{appState.DataFolder}backup/galratec_{DateTime.Now:yyyy-MM-dd}";
+        Directory.CreateDirectory(appState.DataFolder + "backup");
+        File.WriteAllText(backup + ".sdf", "earlier");
         appState.SetupStage = SetupState.Version2_Migration;
 
         var presenter = new SetupWizardPresenter();
@@ -108,7 +112,8 @@ public class SetupWizardTests
         var vm = presenter.ViewModel;
         Assert.Equal(SetupState.version2_Migration_Completed, appState.SetupStage);
         Assert.Equal("database integrity check completed sucessfully.", vm.IntegrityStatus);
-        Assert.True(File.Exists($"{appState.DataFolder}backup/galratec_{DateTime.Now:yyyy-MM-dd}.sdf"));
+        Assert.Equal("earlier", File.ReadAllText(backup + ".sdf"));
+        Assert.True(File.Exists(backup + "_1.sdf"));
         Assert.StartsWith("compact completed successfully.", vm.CompactStatus);
         Assert.False(File.Exists(appState.DataFolder + "galratec_pack.sdf"));
         Assert.Equal(2, appState.RegionStatsDB.GetMarketStatistics(10000002, 34).Count);
