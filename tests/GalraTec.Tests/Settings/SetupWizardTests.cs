@@ -169,6 +169,10 @@ public class SetupWizardTests
         Assert.Equal("Yes", Assert.Single(presenter.ViewModel.UserCharacters).PublicOnly);
         Assert.Equal(SetupState.Version2_1_Migration_Step2, appState.SetupStage);
         Assert.True(presenter.ViewModel.SetupButtonEnabled);
+        // The next step, the account update, is refused by the account server: the wizard waits.
+        await presenter.StartSetupJobs();
+        Assert.Equal(SetupState.Version2_1_Migration_Step2, appState.SetupStage);
+        Assert.Equal(("Try again", true), (presenter.ViewModel.ButtonText, presenter.ViewModel.SetupButtonEnabled));
 
         // The character signed in again with a narrower grant.
         var narrow = await appState.EsiClient.SSO.FullUserLoginAsync("esi-skills.read_skills.v1");
