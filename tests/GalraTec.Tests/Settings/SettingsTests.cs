@@ -104,6 +104,12 @@ public class SettingsTests
         var vm = presenter.ViewModel;
         SeededProgram.Until(() => vm.ProfileList?.Count == 3);
         Assert.Equal(["no profile selected", "Standard Esi Sync (built-in)", "Hauling"], vm.ProfileList.Select(o => o.Name));
+        // Picking it builds its module tree: the pilot's own modules under its node.
+        vm.SelectedProfile = profile.ProfileId;
+        SeededProgram.Until(() => vm.ModuleList != null);
+        var pilot = vm.ModuleList.Single(n => n.Name == "Characters").Children.Single();
+        Assert.Equal("Tavi Ostrava", pilot.Name);
+        Assert.Contains(pilot.Children, n => n.Name == "Wallet Balance");
 
         await presenter.DeleteProfile(profile.ProfileId);
         Assert.Equal(["no profile selected", "Standard Esi Sync (built-in)"], vm.ProfileList.Select(o => o.Name));
