@@ -1,5 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using GalraTec.Core.UI;
+using GalraTec.Core.UI.Workspace.GalraTecSettings;
 using GalraTec.Core.UI.Workspace.UniverseBrowser;
 using Xunit;
 
@@ -26,5 +29,30 @@ public class UniverseBrowserTests
         presenter.ItemSelected(tritanium);
         Assert.Equal(34, presenter.ItemViewModel.TypeId);
         Assert.Equal("Tritanium", presenter.ItemViewModel.Name);
+    }
+
+    /// <summary>
+    /// A tree built before the static data import (the workspace opened on a fresh database) is
+    /// built again when the workspace is visited after the import.
+    /// </summary>
+    [Fact]
+    public async Task TreeBuiltBeforeTheStaticDataImportIsBuiltAgainOnTheNextVisit()
+    {
+        SeededState.UiState();
+        AppState.Get.MainViewModel ??= new MainFormViewModel();
+        var presenter = new UniversePresenter();
+        for (int i = 0; i < 200 && presenter.ItemTreeViewModel.RootNodes == null; i++)
+            await Task.Delay(50);
+        var empty = presenter.ItemTreeViewModel.RootNodes;
+        Assert.Empty(empty);
+
+        await new SetupWizardPresenter().LoadSdeAll(Path.Combine(Seed.StandIn.RepoRoot, "tests", "GalraTec.Tests", "Core", "Data", "sde"));
+        presenter.ReloadIfEmpty();
+        for (int i = 0; i < 200 && presenter.ItemTreeViewModel.RootNodes == empty; i++)
+            await Task.Delay(50);
+
+        // A new list, which is what makes the pane reload.
+        Assert.NotSame(empty, presenter.ItemTreeViewModel.RootNodes);
+        Assert.Contains(presenter.ItemTreeViewModel.RootNodes, c => c.Name == "Material");
     }
 }

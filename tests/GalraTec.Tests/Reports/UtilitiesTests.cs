@@ -31,5 +31,10 @@ public class UtilitiesTests
         await presenter.ModelSelected(store).ConfigureAwait(false);
 
         Assert.Equal(3, presenter.StoresViewModel.Offers.Count);
+
+        // With no store picked the offers are cleared and the list asks for a store.
+        await presenter.ModelSelected(null).ConfigureAwait(false);
+        Assert.Null(presenter.StoresViewModel.Offers);
+        Assert.Equal("select loyalty point store to view offers", presenter.StoresViewModel.OffersListMessage);
     }
 }

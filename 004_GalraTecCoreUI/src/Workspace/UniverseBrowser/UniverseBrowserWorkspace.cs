@@ -42,6 +42,7 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser
 
         internal override void OnActivate()
         {
+            _universePresenter.ReloadIfEmpty();
         }
 
         internal override void OnDeactivate()

@@ -48,6 +48,8 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser
         async Task BuildTreeModel()
         {
             var db = AppState.Get.DB;
+            // A new list, so a rebuild notifies the tree.
+            _roots = new List<TreeNode>();
 
             foreach (var category in db.GetCategoryTable().Values.OrderBy(c => c.Name))
             {
@@ -79,6 +81,16 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser
             icons.Images.Add(File.Exists(DefaultImage) ? Image.FromFile(DefaultImage) : new Bitmap(32, 32));
             ItemTreeViewModel.Icons = icons;
             ItemTreeViewModel.RootNodes = _roots;
+        }
+
+        /// <summary>
+        /// Builds the tree again when the last build found no static data, as when the workspace was
+        /// opened before the static data import.
+        /// </summary>
+        internal void ReloadIfEmpty()
+        {
+            if (ItemTreeViewModel.RootNodes?.Count == 0)
+                _ = Task.Run(BuildTreeModel);
         }
 
         internal void ItemSelected(TreeNode treeNode)

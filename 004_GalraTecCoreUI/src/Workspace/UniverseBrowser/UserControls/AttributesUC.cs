@@ -76,11 +76,11 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser.UserControls
             marketGroupIdValue.Bind("Text", vm, "MarketGroupId");
             iconIdValue.Bind("Text", vm, "IconId");
             graphicIdValue.Bind("Text", vm, "GraphicId");
-            volumeValue.Bind("Text", vm, "Volume", true, "{0:#,0.##} m³");
-            packagedVolumeValue.Bind("Text", vm, "PackagedVolume", true, "{0:#,0.##} m³");
-            capacityValue.Bind("Text", vm, "Capacity", true, "{0:#,0.##} m³");
-            massValue.Bind("Text", vm, "Mass", true, "{0:#,0.##} kg");
-            radiusValue.Bind("Text", vm, "Radius", true, "{0:#,0.##} m");
+            volumeValue.Bind("Text", vm, "Volume", true, "#,0.## 'm³'");
+            packagedVolumeValue.Bind("Text", vm, "PackagedVolume", true, "#,0.## 'm³'");
+            capacityValue.Bind("Text", vm, "Capacity", true, "#,0.## 'm³'");
+            massValue.Bind("Text", vm, "Mass", true, "#,0.## 'kg'");
+            radiusValue.Bind("Text", vm, "Radius", true, "#,0.## 'm'");
             portionSizeValue.Bind("Text", vm, "PortionSize");
         }
 
