@@ -11,7 +11,7 @@ namespace GalraTec.Tests.Reports;
 public class UtilitiesTests
 {
     /// <summary>
-    /// LP Store Calculator: the pilot's LP stores and, for the picked store, its offers.
+    /// LP Store Calculator: the pilot's LP stores, the offers of the picked store and the stores of a picked offer.
     /// </summary>
     [Fact]
     public async Task LpStoreCalculatorListsThePilotsStoresAndTheOffersOfThePickedOne()
@@ -31,6 +31,9 @@ public class UtilitiesTests
         await presenter.ModelSelected(store).ConfigureAwait(false);
 
         Assert.Equal(3, presenter.StoresViewModel.Offers.Count);
+        // A picked offer lists the stores that offer it.
+        await presenter.ItemSelected(presenter.StoresViewModel.Offers[0]).ConfigureAwait(false);
+        Assert.Equal(1000035, Assert.Single(presenter.StoresViewModel.ItemProviders).CorporationId);
 
         // With no store picked the offers are cleared and the list asks for a store.
         await presenter.ModelSelected(null).ConfigureAwait(false);

@@ -300,7 +300,7 @@ internal class LpStoreCalculatorPresenter : PresenterBase
 
         vm.ItemTypeImage = await logic.GetTypeIcon(model.TypeId).ConfigureAwait(false);
 
-        var items = AppState.Get.Business.GetLpStoresByOfferId(model.TypeId);
+        var items = AppState.Get.Business.GetLpStoresByOfferId(model.OfferId);
         vm.ItemProviders = items;
     }
 
