@@ -116,7 +116,7 @@ namespace GalraTec.Core.UI.Workspace.Accounting
             new ("Four Months Ago", TimelineEnum.FourMonthsAgo),
         };
 
-        private PrimaryEnum _primary = PrimaryEnum.ItemType;
+        private PrimaryEnum _primary = PrimaryEnum.Location;
 
         public KeyValuePair<string, PrimaryEnum>[] PrimaryOptions { get; } = new KeyValuePair<string, PrimaryEnum>[]
         {
