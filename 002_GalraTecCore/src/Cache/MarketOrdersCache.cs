@@ -19,11 +19,12 @@ namespace GalraTec.Core.Cache{internal class MarketOrdersCache{public static Mar
 
  /// <summary>
  /// Filled lazily, first per marketplace and then per type. Whatever the database returns is
- /// cached, so each pair hits the database once until Clear.
+ /// cached, so each pair hits the database once until Clear. Each caller gets its own copy of
+ /// the list, which it may sort while another thread reads the same orders.
  /// </summary>
- internal List<MarketOrderModelSlim> GetSellOrders(int typeId, long marketplaceId){if(!_sellOrdersCache.TryGetValue(marketplaceId, out var cachedTypeId)){cachedTypeId = [];_sellOrdersCache.Add(marketplaceId, cachedTypeId);}if(!cachedTypeId.TryGetValue(typeId, out var orders)){orders = CoreState.Get.DB.GetMarketOrdersSlim(typeId, marketplaceId, false); cachedTypeId.TryAdd(typeId, orders);}return orders;}
+ internal List<MarketOrderModelSlim> GetSellOrders(int typeId, long marketplaceId){lock(_sellOrdersCache){if(!_sellOrdersCache.TryGetValue(marketplaceId, out var cachedTypeId)){cachedTypeId = [];_sellOrdersCache.Add(marketplaceId, cachedTypeId);}if(!cachedTypeId.TryGetValue(typeId, out var orders)){orders = CoreState.Get.DB.GetMarketOrdersSlim(typeId, marketplaceId, false); cachedTypeId.TryAdd(typeId, orders);}return [.. orders];}}
 
- internal void Clear(){_buyOrdersCache.Clear();_sellOrdersCache.Clear();}
+ internal void Clear(){lock(_sellOrdersCache){_buyOrdersCache.Clear();_sellOrdersCache.Clear();}}
 
  public Task PreloadHubPrices(long marketplaceId){return Task.CompletedTask;}
 

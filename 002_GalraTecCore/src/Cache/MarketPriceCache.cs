@@ -24,6 +24,7 @@ namespace GalraTec.Core.Cache
 
         internal void Clear()
         {
+            using var fill = _fillLock.EnterScope();
             _loadTasks.Clear();
             _tradeHubs.Clear();
         }
@@ -31,6 +32,8 @@ namespace GalraTec.Core.Cache
         private readonly Dictionary<long, Dictionary<int, PriceModel>> _tradeHubs = [];
         private readonly SemaphoreSlim _preloadLock = new(1);
         private readonly Dictionary<long, Task> _loadTasks = [];
+        // Panes look prices up from several threads at once; the maps are changed by one at a time.
+        private readonly Lock _fillLock = new();
 
         internal PriceModel GetMarketPricesForType(int typeId, long marketId)
         {
@@ -113,6 +116,7 @@ namespace GalraTec.Core.Cache
 
         private PriceModel? GetPrice(int typeId, long marketplaceId)
         {
+            using var fill = _fillLock.EnterScope();
             if (!_tradeHubs.TryGetValue(marketplaceId, out var hub))
             {
                 hub = [];
@@ -156,7 +160,7 @@ namespace GalraTec.Core.Cache
             var task = CoreState.Get.DB.GetAllMarketPrices(marketplaceId);
             // TryAdd leaves a hub dictionary that GetPrice already created in place. Loaded prices
             // therefore land only in hubs that no lookup has touched yet.
-            _tradeHubs.TryAdd(marketplaceId, task);
+            using (_fillLock.EnterScope()) _tradeHubs.TryAdd(marketplaceId, task);
             time.Stop();
             TimeSpan span = TimeSpan.FromMilliseconds(time.ElapsedMilliseconds);
             logger.Info("MarketPriceCache: GetAllMarketPrices", new { span, marketplaceId });

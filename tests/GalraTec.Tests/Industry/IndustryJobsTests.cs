@@ -113,7 +113,7 @@ public class IndustryJobsTests
         Assert.Equal("no reprocessed items", presenter.ViewModel.ReprocessListMessage);
     }
 
-    [Fact(Skip = "the workspace's own load and the test's conversion fill the market caches at once and now and then collide on a key")]
+    [Fact]
     public async Task MineralsToOreConverterBackfillsMineralsNoOreYields()
     {
         var workspace = await Open();
