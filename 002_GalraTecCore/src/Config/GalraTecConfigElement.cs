@@ -25,13 +25,13 @@ namespace GalraTec.Core.Config{public class GalraTecConfigElement : Configuratio
  /// Every setter saves the whole configuration file at once. Setting several values therefore
  /// writes the file once per value.
  /// </summary>
- public bool Checked{get => (bool)base[s_checked];set {base[s_checked] = value; CurrentConfiguration.Save();}}
+ public bool Checked{get => (bool)base[s_checked];set {lock(ConfigManager.FileLock){base[s_checked] = value; CurrentConfiguration.Save();}}}
 
- public int Value{get => (int)base[s_number];set {base[s_number] = value; CurrentConfiguration.Save();}}
+ public int Value{get => (int)base[s_number];set {lock(ConfigManager.FileLock){base[s_number] = value; CurrentConfiguration.Save();}}}
 
- public long LongId{get => (long)base[s_longId];set {base[s_longId] = value; CurrentConfiguration.Save();}}
+ public long LongId{get => (long)base[s_longId];set {lock(ConfigManager.FileLock){base[s_longId] = value; CurrentConfiguration.Save();}}}
 
- public decimal Decimal{get => (decimal)base[s_decimal];set {base[s_decimal] = value; CurrentConfiguration.Save();}}
+ public decimal Decimal{get => (decimal)base[s_decimal];set {lock(ConfigManager.FileLock){base[s_decimal] = value; CurrentConfiguration.Save();}}}
 
  /// <summary>
  /// The fallback applies only when the stored property reads as null. A stored zero or false is

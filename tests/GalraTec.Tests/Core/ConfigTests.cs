@@ -1,3 +1,6 @@
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
 using GalraTec.Core.Config;
 using Xunit;
 
@@ -17,5 +20,20 @@ public class ConfigTests
         var settings = ConfigManager.GetPaneSettings("configTests").Settings;
         Assert.Equal(7, settings["count"].Value);
         Assert.True(settings["flag"].Checked);
+    }
+
+    /// <summary>
+    /// Panes read and save their settings from any thread: saves at once must not find the file
+    /// in use, which would set it aside as broken and start an empty one.
+    /// </summary>
+    [Fact]
+    public void SettingsSavedFromSeveralThreadsAtOnceKeepTheFile()
+    {
+        _ = new TestCoreState();
+        var file = (string)typeof(ConfigManager).GetField("ConfigFile", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        Parallel.For(0, 16, i => ConfigManager.GetPaneSettings("parallel" + i).Settings["count"].Value = i);
+
+        Assert.False(File.Exists(file + ".old"));
     }
 }
