@@ -140,17 +140,26 @@ public class ObjectListView : ListView, ISupportInitialize
     }
 
     /// <summary>Widths fit the cells; FillsFreeSpace columns take what is left.</summary>
-    public void AutoResizeColumns()
+    public void AutoResizeColumns() => AutoResizeColumns(true, true);
+
+    /// <summary>As the ListView's, then wide enough for the cells as drawn (tree indent, image) and within MinimumWidth and MaximumWidth.</summary>
+    public new void AutoResizeColumns(ColumnHeaderAutoResizeStyle style)
+    {
+        base.AutoResizeColumns(style);
+        AutoResizeColumns(false, style == ColumnHeaderAutoResizeStyle.ColumnContent);
+    }
+
+    void AutoResizeColumns(bool header, bool content)
     {
         using var g = CreateGraphics();
         foreach (var column in Columns.OfType<OLVColumn>())
         {
             if (column.FillsFreeSpace) continue;
-            int width = TextRenderer.MeasureText(g, column.Text ?? "", Font).Width + 16;
+            int width = header ? TextRenderer.MeasureText(g, column.Text ?? "", Font).Width + 16 : column.Width;
             int count = 0;
             foreach (OLVListItem item in Items)
             {
-                if (++count > 500) break;
+                if (!content || ++count > 500) break;
                 var cell = item.GetSubItem(column.Index);
                 int w = TextRenderer.MeasureText(g, cell?.Text ?? "", cell?.Font ?? Font).Width + 12 + CellIndent(item, column);
                 if (cell?.ImageSelector != null && SmallImageList != null) w += SmallImageList.ImageSize.Width + 2;
@@ -504,6 +513,8 @@ public class ObjectListView : ListView, ISupportInitialize
 
     protected override void OnSelectedIndexChanged(EventArgs e)
     {
+        // Disabled rows can't be selected.
+        foreach (var item in SelectedItems.OfType<OLVListItem>().Where(i => !i.Enabled).ToList()) item.Selected = false;
         base.OnSelectedIndexChanged(e);
         if (suppressSelection || selectionPending) return;
         // Raised once after the selection settles.
