@@ -1,11 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using BrightIdeasSoftware;
 using GalraTec.Core.UI.Utils;
+using GalraTec.Core.UI.Workspace.UniverseBrowser;
+using GalraTec.Tests.Reports;
 using Xunit;
 
 namespace GalraTec.Tests.UI;
 
+[Collection("CoreState")]
 public class TreeFilterTests
 {
     private sealed class Node : MyTreeNode<Node>
@@ -55,5 +60,25 @@ public class TreeFilterTests
 
         tree.ModelFilter = null;
         Assert.Equal(4, Shown(tree).Count);
+    }
+
+    /// <summary>
+    /// Universe browser: category rows are disabled, so a click on one selects nothing and no
+    /// category id reaches the presenter as an item type.
+    /// </summary>
+    [Fact]
+    public async Task UniverseTreeDoesNotSelectACategoryRow()
+    {
+        await SeededState.Start();
+        var presenter = new UniversePresenter();
+        for (int i = 0; i < 200 && presenter.ItemTreeViewModel.RootNodes == null; i++)
+            await Task.Delay(50);
+        using var pane = new ItemTreeViewPane(presenter) { RootNodes = presenter.ItemTreeViewModel.RootNodes };
+        var tree = (TreeListView)typeof(ItemTreeViewPane).GetField("itemTreeListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
+
+        // As the list does on a click on the row.
+        tree.Items.Cast<OLVListItem>().Single(i => ((TreeNode)i.RowObject).Name == "Material").Selected = true;
+
+        Assert.Null(tree.SelectedObject);
     }
 }
