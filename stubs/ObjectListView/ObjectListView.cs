@@ -136,6 +136,8 @@ public class ObjectListView : ListView, ISupportInitialize
             changed = true;
         }
         if (changed) BuildList();
+        // FillsFreeSpace columns take the width a hidden column left.
+        if (changed) ResizeFreeSpaceFillingColumns();
         EndUpdate();
     }
 
