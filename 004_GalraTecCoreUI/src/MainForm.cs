@@ -362,9 +362,10 @@ internal partial class MainForm : Form
             return;
         }
 
-        // The sync repeats only while the user picks Retry on an EsiException; other exceptions
-        // escape this async void handler. The finally block re-enables the button after every
-        // pass, including the last.
+        // The sync repeats only while the user picks Retry on an EsiException; the licence stop and
+        // the other errors the error box knows are shown here too, since on Mono an exception that
+        // escapes an async void handler is lost. The finally block re-enables the button after
+        // every pass, including the last.
         while (true) {
             try {
                 updateAllButton.Enabled = false;
@@ -372,7 +373,7 @@ internal partial class MainForm : Form
                 await _presenter.EsiSync(syncProfileId);
                 break;
             }
-            catch (EsiSharp.EsiException ex) {
+            catch (Exception ex) when (ex is EsiSharp.EsiException || EsiErrorUiHelper.CanHandleException(ex)) {
                 if (EsiErrorUiHelper.RetryMessageBox(this, ex) != DialogResult.Retry) {
                     break;
                 }

@@ -297,6 +297,8 @@ namespace GalraTec.Core.UI
         internal async Task EsiSync(short profileId)
         {
             if (profileId != 0) return;
+            // No licence, as when the account server grants none: the sync stops at the licence check.
+            EsiSharp.EsiClient.LicenseException ??= AppState.Get.HasLicense(LicenseTypes.None) ? new SubscriptionExpiredException() : null;
             var progress = new Progress<ProgressStruct>();
             progress.ProgressChanged += Progress_ProgressChanged;
             var start = DateTime.UtcNow;
