@@ -460,7 +460,6 @@ internal partial class MainForm : Form
 
     private async void StatusVersionLabel_Click(object sender, EventArgs e)
     {
-        statusVersionLabel.Text = "Looking for updates...";
         _presenter.ViewModel.StatusText = string.Empty;
 
         // When a newer version is already known, the click only reveals the update panel and skips
@@ -470,6 +469,8 @@ internal partial class MainForm : Form
             appUpdateUserControl.Visible = true;
             return;
         }
+
+        statusVersionLabel.Text = "Looking for updates...";
 
         var updateInfo = await _presenter.CheckUpdateInfo(false, false).ConfigureAwait(false);
         if (updateInfo is null) {
