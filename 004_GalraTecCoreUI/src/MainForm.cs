@@ -312,7 +312,9 @@ internal partial class MainForm : Form
                 foreach (var syncProfile in _syncProfiles) {
                     var menuItem = new ToolStripMenuItem(syncProfile.Name, null, UpdateAllButton_Click) {
                         Tag = syncProfile.ProfileId,
-                        Checked = syncProfile.IsDefault
+                        // Mono's menus hand the theme's renderer no check image, which it draws, so
+                        // there the default goes unmarked.
+                        Checked = syncProfile.IsDefault && Environment.OSVersion.Platform != PlatformID.Unix
                     };
 
                     if (syncProfile.IsDefault) {
