@@ -73,22 +73,25 @@ public class StartTests
     }
 
     /// <summary>
-    /// Main window, unlicensed (the account server refuses all but its update catalogue): Update All
-    /// stops at the licence check and the error box says so; clicking the version label checks the
-    /// catalogue, whose newer version shows in the status bar and the notification panel.
+    /// Main window, unlicensed (the account server refuses all but its update catalogue): the
+    /// subscription label says so; Update All stops at the licence check and the error box says so;
+    /// clicking the version label checks the catalogue, whose newer version shows in the status bar
+    /// and the notification panel.
     /// </summary>
     [Fact]
     public void MainWindowUpdateAllStopsAtTheLicenceAndTheUpdateCheckShowsTheNewVersion()
     {
         using var accountServer = new EsiTestServer((request, body, response) => request.Url.AbsolutePath == "/app/api/updateinfo"
-            ? (200, "{\"latestStable\":{\"app\":{\"version\":\"2.1.300\"}},\"latestTest\":{\"app\":{\"version\":\"2.1.300\"}}}")
+            ? (200, "{\"latestStable\":{\"app\":{\"version\":\"2.1.300\"},\"sde\":{\"version\":\"1\"}},\"latestTest\":{\"app\":{\"version\":\"2.1.300\"}}}")
             : (401, "{\"message\":\"refused\"}"));
         string licenceMessage = null, versionText = null, panelText = null;
         bool panelShown = false;
 
         RunApp(accountServer.BaseUrl, async mainForm =>
         {
-            await WaitFor(() => AppState.Get.AccountMgr.InitializeTask?.IsCompleted == true);
+            // The subscription label tells the account server's answer.
+            var statusStrip = (StatusStrip)mainForm.Controls.Find("statusStrip", true).Single();
+            await WaitFor(() => statusStrip.Items["statusSubscriptionLabel"].Text == "No Account");
             // The toolbar opens once the setup wizard has the database ready.
             AppState.Get.MainViewModel.FreshDatabase = false;
             var toolStrip = (ToolStrip)mainForm.Controls.Find("mainToolStrip", true).Single();
@@ -96,7 +99,6 @@ public class StartTests
             mainForm.BeginInvoke(new Action(((ToolStripSplitButton)toolStrip.Items["updateAllButton"]).PerformButtonClick));
             licenceMessage = await CloseMessageBox(DialogResult.OK);
 
-            var statusStrip = (StatusStrip)mainForm.Controls.Find("statusStrip", true).Single();
             var versionLabel = statusStrip.Items["statusVersionLabel"];
             versionLabel.PerformClick();
             var panel = mainForm.Controls.Find("appUpdateUserControl", true).Single();
