@@ -23,23 +23,26 @@ public class MainWindowTests
         var presenter = new MainFormPresenter((GalraTecAppBase)FormatterServices.GetUninitializedObject(typeof(GalraTec.GalraTecApp)));
         var vm = presenter.ViewModel;
 
-        Assert.Equal("2.1.253", (await presenter.CheckUpdateInfo()).Version);
-        Assert.Equal(NotificationType.SdeUpdate, vm.AlertType);
-        Assert.True(vm.ShowAlertPanel);
-
-        presenter.SetSetupWizardRunningState(true);
         try
         {
+            Assert.Equal("2.1.253", (await presenter.CheckUpdateInfo()).Version);
+            Assert.Equal(NotificationType.SdeUpdate, vm.AlertType);
+            Assert.True(vm.ShowAlertPanel);
+
+            presenter.SetSetupWizardRunningState(true);
+            await presenter.CheckUpdateInfo();
+            Assert.False(vm.ShowAlertPanel);
+            presenter.SetSetupWizardRunningState(false);
+
+            AppState.Get.DB.SetEntityVersion(GuruVersionType.Sde, vm.SdeUpdateInfo.Version);
             await presenter.CheckUpdateInfo();
             Assert.False(vm.ShowAlertPanel);
         }
         finally
         {
             presenter.SetSetupWizardRunningState(false);
+            // The presenter listens to the account manager; a new one leaves it behind.
+            AppState.Get.Events.OnRun();
         }
-
-        AppState.Get.DB.SetEntityVersion(GuruVersionType.Sde, vm.SdeUpdateInfo.Version);
-        await presenter.CheckUpdateInfo();
-        Assert.False(vm.ShowAlertPanel);
     }
 }
