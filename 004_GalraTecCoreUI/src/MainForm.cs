@@ -312,7 +312,9 @@ internal partial class MainForm : Form
                 foreach (var syncProfile in _syncProfiles) {
                     var menuItem = new ToolStripMenuItem(syncProfile.Name, null, UpdateAllButton_Click) {
                         Tag = syncProfile.ProfileId,
-                        Checked = syncProfile.IsDefault
+                        // Mono's menus hand the theme's renderer no check image, which it draws, so
+                        // there the default goes unmarked.
+                        Checked = syncProfile.IsDefault && Environment.OSVersion.Platform != PlatformID.Unix
                     };
 
                     if (syncProfile.IsDefault) {
@@ -362,9 +364,10 @@ internal partial class MainForm : Form
             return;
         }
 
-        // The sync repeats only while the user picks Retry on an EsiException; other exceptions
-        // escape this async void handler. The finally block re-enables the button after every
-        // pass, including the last.
+        // The sync repeats only while the user picks Retry on an EsiException; the licence stop and
+        // the other errors the error box knows are shown here too, since on Mono an exception that
+        // escapes an async void handler is lost. The finally block re-enables the button after
+        // every pass, including the last.
         while (true) {
             try {
                 updateAllButton.Enabled = false;
@@ -372,7 +375,7 @@ internal partial class MainForm : Form
                 await _presenter.EsiSync(syncProfileId);
                 break;
             }
-            catch (EsiSharp.EsiException ex) {
+            catch (Exception ex) when (ex is EsiSharp.EsiException || EsiErrorUiHelper.CanHandleException(ex)) {
                 if (EsiErrorUiHelper.RetryMessageBox(this, ex) != DialogResult.Retry) {
                     break;
                 }
@@ -459,7 +462,6 @@ internal partial class MainForm : Form
 
     private async void StatusVersionLabel_Click(object sender, EventArgs e)
     {
-        statusVersionLabel.Text = "Looking for updates...";
         _presenter.ViewModel.StatusText = string.Empty;
 
         // When a newer version is already known, the click only reveals the update panel and skips
@@ -469,6 +471,8 @@ internal partial class MainForm : Form
             appUpdateUserControl.Visible = true;
             return;
         }
+
+        statusVersionLabel.Text = "Looking for updates...";
 
         var updateInfo = await _presenter.CheckUpdateInfo(false, false).ConfigureAwait(false);
         if (updateInfo is null) {
