@@ -87,7 +87,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         {
             profileCombo.DisplayMember = nameof(OptionItem.Name);
             profileCombo.ValueMember = nameof(OptionItem.Key);
-            profileCombo.Bind("DataSource", vm, nameof(vm.ProfileList));
+            profileCombo.Bind("DataSource", vm, nameof(vm.ProfileList), true);
             profileCombo.BindCombo("SelectedValue", vm, nameof(vm.SelectedProfile));
 
             esiSyncOnStartupCheck.Bind("Checked", vm, nameof(vm.EsiSyncOnStartup), false, null, null, true);
