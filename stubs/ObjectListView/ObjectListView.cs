@@ -194,6 +194,14 @@ public class ObjectListView : ListView, ISupportInitialize
         PlaceEmptyMessage();
     }
 
+    // Mono puts its header back above the row area only in a layout done while the list is shown; a
+    // list laid out hidden (a document pane sized before it shows) is laid out again when it shows.
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+        base.OnVisibleChanged(e);
+        if (Visible && headerControl != null && IsHandleCreated) { BeginUpdate(); EndUpdate(); }
+    }
+
     internal virtual int CellIndent(OLVListItem item, OLVColumn column) => 0;
 
     #endregion
