@@ -649,7 +649,6 @@ internal class CorpOrdersPresenter : PresenterBase
         vm.EmptyHistoryListMessage = $"loading historic orders for {corpName}...";
         vm.EmptyBuyListMessage = $"loading BUY orders for {corpName}...";
         vm.EmptySellListMessage = $"loading SELL orders for {corpName}...";
-        Application.DoEvents();
 
         vm.BuyOrders = null;
         vm.SellOrders = null;

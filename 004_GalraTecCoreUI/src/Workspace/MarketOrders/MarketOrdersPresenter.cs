@@ -1027,7 +1027,6 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             vm.EmptyHistoryListMessage = $"loading historic orders for {charName}...";
             vm.EmptyBuyListMessage = $"loading BUY orders for {charName}...";
             vm.EmptySellListMessage = $"loading SELL orders for {charName}...";
-            Application.DoEvents();
 
             vm.BuyOrders = null;
             vm.SellOrders = null;
