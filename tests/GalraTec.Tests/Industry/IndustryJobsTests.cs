@@ -21,7 +21,7 @@ public class IndustryJobsTests
     /// Without a licence the menu offers the libraries, ledgers and indices; each opens, the
     /// blueprints and jobs with a personal and a corporation tab.
     /// </summary>
-    [Fact(Skip = "SeededPilot shows the window from xunit's pool threads, which the program's background work pumps too (Application.DoEvents in the orders panes' LoadOrders), and sets no ThreadException handler as the program does: a message that throws makes Mono close the window mid-layout")]
+    [Fact]
     public async Task EveryToolOfTheMenuOpensItsPane()
     {
         var panes = await SeededPilot.ClickEveryTool(dock => new IndustryWorkspace(dock));

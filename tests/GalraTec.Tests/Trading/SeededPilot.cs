@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EsiSharp;
@@ -72,14 +73,58 @@ static class SeededPilot
     /// <summary>
     /// Opens the workspace in a window on the screen, as the navigation bar does, and clicks each
     /// entry of its tools menu; gives the kinds of the panes then docked, in alphabetical order.
+    /// As in the program, the window lives on a UI thread of its own with a message loop, and an
+    /// exception in a message handler reaches a ThreadException handler: here it fails the test.
+    /// The window is disposed and its thread ended before the next test opens its own.
     /// </summary>
     internal static async Task<List<string>> ClickEveryTool<T>(Func<DockPanel, T> workspace) where T : WorkspaceSelectorBase
     {
+        var result = new TaskCompletionSource<List<string>>(TaskCreationOptions.RunContinuationsAsynchronously);
+        var thread = new Thread(() =>
+        {
+            // Mono's WinForms posts every UI-context callback to one control, made on the first
+            // thread that used it (see Start/StartTests); for this window it is this thread's.
+            var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            var earlierInvokeControl = invokeControlField?.GetValue(null);
+            using var invokeControl = new Control();
+            invokeControl.CreateControl();
+            invokeControlField?.SetValue(null, invokeControl);
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using var form = new Form { Size = new Size(1400, 850) };
+            ThreadExceptionEventHandler failed = (_, e) => result.TrySetException(e.Exception);
+            Application.ThreadException += failed;
+            SynchronizationContext.Current.Post(async _ =>
+            {
+                try
+                {
+                    result.TrySetResult(await Walk(form, workspace));
+                }
+                catch (Exception e)
+                {
+                    result.TrySetException(e);
+                }
+                // Not Close: Mono validates every child on closing, and panes whose bindings show
+                // formatted values that don't parse back keep the window open.
+                Application.ExitThread();
+            }, null);
+            Application.Run(form);
+            Application.ThreadException -= failed;
+            invokeControlField?.SetValue(null, earlierInvokeControl);
+            result.TrySetException(new InvalidOperationException("the window's message loop ended before the walk"));
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        if (!await Task.Run(() => thread.Join(TimeSpan.FromMinutes(2))))
+            throw new TimeoutException("the window's thread did not end");
+        return await result.Task;
+    }
+
+    static async Task<List<string>> Walk<T>(Form form, Func<DockPanel, T> workspace) where T : WorkspaceSelectorBase
+    {
         DockPanel dock = null;
         var ws = await Open(d => workspace(dock = d));
-        using var form = new Form { Size = new Size(1400, 850) };
         form.Controls.Add(dock);
-        form.Show();
         ws.BuildDefaultLayout();
         ws.Activate();
         var menu = dock.Contents.OfType<UtilitySelectorPane>().Single();
