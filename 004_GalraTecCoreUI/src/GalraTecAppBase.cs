@@ -329,10 +329,7 @@ internal abstract class GalraTecAppBase : AppBase
         listener.Prefixes.Add($"{callback.Scheme}://{callback.Authority}/");
         listener.Start();
 
-        // Mono can't shell-execute a URL; there the desktop's opener is xdg-open.
-        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
-            ? new ProcessStartInfo("xdg-open", $"\"{authUrl}\"")
-            : new ProcessStartInfo(authUrl) { UseShellExecute = true });
+        OpenWithDesktop(authUrl);
 
         var deadline = Task.Delay(SsoCallbackTimeout);
         while (true)
@@ -360,6 +357,17 @@ internal abstract class GalraTecAppBase : AppBase
                 return context.Request.Url.ToString();
             }
         }
+    }
+
+    /// <summary>
+    /// Opens a URL or folder with the desktop's opener: shell-executed on Windows; Mono can't
+    /// shell-execute either, so there it is handed to xdg-open.
+    /// </summary>
+    internal static void OpenWithDesktop(string target)
+    {
+        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+            ? new ProcessStartInfo("xdg-open", $"\"{target}\"")
+            : new ProcessStartInfo(target) { UseShellExecute = true });
     }
 
     #endregion

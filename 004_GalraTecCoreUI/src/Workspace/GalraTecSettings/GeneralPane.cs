@@ -127,11 +127,8 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
                 Button btn when btn == dataFolderButton => _presenter.ViewModel.DataFolder,
                 Button btn when btn == logsFolderButton => _presenter.ViewModel.LogsFolder
             };
-            // The folder opens with the desktop's opener: Explorer on Windows; Mono can't
-            // shell-execute a folder, so there it is handed to xdg-open.
-            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
-                ? new ProcessStartInfo("xdg-open", $"\"{folder}\"")
-                : new ProcessStartInfo(folder) { UseShellExecute = true });
+            // The folder opens with the desktop's opener (Explorer on Windows).
+            GalraTecAppBase.OpenWithDesktop(folder);
         }
         protected override void Dispose(bool disposing)
         {
