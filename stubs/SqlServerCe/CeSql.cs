@@ -27,6 +27,7 @@ internal static class CeSql
     private static readonly Regex s_notNull = new(@"\bNOT\s+NULL\b", Opt);
     private static readonly Regex s_textType = new(@"^(\s*\w+\s+)((?:NVARCHAR|NCHAR|NTEXT|VARCHAR|CHAR|TEXT)\b(?:\s*\([^)]*\))?)", Opt);
     private static readonly Regex s_parameter = new(@"(?<![\w@])@(\w+)", Opt);
+    private static readonly Regex s_selectAll = new(@"^\s*SELECT\s+\*\s+FROM\s+(\w+)\s*(?:$|;|WHERE\b|ORDER\s+BY\b)", Opt);
 
     internal static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
 
@@ -42,6 +43,13 @@ internal static class CeSql
     {
         using var cmd = new SqliteCommand(sql, conn);
         return cmd.ExecuteScalar();
+    }
+
+    /// <summary>The table of a SELECT * over that one table, whose rows a result set can write back; otherwise null.</summary>
+    internal static string SelectAllTable(string sql)
+    {
+        var m = s_selectAll.Match(sql);
+        return m.Success ? m.Groups[1].Value : null;
     }
 
     /// <summary>The names of the @parameters the statement uses, as written.</summary>

@@ -98,7 +98,7 @@ public sealed class SqlCeCommand : DbCommand
 
     public new SqlCeDataReader ExecuteReader(CommandBehavior behavior) => (SqlCeDataReader)ExecuteDbDataReader(behavior);
 
-    /// <summary>Rows of a TableDirect command that can be changed, deleted and added to.</summary>
+    /// <summary>Rows of a TableDirect command, or of a SELECT * over one table, that can be changed, deleted and added to.</summary>
     public SqlCeResultSet ExecuteResultSet(ResultSetOptions options)
     {
         var conn = OpenConnection();
@@ -131,7 +131,14 @@ public sealed class SqlCeCommand : DbCommand
             else
             {
                 var cmd = Inner(conn, reader.ReadConnection);
-                reader.OpenQuery(cmd, _preparedTypes ??= CeValues.SelectTypes(CommandText, conn.Schema.Table));
+                string name = reader is SqlCeResultSet ? CeSql.SelectAllTable(CommandText) : null;
+                if (name != null && conn.Schema.Table(name) is { } table)
+                {
+                    cmd.CommandText = "SELECT rowid, " + cmd.CommandText.TrimStart().Substring("SELECT".Length);
+                    reader.OpenTableQuery(cmd, table);
+                }
+                else
+                    reader.OpenQuery(cmd, _preparedTypes ??= CeValues.SelectTypes(CommandText, conn.Schema.Table));
             }
         }
         catch (SqliteException e)

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact 4.0 (System.Data.SqlServerCe) over SQLite: the rows of a command. For SQL text
-// it reads SQLite's result; for TableDirect it reads the table in the order of the chosen index, within the
-// command's range, and Seek moves it to a key.
+// it reads SQLite's result (a result set's SELECT * over one table as that table's rows, rowid first); for
+// TableDirect it reads the table in the order of the chosen index, within the command's range, and Seek moves it
+// to a key.
 using System.Collections;
 using System.Data.Common;
 using System.Data.SqlTypes;
@@ -17,7 +18,7 @@ public class SqlCeDataReader : DbDataReader
     private SqliteCommand _command;
     private SqliteDataReader _inner;
     private Type[] _types;
-    private int _offset;          // TableDirect rows carry the rowid first
+    private int _offset;          // table rows carry the rowid first
     private bool _pending;        // the inner reader stands on a row not yet handed out by Read
     private bool _onRow;
     private bool _hasRows;
@@ -45,6 +46,17 @@ public class SqlCeDataReader : DbDataReader
             if (declared != null)
                 _types[i] = declared;
         }
+        _hasRows = _inner.HasRows;
+    }
+
+    /// <summary>Reads the rows of a SELECT rowid, * over the table, in the query's order.</summary>
+    internal void OpenTableQuery(SqliteCommand command, CeTable table)
+    {
+        _table = table;
+        _offset = 1;
+        _types = table.Columns.Select(c => CeValues.TypeOf(c.Type)).ToArray();
+        _command = command;
+        _inner = command.ExecuteReader();
         _hasRows = _inner.HasRows;
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Compact 4.0 (System.Data.SqlServerCe) over SQLite: the updatable rows of a TableDirect
-// command. Set* change the current row and Update writes it; Delete removes it; CreateRecord and Insert add a
-// row, leaving the columns that were not set to their defaults.
+// command or of a SELECT * over one table. Set* change the current row and Update writes it; Delete removes it;
+// CreateRecord and Insert add a row, leaving the columns that were not set to their defaults.
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe;

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlServerCe;
 using GalraTec.Core;
 using GalraTec.Core.Models;
+using EsiSharp;
 using Xunit;
 
 namespace GalraTec.Tests.Core;
@@ -45,5 +47,21 @@ public class DatabaseTests
         Assert.False(state.FreshDatabase);
         Assert.Equal(GalraTecVersion.Current, state.DB.GetEntityVersion(GuruVersionType.DbVersion));
         Assert.Equal(tables, Tables(state.DB.ConnectionString));
+    }
+
+    [Fact]
+    public void PurgedCharacterLeavesTheOtherRenumbered()
+    {
+        var state = new TestCoreState();
+        _ = new BusinessLogic(null, state.DataFolder);
+        var db = state.DB;
+        db.StoreNewUserCharacter(new SsoTokenData { CharacterOwnerHash = "hash-1", CharacterID = 1, CharacterName = "First", RefreshToken = "r1", Scopes = ["publicData"] });
+        db.StoreNewUserCharacter(new SsoTokenData { CharacterOwnerHash = "hash-2", CharacterID = 2, CharacterName = "Second", RefreshToken = "r2", Scopes = ["publicData"] });
+
+        db.PurgeUserCharacter(db.GetUserCharacters().Single(c => c.CharacterId == 1));
+
+        var left = Assert.Single(db.GetUserCharacters());
+        Assert.Equal(2, left.CharacterId);
+        Assert.Equal(0, left.DisplayOrder);
     }
 }
