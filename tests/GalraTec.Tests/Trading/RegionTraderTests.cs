@@ -1,5 +1,11 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using EsiSharp;
+using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Trader;
 using Xunit;
 
@@ -59,19 +65,32 @@ public class RegionTraderTests
     }
 
     /// <summary>
-    /// Hauling within The Forge, the only region with orders, to Jita: nothing there sells below
-    /// Jita's own lowest price.
+    /// Hauling from Domain to Jita: after "Update Order Books" the first scan brings Jita's market
+    /// statistics up to date and buys Zydrine and Megacyte at Amarr, cheaper there than at Jita, up
+    /// to Jita's daily demand: its share of the region's sell units (35,000 of 2,000,000 for
+    /// Zydrine) times the region's average daily volume as the Station Trader takes it.
     /// </summary>
     [Fact]
-    public async Task ScanFindsNothingToHaulIntoTheOnlyRegionWithOrders()
+    public async Task FirstScanFindsWhatToHaulFromDomainToJita()
     {
         var presenter = await NewPresenter();
-        presenter.ViewModel.SelectedRegion = 10000002;
+        // The station-trade statistics, as the setup wizard imports them from the stand-in.
+        string package = AppState.Get.DataFolder + "StationTrades_2026-11-30.zip";
+        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/StationTrades_2026-11-30"));
+        AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
+        var vm = presenter.ViewModel;
+        vm.SelectedRegion = 10000043;
+        await presenter.UpdateOrderBooks();
 
         await presenter.ScanForOpportunties();
 
-        Assert.Empty(presenter.ViewModel.Opportunities ?? []);
-        Assert.Equal("no opportunities found", presenter.ViewModel.EmptyListMessage);
+        var amarr = Assert.Single(vm.Opportunities);
+        Assert.Equal(60008494, amarr.LocationId);
+        Assert.Equal(new[] { 39, 40 }, amarr.Children.Select(x => x.TypeId).OrderBy(x => x));
+        var zydrine = amarr.Children.Single(x => x.TypeId == 39);
+        var jitaStats = AppState.Get.RegionStatsDB.GetHistoricRegionMarketStatsEx(10000002, DateTime.UtcNow.AddDays(-14));
+        Assert.Equal(jitaStats[39].AvgVolume * 0.0175, zydrine.DailyDemand, 6);
+        Assert.Equal(Math.Round(zydrine.DailyDemand), zydrine.PurchaseDemand);
     }
 
     /// <summary>

@@ -67,6 +67,7 @@ internal class RegionTraderPresenter : PresenterBase
   private Dictionary<long, string>? _locNames;
   private Dictionary<int, double>? _marketSellPrices;
   private Dictionary<int, decimal>? _marketSupplyVol;
+  private HashSet<int>? _updatedMarketStats;
   private Dictionary<int, PeriodMarketStatsModel>? _regionMarketStats;
   private Dictionary<int, long>? _activeSellOrderUnits;
   private Dictionary<int, List<TradeOpportunityModel>>? _sourceOrders;
@@ -319,6 +320,7 @@ internal class RegionTraderPresenter : PresenterBase
       _stationSplitUnits = null;
       _regionSplitUnits = null;
       _regionMarketStats = null;
+      _updatedMarketStats = null;
       _cachedMarketPlaceId = vm.SelectedMarketplace;
     }
 
@@ -349,11 +351,27 @@ internal class RegionTraderPresenter : PresenterBase
     vm.EmptyListMessage = "loading source orders...";
     if (_sourceOrders == null)
       LoadSourceOrders(marketPlace);
+
+    // As the Station Trader does: the target region's statistics of the source types are brought
+    // up to date before they are read, and read again after.
+    vm.EmptyListMessage = "verifying fresh market stats...";
+    int freshnessDays = (int)Math.Round(vm.PriceHistoryDays * 0.1m, 0, MidpointRounding.ToPositiveInfinity);
+    _updatedMarketStats ??= AppState.Get.DB.GetMarketTypesWithUpdatedMarketStats(marketPlace.MarketId, marketPlace.RegionId, DateTime.UtcNow.AddDays(-freshnessDays));
+    var oldMarketStats = new HashSet<int>(_sourceOrders!.Keys.Where(x => !_updatedMarketStats.Contains(x)));
+    if (oldMarketStats.Count > 0)
+    {
+      vm.EmptyListMessage = $"updating market statistics for {oldMarketStats.Count} products in {marketPlace.Region}...";
+      await AppState.Get.Business.BatchUpdateMarketStatisticsForProductSet(marketPlace.RegionId, freshnessDays, oldMarketStats).ConfigureAwait(false);
+      _updatedMarketStats.UnionWith(oldMarketStats);
+      _regionMarketStats = null;
+    }
+
     vm.EmptyListMessage = "loading market trade volumes...";
     _stationSplitUnits ??= AppState.Get.StationStatsDB.GetStationTotalTradeUnits(marketPlace.MarketId, from);
     _regionSplitUnits ??= AppState.Get.StationStatsDB.GetRegionTotalTradeUnits(marketPlace.RegionId, from);
     vm.EmptyListMessage = "loading region statistics...";
-    _regionMarketStats ??= AppState.Get.RegionStatsDB.GetHistoricRegionMarketStatsEx(marketPlace.RegionId, from);
+    // The period ends now, not at today's date, as the Station Trader reads it.
+    _regionMarketStats ??= AppState.Get.RegionStatsDB.GetHistoricRegionMarketStatsEx(marketPlace.RegionId, DateTime.UtcNow.AddDays(-(double)vm.PriceHistoryDays));
     sw.Stop();
     logger.Info("RegionTrader: Load market data", new { ts = TimeSpan.FromMilliseconds(sw.ElapsedMilliseconds), loc = marketPlace.FullName, Count = _sourceOrders!.Count }, nameof(ScanForOpportunties));
 
