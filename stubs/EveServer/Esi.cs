@@ -4,6 +4,9 @@
 // order_type, include_completed, from_id) and paged when a page is asked for (X-Pages). Every answer
 // carries Last-Modified (the file's time), Expires, ETag and the error-limit headers. The data are
 // written as of DataDate; their dates are moved by the days since then, so they stay current.
+// A region's market orders, market history and public contracts with no file answer an empty list
+// when the region is one of the static data's (mapRegions.yaml), else 404. universe/names answers
+// 404 when it is sent an id it doesn't know.
 // route/{from}/{to} is found over the jumps in data/esi/route.json, characters/{id}/search over
 // data/esi/universe/names.json.
 using System.Security.Cryptography;
@@ -21,8 +24,7 @@ public sealed class Esi
     private static readonly Regex IsoDate = new(@"""(\d{4}-\d{2}-\d{2})(T\d{2}:\d{2}:\d{2}Z)?""");
     private static readonly Regex RouteRoute = new(@"^route/(\d+)/(\d+)$");
     private static readonly Regex SearchRoute = new(@"^characters/\d+/search$");
-    // A region with no public contracts in the data folder has none: ESI answers an empty list.
-    private static readonly Regex PublicContractsRoute = new(@"^contracts/public/\d+$");
+    private static readonly Regex RegionListRoute = new(@"^(contracts/public/(?<region>\d+)|markets/(?<region>\d+)/(orders|history))$");
     private static readonly Regex Versioned = new(@"^/(v\d+|latest)/(.+?)/?$");
     // Sub-resources of a character or corporation are private (need a token) except these.
     private static readonly Regex PublicRoute = new(@"^(characters|corporations)/\d+(/(corporationhistory|alliancehistory|portrait|icons))?$");
@@ -30,11 +32,16 @@ public sealed class Esi
 
     private readonly string _dir;
     private readonly Sso _sso;
+    private readonly HashSet<string> _regions;
 
-    public Esi(string esiDir, Sso sso)
+    public Esi(string esiDir, string sdeDir, Sso sso)
     {
         _dir = esiDir;
         _sso = sso;
+        string regions = Path.Combine(sdeDir, "mapRegions.yaml");
+        _regions = new HashSet<string>(File.Exists(regions)
+            ? File.ReadLines(regions).Select(l => Regex.Match(l, @"^(\d+):")).Where(r => r.Success).Select(r => r.Groups[1].Value)
+            : Enumerable.Empty<string>());
     }
 
     public bool Handle(Exchange x)
@@ -73,7 +80,7 @@ public sealed class Esi
         else if (SearchRoute.IsMatch(route))
             node = Search(x.Query["categories"] ?? "", x.Query["search"] ?? "", x.Query["strict"] == "true");
         else
-            node = Read(route) ?? (PublicContractsRoute.IsMatch(route) ? new JsonArray() : null);
+            node = Read(route) ?? (RegionListRoute.Match(route) is { Success: true } l && _regions.Contains(l.Groups["region"].Value) ? new JsonArray() : null);
         if (node == null)
         {
             x.Json(404, "{\"error\":\"Not found\"}");
@@ -222,7 +229,13 @@ public sealed class Esi
             return;
         }
         var ids = new HashSet<long>(body.Select(i => (long)i));
-        x.Json(200, new JsonArray(entries.Where(n => ids.Contains((long)(n["id"] ?? n["item_id"]))).Select(n => n.DeepClone()).ToArray()).ToJsonString());
+        var found = entries.Where(n => ids.Contains((long)(n["id"] ?? n["item_id"]))).ToList();
+        if (route == "universe/names" && found.Count < ids.Count)
+        {
+            x.Json(404, "{\"error\":\"Ensure all IDs are valid before resolving.\"}");
+            return;
+        }
+        x.Json(200, new JsonArray(found.Select(n => n.DeepClone()).ToArray()).ToJsonString());
     }
 
     private static string Hex(string text)

@@ -8,7 +8,8 @@ namespace GalraTec.Tests.Seed;
 
 /// <summary>
 /// Starts the stand-in servers (stubs/EveServer) on a free port of 127.0.0.1, with the repository's
-/// data and static data and a fresh state folder.
+/// data and static data and the state folder of stubs/EveServer/run.sh, so that it signs with the
+/// same key and the tokens of a seeded data folder stay valid under run.sh.
 /// </summary>
 static class StandIn
 {
@@ -29,9 +30,8 @@ static class StandIn
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        string state = Path.Combine(Path.GetTempPath(), "EveServer-" + Guid.NewGuid().ToString("N"));
         var server = new StandInServer(port, Path.Combine(RepoRoot, "stubs", "EveServer", "data"),
-            Path.Combine(RepoRoot, "tests", "GalraTec.Tests", "Core", "Data", "sde"), state);
+            Path.Combine(RepoRoot, "tests", "GalraTec.Tests", "Core", "Data", "sde"), Path.Combine(RepoRoot, "stubs", "EveServer", "state"));
         server.Start();
         return server;
     }
