@@ -5,8 +5,8 @@
 // carries Last-Modified (the file's time), Expires, ETag and the error-limit headers. The data are
 // written as of DataDate; their dates are moved by the days since then, so they stay current.
 // A region's market orders, market history and public contracts with no file answer an empty list
-// when the region is one of the static data's (mapRegions.yaml), else 404. universe/names answers
-// 404 when it is sent an id it doesn't know.
+// when the region is one of data/esi/universe/regions.json, else 404. universe/names answers 404
+// when it is sent an id it doesn't know.
 // route/{from}/{to} is found over the jumps in data/esi/route.json, characters/{id}/search over
 // data/esi/universe/names.json.
 using System.Security.Cryptography;
@@ -32,16 +32,11 @@ public sealed class Esi
 
     private readonly string _dir;
     private readonly Sso _sso;
-    private readonly HashSet<string> _regions;
 
-    public Esi(string esiDir, string sdeDir, Sso sso)
+    public Esi(string esiDir, Sso sso)
     {
         _dir = esiDir;
         _sso = sso;
-        string regions = Path.Combine(sdeDir, "mapRegions.yaml");
-        _regions = new HashSet<string>(File.Exists(regions)
-            ? File.ReadLines(regions).Select(l => Regex.Match(l, @"^(\d+):")).Where(r => r.Success).Select(r => r.Groups[1].Value)
-            : Enumerable.Empty<string>());
     }
 
     public bool Handle(Exchange x)
@@ -80,7 +75,7 @@ public sealed class Esi
         else if (SearchRoute.IsMatch(route))
             node = Search(x.Query["categories"] ?? "", x.Query["search"] ?? "", x.Query["strict"] == "true");
         else
-            node = Read(route) ?? (RegionListRoute.Match(route) is { Success: true } l && _regions.Contains(l.Groups["region"].Value) ? new JsonArray() : null);
+            node = Read(route) ?? (RegionListRoute.Match(route) is { Success: true } l && Read("universe/regions").AsArray().Any(r => r.ToString() == l.Groups["region"].Value) ? new JsonArray() : null);
         if (node == null)
         {
             x.Json(404, "{\"error\":\"Not found\"}");

@@ -18,7 +18,7 @@ public sealed class StandInServer : IDisposable
         Port = port;
         _sso = new Sso(Path.Combine(dataDir, "sso"), stateDir);
         _account = new Account(Path.Combine(dataDir, "account"), sdeDir, BaseUrl);
-        _esi = new Esi(Path.Combine(dataDir, "esi"), sdeDir, _sso);
+        _esi = new Esi(Path.Combine(dataDir, "esi"), _sso);
         // Bound to 127.0.0.1 alone, so a request must name 127.0.0.1:<port> as its Host.
         _listener.Prefixes.Add(BaseUrl);
     }

@@ -65,7 +65,7 @@ public class TradingJobsTests
 
         await presenter.ItemTypeSelected(vm.ItemTypes.Single(t => t.Name == "Tritanium"));
 
-        Assert.Equal(new[] { 4.20, 4.28 }, vm.SellOrders.Select(o => o.Price).OrderBy(p => p));
+        Assert.Equal(new[] { 4.20, 4.28, 4.41 }, vm.SellOrders.Select(o => o.Price).OrderBy(p => p));
         Assert.Equal(new[] { 4.03, 4.12 }, vm.BuyOrders.Select(o => o.Price).OrderBy(p => p));
         Assert.All(vm.SellOrders, o => Assert.EndsWith("Caldari Navy Assembly Plant", o.Location));
 
