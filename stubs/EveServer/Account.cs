@@ -3,8 +3,10 @@
 // the public update catalogue from data/account/updateinfo.json, whose "{server}" stands for this
 // server's base URL. The SDE download it names is a zip of the YAML static data, made at start.
 // It also stands for the station-trade statistics packages: a Drive-style file list of the CSV files
-// in data/account/stationtrades, each served as a zip holding that file.
+// in data/account/stationtrades, each served as a zip holding that file. Their dates, in the names
+// and in the rows, are moved as the ESI data's are.
 using System.IO.Compression;
+using System.Text.RegularExpressions;
 
 namespace EveServer;
 
@@ -12,6 +14,7 @@ public sealed class Account
 {
     private const string SdeZipPath = "/files/sde.zip";
     private const string StationTradesPath = "/files/stationtrades";
+    private static readonly Regex Date = new(@"\d{4}-\d{2}-\d{2}");
     private readonly string _accountDir;
     private readonly string _baseUrl;
     private readonly byte[] _sdeZip;
@@ -56,19 +59,21 @@ public sealed class Account
     {
         string dir = Path.Combine(_accountDir, "stationtrades");
         var files = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.csv").OrderBy(f => f).ToList() : new List<string>();
+        string Moved(string text) => Date.Replace(text, m => Esi.MoveDate(m.Value));
         if (id.Length == 0)
         {
-            var entries = files.Select(f => Path.GetFileNameWithoutExtension(f)).Select(n =>
+            var entries = files.Select(f => Moved(Path.GetFileNameWithoutExtension(f))).Select(n =>
                 $"{{\"kind\":\"drive#file\",\"mimeType\":\"application/zip\",\"id\":\"{n}\",\"name\":\"{n}.zip\"}}");
             x.Json(200, "{\"kind\":\"drive#fileList\",\"incompleteSearch\":false,\"files\":[" + string.Join(",", entries) + "]}");
             return true;
         }
-        string file = files.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == id);
+        string file = files.FirstOrDefault(f => Moved(Path.GetFileNameWithoutExtension(f)) == id);
         if (file == null)
             return false;
         using var zip = new MemoryStream();
         using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-            archive.CreateEntryFromFile(file, Path.GetFileName(file));
+        using (var writer = new StreamWriter(archive.CreateEntry(Moved(Path.GetFileName(file))).Open()))
+            writer.Write(Moved(File.ReadAllText(file)));
         x.Send(200, "application/zip", zip.ToArray());
         return true;
     }

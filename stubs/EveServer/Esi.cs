@@ -143,14 +143,15 @@ public sealed class Esi
         string file = FileOf(route);
         if (!File.Exists(file))
             return null;
-        int days = (DateTime.UtcNow.Date - DataDate).Days;
-        string text = IsoDate.Replace(File.ReadAllText(file), m =>
-        {
-            DateTime date = DateTime.ParseExact(m.Groups[1].Value, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture).AddDays(days);
-            return "\"" + date.ToString("yyyy-MM-dd") + m.Groups[2].Value + "\"";
-        });
+        string text = IsoDate.Replace(File.ReadAllText(file), m => "\"" + MoveDate(m.Groups[1].Value) + m.Groups[2].Value + "\"");
         return JsonNode.Parse(text);
     }
+
+    /// <summary>
+    /// A yyyy-MM-dd date of the data moved by the days since DataDate.
+    /// </summary>
+    internal static string MoveDate(string date) =>
+        DateTime.ParseExact(date, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture).AddDays((DateTime.UtcNow.Date - DataDate).Days).ToString("yyyy-MM-dd");
 
     /// <summary>
     /// The fewest jumps from one system to another (both ends included), or null when there is no way.

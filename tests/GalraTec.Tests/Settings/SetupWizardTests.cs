@@ -42,7 +42,8 @@ public class SetupWizardTests
         Assert.Equal("2026.12.01", appState.DB.GetEntityVersion(GuruVersionType.ICCPSDE));
         Assert.True(File.Exists(appState.DataFolder + "sde/types.yaml"));
         Assert.Equal("Tritanium", appState.DB.GetItemType(34).Name);
-        Assert.Equal(new System.DateTime(2026, 11, 30), appState.StationStatsDB.GetLatesTradeStatsDate());
+        // The stand-in's package of 2026-11-30, moved as its data written on 2026-12-13 are.
+        Assert.Equal(System.DateTime.UtcNow.Date.AddDays(-13), appState.StationStatsDB.GetLatesTradeStatsDate());
         Assert.Equal(SetupState.DatabaseReady, appState.SetupStage);
         Assert.Equal("Add First Character...", vm.ButtonText);
     }
@@ -118,7 +119,7 @@ public class SetupWizardTests
         Assert.False(File.Exists(appState.DataFolder + "galratec_pack.sdf"));
         Assert.Equal(2, appState.RegionStatsDB.GetMarketStatistics(10000002, 34).Count);
         Assert.False(appState.DB.CheckMarketStatisticsTableExists());
-        Assert.Equal(new DateTime(2026, 11, 30), appState.StationStatsDB.GetLatesTradeStatsDate());
+        Assert.Equal(DateTime.UtcNow.Date.AddDays(-13), appState.StationStatsDB.GetLatesTradeStatsDate());
         // The compacted file took the database's place and still holds its data.
         Assert.Equal("Tritanium", appState.DB.GetItemType(34).Name);
         Assert.True(appState.DB.DatabaseIntegrityCheck(true));

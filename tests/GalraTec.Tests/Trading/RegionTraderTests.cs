@@ -74,9 +74,11 @@ public class RegionTraderTests
     public async Task FirstScanFindsWhatToHaulFromDomainToJita()
     {
         var presenter = await NewPresenter();
-        // The station-trade statistics, as the setup wizard imports them from the stand-in.
-        string package = AppState.Get.DataFolder + "StationTrades_2026-11-30.zip";
-        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/StationTrades_2026-11-30"));
+        // The station-trade statistics, as the setup wizard imports them from the stand-in (its
+        // package of 2026-11-30, moved as its data written on 2026-12-13 are).
+        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
+        string package = AppState.Get.DataFolder + name + ".zip";
+        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
         AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
         var vm = presenter.ViewModel;
         vm.SelectedRegion = 10000043;
