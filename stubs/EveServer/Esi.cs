@@ -2,8 +2,9 @@
 // (the version segment dropped): GET /v6/characters/90000001/wallet/journal/?page=2 reads
 // data/esi/characters/90000001/wallet/journal.json. Arrays are filtered by the query (type_id,
 // order_type, include_completed, from_id) and paged when a page is asked for (X-Pages). Every answer
-// carries Last-Modified (the file's time), Expires, ETag and the error-limit headers. The data are
-// written as of DataDate; their dates are moved by the days since then, so they stay current.
+// carries Last-Modified, Expires, ETag and the error-limit headers. The data are written as of
+// DataDate; their dates, and the files' times as Last-Modified (at most now), are moved by the days
+// since then, so they stay current.
 // A region's market orders, market history and public contracts with no file answer an empty list
 // when the region is one of data/esi/universe/regions.json, else 404. universe/names answers 404
 // when it is sent an id it doesn't know.
@@ -105,7 +106,8 @@ public sealed class Esi
 
         string body = node.ToJsonString();
         var headers = x.Response.Headers;
-        headers["Last-Modified"] = (File.Exists(file) ? File.GetLastWriteTimeUtc(file) : DateTime.UtcNow).ToString("R");
+        DateTime modified = File.Exists(file) ? File.GetLastWriteTimeUtc(file).AddDays((DateTime.UtcNow.Date - DataDate).Days) : DateTime.UtcNow;
+        headers["Last-Modified"] = (modified < DateTime.UtcNow ? modified : DateTime.UtcNow).ToString("R");
         headers["Expires"] = DateTime.UtcNow.AddSeconds(CacheSeconds).ToString("R");
         headers["Cache-Control"] = $"public, max-age={CacheSeconds}";
         headers["ETag"] = "\"" + Hex(body) + "\"";
