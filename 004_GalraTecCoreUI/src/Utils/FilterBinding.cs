@@ -27,4 +27,18 @@ public class FilterBinding : Binding
         if (e.PropertyName == BindingMemberInfo.BindingField)
             ReadValue();
     }
+
+    /// <summary>
+    /// Mono parses the control's value back on every validation, .NET only once the control's
+    /// value changed: a value still shown as the source's own formatted value (e.g. "3.6 %" of a
+    /// read-only box, which doesn't parse back) gives the source's value, so leaving it is not refused.
+    /// </summary>
+    protected override void OnParse(ConvertEventArgs cevent)
+    {
+        base.OnParse(cevent);
+        var source = BindingManagerBase?.Current;
+        var value = source == null ? null : TypeDescriptor.GetProperties(source).Find(BindingMemberInfo.BindingField, true)?.GetValue(source);
+        if (FormattingEnabled && value is IFormattable formattable && Equals(cevent.Value, formattable.ToString(FormatString, FormatInfo)))
+            cevent.Value = value;
+    }
 }

@@ -135,6 +135,34 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// Market Settings: the NPC Markets tab opens after the read-only Base Sales Tax box, which shows
+    /// its rate as a percent, had the focus.
+    /// </summary>
+    [Fact]
+    public async Task MarketSettingsOpensTheNpcMarketsTabFromTheReadOnlyTaxBox()
+    {
+        await SeededState.Start();
+        using var form = new Form { Size = new Size(1200, 800) };
+        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+        form.Controls.Add(dock);
+        form.Show();
+        var pane = new MarketSettingsPane(new MarketSettingsPresenter());
+        pane.Show(dock);
+        Application.DoEvents();
+        var tabs = (TabControl)pane.Controls.Find("tabHost", true).Single();
+        var taxBox = pane.Controls.Find("baseSalesTaxValue", true).Single();
+        Assert.True(taxBox.Focus());
+
+        // As a click on the tab: the tabs take the focus, then the tab opens.
+        tabs.Focus();
+        tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "NPC Markets");
+        Application.DoEvents();
+
+        Assert.True(tabs.Focused);
+        Assert.Equal("NPC Markets", tabs.SelectedTab.Text);
+    }
+
+    /// <summary>
     /// The tax level sets the fees from the base rates: the manual level takes them as they are, the
     /// perfect-skills levels lower sales tax and broker fee and raise the relist discount. The test
     /// ends on the default level, with the default fees.
