@@ -18,6 +18,16 @@ namespace GalraTec.Core.UI
             var styleTable = StyleManager.Get.CurrentStyleTable;
             styleTable.SubTitle(msgLabel);
             msgLabel.ForeColor = Color.Black;
+        }
+
+        /// <summary>
+        /// Styling makes the buttons' window handles, so it waits for the panel's own: Mono leaves a
+        /// hidden button whose handle came first under its holding window, also once it is shown.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            var styleTable = StyleManager.Get.CurrentStyleTable;
             styleTable.Button(updateButton);
             styleTable.Button(restartButton);
             styleTable.Button(dismissButton);
