@@ -366,6 +366,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             this.okButton.Dock = System.Windows.Forms.DockStyle.Right;
             this.okButton.Margin = new System.Windows.Forms.Padding(1, 5, 1, 1);
             this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(75, 25);
             this.okButton.TabIndex = 8;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = false;
@@ -376,6 +377,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             this.cancelButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cancelButton.Margin = new System.Windows.Forms.Padding(1, 5, 1, 1);
             this.cancelButton.Name = "cancelButton";
+            this.cancelButton.Size = new System.Drawing.Size(75, 25);
             this.cancelButton.TabIndex = 9;
             this.cancelButton.Text = "Cancel";
             this.cancelButton.UseVisualStyleBackColor = false;

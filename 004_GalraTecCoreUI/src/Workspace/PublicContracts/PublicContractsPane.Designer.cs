@@ -889,6 +889,7 @@ partial class PublicContractsPane
         // 
         // calcProfitsButton
         // 
+        calcProfitsButton.AutoSize = true;
         calcProfitsButton.Dock = System.Windows.Forms.DockStyle.Fill;
         calcProfitsButton.Location = new System.Drawing.Point(409, 2);
         calcProfitsButton.Margin = new System.Windows.Forms.Padding(2);
@@ -901,6 +902,7 @@ partial class PublicContractsPane
         // 
         // resolveLocationsButton
         // 
+        resolveLocationsButton.AutoSize = true;
         resolveLocationsButton.Dock = System.Windows.Forms.DockStyle.Fill;
         resolveLocationsButton.Location = new System.Drawing.Point(272, 2);
         resolveLocationsButton.Margin = new System.Windows.Forms.Padding(13, 2, 2, 2);
@@ -1015,6 +1017,7 @@ partial class PublicContractsPane
         // 
         // refreshContractsButton
         // 
+        refreshContractsButton.AutoSize = true;
         refreshContractsButton.Dock = System.Windows.Forms.DockStyle.Fill;
         refreshContractsButton.Location = new System.Drawing.Point(1197, 56);
         refreshContractsButton.Margin = new System.Windows.Forms.Padding(2);
