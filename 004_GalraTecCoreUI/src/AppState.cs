@@ -77,7 +77,7 @@ internal sealed class AppState: CoreState
     /// <summary>
     /// The UI synchronization context.
     /// </summary>
-    public System.Windows.Forms.WindowsFormsSynchronizationContext UiContext
+    public SynchronizationContext UiContext
     { get; internal set; }
 
     /// <summary>

@@ -233,11 +233,11 @@ internal abstract class GalraTecAppBase : AppBase
         var appState = AppState.Get;
 
         // View models capture this context when they are made, so it is set before the first one.
-        if (SynchronizationContext.Current is not WindowsFormsSynchronizationContext)
-        {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        }
-        appState.UiContext = (WindowsFormsSynchronizationContext)SynchronizationContext.Current;
+        // Controls made later leave it in place.
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
+        appState.UiContext = SynchronizationContext.Current;
+        Application.AddMessageFilter(new WinFormsCompat.AcceptButtonFilter());
 
         // The start command may point the servers elsewhere, e.g. at stand-ins on this machine.
         EsiEndpoints.EsiBaseUrl = Environment.GetEnvironmentVariable("GALRATEC_ESI_URL") ?? EsiEndpoints.EsiBaseUrl;
@@ -432,6 +432,26 @@ internal abstract class GalraTecAppBase : AppBase
     #endregion
 
     #region Exceptions
+
+    /// <summary>
+    /// The UI thread's context. What a posted callback throws (e.g. an exception leaving an async
+    /// void handler) goes to Application.ThreadException, as on .NET; Mono's own context keeps it
+    /// in the callback's unread result.
+    /// </summary>
+    private sealed class UiSynchronizationContext : SynchronizationContext
+    {
+        private readonly WindowsFormsSynchronizationContext _context = new();
+
+        public override void Post(SendOrPostCallback d, object state) => _context.Post(s =>
+        {
+            try { d(s); }
+            catch (Exception ex) { Application.OnThreadException(ex); }
+        }, state);
+
+        public override void Send(SendOrPostCallback d, object state) => _context.Send(d, state);
+
+        public override SynchronizationContext CreateCopy() => this;
+    }
 
     /// <summary>
     /// Shows the error; Cancel closes the app, any other answer keeps it running.

@@ -4,7 +4,7 @@ namespace GalraTec.Core.UI
 {
     public abstract class ViewModelBase : INotifyPropertyChanged
     {
-        readonly WindowsFormsSynchronizationContext _uiContext;
+        readonly SynchronizationContext _uiContext;
         /// <summary>
         /// The UI context is captured once here, so view models must be created after
         /// AppState.Get.UiContext is set.

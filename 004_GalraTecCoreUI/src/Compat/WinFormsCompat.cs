@@ -73,6 +73,31 @@ internal static class WinFormsCompat
         }
     }
 
+    /// <summary>
+    /// Enter in a control that doesn't take it goes to the nearest form's AcceptButton. .NET leaves
+    /// one that can't be selected alone (panes set a hidden button, never added to them, so that
+    /// Enter does nothing); Mono activates it and throws outside the program's handler. Such an
+    /// Enter is dropped here, so it does nothing, as on .NET.
+    /// </summary>
+    internal sealed class AcceptButtonFilter : IMessageFilter
+    {
+        private static readonly System.Reflection.MethodInfo s_isInputKey =
+            typeof(Control).GetMethod("IsInputKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            var focused = m.Msg == 0x0100 && (Keys)(int)m.WParam == Keys.Enter && Control.ModifierKeys == Keys.None ? Control.FromHandle(m.HWnd) : null;
+            if (focused is null or Button || (bool)s_isInputKey.Invoke(focused, [Keys.Enter]))
+                return false;
+            for (var c = focused; c != null; c = c.Parent)
+            {
+                if (c is Form { AcceptButton: Control button })
+                    return !button.CanSelect;
+            }
+            return false;
+        }
+    }
+
     /// <summary>The .NET 8 dialog and strip options that have no effect here, kept per object.</summary>
     private sealed class Options
     {
