@@ -302,19 +302,19 @@ public enum ContractAvailability : byte
 }
 
 /// <summary>
-/// Status of an industry job, stored as a byte. Every status up to ready counts as a running job
-/// (SQL selects "Status &lt;= ready"), so those come first. Failed is set by GalraTec. The
-/// capitalised names are other names for the same values.
+/// Status of an industry job, stored as a byte, numbered as the game numbers it. Every status up to
+/// ready (3) counts as a running job (SQL selects "Status &lt;= 3"), so those come first. Failed is
+/// set by GalraTec. The capitalised names are other names for the same values.
 /// </summary>
 public enum IndustryJobStatus : byte
 {
-    active = 0,
-    paused = 1,
-    ready = 2,
-    delivered = 3,
-    cancelled = 4,
-    reverted = 5,
-    Failed = 6,
+    active = 1,
+    paused = 2,
+    ready = 3,
+    delivered = 101,
+    cancelled = 102,
+    reverted = 103,
+    Failed = 104,
     Active = active,
     Ready = ready,
     Delivered = delivered,

@@ -395,6 +395,7 @@ namespace GalraTec.Core.Data
                     ContractPivotModel record = new()
                     {
                         Id = reader.GetInt64(0),
+                        Price = reader.GetDouble(1),
                         Quantity = reader.GetInt32(2),
                         Volume = reader.GetDouble(3),
                     };

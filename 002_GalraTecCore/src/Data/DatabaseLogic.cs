@@ -58,7 +58,7 @@ internal partial class DatabaseLogic {
 		using var resultSet = command.ExecuteResultSet(System.Data.SqlServerCe.ResultSetOptions.Updatable);
 
 		// Read after a successful Seek loads the row, so the Set calls and Update act on it.
-		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.BeforeEqual, group.GroupId) && resultSet.Read()) {
+		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.FirstEqual, group.GroupId) && resultSet.Read()) {
 			resultSet.SetInt32(1, group.CategoryId);
 			resultSet.SetString(2, group.Name);
 			resultSet.SetBoolean(3, group.Published);
@@ -89,7 +89,7 @@ internal partial class DatabaseLogic {
 		Group? result = null;
 
 		using var reader = command.ExecuteReader();
-		if (reader.Seek(DbSeekOptions.BeforeEqual, groupId) && reader.Read()) {
+		if (reader.Seek(DbSeekOptions.FirstEqual, groupId) && reader.Read()) {
 			result = new EsiSharp.Group {
 				GroupId = reader.GetInt32(0),
 				CategoryId = reader.GetInt32(1),
@@ -587,7 +587,7 @@ internal partial class DatabaseLogic {
 		command.IndexName = "PK_Locations";
 
 		using var reader = command.ExecuteReader();
-		if (reader.Seek(DbSeekOptions.BeforeEqual, locationId) == false || reader.Read() == false) {
+		if (reader.Seek(DbSeekOptions.FirstEqual, locationId) == false || reader.Read() == false) {
 			return null;
 		}
 
@@ -619,7 +619,7 @@ internal partial class DatabaseLogic {
 
 		// When no key matches, a new row is inserted. Otherwise Read moves onto the found row and
 		// columns 1 to 3 are overwritten, leaving the key as it was.
-		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.BeforeEqual, data.LocationId) == false) {
+		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.FirstEqual, data.LocationId) == false) {
 			var newRecord = resultSet.CreateRecord();
 			newRecord.SetInt64(0, data.LocationId);
 			newRecord.SetString(1, data.Name);

@@ -46,4 +46,22 @@ public class DatabaseTests
         Assert.Equal(GalraTecVersion.Current, state.DB.GetEntityVersion(GuruVersionType.DbVersion));
         Assert.Equal(tables, Tables(state.DB.ConnectionString));
     }
+
+    [Fact]
+    public void LocationBetweenTwoStoredOnesIsFoundAndStoredUnderItsOwnKey()
+    {
+        var state = new TestCoreState();
+        _ = new BusinessLogic(null, state.DataFolder);
+        var db = state.DB;
+        db.StoreLocationModel(new LocationModel(60003760, "Jita IV - Moon 4 - Caldari Navy Assembly Plant", LocationModelType.Station, 30000142));
+        db.StoreLocationModel(new LocationModel(60008494, "Amarr VIII (Oris) - Emperor Family Academy", LocationModelType.Station, 30002187));
+
+        // Hek's station sorts between the two.
+        Assert.Null(db.GetLocation(60005686));
+        db.StoreLocationModel(new LocationModel(60005686, "Hek VIII - Moon 12 - Boundless Creation Factory", LocationModelType.Station, 30002053));
+
+        Assert.Equal("Hek VIII - Moon 12 - Boundless Creation Factory", db.GetLocation(60005686).Name);
+        Assert.Equal("Jita IV - Moon 4 - Caldari Navy Assembly Plant", db.GetLocation(60003760).Name);
+        Assert.Equal("Amarr VIII (Oris) - Emperor Family Academy", db.GetLocation(60008494).Name);
+    }
 }

@@ -74,7 +74,7 @@ public class IndustryJobsTests
         await prices.CharacterSelected(workspace.SelectedCharacter);
 
         Assert.Equal(3, costs.ViewModel.FacilityList.Count);
-        Assert.Equal(60003760, Assert.Single(facilities.ViewModel.FacilityList).FacilityId);
+        Assert.Equal(new long[] { 60003760, 60005686, 60008494 }, facilities.ViewModel.FacilityList.Select(f => f.FacilityId).OrderBy(i => i));
         Assert.Equal(4.12, prices.ViewModel.ModelList.Single(p => p.TypeId == 34).AdjustedPrice!.Value, 2);
     }
 
@@ -96,6 +96,7 @@ public class IndustryJobsTests
         var presenter = new IndustrySlotsPresenter(workspace);
         await presenter.CharacterSelected(workspace.SelectedCharacter);
 
+        // The pilot's delivered build takes no slot.
         Assert.Equal("1 / 4", presenter.ViewModel.ManufacturingSlots);
         Assert.Equal("1 / 1", presenter.ViewModel.ScienceSlots);
     }

@@ -5,6 +5,7 @@ using EsiSharp;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Accounting;
 using GalraTec.Core.UI.Workspace.Shared;
+using GalraTec.Tests.Trading;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -44,5 +45,19 @@ public class AccountingTests
         var trader = Assert.Single(location.Children);
         Assert.Equal(uc.CharacterId, trader.Id);
         Assert.Equal(6000m, trader.Isk);
+    }
+
+    /// <summary>
+    /// Courier Contracts report of the pilot's corporation: the finished courier contract's reward by its start location.
+    /// </summary>
+    [Fact]
+    public async Task CourierReportShowsTheContractsReward()
+    {
+        var workspace = await SeededPilot.Open(dock => new AccountingWorkspace(dock));
+        var presenter = new CourierPivotPresenter(workspace);
+        await presenter.BuildReport();
+
+        var location = Assert.Single(Assert.Single(presenter.ReportViewModel.RootNodes).Children);
+        Assert.Equal((60003760L, 4500000d), (location.Id, location.Isk));
     }
 }

@@ -56,6 +56,7 @@ internal class CharacterPresenter(WorkspaceSelectorBase workspace) : PresenterBa
         cvm.Ticker                        = corp.Ticker;
         cvm.Members                       = corp.MemberCount;
         cvm.TaxRate                       = corp.TaxRate;
+        cvm.Shares                        = corp.Shares ?? 0;
         cvm.Creator                       = await ResolveName(corp.CreatorId)                  .ConfigureAwait(false);
         cvm.Ceo                           = await ResolveName(corp.CeoId)                      .ConfigureAwait(false);
         cvm.HomePage                      = corp.Url;

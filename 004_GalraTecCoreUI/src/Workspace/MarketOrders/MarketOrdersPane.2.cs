@@ -635,6 +635,7 @@ public partial class MarketOrdersPane : DockContent
         stockChange30d.Bind(nameof(stockChange30d.Text), vm, nameof(vm.StockChangePast30days), true, "#,0' '");
         roi30d.Bind(nameof(roi30d.Text), vm, nameof(vm.AvgRoiPast30days), true, "#,0.00' '");
 
+        sellAvgBuyPrice30d.Bind(nameof(sellAvgBuyPrice30d.Text), vm, nameof(vm.SellAvgBuyPricePast30days), true, "#,0.00' '");
         sellAvgSellPrice30d.Bind(nameof(sellAvgSellPrice30d.Text), vm, nameof(vm.SellAvgSellPricePast30days), true, "#,0.00' '");
         sellAvgUnitProfit30d.Bind(nameof(sellAvgUnitProfit30d.Text), vm, nameof(vm.SellAvgUnitProfitPast30days), true, "#,0.00' '");
         sellStockChange30d.Bind(nameof(sellStockChange30d.Text), vm, nameof(vm.SellStockChangePast30days), true, "#,0' '");
