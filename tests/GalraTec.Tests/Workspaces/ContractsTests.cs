@@ -24,9 +24,9 @@ public class ContractsTests : SeededTests
         var vm = presenter.CharacterAssetsViewModel;
         Until(() => vm.EsiExpires != null && presenter.CorpAssetsViewModel.EsiExpires != null);
 
-        Assert.Equal((10, 1), (vm.ItemsInHangars, vm.LocationCount));
-        Assert.Equal(34113000, vm.JitaSellValue);
-        var jita = Assert.Single(vm.RootNodes);
+        Assert.Equal((12, 3), (vm.ItemsInHangars, vm.LocationCount));
+        Assert.Equal(42313000, vm.JitaSellValue);
+        var jita = vm.RootNodes.Single(n => n.Name.StartsWith("Jita"));
         var tritanium = jita.Children.Single(n => n.TypeName == "Tritanium");
         Assert.NotEmpty(presenter.CorpAssetsViewModel.RootNodes);
 
