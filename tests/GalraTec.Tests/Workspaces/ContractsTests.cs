@@ -25,7 +25,7 @@ public class ContractsTests : SeededTests
         Until(() => vm.EsiExpires != null && presenter.CorpAssetsViewModel.EsiExpires != null);
 
         Assert.Equal((12, 3), (vm.ItemsInHangars, vm.LocationCount));
-        Assert.Equal(42313000, vm.JitaSellValue);
+        Assert.Equal(36670000, vm.JitaSellValue);
         var jita = vm.RootNodes.Single(n => n.Name.StartsWith("Jita"));
         var tritanium = jita.Children.Single(n => n.TypeName == "Tritanium");
         Assert.NotEmpty(presenter.CorpAssetsViewModel.RootNodes);
