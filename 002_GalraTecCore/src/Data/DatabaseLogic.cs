@@ -587,7 +587,7 @@ internal partial class DatabaseLogic {
 		command.IndexName = "PK_Locations";
 
 		using var reader = command.ExecuteReader();
-		if (reader.Seek(DbSeekOptions.BeforeEqual, locationId) == false || reader.Read() == false) {
+		if (reader.Seek(DbSeekOptions.FirstEqual, locationId) == false || reader.Read() == false) {
 			return null;
 		}
 
@@ -619,7 +619,7 @@ internal partial class DatabaseLogic {
 
 		// When no key matches, a new row is inserted. Otherwise Read moves onto the found row and
 		// columns 1 to 3 are overwritten, leaving the key as it was.
-		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.BeforeEqual, data.LocationId) == false) {
+		if (resultSet.Seek(System.Data.SqlServerCe.DbSeekOptions.FirstEqual, data.LocationId) == false) {
 			var newRecord = resultSet.CreateRecord();
 			newRecord.SetInt64(0, data.LocationId);
 			newRecord.SetString(1, data.Name);
