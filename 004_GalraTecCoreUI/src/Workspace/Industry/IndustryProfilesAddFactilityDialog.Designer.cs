@@ -98,6 +98,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             this.layoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutPanel.Name = "layoutPanel";
             this.layoutPanel.Padding = new System.Windows.Forms.Padding(10);
+            this.layoutPanel.Size = new System.Drawing.Size(860, 560);
             this.layoutPanel.RowCount = 10;
             for (int i = 0; i < 7; i++)
                 this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
