@@ -77,7 +77,8 @@ namespace GalraTec.Core.UI.UserManager
 						Name = uc.Name,
 						Corporation = corp.Name,
 						CorporationId = character.CorporationId,
-						DisplayOrder = uc.DisplayOrder
+						DisplayOrder = uc.DisplayOrder,
+						UserCharacter = uc
 					};
 					vm.AddItem(ci);
 				}
@@ -113,7 +114,7 @@ namespace GalraTec.Core.UI.UserManager
 					var character = await business.GetCharacter(uc.CharacterId).ConfigureAwait(false);
 					var corp = await business.GetCorporation(character.CorporationId).ConfigureAwait(false);
 					var ci = new CharacterItem()
-					{ CharacterId = uc.CharacterId, Name = uc.Name, Corporation = corp.Name, CorporationId = character.CorporationId, DisplayOrder = uc.DisplayOrder };
+					{ CharacterId = uc.CharacterId, Name = uc.Name, Corporation = corp.Name, CorporationId = character.CorporationId, DisplayOrder = uc.DisplayOrder, UserCharacter = uc };
 					vm.AddItem(ci);
 				}
 				vm.EmptyListMessage = "No Characters Registered";
@@ -241,7 +242,7 @@ namespace GalraTec.Core.UI.UserManager
 				// run.
 				_ucList.Add(uc.CharacterId, uc);
 				var ci = new CharacterItem()
-				{ CharacterId = uc.CharacterId, Name = uc.Name, DisplayOrder = displayOrder };
+				{ CharacterId = uc.CharacterId, Name = uc.Name, DisplayOrder = displayOrder, UserCharacter = uc };
 				var vm = CharacterListViewModel;
 				var character = await business.GetCharacter(uc.CharacterId).ConfigureAwait(false);
 				ci.CorporationId = character.CorporationId;

@@ -135,6 +135,25 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// Station Search in the NPC market dialog asks the stand-in, as the first listed character,
+    /// for the stations by name, and lists those of the picked system that the static data lacks.
+    /// </summary>
+    [Fact]
+    public async Task NpcMarketStationSearchListsTheSystemsStationsFoundOnEsi()
+    {
+        await SeededState.Start();
+        var presenter = new MarketSettingsPresenter();
+        var add = presenter.AddNpcMarketViewModel;
+        add.SelectedSystem = 30000144;
+        await presenter.AddNpcMarketSystemChanged();
+        Assert.Empty(add.StationList);
+
+        await presenter.AddNpcStationSearchClicked("Perimeter");
+        var station = Assert.Single(add.StationList);
+        Assert.Equal((60003757, "Perimeter II - Moon 1 - Caldari Navy Logistic Support", 10000002), (station.StationId, station.Name, station.RegionId));
+    }
+
+    /// <summary>
     /// Market Settings: the NPC Markets tab opens after the read-only Base Sales Tax box, which shows
     /// its rate as a percent, had the focus.
     /// </summary>
