@@ -72,23 +72,24 @@ public enum OrderType
 }
 
 /// <summary>
-/// Range of a market order, ordered by reach and stored as a short: Station is 0, so "Range &gt; 0"
-/// selects the orders that reach beyond their own station, and a larger value reaches further.
+/// Range of a market order, stored as a short with the game's numbers: Station is -1, SolarSystem 0,
+/// a jump range its number of jumps and Region 32767, so "Range &gt; 0" selects the orders that
+/// reach beyond their own system, and a range reaches a market when it is at least the jumps to it.
 /// </summary>
 public enum RangeEnum : short
 {
-    Station = 0,
-    SolarSystem = 1,
-    [EnumMember(Value = "1")] Jumps1 = 2,
-    [EnumMember(Value = "2")] Jumps2 = 3,
-    [EnumMember(Value = "3")] Jumps3 = 4,
-    [EnumMember(Value = "4")] Jumps4 = 5,
-    [EnumMember(Value = "5")] Jumps5 = 6,
-    [EnumMember(Value = "10")] Jumps10 = 7,
-    [EnumMember(Value = "20")] Jumps20 = 8,
-    [EnumMember(Value = "30")] Jumps30 = 9,
-    [EnumMember(Value = "40")] Jumps40 = 10,
-    Region = 11
+    Station = -1,
+    SolarSystem = 0,
+    [EnumMember(Value = "1")] Jumps1 = 1,
+    [EnumMember(Value = "2")] Jumps2 = 2,
+    [EnumMember(Value = "3")] Jumps3 = 3,
+    [EnumMember(Value = "4")] Jumps4 = 4,
+    [EnumMember(Value = "5")] Jumps5 = 5,
+    [EnumMember(Value = "10")] Jumps10 = 10,
+    [EnumMember(Value = "20")] Jumps20 = 20,
+    [EnumMember(Value = "30")] Jumps30 = 30,
+    [EnumMember(Value = "40")] Jumps40 = 40,
+    Region = 32767
 }
 
 /// <summary>

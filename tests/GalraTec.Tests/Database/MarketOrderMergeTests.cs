@@ -44,4 +44,18 @@ public class MarketOrderMergeTests
         Assert.Equal(5.5, orders[0].Price);
         Assert.Equal(new DateTime(2026, 1, 1), orders[1].Issued);
     }
+
+    [Fact]
+    public void StructureStationBuyOrderOutlivesRegionRefresh()
+    {
+        var state = new TestCoreState();
+        _ = new BusinessLogic(null, state.DataFolder);
+        var db = state.DB;
+
+        db.UpdateStructureOrders(StructureId, 10000002, 30000142, [Order(1, 5.0)], new DateTime(2026, 1, 2));
+        // The region's download never lists a structure's orders.
+        db.UpdateRegionOrders(10000002, [], new DateTime(2026, 1, 3));
+
+        Assert.Equal(new long[] { 1 }, db.GetMarketOrdersForType(34, StructureId, OrderType.Buy).Select(o => o.OrderId));
+    }
 }
