@@ -183,8 +183,8 @@ namespace GalraTec.Core.Data
         }
 
         /// <summary>
-        /// Totals corporate market transactions per journal party. Personal mode throws
-        /// NotImplementedException.
+        /// Totals market transactions per journal party, of the corporation or of the character's
+        /// own personal transactions.
         /// </summary>
         internal List<MarketTransPivotModel> GetSellToNpcPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
@@ -214,7 +214,14 @@ namespace GalraTec.Core.Data
                 }
                 else
                 {
-                    throw new NotImplementedException("GetSellToNpcPivotTrader");
+                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
+                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                    cmd.CommandText =
+                        "select J." + fromName + ", SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
+                        "from MarketTransactions M " +
+                        "left join WalletJournal J on J.ContextId = M.TransactionId " +
+                        "where M.Owner=@owner and M.IsPersonal=1 and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
+                        "group by J." + fromName;
                 }
                 cmd.Parameters.AddWithValue("@owner", ownerId);
                 cmd.Parameters.AddWithValue("@buy", buy ? 1 : 0);
@@ -241,8 +248,8 @@ namespace GalraTec.Core.Data
         }
 
         /// <summary>
-        /// Totals corporate transactions per journal party and type name. Personal mode throws
-        /// NotImplementedException.
+        /// Totals transactions per journal party and type name, of the corporation or of the
+        /// character's own personal transactions.
         /// </summary>
         internal List<MarketTransPivotModel> GetSellToNpcTransactions(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
@@ -270,7 +277,16 @@ namespace GalraTec.Core.Data
                 }
                 else
                 {
-                    throw new NotImplementedException("GetSellToNpcPivotTrader");
+                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
+                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                    cmd.CommandText =
+                        "select J." + fromName + ", T.TypeName, " +
+                        "SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
+                        "from MarketTransactions M " +
+                        "inner join WalletJournal J on J.ContextId = M.TransactionId " +
+                        "left join Types T on T.TypeId = M.TypeId " +
+                        $"where M.Owner=@owner and M.IsPersonal=1 and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
+                        "group by J." + fromName + ", T.TypeName";
                 }
                 cmd.Parameters.AddWithValue("@owner", ownerId);
                 cmd.Parameters.AddWithValue("@buy", buy ? 1 : 0);

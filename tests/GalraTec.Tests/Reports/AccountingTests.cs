@@ -60,4 +60,22 @@ public class AccountingTests
         var location = Assert.Single(Assert.Single(presenter.ReportViewModel.RootNodes).Children);
         Assert.Equal((60003760L, 4500000d), (location.Id, location.Isk));
     }
+
+    /// <summary>
+    /// Trader Performance of the pilot itself: its sale of three Rifters to the Caldari Navy's buy order shows among the sales to NPCs.
+    /// </summary>
+    [Fact]
+    public async Task TraderReportShowsThePilotsSalesToNpcs()
+    {
+        var workspace = await SeededPilot.Open(dock => new AccountingWorkspace(dock));
+        var presenter = new TraderPivotPresenter(workspace);
+        presenter.ReportViewModel.Subject = SubjectEnum.Personal;
+        await presenter.BuildReport();
+
+        var npcSales = Assert.Single(presenter.ReportViewModel.RootNodes).Children.Single(n => n.Name == "Trading Statistics").Children.Single(n => n.Name == "Sales to Npc Buy Orders");
+        var trader = Assert.Single(npcSales.Children);
+        Assert.Equal((2118000001L, 1050000m, 3L, 1), (trader.Id, trader.Isk, trader.Quantity, trader.Trans));
+        var item = Assert.Single(trader.Children);
+        Assert.Equal(("Rifter", 1050000m, 3L), (item.Name, item.Isk, item.Quantity));
+    }
 }
