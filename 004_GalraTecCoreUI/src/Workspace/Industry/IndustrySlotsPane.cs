@@ -946,7 +946,6 @@ public class IndustrySlotsPane : DockContent
         // 
         AutoScaleDimensions = new SizeF(96F, 96F);
         AutoScaleMode       = AutoScaleMode.Dpi;
-        AutoSize            = true;
         ClientSize          = new Size(1391, 713);
         Controls.Add(slotsTreeView);
         Controls.Add(topPanel);

@@ -2212,7 +2212,6 @@ public partial class RegionTraderPane : WeifenLuo.WinFormsUI.Docking.DockContent
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-        AutoSize = true;
         ClientSize = new System.Drawing.Size(1263, 661);
         Controls.Add(tabHost);
         Controls.Add(topPanel);
