@@ -23,7 +23,7 @@ public class ObjectListView : ListView, ISupportInitialize
     int rowHeight = -1;
     string emptyListMsg;
     bool selectionPending, suppressSelection;
-    object[] lastSelection = new object[0];
+    (object, int)[] lastSelection = new (object, int)[0];
     readonly Control headerControl, itemControl;
     ToolTip cellToolTip;
     (OLVListItem, int) tipCell;
@@ -533,11 +533,12 @@ public class ObjectListView : ListView, ISupportInitialize
         else RaiseSelectionChangedIfChanged();
     }
 
+    // Raised when the selected models or their rows differ, as the library re-selects the rows after a rebuild.
     void RaiseSelectionChangedIfChanged()
     {
         selectionPending = false;
         if (IsDisposed) return;
-        var now = SelectedObjects.Cast<object>().ToArray();
+        var now = SelectedIndices.Cast<int>().Where(i => i < rows.Count).Select(i => (rows[i], i)).ToArray();
         if (now.SequenceEqual(lastSelection)) return;
         lastSelection = now;
         OnSelectionChanged(EventArgs.Empty);
