@@ -527,8 +527,9 @@ public class ObjectListView : ListView, ISupportInitialize
         foreach (var item in SelectedItems.OfType<OLVListItem>().Where(i => !i.Enabled).ToList()) item.Selected = false;
         base.OnSelectedIndexChanged(e);
         if (suppressSelection || selectionPending) return;
-        // Raised once after the selection settles.
+        // Raised once after the selection settles; a right click's after CellRightClick, as the library raises it.
         selectionPending = true;
+        if (MouseButtons == MouseButtons.Right) return;
         if (IsHandleCreated) BeginInvoke(new Action(RaiseSelectionChangedIfChanged));
         else RaiseSelectionChangedIfChanged();
     }
@@ -773,6 +774,7 @@ public class ObjectListView : ListView, ISupportInitialize
             args.Item.Selected = true;
         }
         CellRightClick?.Invoke(this, args);
+        if (selectionPending) BeginInvoke(new Action(RaiseSelectionChangedIfChanged));
         if (!args.Handled) args.MenuStrip?.Show(this, e.Location);
     }
 

@@ -273,7 +273,9 @@ public partial class CharacterListPane : DockContent
     private async void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
     {
         // _rightClickItem is set whenever this item is enabled, because the designer starts the
-        // menu items disabled and only a right click on a row enables them.
+        // menu items disabled and only a right click on a row enables them. The flag is cleared so
+        // that the re-sort's selection change is handled instead of reverted as a right click.
+        _rightClick = false;
         Task t = AppState.Get.UserManager!.MoveUpOrder(_rightClickItem!);
 
         if (DockPanel != null)
@@ -291,6 +293,7 @@ public partial class CharacterListPane : DockContent
 
     private async void moveDownToolStripMenuItem_Click(object sender, EventArgs e)
     {
+        _rightClick = false;
         Task t = AppState.Get.UserManager!.MoveDownOrder(_rightClickItem!);
 
         if (DockPanel != null)
