@@ -56,11 +56,11 @@ namespace GalraTec.Core.Utils
         /// <summary>
         /// Yields every defined member whose bits are all set in input, including composite
         /// members. HasFlag of a zero-valued member is always true, so such a member is always
-        /// yielded.
+        /// yielded. A value with several names is yielded once.
         /// </summary>
         public static IEnumerable<Enum> GetFlags(this Enum input)
         {
-            foreach (Enum value in Enum.GetValues(input.GetType()))
+            foreach (Enum value in Enum.GetValues(input.GetType()).Cast<Enum>().Distinct())
                 if (input.HasFlag(value))
                     yield return value;
         }

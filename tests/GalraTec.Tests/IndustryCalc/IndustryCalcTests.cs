@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GalraTec.Core.Config;
+using GalraTec.Core.Models;
 using GalraTec.Core.Sde;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Industry;
@@ -62,6 +63,36 @@ public class IndustryCalcTests
         Assert.InRange(rifter.Cost.Value, 198000 + 1, 198000 + 20000);
         Assert.Equal(1000000, rifter.SellValue);
         Assert.InRange(rifter.Profits.Value, 700000, 1000000 - rifter.Cost.Value - 1);
+    }
+
+    /// <summary>
+    /// A custom profile whose one facility is an Amarr station (5 % tax), picked after an Update in
+    /// Jita: the Rifter's job is charged Amarr's manufacturing index and that tax.
+    /// </summary>
+    [Fact]
+    public async Task CustomProfileChargesItsFacilitysSystemIndexAndTax()
+    {
+        var workspace = await StartIndustry();
+        ConfigManager.GetPaneSettings("industryCalculator").Settings["system"].Value = 30000142;
+        // As the profiles tab stores a new profile with its first facility, which takes every group.
+        var db = AppState.Get.DB;
+        var profile = new ManufacturingProfileModel { Name = "Amarr", FacilityUsageList = [], Facilites = [] };
+        db.StoreNewManufacturingProfile(profile);
+        db.AddManufacturingProfileFacility(profile.ProfileId,
+            new FacilityModel { FacilityId = 60008494, OwnerId = 1000086, RegionId = 10000043, SystemId = 30002187, TypeId = 1932, Tax = 0.05f },
+            new FacilityUsageModel { FacilityId = 60008494, SystemId = 30002187, ManufacturingGroups = ManufacturingGroupsEnum.EnableAll });
+        var presenter = new IndustryCalcPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        await presenter.UpdateCanvas();
+
+        presenter.ViewModel.SelectedProfile = profile.ProfileId;
+        await presenter.UpdateCanvas();
+
+        // EIV 32000 x 4.12 + 6000 x 11.27 = 199460 (adjusted prices): Amarr's index 1.91 % of it
+        // 3810, the tax 5 % 9973, the SCC surcharge 4 % 7978.
+        var job = Assert.Single(Assert.Single(presenter.ViewModel.RootNodes).Children);
+        var properties = job.Children.Single(x => x.Name == "Properties");
+        Assert.Equal(3810 + 9973 + 7978, properties.Children.Single(x => x.Name == "Job cost").Cost);
     }
 
     /// <summary>
