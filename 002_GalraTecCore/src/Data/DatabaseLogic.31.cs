@@ -408,12 +408,12 @@ namespace GalraTec.Core.Data
 
                 while (reader.Read())
                 {
-                    // Skips orders at the excluded market, sell orders (column 5 false) and orders
-                    // with Range 0 or less. The ordinals follow the same MarketOrders layout as
-                    // GetRangedRegionOrdersForType.
+                    // Skips orders at the excluded market, sell orders (column 5 false) and
+                    // station-range orders (Range -1). The ordinals follow the same MarketOrders
+                    // layout as GetRangedRegionOrdersForType.
                     if (reader.GetInt64(1) == excludedMarketId
                         || !reader.GetBoolean(5)
-                        || reader.GetInt16(8) <= 0)
+                        || reader.GetInt16(8) < 0)
                         continue;
 
                     // Only the fields needed here are filled; the rest keep their defaults.

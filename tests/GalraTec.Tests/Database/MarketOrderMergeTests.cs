@@ -58,4 +58,22 @@ public class MarketOrderMergeTests
 
         Assert.Equal(new long[] { 1 }, db.GetMarketOrdersForType(34, StructureId, OrderType.Buy).Select(o => o.OrderId));
     }
+
+    /// <summary>
+    /// Jita 4-4's ranged buy orders, as the Station Trader and Minerals To Ore take them: of two
+    /// buy orders at a structure elsewhere in Jita, the solar-system one reaches Jita 4-4, the
+    /// station-range one doesn't.
+    /// </summary>
+    [Fact]
+    public void SolarSystemBuyOrderReachesTheSystemsOtherStations()
+    {
+        var state = new TestCoreState();
+        _ = new BusinessLogic(null, state.DataFolder);
+        var db = state.DB;
+        var solarSystem = Order(1, 5.0);
+        solarSystem.Range = RangeEnum.SolarSystem;
+        db.UpdateStructureOrders(StructureId, 10000002, 30000142, [solarSystem, Order(2, 6.0)], new DateTime(2026, 1, 2));
+
+        Assert.Equal(5.0, Assert.Single(db.GetRangedRegionBuyOrders(10000002, 60003760)[34]).Price);
+    }
 }
