@@ -184,7 +184,7 @@ namespace GalraTec.Core.Data
 
         /// <summary>
         /// Totals market transactions per journal party, of the corporation or of the character's
-        /// own personal transactions.
+        /// transactions.
         /// </summary>
         internal List<MarketTransPivotModel> GetSellToNpcPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
@@ -220,7 +220,7 @@ namespace GalraTec.Core.Data
                         "select J." + fromName + ", SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
                         "from MarketTransactions M " +
                         "left join WalletJournal J on J.ContextId = M.TransactionId " +
-                        "where M.Owner=@owner and M.IsPersonal=1 and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
+                        "where M.Owner=@owner and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
                         "group by J." + fromName;
                 }
                 cmd.Parameters.AddWithValue("@owner", ownerId);
@@ -249,7 +249,7 @@ namespace GalraTec.Core.Data
 
         /// <summary>
         /// Totals transactions per journal party and type name, of the corporation or of the
-        /// character's own personal transactions.
+        /// character's transactions.
         /// </summary>
         internal List<MarketTransPivotModel> GetSellToNpcTransactions(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
@@ -285,7 +285,7 @@ namespace GalraTec.Core.Data
                         "from MarketTransactions M " +
                         "inner join WalletJournal J on J.ContextId = M.TransactionId " +
                         "left join Types T on T.TypeId = M.TypeId " +
-                        $"where M.Owner=@owner and M.IsPersonal=1 and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
+                        $"where M.Owner=@owner and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
                         "group by J." + fromName + ", T.TypeName";
                 }
                 cmd.Parameters.AddWithValue("@owner", ownerId);

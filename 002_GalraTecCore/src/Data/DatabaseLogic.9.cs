@@ -38,10 +38,10 @@ namespace GalraTec.Core.Data
                 int deletedRows = command.ExecuteNonQuery();
 
                 // Och rensa sedan hela trädet under enhetens plats
-                command.CommandText = "DELETE FROM Assets WHERE LocationType=2 AND LocationFlag!=116 AND ItemId < 10000000000 AND LocationId NOT IN (SELECT A2.ItemId FROM Assets A2 WHERE A2.OwnerId=@owner)";
-                // Repeats the orphan delete until a pass removes nothing. Each pass removes rows
-                // whose container row is no longer among this owner's items, so one more level of
-                // nesting goes per pass. If the first delete removed no rows, this loop never
+                command.CommandText = "DELETE FROM Assets WHERE OwnerId=@owner AND LocationType=2 AND LocationFlag!=116 AND ItemId < 10000000000 AND LocationId NOT IN (SELECT A2.ItemId FROM Assets A2 WHERE A2.OwnerId=@owner)";
+                // Repeats the orphan delete until a pass removes nothing. Each pass removes this
+                // owner's rows whose container row is no longer among its items, so one more level
+                // of nesting goes per pass. If the first delete removed no rows, this loop never
                 // runs.
                 while (deletedRows > 0)
                 {
