@@ -180,6 +180,15 @@ namespace GalraTec.Core.UI.Style {
         public void Control(Control field) {
             DarkModeSupport.SetDarkMode(field.Handle);
             DarkModeSupport.ThemeAllControls(field);
+            if (field is DateTimePicker picker) {
+                // Windows draws a date picker's box and calendar in the system colours whatever is
+                // set, while Mono draws the box text in ForeColor on white, so the read-only
+                // colours are left alone. Mono's calendar rows are Font.Height high and drop day
+                // numbers drawn a pixel taller, as at 8.25 and 9 pt; 8 pt fits.
+                picker.Font = FieldFont;
+                picker.CalendarFont = SmallFieldFont;
+                return;
+            }
             // Field runs after ThemeAllControls, so the read-only colours and font win over
             // anything set there.
             Field(field);
