@@ -259,14 +259,14 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             this.checkUpdatesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.checkUpdatesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.checkUpdatesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 5F));
-            this.checkUpdatesPanel.Controls.Add(this.ccpSurchargeLabel, 3, 1);
-            this.checkUpdatesPanel.Controls.Add(this.ccpSurchargeValue, 4, 1);
-            this.checkUpdatesPanel.Controls.Add(this.baseRelistDiscLabel, 3, 0);
-            this.checkUpdatesPanel.Controls.Add(this.baseRelistDiscValue, 4, 0);
-            this.checkUpdatesPanel.Controls.Add(this.baseBrokerFeeLabel, 1, 1);
-            this.checkUpdatesPanel.Controls.Add(this.baseBrokerFeeValue, 2, 1);
+            this.checkUpdatesPanel.Controls.Add(this.ccpSurchargeLabel, 4, 1);
+            this.checkUpdatesPanel.Controls.Add(this.ccpSurchargeValue, 5, 1);
+            this.checkUpdatesPanel.Controls.Add(this.baseRelistDiscLabel, 4, 0);
+            this.checkUpdatesPanel.Controls.Add(this.baseRelistDiscValue, 5, 0);
+            this.checkUpdatesPanel.Controls.Add(this.baseBrokerFeeLabel, 2, 1);
+            this.checkUpdatesPanel.Controls.Add(this.baseBrokerFeeValue, 3, 1);
             this.checkUpdatesPanel.Controls.Add(this.baseSalesTaxLabel, 2, 0);
-            this.checkUpdatesPanel.Controls.Add(this.baseSalesTaxValue, 2, 0);
+            this.checkUpdatesPanel.Controls.Add(this.baseSalesTaxValue, 3, 0);
             this.checkUpdatesPanel.Controls.Add(this.paneIcon, 1, 0);
             this.checkUpdatesPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.checkUpdatesPanel.Location = new System.Drawing.Point(0, 0);
@@ -461,7 +461,6 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             // 
             // upwellBrokerFeeValue
             // 
-            this.upwellBrokerFeeValue.AutoSize = true;
             this.upwellBrokerFeeValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.upwellBrokerFeeValue.DecimalPlaces = 1;
             this.upwellBrokerFeeValue.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -473,7 +472,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             this.upwellBrokerFeeValue.Location = new System.Drawing.Point(117, 68);
             this.upwellBrokerFeeValue.Margin = new System.Windows.Forms.Padding(1);
             this.upwellBrokerFeeValue.Name = "upwellBrokerFeeValue";
-            this.upwellBrokerFeeValue.Size = new System.Drawing.Size(50, 23);
+            this.upwellBrokerFeeValue.Size = new System.Drawing.Size(90, 23);
             this.upwellBrokerFeeValue.TabIndex = 107;
             this.upwellBrokerFeeValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.upwellBrokerFeeValue.Value = new decimal(new int[] {
@@ -577,14 +576,13 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             // 
             // relistDiscountValue
             // 
-            this.relistDiscountValue.AutoSize = true;
             this.relistDiscountValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.relistDiscountValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.relistDiscountValue.Enabled = false;
             this.relistDiscountValue.Location = new System.Drawing.Point(116, 89);
             this.relistDiscountValue.Margin = new System.Windows.Forms.Padding(1);
             this.relistDiscountValue.Name = "relistDiscountValue";
-            this.relistDiscountValue.Size = new System.Drawing.Size(56, 23);
+            this.relistDiscountValue.Size = new System.Drawing.Size(90, 23);
             this.relistDiscountValue.TabIndex = 109;
             this.relistDiscountValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.relistDiscountValue.Value = new decimal(new int[] {
@@ -607,7 +605,6 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             // 
             // npcBrokerFeeValue
             // 
-            this.npcBrokerFeeValue.AutoSize = true;
             this.npcBrokerFeeValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.npcBrokerFeeValue.DecimalPlaces = 1;
             this.npcBrokerFeeValue.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -625,7 +622,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             0,
             0});
             this.npcBrokerFeeValue.Name = "npcBrokerFeeValue";
-            this.npcBrokerFeeValue.Size = new System.Drawing.Size(56, 23);
+            this.npcBrokerFeeValue.Size = new System.Drawing.Size(90, 23);
             this.npcBrokerFeeValue.TabIndex = 107;
             this.npcBrokerFeeValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.npcBrokerFeeValue.Value = new decimal(new int[] {
@@ -648,7 +645,6 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             // 
             // salesTaxValue
             // 
-            this.salesTaxValue.AutoSize = true;
             this.salesTaxValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.salesTaxValue.DecimalPlaces = 3;
             this.salesTaxValue.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -666,7 +662,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             0,
             0});
             this.salesTaxValue.Name = "salesTaxValue";
-            this.salesTaxValue.Size = new System.Drawing.Size(56, 23);
+            this.salesTaxValue.Size = new System.Drawing.Size(90, 23);
             this.salesTaxValue.TabIndex = 105;
             this.salesTaxValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.salesTaxValue.Value = new decimal(new int[] {
