@@ -1203,10 +1203,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
                         if (!_regionMarketStats.TryGetValue(oreId, out var outAvgGSupply))
                         {
                             var statisticsTimestamp = AppState.Get.RegionStatsDB.GetLastModifiedDateFor(SyncGroup.MarketStatisticsImportAllGroups, regionId, oreId);
-                            // Statistics are refreshed only when a timestamp exists and is older
-                            // than maxStatisticsAge. With no timestamp, the stored average is used
-                            // as it is, or 0 when there is none.
-                            if (statisticsTimestamp!=null && statisticsTimestamp< maxStatisticsAge)
+                            // Statistics that are missing or older than maxStatisticsAge are
+                            // refreshed first.
+                            if (statisticsTimestamp==null || statisticsTimestamp< maxStatisticsAge)
                             {
                                 //  Update RegionStats
                                 _ = await business.UpdateMarketStatistics(regionId, oreId).ConfigureAwait(false);
