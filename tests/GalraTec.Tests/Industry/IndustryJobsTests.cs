@@ -1,5 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
+using EsiSharp;
+using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace;
 using GalraTec.Core.UI.Workspace.Industry;
 using GalraTec.Tests.Trading;
@@ -123,9 +128,44 @@ public class IndustryJobsTests
 
         await presenter.ProcessMinerals();
 
-        // No ore of the static data yields Tritanium: the mineral itself is bought as backfill.
+        // Jita's sell orders hold 19 Veldspar, less than one batch of 100: the mineral itself is
+        // bought as backfill.
         var list = presenter.ViewModel.OreList.Single(n => n.Name == "Resulting Shopping List");
         var tritanium = Assert.Single(list.Children);
         Assert.Equal(("Tritanium", 1000L), (tritanium.Name, tritanium.Quantity));
+    }
+
+    /// <summary>
+    /// Buying through Jita's buy orders on the seeded folder, which holds no region statistics for
+    /// Veldspar: the converter fetches them for its supply estimate and offers Veldspar for the
+    /// pasted Tritanium: four batches of 100, each reprocessed to 278 Tritanium.
+    /// </summary>
+    [Fact]
+    public async Task MineralsToOreConverterBuysOreThroughBuyOrdersOnAFreshFolder()
+    {
+        var workspace = await Open();
+        // The station-trade statistics, as the setup wizard imports them from the stand-in.
+        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
+        string package = AppState.Get.DataFolder + name + ".zip";
+        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
+        AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
+        var presenter = new MineralsToOrePresenter(workspace);
+        presenter.ViewModel.ProcurementHub = -60003760;
+        try
+        {
+            // As a paste does, the new text starts the conversion; the test waits for its result.
+            presenter.ViewModel.MineralsPastedText = "Tritanium 1000";
+            for (int i = 0; i < 600 && presenter.ViewModel.OreList == null; i++)
+                await Task.Delay(100);
+
+            var list = presenter.ViewModel.OreList.Single(n => n.Name == "Resulting Shopping List");
+            var veldspar = Assert.Single(list.Children);
+            Assert.Equal(("Veldspar", 400L), (veldspar.Name, veldspar.Quantity));
+        }
+        finally
+        {
+            // The pane's settings outlast the test's data folder.
+            presenter.ViewModel.ProcurementHub = 60003760;
+        }
     }
 }
