@@ -597,7 +597,6 @@ namespace GalraTec.Core.UI.Workspace.Industry
             // 
             AutoScaleDimensions = new SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            AutoSize = true;
             ClientSize = new Size(1391, 713);
             Controls.Add(jobsTreeListView);
             Controls.Add(topPanel);

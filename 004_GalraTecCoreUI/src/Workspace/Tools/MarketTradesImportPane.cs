@@ -1154,7 +1154,6 @@ public class MarketTradesImportPane : DockContent
         // 
         AutoScaleDimensions = new SizeF(96F, 96F);
         AutoScaleMode = AutoScaleMode.Dpi;
-        AutoSize = true;
         ClientSize = new Size(913, 593);
         Controls.Add(tabHost);
         Controls.Add(topPanel);

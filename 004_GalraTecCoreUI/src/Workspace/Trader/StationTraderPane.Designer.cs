@@ -2556,7 +2556,6 @@ partial class StationTraderPane
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-        AutoSize = true;
         ClientSize = new System.Drawing.Size(1249, 734);
         Controls.Add(tabHost);
         Controls.Add(topPanel);
