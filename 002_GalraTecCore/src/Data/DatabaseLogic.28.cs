@@ -192,37 +192,25 @@ namespace GalraTec.Core.Data
             {
                 conn.Open();
                 SqlCeCommand cmd = conn.CreateCommand();
-                if (corporate)
-                {
-                    // For a buy the journal's first party is grouped and the second party is the
-                    // counterparty; for a sell the roles swap. Both names come only from these
-                    // fixed column literals, never from input, before being spliced into the SQL
-                    // text.
-                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
-                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                // For a buy the journal's first party is grouped and the second party is the
+                // counterparty; for a sell the roles swap. Both names come only from these
+                // fixed column literals, never from input, before being spliced into the SQL
+                // text.
+                string fromName = buy ? "FirstPartyId" : "SecondPartyId";
+                string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                // The corporation's transactions by CorporationId, the character's by Owner.
+                string ownerName = corporate ? "M.CorporationId" : "M.Owner";
 
-                    // Each transaction is matched to its wallet journal entry through ContextId.
-                    // The where clause tests J, so rows with no journal match fail the filter and
-                    // this left join returns the same rows an inner join would. Only entries whose
-                    // counterparty id is at most 4000000 are summed.
-                    cmd.CommandText =
-                        "select J." + fromName + ", SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
-                        "from MarketTransactions M " +
-                        "left join WalletJournal J on J.ContextId = M.TransactionId " +
-                        "where M.CorporationId=@owner and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
-                        "group by J." + fromName;
-                }
-                else
-                {
-                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
-                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
-                    cmd.CommandText =
-                        "select J." + fromName + ", SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
-                        "from MarketTransactions M " +
-                        "left join WalletJournal J on J.ContextId = M.TransactionId " +
-                        "where M.Owner=@owner and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
-                        "group by J." + fromName;
-                }
+                // Each transaction is matched to its wallet journal entry through ContextId.
+                // The where clause tests J, so rows with no journal match fail the filter and
+                // this left join returns the same rows an inner join would. Only entries whose
+                // counterparty id is at most 4000000 are summed.
+                cmd.CommandText =
+                    "select J." + fromName + ", SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
+                    "from MarketTransactions M " +
+                    "left join WalletJournal J on J.ContextId = M.TransactionId " +
+                    "where " + ownerName + "=@owner and M.IsBuy=@buy and J." + toName + "<=4000000 and M.Date>=@from and M.Date<@to " +
+                    "group by J." + fromName;
                 cmd.Parameters.AddWithValue("@owner", ownerId);
                 cmd.Parameters.AddWithValue("@buy", buy ? 1 : 0);
                 cmd.Parameters.AddWithValue("@from", from);
@@ -257,37 +245,23 @@ namespace GalraTec.Core.Data
             {
                 conn.Open();
                 SqlCeCommand cmd = conn.CreateCommand();
-                if (corporate)
-                {
-                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
-                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                string fromName = buy ? "FirstPartyId" : "SecondPartyId";
+                string toName = buy ? "SecondPartyId" : "FirstPartyId";
+                // Unlike the pivot above, the corporation is matched on the journal party column
+                // rather than M.CorporationId (the character on M.Owner), and rows are grouped by
+                // party and type name.
+                string ownerName = corporate ? "J." + fromName : "M.Owner";
 
-                    // Unlike the pivot above, the owner is matched on the journal party column
-                    // rather than M.CorporationId, and rows are grouped by party and type name.
-                    // The inner join drops transactions without a journal entry. The left join on
-                    // Types keeps transactions whose type is unknown, giving them a null Name.
-                    cmd.CommandText =
-                        "select J." + fromName + ", T.TypeName, " +
-                        "SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
-                        "from MarketTransactions M " +
-                        "inner join WalletJournal J on J.ContextId = M.TransactionId " +
-                        "left join Types T on T.TypeId = M.TypeId " +
-                        $"where J.{fromName}=@owner and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
-                        "group by J." + fromName + ", T.TypeName";
-                }
-                else
-                {
-                    string fromName = buy ? "FirstPartyId" : "SecondPartyId";
-                    string toName = buy ? "SecondPartyId" : "FirstPartyId";
-                    cmd.CommandText =
-                        "select J." + fromName + ", T.TypeName, " +
-                        "SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
-                        "from MarketTransactions M " +
-                        "inner join WalletJournal J on J.ContextId = M.TransactionId " +
-                        "left join Types T on T.TypeId = M.TypeId " +
-                        $"where M.Owner=@owner and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
-                        "group by J." + fromName + ", T.TypeName";
-                }
+                // The inner join drops transactions without a journal entry. The left join on
+                // Types keeps transactions whose type is unknown, giving them a null Name.
+                cmd.CommandText =
+                    "select J." + fromName + ", T.TypeName, " +
+                    "SUM(CAST(M.UnitPrice as numeric(38,2)) * M.Quantity) as Amount, SUM(CAST(M.Quantity as numeric(38,2))) as Quantity, COUNT(TransactionId) " +
+                    "from MarketTransactions M " +
+                    "inner join WalletJournal J on J.ContextId = M.TransactionId " +
+                    "left join Types T on T.TypeId = M.TypeId " +
+                    $"where {ownerName}=@owner and M.IsBuy=@buy and J.{toName}<=4000000 and M.Date>=@from and M.Date<@to " +
+                    "group by J." + fromName + ", T.TypeName";
                 cmd.Parameters.AddWithValue("@owner", ownerId);
                 cmd.Parameters.AddWithValue("@buy", buy ? 1 : 0);
                 cmd.Parameters.AddWithValue("@from", from);
