@@ -33,7 +33,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private static readonly char[] s_digits = ['0', '1', '2', '3', '4', '5', '6', '7', '8', '9'];
 
         private long _cachedMineralValueMarketplace = 0;
-        private readonly Dictionary<int, decimal> _mineralValueCache = [];
+        private readonly ConcurrentDictionary<int, decimal> _mineralValueCache = new();
 
         private int _loadedSkillSource = 0;
         private Dictionary<int, SkillModel> _skills = null;
@@ -42,9 +42,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private Dictionary<int, (long Station,long Region)> _regionSplitUnits = null;
         private Dictionary<int, List<MarketOrdersModel>> _rangedBuyOrders = null;
 
-        private Dictionary<int,double> _regionMarketStats = [];
+        private ConcurrentDictionary<int,double> _regionMarketStats = new();
 
-        private Dictionary<int,int> _jumps = [];
+        private ConcurrentDictionary<int,int> _jumps = new();
 
         private long _cachedMarketPlace = 0;
         private int _cachedRegion = 0;
@@ -1098,7 +1098,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                                     // one less than its length. Jumps are cached per system and
                                     // reset whenever the marketplace changes.
                                     jumps = route.Count - 1;
-                                    _jumps.Add(rangedBuy.SystemId, jumps);
+                                    _ = _jumps.TryAdd(rangedBuy.SystemId, jumps);
                                 }
                                 // A ranged buy order counts only if its range in jumps reaches
                                 // this market's system. The best such price, scaled by
@@ -1211,7 +1211,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                                 _ = await business.UpdateMarketStatistics(regionId, oreId).ConfigureAwait(false);
                             }
                             outAvgGSupply = AppState.Get.RegionStatsDB.GetHistoricRegionAvgTradeVolume(regionId, oreId, tradeVolFrom) ?? 0;
-                            _regionMarketStats.Add(oreId, outAvgGSupply);
+                            _ = _regionMarketStats.TryAdd(oreId, outAvgGSupply);
                         }
                         _stationSplitUnits.TryGetValue(oreId, out (long StationSupply, long RegionSupply) split);
                         _regionSplitUnits.TryGetValue(oreId, out (long StationSupply, long RegionSupply) totalRegionSupply);
