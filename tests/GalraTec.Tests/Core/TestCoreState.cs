@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Net.Http;
 using System.Reflection;
+using System.Threading.Tasks;
 using GalraTec.Core;
 using GalraTec.Core.Sde;
 using GalraTec.Core.Subscription;
+using GalraTec.Core.UI;
 
 namespace GalraTec.Tests.Core;
 
@@ -50,5 +53,17 @@ sealed class TestCoreState : CoreState
         string folder = Path.Combine(Path.GetTempPath(), "galratec-tests-" + Guid.NewGuid().ToString("N")) + "/";
         Directory.CreateDirectory(folder);
         return folder;
+    }
+
+    /// <summary>
+    /// Imports the station-trade statistics as the setup wizard does from the stand-in: its package
+    /// of 2026-11-30, moved as its data written on 2026-12-13 are.
+    /// </summary>
+    public static async Task ImportStationTrades()
+    {
+        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
+        string package = AppState.Get.DataFolder + name + ".zip";
+        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiSharp.EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
+        AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
     }
 }

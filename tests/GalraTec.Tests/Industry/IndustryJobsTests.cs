@@ -1,12 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
-using EsiSharp;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace;
 using GalraTec.Core.UI.Workspace.Industry;
+using GalraTec.Tests.Core;
 using GalraTec.Tests.Trading;
 using Xunit;
 
@@ -144,11 +142,7 @@ public class IndustryJobsTests
     public async Task MineralsToOreConverterBuysOreThroughBuyOrdersOnAFreshFolder()
     {
         var workspace = await Open();
-        // The station-trade statistics, as the setup wizard imports them from the stand-in.
-        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
-        string package = AppState.Get.DataFolder + name + ".zip";
-        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
-        AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
+        await TestCoreState.ImportStationTrades();
         var presenter = new MineralsToOrePresenter(workspace);
         presenter.ViewModel.ProcurementHub = -60003760;
         try

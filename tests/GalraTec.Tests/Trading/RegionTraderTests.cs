@@ -1,12 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using EsiSharp;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Trader;
+using GalraTec.Tests.Core;
 using Xunit;
 
 namespace GalraTec.Tests.Trading;
@@ -74,12 +72,7 @@ public class RegionTraderTests
     public async Task FirstScanFindsWhatToHaulFromDomainToJita()
     {
         var presenter = await NewPresenter();
-        // The station-trade statistics, as the setup wizard imports them from the stand-in (its
-        // package of 2026-11-30, moved as its data written on 2026-12-13 are).
-        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
-        string package = AppState.Get.DataFolder + name + ".zip";
-        File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
-        AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
+        await TestCoreState.ImportStationTrades();
         var vm = presenter.ViewModel;
         vm.SelectedRegion = 10000043;
         await presenter.UpdateOrderBooks();
