@@ -1,8 +1,12 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
+using EsiSharp;
+using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Market;
 using GalraTec.Core.UI.Workspace.MarketOrders;
 using GalraTec.Core.UI.Workspace.Trader;
+using GalraTec.Tests.Core;
 using Xunit;
 
 namespace GalraTec.Tests.Trading;
@@ -34,9 +38,13 @@ public class TradingJobsTests
         await presenter.CharacterSelected(workspace.SelectedCharacter);
         var vm = presenter.ViewModel;
         Assert.Equal(60003760, vm.SelectedMarketplace);
-        // Jita has no station trade statistics yet, so only whitelisted products pass the filters.
+        // At Jita only whitelisted products pass the filters.
         await presenter.WhiteklistType(new StationTraderTreeNode { TypeId = 34 });
         vm.UseWhitelist = true;
+        // The station trade statistics give the daily demand; the pilot's buy order in Perimeter,
+        // as the order sync stores it, reaches Jita 4-4 one jump away.
+        await TestCoreState.ImportStationTrades();
+        AppState.Get.DB.UpdateCharacterOrders([new() { OrderId = 6700000010, TypeId = 34, LocationId = 60003757, SystemId = 30000144, RegionId = 10000002, IsBuyOrder = true, Range = RangeEnum.Jumps1, Price = 4.0, MinVolume = 1, VolumeTotal = 20000, VolumeRemain = 12000, IsCorporation = false }], workspace.SelectedCharacter.CharacterId, DateTime.UtcNow);
 
         await presenter.ScanForOpportunties();
 
@@ -44,6 +52,17 @@ public class TradingJobsTests
         Assert.Equal(34, tritanium.TypeId);
         Assert.Equal(4.20, tritanium.TargetNowSellPrice, 2);
         Assert.Equal(4.12, tritanium.SourceNowBuyPrice, 2);
+        // "Ranged Buy Orders" starts ticked: the ranged order counts as an active buy order and is
+        // taken off the units to purchase. Unticked it is left out, ticked again it is back.
+        Assert.Equal(12000, tritanium.ActiveBuyUnits);
+        vm.IncludeRangedBuyOrders = false;
+        await presenter.ScanForOpportunties();
+        var unticked = Assert.Single(vm.Opportunities);
+        Assert.Equal((0, tritanium.PurchaseDemand + 12000), (unticked.ActiveBuyUnits, unticked.PurchaseDemand));
+        vm.IncludeRangedBuyOrders = true;
+        await presenter.ScanForOpportunties();
+        var ticked = Assert.Single(vm.Opportunities);
+        Assert.Equal((12000, tritanium.PurchaseDemand), (ticked.ActiveBuyUnits, ticked.PurchaseDemand));
 
         // A blacklisted product is left out even when whitelisted.
         await presenter.BlacklistType(tritanium);

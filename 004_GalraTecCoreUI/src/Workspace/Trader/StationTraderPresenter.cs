@@ -523,9 +523,9 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
       logger.Info("StationTrader: Load Ranged BuyOrders", new { ts, loc = marketPlace.Region, marketPlace.RegionId, Count = _rangedBuyOrders.Count }, nameof(ScanForOpportunties));
     }
 
-    // update active buy orders to include ranged orders in current marketplace
+    // update active buy orders to include own ranged orders in current marketplace, when included
     var activeBuyOrders = _activeBuyOrderUnits!.ToDictionary(x => x.Key, x => x.Value);
-    if (_rangedBuyOrders != null && _orderOwners != null)
+    if (inclRangedBuyOrders && _rangedBuyOrders != null && _orderOwners != null)
     {
       foreach (var kvp in _rangedBuyOrders)
       {
