@@ -33,7 +33,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             var text = new Rectangle(4, 0, Width - 8 - (CanClose ? Height : 0), Height);
             TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Font, text, caption.Text,
-                TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
 
             if (CanClose)
             {

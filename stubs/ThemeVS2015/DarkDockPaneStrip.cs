@@ -141,7 +141,7 @@ namespace WeifenLuo.WinFormsUI.Docking
                 text.X += TextPadding;
                 text.Width -= 2 * TextPadding + (IsDocument ? CloseSize + 4 : 0);
                 TextRenderer.DrawText(g, TabText(Tabs[i]), Font, text, fore,
-                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
 
                 if (IsDocument && (selected || hovered) && Tabs[i].Content.DockHandler.CloseButton)
                 {
