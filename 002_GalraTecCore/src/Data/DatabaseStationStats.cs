@@ -234,7 +234,7 @@ internal class DatabaseStationStats
             if (!Directory.Exists(exportPath))
                 Directory.CreateDirectory(exportPath);
 
-            using var stream = File.OpenWrite(exportPath + fileName);
+            using var stream = File.Create(exportPath + fileName);
             using var writer = new StreamWriter(stream);
             // This column order is the one ImportMarketTrades parses, so an exported file, once
             // zipped, can be read back in.

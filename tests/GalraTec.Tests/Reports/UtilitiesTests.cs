@@ -1,7 +1,11 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Core.UI.Workspace.Tools;
+using GalraTec.Tests.Core;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -39,5 +43,27 @@ public class UtilitiesTests
         await presenter.ModelSelected(null).ConfigureAwait(false);
         Assert.Null(presenter.StoresViewModel.Offers);
         Assert.Equal("select loyalty point store to view offers", presenter.StoresViewModel.OffersListMessage);
+    }
+
+    /// <summary>
+    /// Market Statistics: a second export to the same file, over a shorter range, replaces the first.
+    /// </summary>
+    [Fact]
+    public async Task SecondMarketTradesExportReplacesTheFile()
+    {
+        await SeededState.Start();
+        await TestCoreState.ImportStationTrades();
+        var presenter = new MarketTradesImportPresenter(new UtilitiesWorkspace(new DockPanel()));
+        var vm = presenter.ViewModel;
+        var latest = DateTime.UtcNow.Date.AddDays(-13);
+        (vm.ExportStartDate, vm.ExportEndDate) = (latest.AddDays(-1), latest);
+        await presenter.ExportStationTrades().ConfigureAwait(false);
+        vm.ExportStartDate = latest;
+        await presenter.ExportStationTrades().ConfigureAwait(false);
+
+        // The header and the latest day's 6 rows.
+        var lines = File.ReadAllLines(AppState.Get.DataFolder + $"Export/StationTrades_{latest:yyyy-MM-dd}.csv");
+        Assert.Equal(7, lines.Length);
+        Assert.Equal(6, lines.Count(line => line.Contains($";{latest:yyyy-MM-dd};")));
     }
 }
