@@ -57,13 +57,15 @@ sealed class TestCoreState : CoreState
 
     /// <summary>
     /// Imports the station-trade statistics as the setup wizard does from the stand-in: its package
-    /// of 2026-11-30, moved as its data written on 2026-12-13 are.
+    /// of 2026-11-30, moved as its data written on 2026-12-13 are. Returns the package's day.
     /// </summary>
-    public static async Task ImportStationTrades()
+    public static async Task<DateTime> ImportStationTrades()
     {
-        string name = $"StationTrades_{DateTime.UtcNow.Date.AddDays(-13):yyyy-MM-dd}";
+        DateTime day = DateTime.UtcNow.Date.AddDays(-13);
+        string name = $"StationTrades_{day:yyyy-MM-dd}";
         string package = AppState.Get.DataFolder + name + ".zip";
         File.WriteAllBytes(package, await new HttpClient().GetByteArrayAsync(EsiSharp.EsiEndpoints.EsiBaseUrl + "files/stationtrades/" + name));
         AppState.Get.StationStatsDB.ImportMarketTrades(package, new Progress<int>());
+        return day;
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -52,10 +51,9 @@ public class UtilitiesTests
     public async Task SecondMarketTradesExportReplacesTheFile()
     {
         await SeededState.Start();
-        await TestCoreState.ImportStationTrades();
+        var latest = await TestCoreState.ImportStationTrades();
         var presenter = new MarketTradesImportPresenter(new UtilitiesWorkspace(new DockPanel()));
         var vm = presenter.ViewModel;
-        var latest = DateTime.UtcNow.Date.AddDays(-13);
         (vm.ExportStartDate, vm.ExportEndDate) = (latest.AddDays(-1), latest);
         await presenter.ExportStationTrades().ConfigureAwait(false);
         vm.ExportStartDate = latest;
