@@ -10,6 +10,7 @@ using GalraTec.Core;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Style;
+using GalraTec.Core.UI.Workspace.Accounting;
 using GalraTec.Core.UI.Workspace.GalraTecSettings;
 using GalraTec.Core.UI.Workspace.Shared;
 using GalraTec.Tests.Reports;
@@ -179,6 +180,27 @@ public class SettingsTests
 
         Assert.True(tabs.Focused);
         Assert.Equal("NPC Markets", tabs.SelectedTab.Text);
+    }
+
+    /// <summary>
+    /// Accounting: the Wallet Journal Report, opened as its tool opens it and not built, whose tree
+    /// and empty-list message are still null, lets its window validate, as a click outside it or
+    /// a close request does.
+    /// </summary>
+    [Fact]
+    public async Task AnUnbuiltJournalReportLetsItsWindowValidate()
+    {
+        await SeededState.Start();
+        using var form = new Form { Size = new Size(1200, 800) };
+        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+        form.Controls.Add(dock);
+        form.Show();
+        var pane = new JournalPivotPane(new JournalPivotPresenter(new AccountingWorkspace(dock)));
+        pane.Show(dock, DockState.Document);
+        pane.Activate();
+        Application.DoEvents();
+
+        Assert.True(form.ValidateChildren());
     }
 
     /// <summary>
