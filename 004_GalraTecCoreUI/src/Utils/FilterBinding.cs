@@ -33,14 +33,15 @@ public class FilterBinding : Binding
     /// Mono parses the control's value back on every validation, .NET only once the control's
     /// value changed: a value still shown as the source's own formatted value (e.g. "3.6 %" of a
     /// read-only box, which doesn't parse back) gives the source's value, so leaving it is not refused.
-    /// A null control value, which Mono turns into DBNull, leaves the source's value as it is, as on .NET.
+    /// A null control value, which Mono pulls back as DBNull (the default DataSourceNullValue), leaves
+    /// the source's value as it is, as on .NET; a DataSourceNullValue of null still reaches the source.
     /// </summary>
     protected override void OnParse(ConvertEventArgs cevent)
     {
         base.OnParse(cevent);
         var source = BindingManagerBase?.Current;
         var value = source == null ? null : TypeDescriptor.GetProperties(source).Find(BindingMemberInfo.BindingField, true)?.GetValue(source);
-        if (cevent.Value is null or DBNull || FormattingEnabled && value is IFormattable formattable && Equals(cevent.Value, formattable.ToString(FormatString, FormatInfo)))
+        if (cevent.Value is DBNull || FormattingEnabled && value is IFormattable formattable && Equals(cevent.Value, formattable.ToString(FormatString, FormatInfo)))
             cevent.Value = value;
     }
 }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using BrightIdeasSoftware;
 using GalraTec.Core;
 using GalraTec.Core.Models;
 using GalraTec.Core.UI;
@@ -243,6 +244,37 @@ public class SettingsTests
 
         Assert.Contains(pilot, vm.GroupMembers.Single(n => n.MemberType == AccountingGroupMemberType.Character).Children);
         Assert.True(AppState.Get.DB.GetAccountingGroups()[group.Id].Members.ContainsKey(uc.CharacterId));
+    }
+
+    /// <summary>
+    /// Accounting Groups: once the groups list's selection empties, as after Delete Group, no group
+    /// stays selected.
+    /// </summary>
+    [Fact]
+    public async Task AccountingGroupsListWithNoSelectionLeavesNoGroupSelected()
+    {
+        await SeededState.Start();
+        var group = new AccountingGroupModel { Name = "Haulers" };
+        AppState.Get.DB.CreateAccountingGroup(group, true);
+        using var form = new Form { Size = new Size(1200, 800) };
+        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+        form.Controls.Add(dock);
+        form.Show();
+        var presenter = new AccountingGroupsPresenter();
+        var pane = new AccountingGroupsPane(presenter);
+        pane.Show(dock);
+        var vm = presenter.AllGroupsViewModel;
+        SeededProgram.Until(() => vm.AccountingGroups != null);
+        var list = (ObjectListView)pane.Controls.Find("groupsListView", true).Single();
+        list.SelectedObject = vm.AccountingGroups.Single(g => g.Id == group.Id);
+        Application.DoEvents();
+        Assert.Equal("Haulers", vm.GroupTitle);
+
+        list.SelectedIndex = -1;
+        Application.DoEvents();
+
+        Assert.Null(vm.SelectedGroup);
+        Assert.Equal("(no group selected)", vm.GroupTitle);
     }
 
     /// <summary>
