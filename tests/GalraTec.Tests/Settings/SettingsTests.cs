@@ -25,6 +25,17 @@ namespace GalraTec.Tests.Settings;
 public class SettingsTests
 {
     /// <summary>
+    /// Shows the window with a dock panel in the program's theme filling it, as the main window holds one.
+    /// </summary>
+    static DockPanel ShowDockPanel(Form form)
+    {
+        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
+        form.Controls.Add(dock);
+        form.Show();
+        return dock;
+    }
+
+    /// <summary>
     /// Every entry of the settings menu, the preview ones too, opens its pane in a window on the
     /// screen without an error (the warehouse scopes pane binds its owner-group list while its
     /// presenter has it emptied).
@@ -37,9 +48,7 @@ public class SettingsTests
         try
         {
             using var form = new Form { Size = new Size(1200, 800) };
-            var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
-            form.Controls.Add(dock);
-            form.Show();
+            var dock = ShowDockPanel(form);
             var workspace = new SettingsWorkspace(dock);
             workspace.BuildDefaultLayout();
             var menu = dock.Contents.OfType<UtilitySelectorPane>().Single();
@@ -164,9 +173,7 @@ public class SettingsTests
     {
         await SeededState.Start();
         using var form = new Form { Size = new Size(1200, 800) };
-        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
-        form.Controls.Add(dock);
-        form.Show();
+        var dock = ShowDockPanel(form);
         var pane = new MarketSettingsPane(new MarketSettingsPresenter());
         pane.Show(dock);
         Application.DoEvents();
@@ -193,9 +200,7 @@ public class SettingsTests
     {
         await SeededState.Start();
         using var form = new Form { Size = new Size(1200, 800) };
-        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
-        form.Controls.Add(dock);
-        form.Show();
+        var dock = ShowDockPanel(form);
         var pane = new JournalPivotPane(new JournalPivotPresenter(new AccountingWorkspace(dock)));
         pane.Show(dock, DockState.Document);
         pane.Activate();
@@ -257,9 +262,7 @@ public class SettingsTests
         var group = new AccountingGroupModel { Name = "Haulers" };
         AppState.Get.DB.CreateAccountingGroup(group, true);
         using var form = new Form { Size = new Size(1200, 800) };
-        var dock = new DockPanel { Dock = DockStyle.Fill, Theme = StyleManager.Get.CurrentStyleTable.DockTheme };
-        form.Controls.Add(dock);
-        form.Show();
+        var dock = ShowDockPanel(form);
         var presenter = new AccountingGroupsPresenter();
         var pane = new AccountingGroupsPane(presenter);
         pane.Show(dock);
