@@ -120,7 +120,7 @@ namespace GalraTec.Core
                             orders.AddRange(serverPageOrders.Data);
                         }
 
-                        int databaseRegion = structureMap[structureId];
+                        int databaseRegion = structureMap.TryGetValue(structureId, out var mappedRegion) ? mappedRegion : privateMarket!.SystemId;
                         db.UpdateStructureOrders(structureId, regionId, databaseRegion, orders, orderLastModified);
                         // The record moves forward only after the orders are stored. If storing
                         // throws, the old expiry stays and the structure is fetched again next
