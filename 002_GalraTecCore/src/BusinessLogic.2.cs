@@ -673,9 +673,9 @@ namespace GalraTec.Core
 
 			foreach (var region in RegionLists.MajorTradeHubRegions)
 			{
-                // Trade hubs with no linked character fall back to the first character, which
-                // requires at least one character.
-                if (!regions.ContainsKey(region))
+                // Trade hubs with no linked character fall back to the first character, if one
+                // is registered.
+                if (!regions.ContainsKey(region) && ucs.Count > 0)
                     regions.Add(region, ucs[0]);
 			}
 
@@ -737,7 +737,7 @@ namespace GalraTec.Core
 
             foreach (var region in RegionLists.MajorTradeHubRegions)
             {
-                if (!regions.ContainsKey(region))
+                if (!regions.ContainsKey(region) && ucs.Count > 0)
                     regions.Add(region, ucs[0]);
             }
 
