@@ -142,7 +142,7 @@ namespace GalraTec.Core
 					sum += item.Quantity * (item.EstimatedUnitPrice??0);
 				}
 				
-				if(unpriceItem is false)
+				if(unpriceItem is false && sum != 0d)
 				{
 					// work out missmatch multipler
 					var missmatch = (double)contract.Price! - sum;
