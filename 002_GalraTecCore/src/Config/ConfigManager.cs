@@ -25,4 +25,4 @@ static void DeleteConfigFile(Configuration config){var configFileOld = ConfigFil
 
  internal static GalraTecConfigSection GetPaneSettings(string sectionName){return GetConfigSection(sectionName);}
 
- internal static GalraTecConfigSection GetPaneSettings(Configuration config, string sectionName){return GetConfigSection(sectionName);}}}
+ internal static GalraTecConfigSection GetPaneSettings(Configuration config, string sectionName){var section = config.GetSection(sectionName) as GalraTecConfigSection;if(section == null){section = new GalraTecConfigSection();config.Sections.Add(sectionName, section);}return section;}}}
