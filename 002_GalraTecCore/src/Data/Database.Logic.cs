@@ -340,9 +340,9 @@ namespace GalraTec.Core.Data
                         WalletDivision = reader.GetNullableInt(16),
                         CorporationId = reader.GetNullableInt(17),
                         State = (OrderState)reader.GetByte(18),
-                        TypeName = reader.GetString(20),
-                        Location = reader.GetString(21),
-                        Region = reader.GetString(22)
+                        TypeName = reader.GetNullableString(20),
+                        Location = reader.GetNullableString(21),
+                        Region = reader.GetNullableString(22)
                     };
                     tmp.Add(order);
                 }
@@ -401,9 +401,9 @@ namespace GalraTec.Core.Data
                         WalletDivision = reader.GetNullableInt(16),
                         CorporationId = reader.GetNullableInt(17),
                         State = (OrderState)reader.GetByte(18),
-                        TypeName = reader.GetString(20),
-                        Location = reader.GetString(21),
-                        Region = reader.GetString(22)
+                        TypeName = reader.GetNullableString(20),
+                        Location = reader.GetNullableString(21),
+                        Region = reader.GetNullableString(22)
                     };
                     tmp.Add(order);
                 }
