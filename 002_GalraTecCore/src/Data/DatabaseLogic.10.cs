@@ -68,7 +68,7 @@ internal partial class DatabaseLogic
         {
             connection.Open();
             var cmd = connection.CreateCommand();
-            cmd.CommandText = "select distinct C.RegionId As Reg from Assets A left join Locations L on L.LocationId = A.LocationId left join Systems S on S.SystemId = L.LocationId left join Constellations C on C.ConstellationId = S.ConstellationId where A.OwnerId=@charId";
+            cmd.CommandText = "select distinct C.RegionId As Reg from Assets A left join Locations L on L.LocationId = A.LocationId left join Systems S on S.SystemId = L.SystemId left join Constellations C on C.ConstellationId = S.ConstellationId where A.OwnerId=@charId";
             cmd.Parameters.AddWithValue("@charId", ownerId);
 
             var result = new List<int>();
@@ -398,7 +398,7 @@ internal partial class DatabaseLogic
                         data = new SkillpointsModel
                         {
                             TotalSkillpoints = reader.GetInt64(1),
-                            UnassignedSkillpoints = reader.GetInt32(2)
+                            UnassignedSkillpoints = reader.GetNullableInt(2).GetValueOrDefault()
                         };
                     }
                 }
