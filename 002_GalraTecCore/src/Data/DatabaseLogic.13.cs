@@ -529,7 +529,7 @@ namespace GalraTec.Core.Data
                         Name = reader.GetNullableString(1),
                         Price = (double)reader.GetNullableDecimal(2).GetValueOrDefault(),
                         Quantity = (long)reader.GetNullableDecimal(3).GetValueOrDefault(),
-                        TypeGroupId = reader.GetInt32(4)
+                        TypeGroupId = reader.GetNullableInt(4).GetValueOrDefault()
                     };
                     result.Add(record);
                 }
