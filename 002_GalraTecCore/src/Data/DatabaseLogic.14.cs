@@ -48,7 +48,7 @@ namespace GalraTec.Core.Data
 							Name = r.GetNullableString(2),
 							Price = (double)(r.GetNullableDecimal(3) ?? 0),
 							Quantity = (long)r.GetDecimal(4),
-							TypeGroupId = r.GetInt32(5)
+							TypeGroupId = r.IsDBNull(5) ? 0 : r.GetInt32(5)
 						};
 						l.Add(m);
 					}
