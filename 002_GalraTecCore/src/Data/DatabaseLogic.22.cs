@@ -133,7 +133,7 @@ internal partial class DatabaseLogic
                     rec.SetInt32(1, type.groupID);
                     // New rows always get a string in columns 2 and 3. A missing English name or
                     // description becomes an empty string, never a null.
-                    rec.SetString(2, type.name.en ?? string.Empty);
+                    rec.SetString(2, type.name?.en ?? string.Empty);
                     rec.SetString(3, type.description?.en ?? string.Empty);
                     rec.SetBoolean(4, type.published);
                     if (type.marketGroupID != null)
