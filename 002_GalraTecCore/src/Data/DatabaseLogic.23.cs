@@ -77,7 +77,7 @@ internal partial class DatabaseLogic
                 if(types.TryGetValue(typeId, out var typeMaterial))
                 {
                     var materialId = rslt.GetInt32(1);
-                    var material = typeMaterial.materials.Find(x => x.materialTypeID == materialId);
+                    var material = typeMaterial.materials?.Find(x => x.materialTypeID == materialId);
                     if (material != null)
                     {
                         rslt.SetInt32(2, material.quantity);
