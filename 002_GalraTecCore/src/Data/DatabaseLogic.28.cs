@@ -400,7 +400,7 @@ namespace GalraTec.Core.Data
                     // load the row. A type with no row yields 0.
                     if (reader.Seek(DbSeekOptions.FirstEqual, typeId))
                     {
-                        if (reader.Read())
+                        if (reader.Read() && !reader.IsDBNull(2))
                             result = reader.GetDouble(2);
                     }
                 }
@@ -454,9 +454,9 @@ namespace GalraTec.Core.Data
                     {
                         // This is an upsert. An existing row has both prices overwritten, and
                         // otherwise a new row is inserted. A null price is stored as DBNull.
-                        rs.Seek(DbSeekOptions.FirstEqual, entry.TypeId);
+                        bool found = rs.Seek(DbSeekOptions.FirstEqual, entry.TypeId);
 
-                        if (rs.Read())
+                        if (found && rs.Read())
                         {
                             rs.SetValue(1, entry.AveragePrice.OrDbNull());
                             rs.SetValue(2, entry.AdjustedPrice.OrDbNull());
