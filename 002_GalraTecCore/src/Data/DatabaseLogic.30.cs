@@ -173,7 +173,8 @@ internal partial class DatabaseLogic
                     // loaned is 0, the factor is 0, so every line is priced at 0.
                     conversionFactor = loaned == 0 ? 0 : 1 + (loaned - estimatedUnitPrices) / estimatedUnitPrices;
 
-                    double.IsNaN(conversionFactor);
+                    if (double.IsNaN(conversionFactor) || double.IsInfinity(conversionFactor))
+                        conversionFactor = 1.0;
 
                     // Rescale:
                     foreach (var item in items)
