@@ -250,7 +250,9 @@ namespace GalraTec.Core.Data
 			// If this market belongs to a region that is shared with other regions, don't remove the region sync
 			if (alternativeRegionMarkets.Contains(model.RegionId))
 			{
-				// Returning here also leaves this market's buy and sell options in place.
+				// Only this market's buy and sell options are removed before returning.
+				RemoveMarketOption(-model.StationId);
+				RemoveMarketOption(model.StationId);
 				return;
 			}
 
