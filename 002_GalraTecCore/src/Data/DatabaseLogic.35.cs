@@ -467,9 +467,9 @@ namespace GalraTec.Core.Data
 
 				comm.CommandText = "SELECT Count(*) FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE where CONSTRAINT_NAME = 'PK_WalletJournal_JournalId'";
 				result = (int)comm.ExecuteScalar()!;
-				// A key with fewer than 2 columns is the older layout; the current key has 3
+				// A key with fewer than 3 columns is an older layout; the current key has 3
 				// (Owner, Division, JournalId).
-				if (result < 2)
+				if (result < 3)
 				{
 					// Order matters: nulls must be filled before Division becomes NOT NULL, and
 					// Division must be NOT NULL before it can join the primary key.
