@@ -455,7 +455,7 @@ internal partial class DatabaseLogic
                     {
                         Id = reader.IsDBNull(0) ? 0 : reader.GetInt32(0),
                         Name = reader.GetNullableString(1),
-                        TypeGroupId = reader.GetInt32(2),
+                        TypeGroupId = reader.IsDBNull(2) ? 0 : reader.GetInt32(2),
                         Amount = reader.GetDecimal(3),
                         Quantity = (long)reader.GetDecimal(4),
                         Transactions = reader.GetInt32(5)
