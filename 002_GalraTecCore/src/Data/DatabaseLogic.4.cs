@@ -274,10 +274,10 @@ namespace GalraTec.Core.Data
 					GetGroupAssetOwners(cmd, groupId, owners);
 					locationIds = GetScopedLocationsRollup(cmd, scopeId);
 				}
-				string ownerIds = string.Join(",", owners);
+				string ownerIds = owners.Count == 0 ? "NULL" : string.Join(",", owners);
 				// Quantities are cast to BIGINT so the sum over many stacks cannot overflow int.
-				// Only stackable (non-singleton) rows count. An empty location list drops the
-				// location filter entirely, so stock at all locations of the owners is summed.
+				// Only stackable (non-singleton) rows count. A null location list (scope types other
+				// than Scope) drops the location filter, so stock at all locations of the owners is summed.
 				cmd.CommandText =
 					"select A.TypeId, SUM(CAST(A.Quantity AS BIGINT))" +
 					" from Assets A" +
@@ -378,7 +378,7 @@ namespace GalraTec.Core.Data
 					GetGroupAssetOwners(cmd, groupId, owners);
 					locationIds = GetScopedLocationsRollup(cmd, scopeId);
 				}
-				string ownerIds = string.Join(",", owners);
+				string ownerIds = owners.Count == 0 ? "NULL" : string.Join(",", owners);
 				cmd.CommandText =
 					"select A.TypeId, SUM(CAST(A.Quantity AS BIGINT))" +
 					" from Assets A" +
@@ -423,7 +423,7 @@ namespace GalraTec.Core.Data
 					GetGroupAssetOwners(cmd, groupId, owners);
 					locationIds = GetScopedLocationsRollup(cmd, scopeId);
 				}
-				string ownerIds = string.Join(",", owners);
+				string ownerIds = owners.Count == 0 ? "NULL" : string.Join(",", owners);
 				// Singletons are not excluded here. SUM over no rows yields DBNull, which is
 				// returned as 0.
 				cmd.CommandText =
@@ -469,7 +469,7 @@ namespace GalraTec.Core.Data
 					GetScopedLocations(cmd, scopeId, locations);
 					locationIds = string.Join(",", locations);
 				}
-				string ownerIds = string.Join(",", owners);
+				string ownerIds = owners.Count == 0 ? "NULL" : string.Join(",", owners);
 				// Grouping by ItemId makes each row a single stack, so ItemId is unique within one
 				// query.
 				string select = "select A.ItemId, A.OwnerId, L.LocationId, L.SystemId, SUM(CAST(A.Quantity AS BIGINT)) as Quantity from Assets A";
@@ -579,7 +579,7 @@ namespace GalraTec.Core.Data
 		/// Returns a comma list of every LocationId that stock under the scope's locations sits in,
 		/// up to two container levels deep. For example, with location S in scope, an item directly
 		/// at S adds S, and an item in box B at S adds B. The caller's "A.LocationId in" filter
-		/// then matches both. An empty result means nothing is stored there.
+		/// then matches both. When nothing is stored there, "NULL" is returned so the filter matches no row.
 		/// </summary>
 		private static string GetScopedLocationsRollup(SqlCeCommand cmd, int scopeId)
 		{
@@ -615,7 +615,7 @@ namespace GalraTec.Core.Data
 				}
 			}
 			cmd.Parameters.Clear();
-			return string.Join(",", locationIds);
+			return locationIds.Count == 0 ? "NULL" : string.Join(",", locationIds);
 		}
 		#endregion Industry
 	}
