@@ -576,7 +576,7 @@ namespace GalraTec.Core.Data
             {
                 connection.Open();
                 var command = connection.CreateCommand();
-                command.CommandText = "select distinct C.RegionId As Reg from Assets A left join Locations L on L.LocationId = A.LocationId left join Systems S on S.SystemId = L.LocationId left join Constellations C on C.ConstellationId = S.ConstellationId where A.OwnerId=@charId";
+                command.CommandText = "select distinct C.RegionId As Reg from Assets A left join Locations L on L.LocationId = A.LocationId left join Systems S on S.SystemId = L.SystemId left join Constellations C on C.ConstellationId = S.ConstellationId where A.OwnerId=@charId";
                 command.Parameters.AddWithValue("@charId", ownerId);
                 var model = new List<int>();
                 using (var reader = command.ExecuteReader())
