@@ -68,12 +68,12 @@ WHERE PF.ProfileId = @profileId";
                         var f = new FacilityModel()
                         {
                             FacilityId = dr.GetInt64(1),
-                            OwnerId = dr.GetInt32(4),
-                            RegionId = dr.GetInt32(5),
-                            SystemId = dr.GetInt32(6),
-                            TypeId = dr.GetInt32(7),
+                            OwnerId = dr.IsDBNull(4) ? 0 : dr.GetInt32(4),
+                            RegionId = dr.IsDBNull(5) ? 0 : dr.GetInt32(5),
+                            SystemId = dr.IsDBNull(6) ? 0 : dr.GetInt32(6),
+                            TypeId = dr.IsDBNull(7) ? 0 : dr.GetInt32(7),
                             Tax = dr.GetNullableFloat(8),
-                            Gone = dr.GetBoolean(9),
+                            Gone = !dr.IsDBNull(9) && dr.GetBoolean(9),
                             Owner = dr.GetNullableString(10),
                             Region = dr.GetNullableString(11),
                             SystemName = dr.GetNullableString(12),
