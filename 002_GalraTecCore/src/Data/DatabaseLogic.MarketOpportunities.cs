@@ -361,7 +361,7 @@ internal partial class DatabaseLogic
                         locationId = sellOrderReader.GetInt64(1);
                         // The hub is skipped only after the type lookup has matched, so that this
                         // read happens only for relevant rows.
-                        if (locationId == tradeHubId)
+                        if (locationId == tradeHubId || sellOrderReader.GetBoolean(5))
                         {
                             continue;
                         }
