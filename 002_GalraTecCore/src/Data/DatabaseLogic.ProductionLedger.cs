@@ -260,7 +260,7 @@ internal partial class DatabaseLogic
                         ProductionTaskMaterial material = taskObj.Materials[newMaterial.MaterialId];
                         material.Quantity += newMaterial.Quantity;
                         material.EstCost += newMaterial.EstCost;
-                        material.UnitVol = (material.UnitVol + newMaterial.UnitVol);
+                        material.UnitVol = newMaterial.UnitVol ?? material.UnitVol;
                     }
                 }
             }
