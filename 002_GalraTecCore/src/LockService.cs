@@ -14,13 +14,13 @@ class LockService
 
     public async Task<SemaphoreSlim> GetItemLock(long itemId)
     {
-        if (!_itemLock.TryGetValue(itemId, out var itemLock))
+        SemaphoreSlim itemLock;
         {
             try
             {
                 await _lookupLock.WaitAsync().ConfigureAwait(false);
 
-                // Checked again under _lookupLock so that two callers racing on a new id share one
+                // Checked under _lookupLock so that two callers racing on a new id share one
                 // semaphore and Add never meets a duplicate key.
                 if (!_itemLock.TryGetValue(itemId, out itemLock))
                 {
