@@ -55,7 +55,14 @@ public class Logger : IEsiLogger
                 {
                     // Data is serialized when the entry is written, not when it was logged, so it
                     // shows the object's state at that later moment.
-                    data = JsonSerializer.Serialize(entry.Data);
+                    try
+                    {
+                        data = JsonSerializer.Serialize(entry.Data);
+                    }
+                    catch (Exception ex)
+                    {
+                        data = $"<not serializable: {ex.GetType().Name}: {ex.Message}>";
+                    }
                 }
 
                 if (entry.Ex == null)
