@@ -114,7 +114,7 @@ public class ProductionTask
         long m1 = (byte)OutputME!.Value; // 8 bits
         long t1 = (byte)OutputTE!.Value; // 8 bits
 
-        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 24);
+        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 56);
     }
 }
 
@@ -184,7 +184,7 @@ public class ProductionJob
         long m1 = (byte)BlueprintME; // 8 bits
         long t1 = (byte)BlueprintTE; // 8 bits
 
-        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 24);
+        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 56);
     }
 
     /// <summary>
@@ -197,7 +197,7 @@ public class ProductionJob
         long m1 = (byte)OutputME!.Value; // 8 bits
         long t1 = (byte)OutputTE!.Value; // 8 bits
 
-        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 24);
+        return (k1 | (r1 << 32)) ^ (m1 << 24) ^ (t1 << 56);
     }
 
     /// <summary>
