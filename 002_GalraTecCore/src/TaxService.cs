@@ -97,7 +97,10 @@ static class TaxService
             s_charLookup.TryAdd(characterId, lookup = new ());
         }
 
-        if (!lookup.TryGetValue(marketPlaceId, out var factor))
+        TaxFactor? factor;
+        bool found;
+        lock (lookup) found = lookup.TryGetValue(marketPlaceId, out factor);
+        if (!found)
         {
             factor = new ();
             var ts = TaxSettings.Get();
@@ -158,7 +161,7 @@ static class TaxService
                 }
             }
 
-            lookup.TryAdd(marketPlaceId, factor);
+            lock (lookup) lookup.TryAdd(marketPlaceId, factor);
         }
 
         return factor;
@@ -173,7 +176,10 @@ static class TaxService
 
         // Records are keyed by the station's corporation id only. The faction standing is stored
         // alongside it.
-        if (!lookup.TryGetValue(stationOwner.CorporationId, out var standingRecord))
+        StandingRecord? standingRecord;
+        bool found;
+        lock (lookup) found = lookup.TryGetValue(stationOwner.CorporationId, out standingRecord);
+        if (!found)
         {
             var standings = CoreState.Get.DB.GetStandings(characterId);
             var corpStanding = standings.Find(x => x.FromId == stationOwner.CorporationId);
@@ -186,7 +192,7 @@ static class TaxService
                 Faction = (decimal)(facStanding?.BaseStanding ?? 0f),
             };
 
-            lookup.TryAdd(stationOwner.CorporationId, standingRecord);
+            lock (lookup) lookup.TryAdd(stationOwner.CorporationId, standingRecord);
         }
 
         return standingRecord;
@@ -211,7 +217,10 @@ static class TaxService
 
     private static StationOwner GetStationOwner(int stationId)
     {
-        if (!s_stationOwners.TryGetValue(stationId, out var stationOwner))
+        StationOwner? stationOwner;
+        bool found;
+        lock (s_stationOwners) found = s_stationOwners.TryGetValue(stationId, out stationOwner);
+        if (!found)
         {
             // A null station owner or corporation faction makes .Value throw. The error is logged
             // and rethrown, and nothing is cached, so the next call tries again.
@@ -228,7 +237,7 @@ static class TaxService
                     FactionId = factionId,
                 };
 
-                s_stationOwners.TryAdd(stationId, stationOwner);
+                lock (s_stationOwners) s_stationOwners.TryAdd(stationId, stationOwner);
             }
             catch(Exception ex)
             {
