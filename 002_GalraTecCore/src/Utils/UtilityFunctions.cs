@@ -17,15 +17,15 @@ namespace GalraTec.Core.Utils
         internal static List<MarketOrdersModel> Merge(List<MarketOrdersModel> activeOrders, List<MarketOrdersModel> oldOrders)
         {
             List<MarketOrdersModel> orders = new(activeOrders);
-            HashSet<long> locationsWithActiveOrders = [];
+            HashSet<(long, long)> locationsWithActiveOrders = [];
 
             if (activeOrders != null)
             {
                 foreach (var iOrder in activeOrders)
                 {
-                    // Key is LocationId XOR TypeId. For example, LocationId 5 and TypeId 3 give
-                    // key 6.
-                    var locationTypeId = iOrder.LocationId ^ iOrder.TypeId;
+                    // Key is the LocationId and TypeId pair. For example, LocationId 5 and TypeId 3
+                    // give key (5, 3).
+                    var locationTypeId = (iOrder.LocationId, iOrder.TypeId);
                     locationsWithActiveOrders.Add(locationTypeId);
                 }
             }
@@ -38,7 +38,7 @@ namespace GalraTec.Core.Utils
 
                 foreach (var iOldOrder in oldOrders)
                 {
-                    var locationTypeId = iOldOrder.LocationId ^ iOldOrder.TypeId;
+                    var locationTypeId = (iOldOrder.LocationId, iOldOrder.TypeId);
                     if (!locationsWithActiveOrders.Contains(locationTypeId))
                     {
                         var isInList = false;
@@ -72,13 +72,13 @@ namespace GalraTec.Core.Utils
         {
             // activeOrders is enumerated more than once, both here and in the loops below.
             List<MarketOrdersModel> orders = [.. activeOrders];
-            HashSet<long> locationsWithActiveOrders = [];
+            HashSet<(long, long)> locationsWithActiveOrders = [];
 
             if (activeOrders != null)
             {
                 foreach (var iOrder in activeOrders)
                 {
-                    var locationTypeId = iOrder.LocationId ^ iOrder.TypeId;
+                    var locationTypeId = (iOrder.LocationId, iOrder.TypeId);
                     locationsWithActiveOrders.Add(locationTypeId);
                 }
             }
@@ -87,7 +87,7 @@ namespace GalraTec.Core.Utils
             {
                 foreach (var iOldOrder in oldOrders.OrderByDescending(x => x.Issued))
                 {
-                    var locationTypeId = iOldOrder.LocationId ^ iOldOrder.TypeId;
+                    var locationTypeId = (iOldOrder.LocationId, iOldOrder.TypeId);
                     if (!locationsWithActiveOrders.Contains(locationTypeId))
                     {
                         var isInList = false;
