@@ -81,7 +81,7 @@ internal sealed class EveSso : ApiBase
     public Task<SsoToken> RefreshTokenAsync(string refreshToken, int characterId, string characterName, string? subScope = null)
     {
         var url = TokenRequestEndpoint;
-        var postData = "grant_type=refresh_token&refresh_token=" + refreshToken + "&client_id=" + _clientId;
+        var postData = "grant_type=refresh_token&refresh_token=" + Uri.EscapeDataString(refreshToken) + "&client_id=" + _clientId;
         if(subScope != null)
         {
             var scopesEncoded = Uri.EscapeDataString(subScope);
