@@ -269,9 +269,11 @@ public class EveSsoOld
                     }
                 }
             }
+            throw;
         }
         catch (Exception)
         {
+            throw;
         }
         return result;
     }
@@ -305,9 +307,11 @@ public class EveSsoOld
                     }
                 }
             }
+            throw;
         }
         catch (Exception)
         {
+            throw;
         }
         return result;
     }
