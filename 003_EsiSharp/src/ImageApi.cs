@@ -133,7 +133,9 @@ sealed class ImageApi : ApiBase
             using Stream contentStream = await response.Content.ReadAsStreamAsync();
             // Only the logo download creates missing folders. The other methods return false when
             // the target folder does not exist.
-            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+            string directory = Path.GetDirectoryName(filePath);
+            if(!string.IsNullOrEmpty(directory))
+                Directory.CreateDirectory(directory);
             using Stream stream = File.Create(filePath);
             await contentStream.CopyToAsync(stream);
             return true;
