@@ -46,6 +46,7 @@ internal partial class EveSsoLoginForm : Form
 
     protected override void OnHandleCreated(EventArgs e)
     {
+        base.OnHandleCreated(e);
         Utils.DarkModeSupport.UseImersiveDarkMode(this.Handle, true);
     }
 }
