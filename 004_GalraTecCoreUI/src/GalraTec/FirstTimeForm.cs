@@ -126,7 +126,17 @@ namespace GalraTec
                     return;
                 }
 
-                DriveInfo drive = new DriveInfo(folderPath);
+                DriveInfo drive;
+                try
+                {
+                    drive = new DriveInfo(folderPath);
+                }
+                catch (ArgumentException)
+                {
+                    acceptButton.Enabled = false;
+                    MessageBox.Show("The data folder must be on a local drive.", "Illegal data folder location", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 long availableSpace = drive.AvailableFreeSpace;
                 // Decimal bytes, so 3,000,000,000 is about 2.79 GiB.
                 long minAvailableSpaceNeeded = 3000000000; // 3GB;
@@ -205,6 +215,7 @@ namespace GalraTec
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             // Needs the window handle, so it runs only once the handle exists.
             DarkModeSupport.UseImersiveDarkMode(Handle, true);
         }
