@@ -68,8 +68,8 @@ public partial class RepairDbForm : Form
     /// <summary>
     /// Each click runs the stages in order, starting from _stage and falling through. It returns
     /// with the button enabled only after a failed repair or after the backup, so the next click
-    /// handles Exit or Close. On an exception the error is only logged and the button stays
-    /// disabled.
+    /// handles Exit or Close. On an exception the error is logged, shown, and the button offers
+    /// Exit.
     /// </summary>
     private async void ActionButton_Click(object sender, EventArgs e)
     {
@@ -236,6 +236,12 @@ public partial class RepairDbForm : Form
         catch (Exception ex)
         {
             appState.Logger?.Error(ex, new { appState.SetupStage });
+            mainMessage.Text = "Unable to complete the database maintenance: " + ex.Message +
+                               Environment.NewLine + Environment.NewLine +
+                               "Please click Exit to close the app...";
+            actionButton.Text = "Exit";
+            _stage = RepairStage.RepairFailed;
+            actionButton.Enabled = true;
         }
     }
 
