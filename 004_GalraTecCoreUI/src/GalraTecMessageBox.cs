@@ -37,6 +37,7 @@ internal partial class GalraTecMessageBox : Form
     /// </summary>
     protected override void OnHandleCreated(EventArgs e)
     {
+        base.OnHandleCreated(e);
         Utils.DarkModeSupport.UseImersiveDarkMode(this.Handle, true);
     }
 
