@@ -494,6 +494,7 @@ namespace GalraTec.Core.UI
             using (var response = await AppState.Get.HttpClient
                        .GetAsync(downloadUrl, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
             {
+                response.EnsureSuccessStatusCode();
                 // Attempt to get file name from response..
                 var contentLength = response.Content.Headers.ContentLength.Value;
                 var headerFileName = response.Content.Headers.ContentDisposition?.FileName?.Trim('\"');
