@@ -14,7 +14,7 @@ namespace GalraTec.Core.UI.UserManager
 	internal class UserCharacterManager
 	{
 		/// <summary>
-		/// Keyed by character id. Its Count also sets the display order of a newly added character.
+		/// Keyed by character id. Its highest display order sets the display order of a newly added character.
 		/// </summary>
 		private readonly Dictionary<int, UserCharacter> _ucList = new Dictionary<int, UserCharacter>();
 		private readonly VerifyLicenseHandler _licenseHandler;
@@ -191,7 +191,6 @@ namespace GalraTec.Core.UI.UserManager
 						{
 							logger?.Info("UserManager.AddCharacter migrating existing server account", new {uc.Name, uc.CharacterId, uc.CharacterOwnerHash}, nameof(AddCharacter));
 							success = await accountMgr.MigrateDeploymentAsync().ConfigureAwait(false);
-							success = true;
 						}
 
 						if (!success)
@@ -236,7 +235,7 @@ namespace GalraTec.Core.UI.UserManager
 				}
 
 				// setting order
-				var displayOrder = (byte)_ucList.Count;
+				var displayOrder = (byte)(_ucList.Count == 0 ? 0 : _ucList.Values.Max(c => (int)c.DisplayOrder) + 1);
 				uc.DisplayOrder = displayOrder;
 				// Throws if the id is already present. The exception escapes after the finally has
 				// run.
