@@ -56,7 +56,7 @@ public class MappedClusteringStrategy : IClusteringStrategy
     {
         // Keys missing from the map get no label. With a map entry "Sold" and 4 items, the label
         // is "Sold (4)".
-        if (!_map.TryGetValue(cluster.ClusterKey, out var groupText))
+        if (cluster.ClusterKey == null || !_map.TryGetValue(cluster.ClusterKey, out var groupText))
         {
             return null;
         }
