@@ -81,9 +81,7 @@ public class MyFastListView : FastObjectListView
         if (_stateConfigFile != null)
         {
             var stateBytes = SaveState();
-            var state = Encoding.UTF8.GetString(stateBytes);
-
-            File.WriteAllText(_stateConfigFile, state);
+            File.WriteAllBytes(_stateConfigFile, stateBytes);
         }
     }
 
@@ -97,8 +95,7 @@ public class MyFastListView : FastObjectListView
 
         if (File.Exists(stateConfigFile))
         {
-            var stateBytes = File.ReadAllText(stateConfigFile);
-            var state = Encoding.UTF8.GetBytes(stateBytes);
+            var state = File.ReadAllBytes(stateConfigFile);
 
             try
             {
