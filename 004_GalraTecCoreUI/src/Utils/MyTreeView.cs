@@ -126,6 +126,8 @@ public class MyTreeView : TreeListView
             }
             catch(Exception ex)
             {
+                EndUpdate();
+
                 AppState.Get.Logger?.Error(
                     "Error restoring column state from file. Deleting the file.",
                     ex,
