@@ -74,7 +74,7 @@ internal abstract class WarehouseBase
         // Reads only the loaded dictionary. There is no database fallback, unknown types give 0
         // and nothing is cached.
         if (!LoadTask.IsCompletedSuccessfully)
-            throw new InvalidOperationException("Warehouse is not ready");
+            return 0;
 
         _warehouse.TryGetValue(typeId, out var lvl0);
 
