@@ -268,7 +268,9 @@ namespace GalraTec.Core.UI.Workspace.Accounting
 						treeIndex.Add(nodeNew.Id, nodeNew);
 						nodeNew.Isk = item.Price;
 						nodeNew.Quantity = item.Quantity;
+						nodeNew.Volume = item.Volume;
 						nodeRoot.Isk += nodeNew.Isk;
+						nodeRoot.Volume += nodeNew.Volume;
 						nodeRoot.Quantity += item.Quantity;
 					}
 					if (contractsPivotViewModel.Secondary == AlternateEnum.Client)
