@@ -164,8 +164,6 @@ namespace GalraTec.Core.UI.Workspace.Accounting
                 node2.Isk = item.Price;
                 node2.Quantity = item.Quantity;
                 node2.Volume = item.Volume;
-                rootNode.Quantity += item.Quantity;
-                node.Quantity += item.Quantity;
                 node1.Quantity += item.Quantity;
               }
             }
@@ -186,8 +184,6 @@ namespace GalraTec.Core.UI.Workspace.Accounting
               node1.Isk = item.Price;
               node1.Quantity = item.Quantity;
               node1.Volume = item.Volume;
-              rootNode.Quantity += item.Quantity;
-              node.Quantity += item.Quantity;
             }
           }
         }
