@@ -116,7 +116,7 @@ namespace GalraTec.Core.UI.Workspace.Accounting
             new ("Four Months Ago", TimelineEnum.FourMonthsAgo),
         };
 
-        private PrimaryEnum _primary = PrimaryEnum.Location;
+        private PrimaryEnum _primary = PrimaryEnum.ItemType;
 
         public KeyValuePair<string, PrimaryEnum>[] PrimaryOptions { get; } = new KeyValuePair<string, PrimaryEnum>[]
         {
