@@ -123,7 +123,7 @@ public class AssetDetailsPane : DockContent
             buyOrdersLV.AutoResizeColumns();
             // SetObjects replaces the rows, so the descending sort is applied again after each
             // assignment.
-            buyOrdersLV.Sort(hubRoiColumn, SortOrder.Descending);
+            buyOrdersLV.Sort(buyRoiColumn, SortOrder.Descending);
             buyOrdersLV.RowHeight = 28;
             buyOrdersLV.ResumeLayout();
         }
