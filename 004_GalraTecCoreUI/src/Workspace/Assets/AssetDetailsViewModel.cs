@@ -130,10 +130,23 @@ internal class AssetDetailsViewModel : ViewModelBase
         }
     }
 
+    private List<RoiModel> _sellOrders;
+
     /// <summary>
-    /// Plain auto-property, so assigning it raises no change notification.
+    /// Assigning a different list raises a change notification.
     /// </summary>
-    public List<RoiModel> SellOrders { get; internal set; }
+    public List<RoiModel> SellOrders
+    {
+        get => _sellOrders;
+        internal set
+        {
+            if (value != _sellOrders)
+            {
+                _sellOrders = value;
+                NotifyPropertyChanged(nameof(SellOrders));
+            }
+        }
+    }
 
 
     private List<RoiModel> _hubPrices;
