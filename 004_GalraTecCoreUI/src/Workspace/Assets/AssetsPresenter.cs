@@ -209,7 +209,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                                 logger?.Info("Structure not yet resolved as asset location", new { item });
                                 LocationModel? newLocation = await business.ResolveLocation(item.ItemId, uc).ConfigureAwait(false);
 
-                                AssetTreeNode node = new(item.ItemId, item.Name, newLocation!.SystemId, true);
+                                AssetTreeNode node = new(item.ItemId, item.Name, newLocation?.SystemId ?? 0, true);
                                 locationRoots.Add(item.ItemId, node);
                                 primaryItems.Add(item.ItemId, node);
                                 continue;
@@ -1014,7 +1014,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
         {
             // Range changes only recompute statistics for the selected type; nothing happens when
             // no tradable type is selected.
-            return _selectedType > 0 ?
+            return _selectedType > 0 && vm.SellOptions != null && vm.BuyOptions != null ?
                 UpdateTradeOptions(vm, _selectedType, false) :
                 Task.CompletedTask;
         }
@@ -1036,7 +1036,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
 
                     // Each line is one item. Tab-separated columns carry the type name first and
                     // an optional quantity second.
-                    string[] rows = data.Split('\n', StringSplitOptions.RemoveEmptyEntries);
+                    string[] rows = data.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
 
                     using SelectAssetLocationForm form = new SelectAssetLocationForm(pasteLocations);
@@ -1183,8 +1183,8 @@ namespace GalraTec.Core.UI.Workspace.Assets
         internal static void CopyUndercutAmountToClipboard(AssetTreeNode? model, AssetsViewModel vm)
         {
             AssetTreeNode? root = null;
-            // Only direct children and grandchildren of each root are searched for the selected
-            // node.
+            // Direct children and grandchildren of each root are searched first; deeper nodes
+            // are found by a full search of each root.
             foreach (AssetTreeNode rootTest in vm.RootNodes!)
             {
                 if (rootTest.Children.Contains(model))
@@ -1201,6 +1201,8 @@ namespace GalraTec.Core.UI.Workspace.Assets
                     }
                 }
             }
+
+            root ??= vm.RootNodes!.FirstOrDefault(r => ContainsNode(r, model));
 
             int system = AppState.Get.Business.LookupSystemForLocation(root!.LocationId);
             SystemModel systemModel = AppState.Get.Business.LookupSystemModel(system);
@@ -1258,6 +1260,18 @@ namespace GalraTec.Core.UI.Workspace.Assets
             // Invariant culture keeps the decimal point regardless of the user's locale, with up
             // to two decimals.
             Clipboard.SetText(undercutBy.ToString("0.##", CultureInfo.InvariantCulture));
+        }
+
+        private static bool ContainsNode(AssetTreeNode node, AssetTreeNode? target)
+        {
+            if (!node.HasChildren)
+                return false;
+            foreach (AssetTreeNode c in node.Children!)
+            {
+                if (c == target || ContainsNode(c, target))
+                    return true;
+            }
+            return false;
         }
 
         internal async Task AnalyzeWhereToSell(DataSourceEnum assetSource)
