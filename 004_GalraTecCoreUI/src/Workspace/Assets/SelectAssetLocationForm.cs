@@ -65,6 +65,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             DarkModeSupport.UseImersiveDarkMode(Handle, true);
         }
     }
