@@ -99,11 +99,17 @@ namespace GalraTec.Core.UI.Workspace.Contracts
             {
                 // Clearing Url stops a title that is not a web address from being drawn or handled
                 // as a link.
-                if (!e.Text.StartsWith("http"))
+                if (!IsWebUrl(e.Text, out _))
                 {
                     e.Url = null;
                 }
             }
+        }
+
+        private static bool IsWebUrl(string text, out Uri uri)
+        {
+            return Uri.TryCreate(text, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         protected override void OnShown(EventArgs e)
@@ -125,7 +131,16 @@ namespace GalraTec.Core.UI.Workspace.Contracts
                 e.Handled = true;
                 // UseShellExecute must be true on .NET for a URL to open in the default browser.
                 // Without it, Process.Start tries to run the URL as an executable.
-                Process.Start(new ProcessStartInfo(e.Url) { UseShellExecute = true });
+                if (IsWebUrl(e.Url, out Uri uri))
+                {
+                    try
+                    {
+                        Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
+                    }
+                    catch (Win32Exception)
+                    {
+                    }
+                }
             }
         }
 
