@@ -354,7 +354,8 @@ class AccountingGroupsPresenter
         }
         AppState.Get.DB.RenameAccountingGroup(currentGroup);
         await RefreshGroupsViewModel().ConfigureAwait(false);
-        AllGroupsViewModel.SelectedGroup = currentGroup;
+        AllGroupsViewModel.SelectedGroup = null;
+        AllGroupsViewModel.SelectedGroup = _accountingGroups.TryGetValue(currentGroup.Id, out var renamedGroup) ? renamedGroup : currentGroup;
     }
 
     internal async Task DeleteGroup()
