@@ -5,6 +5,7 @@ using GalraTec.Core.UI.Workspace.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -30,6 +31,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         /// </summary>
         Dictionary<int, SyncModuleTreeNode> _corpList = new Dictionary<int, SyncModuleTreeNode>();
         Dictionary<int, SyncModuleTreeNode> _characterList = new Dictionary<int, SyncModuleTreeNode>();
+        private readonly SemaphoreSlim _refreshLock = new SemaphoreSlim(1, 1);
 
         public EsiSyncSettingsPresenter()
         {
@@ -104,7 +106,15 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             // Throws if the id is not in the cached profiles, e.g. one added elsewhere without
             // reloading.
             var profile = this._profiles[profileId];
-            await RefreshModulesPage(profile).ConfigureAwait(false);
+            await _refreshLock.WaitAsync().ConfigureAwait(false);
+            try
+            {
+                await RefreshModulesPage(profile).ConfigureAwait(false);
+            }
+            finally
+            {
+                _refreshLock.Release();
+            }
             vm.EmptyModulesListMsg = "no sync modules found";
         }
 
