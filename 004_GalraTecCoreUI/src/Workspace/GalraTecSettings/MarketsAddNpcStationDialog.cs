@@ -45,6 +45,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             DarkModeSupport.UseImersiveDarkMode(Handle, true);
         }
 
@@ -179,6 +180,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         private async void SystemCombo_SelectedValueChanged(object? sender, EventArgs e)
         {
             await _presenter.AddNpcMarketSystemChanged();
+            AuthCharacterCombo_SelectionChangeCommitted(null, null);
         }
 
         private void AuthCharacterCombo_SelectionChangeCommitted(object? sender, EventArgs? e)
