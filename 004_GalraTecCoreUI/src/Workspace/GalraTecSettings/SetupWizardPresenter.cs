@@ -1199,12 +1199,12 @@ internal partial class SetupWizardPresenter
         ViewModel.SdeStatus = "validating static data files";
         string sdeDirPath = AppState.Get.DataFolder + "sde";
 
-        // If validation fails, the method returns after setting an error status, and nothing is
+        // If validation fails, the method throws after setting an error status, and nothing is
         // imported or recorded.
         if (!ScanSdePath(sdeDirPath))
         {
             ViewModel.SdeStatus = "error validating sde";
-            return;
+            throw new InvalidDataException("The extracted SDE files are incomplete.");
         }
 
         ViewModel.SdeStatus = "sde is valid";
