@@ -71,7 +71,14 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             ScopesViewModel.GroupList = groupList;
             // This raises ScopeGroupChanged, which fills the browser tree, only when the id
             // differs from the current SelectedGroup.
-            ScopesViewModel.SelectedGroup = scope.GroupId;
+            if (ScopesViewModel.SelectedGroup == scope.GroupId)
+            {
+                ScopesViewModel_ScopeGroupChanged(scope.GroupId);
+            }
+            else
+            {
+                ScopesViewModel.SelectedGroup = scope.GroupId;
+            }
 
             ScopesViewModel.BrowserListMessage = "no locations found";
             ScopesViewModel.LocationsListMessage = "no locations found";
