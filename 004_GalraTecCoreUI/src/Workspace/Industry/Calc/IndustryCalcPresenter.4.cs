@@ -205,7 +205,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     }
 
                     remainingRuns--;
-                    if (undershoot < undershootExistingValue)
+                    if (undershoot > undershootExistingValue)
                     {
                         undershootExistingValue = undershoot;
                         updatedRemainingRuns = remainingRuns;
