@@ -95,6 +95,10 @@ internal partial class IndustryCalcPresenter : PresenterBase
 							if (!ViewModel.MaxRuns && buildNode.Quantity > levelToReserve)
 							{
 								RemoveFromReservedWarehouse(buildNode);
+								if (buildNode.Kind != "Take")
+								{
+									buildNode = InsertTakeNode(quantity, buildNode);
+								}
 								// Only the shortfall beyond stock is built, and the stock part is
 								// reserved. Example: need 100, stock 30, so 70 is built and 30 is
 								// reserved.
