@@ -119,6 +119,7 @@ internal partial class IndustryCalcPresenter : PresenterBase {
             // With owned T1 copies, the job count starts at the number of copies and grows until
             // each job fits within 30 days. Runs per job round down here.
             jobCount = (int)Math.Min(t1Blueprint.Quantity, jobRuns);
+            jobRunsPerJob= Math.Floor(jobRuns/jobCount);
             var durationJob=durationNode.Duration.Value / (double)jobCount;
             while (durationJob>s_30Days) {
               jobCount++;
