@@ -331,7 +331,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
     internal override async Task CharacterSelected(CharacterItem characterItem)
     {
         // Waits for any running canvas update before the per-character state below is cleared.
-        await _updateCanvasTask.ConfigureAwait(false);
+        await _updateCanvasTask.ConfigureAwait(true);
         // The message is chosen before the task is assigned, so only the first call shows the
         // loading text.
         ViewModel.EmptyListMessage = _initTask == null ? "loading metadata, please wait..." : "calculator ready";
