@@ -1208,6 +1208,10 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     // modules that land beyond the structure's slot count are silently dropped by
                     // the ContainsKey check below.
                     Dictionary<FittingSlot, StructureFittingModel> fittingList = new Dictionary<FittingSlot, StructureFittingModel>();
+                    if (!_facilityCache.ContainsKey(vm.FacilityId) && sender is IndustryProfilesUC)
+                    {
+                        await FacilitySelected(_profiles[ProfilesViewModel.SelectedProfile].FacilityUsageList[vm.FacilityId]).ConfigureAwait(false);
+                    }
                     foreach (var item in _facilityCache[vm.FacilityId].StructureFitting)
                     {
                         fittingList.Add(item.Slot, new StructureFittingModel
@@ -1745,6 +1749,12 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 //  we are unselecting
                 model.ModuleTypeId = null;
                 model.Module = "(empty)";
+                if (sender is IndustryProfilesUC)
+                {
+                    // We are in profile mode
+                    var emptiedProfile = _profiles[ProfilesViewModel.SelectedProfile];
+                    AppState.Get.DB.UpdateManufacturingFacilityBonusAndFitting(emptiedProfile.Facilites[vm.FacilityId]);
+                }
                 return;
             }
             model.ModuleTypeId = newValue;
