@@ -19,6 +19,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private readonly Dictionary<int, IndustryCustomPriceModel> _products;
         private readonly Dictionary<int, double> _buyPrice = new Dictionary<int, double>();
         private readonly Dictionary<int, double> _sellPrice = new Dictionary<int, double>();
+        private readonly object _sync = new object();
 
         private IndustryCustomPriceCache()
         {
@@ -65,6 +66,8 @@ namespace GalraTec.Core.UI.Workspace.Industry
             // thread.
             await Task.Delay(1).ConfigureAwait(false);
             AppState.Get.DB.SetIndustryCustomPrice(productId, buyPrice, sellPrice);
+            lock (_sync)
+            {
 
             // A product not yet cached is read back from the database after the write, so the
             // model reflects the stored row.
@@ -91,6 +94,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             {
                 _sellPrice.TryAdd(productId, sellPrice.Value);
             }
+            }
         }
 
         /// <summary>
@@ -100,6 +104,8 @@ namespace GalraTec.Core.UI.Workspace.Industry
         {
             await Task.Delay(1).ConfigureAwait(false);
             AppState.Get.DB.SetIndustryCustomBuyPrice(productId, buyPrice);
+            lock (_sync)
+            {
 
             if (!_products.TryGetValue(productId, out var model))
             {
@@ -116,6 +122,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             {
                 _buyPrice.TryAdd(productId, buyPrice.Value);
             }
+            }
         }
 
         /// <summary>
@@ -125,6 +132,8 @@ namespace GalraTec.Core.UI.Workspace.Industry
         {
             await Task.Delay(1).ConfigureAwait(false);
             AppState.Get.DB.SetIndustryCustomSellPrice(productId, sellPrice);
+            lock (_sync)
+            {
 
             if (!_products.TryGetValue(productId, out var model))
             {
@@ -141,12 +150,15 @@ namespace GalraTec.Core.UI.Workspace.Industry
             {
                 _sellPrice.TryAdd(productId, sellPrice.Value);
             }
+            }
         }
 
         internal async Task DeleteCustomPrice(int productId)
         {
             await Task.Delay(1).ConfigureAwait(false);
             AppState.Get.DB.DeleteIndustryCustomPrice(productId);
+            lock (_sync)
+            {
 
             // Status text is set only for a cached product. The removals below do nothing for
             // unknown ids.
@@ -160,6 +172,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             _sellPrice.Remove(productId);
             
             ViewModel.RemoveFromList(productId);
+            }
         }
 
         /// <summary>
@@ -178,7 +191,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 {
                     if (!_hashSet.Contains(id))
                     {
-                        await SetProductPrice(id, null, null).ConfigureAwait(false);
+                        await SetProductPrice(id, null, null).ConfigureAwait(true);
                         count++;
                     }
                 }
@@ -210,7 +223,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 {
                     if (_hashSet.Contains(product))
                     {
-                        await DeleteCustomPrice(product).ConfigureAwait(false);
+                        await DeleteCustomPrice(product).ConfigureAwait(true);
                         count++;
                     }
                 }
