@@ -136,8 +136,16 @@ namespace GalraTec.Core.UI.Workspace.Industry
         internal void Clear()
         {
             // Dropping the tasks as well allows PreloadHubPrices to load the hubs again.
-            _loadTasks.Clear();
-            _tradeHubs.Clear();
+            _preloadLock.Wait();
+            try
+            {
+                _loadTasks.Clear();
+                _tradeHubs.Clear();
+            }
+            finally
+            {
+                _preloadLock.Release();
+            }
         }
 
         /// <summary>
