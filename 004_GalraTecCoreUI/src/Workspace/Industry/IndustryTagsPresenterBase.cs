@@ -83,7 +83,11 @@ internal abstract class IndustryTagsPresenterBase : TypeListPresenterBase
                 return;
             }
 
-            MarketGroupModel parent = marketGroups[group.ParentId.Value];
+            if (!marketGroups.TryGetValue(group.ParentId.Value, out MarketGroupModel? parent))
+            {
+                return;
+            }
+
             parent.Children?.Remove(group);
             if (parent.Children == null || parent.Children.Count == 0)
             {
