@@ -10,20 +10,20 @@ namespace GalraTec.Core.UI.Workspace.Industry
         /// </summary>
         public static long GetClusterKey(this IndustryCalcTreeNode productNode)
         {
-            // The key consists of the lower 24 bits of the type id, the runs in the upper 32 bits,
-            // and the Material and Time Efficiency combined from bit 24 on.
+            // The key consists of the lower 24 bits of the type id, the Material Efficiency from
+            // bit 24 on, the Time Efficiency from bit 28 on, and the runs in the upper 31 bits.
 
             if (productNode.IsBlueprint)
             {
                 var type = (long)productNode.TypeId & 0xFFFFFF;
-                // Infinite runs become -1. After the shift, that fills the upper 32 bits with
+                // Infinite runs become -1. After the shift, that fills the upper 31 bits with
                 // ones.
                 long runs = productNode.Runs.GetValueOrDefault() == double.PositiveInfinity ? -1 : (int)productNode.Runs!.Value;
                 var me = (long)(byte)productNode.ME!.Value;
                 var te = (long)(byte)productNode.TE!.Value;
 
-                // Example: type 34, 10 runs, ME 0, TE 0 gives (10 << 32) | 34 = 42949672994.
-                var key = (type | (runs << 32)) ^ (me << 24) ^ (te << 24);
+                // Example: type 34, 10 runs, ME 0, TE 0 gives (10 << 33) | 34 = 85899345954.
+                var key = (type | (runs << 33)) ^ (me << 24) ^ (te << 28);
                 return key;
             }
             else
