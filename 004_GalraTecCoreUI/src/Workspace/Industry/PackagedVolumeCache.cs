@@ -29,13 +29,16 @@ namespace GalraTec.Core.UI.Workspace.Industry
         {
             get
             {
-                if (!_cache.TryGetValue(typeId, out var value))
+                lock (_cache)
                 {
-                    var type = AppState.Get.DB.GetItemType(typeId);
-                    value = type?.PackagedVolume;
-                    _cache.TryAdd(typeId, value);
+                    if (!_cache.TryGetValue(typeId, out var value))
+                    {
+                        var type = AppState.Get.DB.GetItemType(typeId);
+                        value = type?.PackagedVolume;
+                        _cache.TryAdd(typeId, value);
+                    }
+                    return value;
                 }
-                return value;
             }
         }
 
@@ -69,10 +72,13 @@ namespace GalraTec.Core.UI.Workspace.Industry
             var timeSpan = TimeSpan.FromMilliseconds(sw.ElapsedMilliseconds);
             logger.Info($"Industry Calculator: GetPackagedVolumesForIndustryItems", new { timeSpan });
 
-            foreach (var volume in volumes)
+            lock (_cache)
             {
-                // TryAdd keeps any value the indexer has already cached.
-                _cache.TryAdd(volume.Key, volume.Value);
+                foreach (var volume in volumes)
+                {
+                    // TryAdd keeps any value the indexer has already cached.
+                    _cache.TryAdd(volume.Key, volume.Value);
+                }
             }
         }
 
