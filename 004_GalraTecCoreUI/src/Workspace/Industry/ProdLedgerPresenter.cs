@@ -672,6 +672,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             await Task.Delay(1).ConfigureAwait(false);
             var vm = ViewModel;
             _selectedItem = selectedItem;
+            _currentProject = selectedItem != null && vm.ActiveProjects != null ? FindProject(selectedItem) : null;
             if (selectedItem == null)
             {
                 vm.PriceOptionsMsg = "select a product to view price options";
