@@ -81,7 +81,7 @@ class ReprocessToolPresenter : PresenterBase
         // the children added above.
         foreach (var group in _marketGroups.Values.ToList())
         {
-            if ((group.Children == null) || group.Children.Count == 0)
+            if (_marketGroups.ContainsKey(group.MarketGroupId) && ((group.Children == null) || group.Children.Count == 0))
             {
                 RemoveEmptyGroup(group);
             }
@@ -152,7 +152,7 @@ class ReprocessToolPresenter : PresenterBase
                     // Names are resolved to the same instances held in ItemTypes. Names that are
                     // not found are dropped, so they disappear from the file on the next save.
                     var type = ReprocessViewModel.ItemTypes!.Find(x => x.Name == typeName);
-                    if (type == null)
+                    if (type == null || currentGroup == null)
                     {
                         continue;
                     }
@@ -230,6 +230,10 @@ class ReprocessToolPresenter : PresenterBase
     internal void MoveQuickbarItem(MarketGroupModel source, MarketGroupModel? dest)
     {
         var collection = ReprocessViewModel.Quickbar;
+        if (dest != null && (dest.TypeId > 0 || source.TypeId == 0))
+        {
+            return;
+        }
         // The quickbar is set to null and a new list is assigned, so the view model sees a changed
         // reference and refreshes.
         ReprocessViewModel.Quickbar = null;
@@ -459,9 +463,9 @@ class ReprocessToolPresenter : PresenterBase
         };
         var materials = AppState.Get.Business.GetTypeMaterials(selectedType.TypeId);
         // For this group, the type id is mapped to another type, which is added as an extra
-        // material with StackSize as its quantity. It then passes through the same loop as the
-        // other materials. Any type id in this group that is not listed throws
-        // SwitchExpressionException.
+        // material with the portion size as its quantity, one for each unit of the stack. It then
+        // passes through the same loop as the other materials. Any type id in this group that is
+        // not listed throws SwitchExpressionException.
         if (group.GroupId == 4932)
         {
             var type = itemType.TypeId switch
@@ -480,7 +484,7 @@ class ReprocessToolPresenter : PresenterBase
             {
                 TypeId = type.TypeId,
                 Type = type.Name!,
-                Quantity = (int)vm.StackSize
+                Quantity = itemType.PortionSize.GetValueOrDefault(1)
             });
         }
         foreach (var material in materials)
