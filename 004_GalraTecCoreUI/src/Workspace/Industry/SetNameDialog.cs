@@ -19,9 +19,10 @@ namespace GalraTec.Core.UI.Workspace.Industry
 		{
 			InitializeComponent();
 			SetStyle(StyleManager.Get.CurrentStyleTable);
-			// OK is enabled only while the name has a non-whitespace character. The state updates
-			// only when the text changes, and setting ProjectName triggers that too.
+			// OK is enabled only while the name has a non-whitespace character. The state is set here
+			// and updates when the text changes, and setting ProjectName triggers that too.
 			projectNameValue.TextChanged += ProjectNameValue_TextChanged;
+			ProjectNameValue_TextChanged(this, EventArgs.Empty);
 		}
 
 		protected override void OnShown(EventArgs e)
@@ -80,6 +81,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
+			base.OnHandleCreated(e);
 			// The dark title bar is applied here because it needs the window handle.
 			DarkModeSupport.UseImersiveDarkMode(Handle, true);
 		}
