@@ -398,7 +398,7 @@ internal class BlueprintsPresenter : PresenterBase
         var defaultFilename = _dataSource switch
         {
             DataSourceEnum.Personal => CurrentUserCharacter.Name,
-            _ => (await bus.GetCorporation(CurrentCorporationId).ConfigureAwait(false)).Name,
+            _ => (await bus.GetCorporation(CurrentCorporationId).ConfigureAwait(true)).Name,
         };
 
         SaveFileDialog dialog = new()
@@ -443,7 +443,7 @@ internal class BlueprintsPresenter : PresenterBase
         var suggestedFilename = _dataSource switch
         {
             DataSourceEnum.Personal => CurrentUserCharacter.Name,
-            _ => (await bus.GetCorporation(CurrentCorporationId).ConfigureAwait(false)).Name,
+            _ => (await bus.GetCorporation(CurrentCorporationId).ConfigureAwait(true)).Name,
         };
 
         using OpenFileDialog dialog = new()
