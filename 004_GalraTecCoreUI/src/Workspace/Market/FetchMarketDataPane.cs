@@ -110,8 +110,19 @@ namespace GalraTec.Core.UI.Workspace.Market
                 // One label is shared by every region button, so it shows whichever fetch updated
                 // it last.
                 fetchTheForgeLabel.Text = "Fetching " + name + " region orders...";
+                try
+                {
               int num =  await   _presenter.FetchRegionOrders(region);
                 fetchTheForgeLabel.Text = name +  $" has {num} orders" ;
+                }
+                catch (EsiException ex)
+                {
+                    fetchTheForgeLabel.Text = name + " fetch failed: " + ex.Message;
+                }
+                finally
+                {
+                    sendingButton.Enabled = true;
+                }
             }
             sendingButton.Enabled = true;
         }
