@@ -159,13 +159,13 @@ namespace GalraTec.Core.UI.Workspace.Market
                     case '+':
                         folder = new MarketGroupModel
                         {
-                            Name = line[2..]
+                            Name = line[Math.Min( 2, line.Length )..]
                         };
                         quickbar.Add( folder );
                         continue;
                     case '-':
                     {
-                        var typeName = line[2..];
+                        var typeName = line[Math.Min( 2, line.Length )..];
                         // Names are matched exactly against ItemTypes. An unknown name is skipped
                         // without an error.
                         var item = MarketViewModel.ItemTypes.Find( x => x.Name == typeName );
@@ -174,7 +174,13 @@ namespace GalraTec.Core.UI.Workspace.Market
                             continue;
                         }
 
-                        folder!.Children ??= new List<MarketGroupModel>();
+                        if( folder == null )
+                        {
+                            quickbar.Add( item );
+                            continue;
+                        }
+
+                        folder.Children ??= new List<MarketGroupModel>();
                         folder.Children.Add( item );
                         continue;
                     }
@@ -258,6 +264,8 @@ namespace GalraTec.Core.UI.Workspace.Market
         internal void MoveQuickbarItem(MarketGroupModel source, MarketGroupModel? dest)
         {
             var newquickbar = MarketViewModel.Quickbar;
+            if( dest != null && ( dest.TypeId != 0 || source.TypeId == 0 ) )
+                return;
             MarketViewModel.Quickbar = null;
             if( newquickbar.Contains( source ) )
             {
@@ -493,7 +501,7 @@ namespace GalraTec.Core.UI.Workspace.Market
                 // regionId and typeId were captured before the fetch. If the user has picked
                 // another region or item since, these results are dropped so they cannot overwrite
                 // the newer search.
-                if( regionId != vm.SelectedRegion || typeId != vm.SelectedType.TypeId )
+                if( regionId != vm.SelectedRegion || typeId != vm.SelectedType?.TypeId )
                     return;
                 if( vm.BestPriceOption )
                 {
