@@ -55,6 +55,11 @@ namespace GalraTec.Core.UI.Workspace.Market
 
 		internal override void OnActivate()
 		{
+			if (!dockPanel.Contents.Contains(_appraisalPane))
+			{
+				_appraisalPane?.Show(dockPanel, DockState.Document);
+			}
+
 			if (!dockPanel.Documents.Contains(_searchPane))
 			{
 				_searchPane?.Show(dockPanel, DockState.Document);
