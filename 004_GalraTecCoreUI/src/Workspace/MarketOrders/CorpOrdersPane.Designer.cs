@@ -1676,6 +1676,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellOrdersListView.AllColumns.Add(this.sellIssuedByColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellWalletDivisionColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellJitaSellColumn);
+            this.sellOrdersListView.AllColumns.Add(this.sellStateColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellLastUpdatedColumn);
             this.sellOrdersListView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.sellOrdersListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
