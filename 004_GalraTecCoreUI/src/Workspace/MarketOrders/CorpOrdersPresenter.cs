@@ -546,7 +546,7 @@ internal class CorpOrdersPresenter : PresenterBase
             if (AppState.Get.IsEdition(GalraTecEditions.Silver) || AppState.Get.IsEdition(GalraTecEditions.Gold))
             {
                 double sellPrice = vm.SellAvgBuyPricePast30days;
-                if (sellPrice == 0)
+                if (sellPrice == 0 || double.IsNaN(sellPrice))
                 {
                     DateTime now = DateTime.UtcNow;
                     sellPrice = b.GetCorpTradeAvgUnitPrice(CurrentCorporationId, typeId, true, now.AddDays(-30));
@@ -581,17 +581,17 @@ internal class CorpOrdersPresenter : PresenterBase
             // The price falls back from the stored 30-day average buy price to a fresh query, then
             // the Jita buy price, and finally NaN.
             double sellPrice = vm.SellAvgBuyPricePast30days;
-            if (sellPrice == 0)
+            if (sellPrice == 0 || double.IsNaN(sellPrice))
             {
                 DateTime now = DateTime.UtcNow;
                 sellPrice = b.GetCorpTradeAvgUnitPrice(CurrentCorporationId, typeId, true, now.AddDays(-30));
             }
-            if (sellPrice == 0)
+            if (sellPrice == 0 || double.IsNaN(sellPrice))
                 sellPrice = AppState.Get.Business.GetJitaPricesForType(typeId).JitaBuy ?? double.NaN;
 
             MarketUtil.AddHubPricesSellingWithSellOrders(typeId, CurrentCharacterId, similarBuyOrders, sellPrice);
 
-            List<MarketOrdersModel> orders = b.GetUserOrdersForType(typeId, OrderType.Sell);
+            List<MarketOrdersModel> orders = b.GetCorpOrdersForType(CurrentCorporationId, typeId, OrderType.Sell);
             MarketUtil.SetSellOrderProfits(orders, sellPrice);
             similarBuyOrders.AddRange(orders);
 
