@@ -482,9 +482,9 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
                     x.LocationId == localStation);
             }
 
-            // The seed is the first order of the filtered list, so an empty list falls back to the
-            // caller's own order.
-            MarketOrdersModel bestOrder = allOrders.FirstOrDefault() ?? myOrder;
+            // The seed is the caller's own order, so only a competitor with a better price
+            // replaces it.
+            MarketOrdersModel bestOrder = myOrder;
 
             // find best order
             foreach (var order in allOrders)
@@ -514,8 +514,8 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
 
             double undercutPrice = 0;
 
-            // This is a reference comparison. It holds when no order is left after the scope
-            // filter and myOrder was the fallback, or when myOrder's own instance is the best.
+            // This is a reference comparison. It holds when no competing order after the scope
+            // filter has a better price than myOrder.
             // Either way the own price is copied unchanged.
             if (bestOrder == myOrder)
             {
