@@ -68,6 +68,10 @@ internal class MarketOrdersWorkspace : WorkspaceSelectorBase
 
     internal override void OnActivate()
     {
+        if (_corpOrdersPane != null && !dockPanel.Documents.Contains(_corpOrdersPane))
+        {
+            _corpOrdersPane.Show(dockPanel, DockState.Document);
+        }
         if (!dockPanel.Documents.Contains(_charOrdersPane))
         {
             _charOrdersPane?.Show(dockPanel, DockState.Document);
