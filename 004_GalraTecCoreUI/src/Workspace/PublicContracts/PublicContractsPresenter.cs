@@ -239,12 +239,16 @@ internal class PublicContractsPresenter(PublicContractsWorkspace workspace) : Pr
             // A null flag counts as not a copy.
             if (!(item.IsBlueprintCopy ?? false)) // ignore copies for now
             {
-                if (!_typePrices.TryGetValue(item.TypeId, out HubPriceModel? prices))
+                HubPriceModel? prices;
+                lock (_typePrices)
                 {
-                    prices = logic.GetJitaPricesForType(item.TypeId);
-                    if (prices != null)
+                    if (!_typePrices.TryGetValue(item.TypeId, out prices))
                     {
-                        _typePrices.Add(prices.TypeId, prices);
+                        prices = logic.GetJitaPricesForType(item.TypeId);
+                        if (prices != null)
+                        {
+                            _typePrices.Add(prices.TypeId, prices);
+                        }
                     }
                 }
 
@@ -287,7 +291,10 @@ internal class PublicContractsPresenter(PublicContractsWorkspace workspace) : Pr
         var vm = PublicContractsViewModel;
         var logic = AppState.Get.Business;
 
-        _typePrices.Clear(); 
+        lock (_typePrices)
+        {
+            _typePrices.Clear();
+        }
 
         List<PublicContractModel> list = [];
         foreach (var contract in vm.Contracts)
@@ -303,12 +310,16 @@ internal class PublicContractsPresenter(PublicContractsWorkspace workspace) : Pr
 
             foreach(var item in items)
             {
-                if (!_typePrices.TryGetValue(item.TypeId, out HubPriceModel? prices))
+                HubPriceModel? prices;
+                lock (_typePrices)
                 {
-                    prices = logic.GetJitaPricesForType(item.TypeId);
-                    if (prices != null)
+                    if (!_typePrices.TryGetValue(item.TypeId, out prices))
                     {
-                        _typePrices.Add(prices.TypeId, prices); 
+                        prices = logic.GetJitaPricesForType(item.TypeId);
+                        if (prices != null)
+                        {
+                            _typePrices.Add(prices.TypeId, prices);
+                        }
                     }
                 }
 
