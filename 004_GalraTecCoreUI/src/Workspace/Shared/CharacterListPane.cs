@@ -207,6 +207,10 @@ public partial class CharacterListPane : DockContent
             addCharacterButton.Enabled = false;
             await _presenter.AddCharacter();
         }
+        catch (Exception ex)
+        {
+            EsiErrorUiHelper.HandleException(this, ex);
+        }
         finally
         {
             addCharacterButton.Enabled = true;
@@ -256,7 +260,7 @@ public partial class CharacterListPane : DockContent
     {
         // Set before the null check, so a right click on empty space also suppresses the next
         // selection change.
-        _rightClick = true;
+        _rightClick = e.Item == null || e.RowIndex != _selectedIndex;
         if (e.Item == null)
             return;
 
