@@ -232,8 +232,9 @@ namespace GalraTec.Core.UI.Workspace.Shared
         {
             // The option strip belongs to the buy and sell pages, which sit at indices 0 and 1.
             optionsPanel.Visible = e.TabPageIndex <= 1;
-            if (_tabInitialized.Contains(e.TabPage)) return;
-            // A page is marked before its setup runs, so the setup, including the content request,
+            if (e.TabPage != sellPage && e.TabPage != buyPage && _tabInitialized.Contains(e.TabPage)) return;
+            // The buy and sell pages set the check box visibility on every selection. An extra page
+            // is marked before its setup runs, so the setup, including the content request,
             // happens at most once. If there is no subscriber or the handler returns null, the
             // page stays empty and is not asked again.
             _tabInitialized.Add(e.TabPage);
