@@ -626,11 +626,11 @@ namespace GalraTec.Core.UI.Workspace.Skills
 			this.skillsTreeView.AllColumns.Add(this.skillsActiveLevelColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsLevelsTrainedColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsSkillpointsColumn);
-			this.skillsTreeView.AllColumns.Add(this.skillsSkillpointsColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsTotalSkillpointsColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsPrimaryAttrColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsSecondaryAttrColumn);
 			this.skillsTreeView.AllColumns.Add(this.skillsCertificatesColumn);
+			this.skillsTreeView.AllColumns.Add(this.skillsFillColumn);
 			this.skillsTreeView.AllowColumnReorder = true;
 			this.skillsTreeView.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.skillsTreeView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
