@@ -350,7 +350,7 @@ internal class LpStoreCalculatorPresenter : PresenterBase
                 var jit = logic.GetJitaPricesForType(offer.TypeId);
 
                 sellValue += offer.Quantity * (jit.JitaSell ?? 0) * 0.95 - offer.IskCost;
-                buyValue += offer.Quantity * (jit.JitaBuy ?? 0) - offer.IskCost;
+                buyValue += offer.Quantity * (jit.JitaBuy ?? 0) * 0.964 - offer.IskCost;
             }
 
             foreach (var item in offer.RequiredItems)
