@@ -362,7 +362,13 @@ internal class MarketAnalyzerPresenter : PresenterBase
 
     internal Task RefreshView()
     {
-        return LoadCache();
+        return _loadCacheTask = LoadAfter(_loadCacheTask);
+    }
+
+    private async Task LoadAfter(Task previous)
+    {
+        await previous.ContinueWith(_ => { }, TaskScheduler.Default);
+        await LoadCache();
     }
 
     /// <summary>
