@@ -294,7 +294,7 @@ namespace GalraTec.Core.UI.Workspace.Tools
 
         internal Task RefreshView()
         {
-            return LoadCache();
+            return _loadCacheTask = _loadCacheTask.ContinueWith(_ => LoadCache(), TaskScheduler.Default).Unwrap();
         }
 
         internal void SignalMissisngIcon(MarketTradesTreeNode node)
