@@ -393,7 +393,7 @@ public class ProfitTrackerPane : DockContent
         {
             try
             {
-                updateButton.Enabled = false;
+                updateOffersButton.Enabled = false;
                 // This passes null when nothing is selected or when the selected row is not a
                 // LoyaltyPointModel.
                 await _presenter.UpdateLoyaltyOffers(trackerTreeView.SelectedObject as LoyaltyPointModel);
@@ -409,7 +409,7 @@ public class ProfitTrackerPane : DockContent
             }
             finally
             {
-                updateButton.Enabled = true;
+                updateOffersButton.Enabled = true;
             }
         }
     }
