@@ -71,7 +71,7 @@ public partial class StationTraderPane : DockContent
                 }
 
                 x += r.Left;
-                g.DrawImage(s_img, x, r.Top + 12, 16, 16);
+                g.DrawImage(s_img, x, r.Top + (r.Height - 16) / 2, 16, 16);
             }
         }
 
