@@ -175,7 +175,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
                         AppState.Get.Logger?.Error("Error loading icon file", ex, path);
                         // A file that fails to load is deleted and the lookup falls through to the
                         // missing-icon signal below.
-                        System.IO.File.Delete(path);
+                        try { System.IO.File.Delete(path); } catch (Exception) { }
                     }
                 }
 
