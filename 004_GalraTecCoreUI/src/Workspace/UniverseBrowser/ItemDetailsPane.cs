@@ -30,7 +30,7 @@ namespace GalraTec.Core.UI.Workspace.UniverseBrowser
             // tabs follow whichever item is selected.
             _attributesView = new AttributesUC(presenter.ItemViewModel);
             attributesPage.Controls.Add(_attributesView);
-            attributesPage.Dock = DockStyle.Fill;
+            _attributesView.Dock = DockStyle.Fill;
 
             // Styling runs after the attributes page is filled, so it is applied to a finished
             // pane.
