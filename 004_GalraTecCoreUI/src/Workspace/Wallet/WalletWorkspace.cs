@@ -79,6 +79,10 @@ namespace GalraTec.Core.UI.Workspace.Wallet
 
         internal override void OnActivate()
         {
+            if (_corpWalletsPane is not null && !dockPanel.Contents.Contains(_corpWalletsPane))
+            {
+                _corpWalletsPane.Show(dockPanel, DockState.Document);
+            }
             if (AppState.Get.IsEdition(GalraTecEditions.Hauler) || AppState.Get.IsEdition(GalraTecEditions.Industrialist))
             {
                 // Shows the pane again and moves it to the first tab if OnDeactivate took it off
@@ -94,7 +98,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
         internal override void OnDeactivate()
         {
             // Takes both panes off the dock panel so other workspaces can use it; OnActivate shows
-            // the personal pane again.
+            // them again.
             if (_personalWalletPane is not null) _personalWalletPane.DockHandler.DockPanel = null;
             if (_corpWalletsPane is not null) _corpWalletsPane.DockHandler.DockPanel = null;
         }
