@@ -83,11 +83,10 @@ namespace GalraTec.Core
             // add in the major trading hubs
             foreach (int npcRegionId in RegionLists.MajorTradeHubRegions)
             {
-                if (!regions.ContainsKey(npcRegionId))
+                if (!regions.ContainsKey(npcRegionId) && ucList.Count > 0)
                 {
-                    // The hub and NPC-market regions are assigned to the first character, so this
-                    // needs at least one user character whenever either list has entries. An empty
-                    // list throws here.
+                    // The hub and NPC-market regions are assigned to the first character, if one
+                    // is registered.
                     regions.Add(npcRegionId, ucList[0]);
                 }
             }
@@ -95,7 +94,7 @@ namespace GalraTec.Core
             // NPC market purchases
             foreach (NpcMarketModel npcMarket in db.GetNpcMarketOptions())
             {
-                if (!regions.ContainsKey(npcMarket.RegionId))
+                if (!regions.ContainsKey(npcMarket.RegionId) && ucList.Count > 0)
                 {
                     regions.Add(npcMarket.RegionId, ucList[0]);
                 }
