@@ -57,6 +57,26 @@ public class ProdLedgerTests
     }
 
     /// <summary>
+    /// A project whose second Rifter job takes a BPO of ME 10 and TE 0, which no hangar holds: the
+    /// job on the corporation's BPO (ME 6, TE 12) is ready, the other one is not, and neither
+    /// counts as sharing the one BPO.
+    /// </summary>
+    [Fact]
+    public async Task LedgerKeepsBlueprintsOfOtherEfficienciesApart()
+    {
+        var workspace = await IndustryCalcTests.StartIndustry();
+        var project = RifterProject("Two Rifters", 30080);
+        project.Jobs[1] = RifterProject("", 30080).Jobs[0];
+        project.Jobs[1].BlueprintME = 10;
+        project.Jobs[1].BlueprintTE = 0;
+        AppState.Get.Business.SaveNewProductionProject(project);
+        var presenter = new ProdLedgerPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        Assert.Equal((1, 0, 0), (presenter.ViewModel.TasksReady, presenter.ViewModel.TasksConstrained, presenter.ViewModel.TasksBlocked));
+    }
+
+    /// <summary>
     /// Two projects that each fit in the warehouse's 3 750 000 Tritanium (the pilot's and the
     /// corporation's hangars) but not together are both constrained; a third that needs more than
     /// the warehouse holds is neither ready nor constrained.
