@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using EsiSharp;
+using GalraTec.Core.Models;
+using GalraTec.Core.Utils;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Market;
 using GalraTec.Core.UI.Workspace.MarketOrders;
@@ -122,6 +124,19 @@ public class TradingJobsTests
         Assert.Equal(new[] { 34, 36 }, vm.HistoricBuyOrders.Select(o => o.TypeId).OrderBy(t => t));
         // "Show Corp Orders" starts checked: the order the pilot placed for the corporation is listed too.
         Assert.Equal(new[] { 6690000002, 6690000004, 6690000101 }, vm.HistoricSellOrders.Select(o => o.OrderId).OrderBy(t => t));
+    }
+
+    /// <summary>
+    /// The orders list merges the active orders with the history: an old Pyerite order at one
+    /// station stays listed beside an active Tritanium order at the next station.
+    /// </summary>
+    [Fact]
+    public void CharacterOrdersKeepAnOldOrderOfAnotherStationAndType()
+    {
+        var active = new MarketOrdersModel { OrderId = 1, LocationId = 60003760, TypeId = 34, Issued = new DateTime(2026, 1, 2) };
+        var old = new MarketOrdersModel { OrderId = 2, LocationId = 60003761, TypeId = 35, Issued = new DateTime(2026, 1, 1) };
+
+        Assert.Equal(new long[] { 1, 2 }, UtilityFunctions.Merge([active], [old]).Select(o => o.OrderId));
     }
 
     [Fact]
