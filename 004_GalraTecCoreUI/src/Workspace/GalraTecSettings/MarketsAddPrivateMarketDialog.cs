@@ -35,6 +35,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             DarkModeSupport.UseImersiveDarkMode(Handle, true);
         }
 
