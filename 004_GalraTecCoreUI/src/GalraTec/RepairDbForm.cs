@@ -9,6 +9,7 @@ public partial class RepairDbForm : Form
 {
     protected override void OnHandleCreated(EventArgs e)
     {
+        base.OnHandleCreated(e);
         DarkModeSupport.UseImersiveDarkMode(Handle, true);
     }
 
