@@ -89,9 +89,7 @@ public class MyTreeView : TreeListView
         if (_stateConfigFile != null)
         {
             var stateBytes = SaveState();
-            var state = Encoding.UTF8.GetString(stateBytes);
-
-            File.WriteAllText(_stateConfigFile, state);
+            File.WriteAllBytes(_stateConfigFile, stateBytes);
         }
     }
 
@@ -101,8 +99,7 @@ public class MyTreeView : TreeListView
 
         if (File.Exists(stateConfigFile))
         {
-            var stateBytes = File.ReadAllText(stateConfigFile);
-            var state = Encoding.UTF8.GetBytes(stateBytes);
+            var state = File.ReadAllBytes(stateConfigFile);
 
             try
             {
