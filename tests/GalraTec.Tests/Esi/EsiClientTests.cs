@@ -67,6 +67,20 @@ public class EsiClientTests
     }
 
     [Fact]
+    public async Task RefreshTokenWithPlusSlashAndEqualsReachesSsoUnchanged()
+    {
+        using var server = new EsiTestServer((request, body, response) =>
+            HttpUtility.ParseQueryString(body)["refresh_token"] == "ab+cd/ef=="
+                ? (200, "{\"access_token\":\"access-1\",\"expires_in\":1199,\"token_type\":\"Bearer\",\"refresh_token\":\"ab+cd/ef==\"}")
+                : (400, "{\"error\":\"invalid_grant\",\"error_description\":\"Invalid refresh token\"}"));
+        var esi = NewClient(server.BaseUrl);
+
+        SsoToken token = await esi.SSO.RefreshTokenAsync("ab+cd/ef==", 90000001, "First");
+
+        Assert.Equal("access-1", token.access_token);
+    }
+
+    [Fact]
     public async Task SsoLoginWithPkceAndRefreshGiveVerifiedTokens()
     {
         using RSA rsa = RSA.Create(2048);

@@ -281,6 +281,29 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// Warehouse Scopes: switching between two scopes of the same owner group still lists the
+    /// group's locations that the scope lacks.
+    /// </summary>
+    [Fact]
+    public async Task WarehouseScopeOfTheSameGroupListsTheUnassignedLocations()
+    {
+        await SeededState.Start();
+        int groupId = AppState.Get.DB.GetAccountingGroups().Values.First().Id;
+        AppState.Get.DB.CreateAssetScope(new AssetScopeModel { Name = "North", GroupId = groupId });
+        AppState.Get.DB.CreateAssetScope(new AssetScopeModel { Name = "South", GroupId = groupId });
+        var presenter = new WarehouseScopesPresenter();
+        var vm = presenter.ScopesViewModel;
+        SeededProgram.Until(() => vm.ScopeList != null);
+        await presenter.RefreshScopesView();
+        vm.SelectedScope = vm.ScopeList.Single(s => s.Name == "North");
+        Assert.NotNull(vm.Unselected);
+
+        vm.SelectedScope = vm.ScopeList.Single(s => s.Name == "South");
+
+        Assert.NotNull(vm.Unselected);
+    }
+
+    /// <summary>
     /// Miscellaneous: "Open in Windows Explorer..." hands the data folder to the desktop's opener,
     /// which on Linux is xdg-open (here a script on the PATH that notes what it was given).
     /// </summary>
