@@ -416,7 +416,7 @@ namespace GalraTec.Core.Data
 
         /// <summary>
         /// Returns blueprints of all members of the accounting group whose location flag is
-        /// accepted, limited to the scope's rolled-up locations when there are any.
+        /// accepted, limited to the scope's rolled-up locations.
         /// </summary>
         internal Dictionary<long, BlueprintModel> GetScopeBlueprintModels(int scopeId, int accountingGroupId)
         {
@@ -430,8 +430,8 @@ namespace GalraTec.Core.Data
                 // The rollup is given the same command before its text is set. The command text is
                 // replaced on the next line.
                 var locationsIn = GetScopedLocationsRollup(command, scopeId);
-                // A blank rollup drops the location filter, so blueprints at any location with an
-                // accepted flag are returned. The rollup text and s_acceptedWhPlacement are
+                // A scope holding nothing gives the rollup "NULL", so no blueprint is returned.
+                // The rollup text and s_acceptedWhPlacement are
                 // concatenated into the SQL as IN lists.
                 command.CommandText = "select B.*, T.TypeName from Blueprints B left join Types T on B.TypeId = T.TypeId where B.OwnerId IN (select G.MemberId from AccountingGroupMembers G where G.AccountingGroupId = @group) and B.LocationFlag in (" +
                     s_acceptedWhPlacement + ")" +
