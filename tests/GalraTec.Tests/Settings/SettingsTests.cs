@@ -165,6 +165,27 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// Deleting one of two NPC markets in one region takes it off the list of NPC markets; the other
+    /// stays.
+    /// </summary>
+    [Fact]
+    public async Task DeletingAnNpcMarketThatSharesItsRegionTakesItOffTheList()
+    {
+        await SeededState.Start();
+        var db = AppState.Get.DB;
+        await AppState.Get.Business.GetStationAsync(60003757);
+        db.StoreStation(new EsiSharp.Station { StationId = 60003758, Name = "Perimeter III - Caldari Navy Assembly Plant", TypeId = 1529, SystemId = 30000144, RegionId = 10000002, Owner = 1000035, Servcies = [] });
+        foreach (var id in new[] { 60003757, 60003758 })
+            db.StoreNewNpcMarket(new NpcMarketModel { StationId = id, Name = id.ToString(), OwnerId = 1000035, SystemId = 30000144, RegionId = 10000002 });
+
+        var presenter = new MarketSettingsPresenter();
+        SeededProgram.Until(() => presenter.NpcMarketsViewModel.NpcMarkets?.Count == 2);
+        await presenter.DeleteNpcMarket(presenter.NpcMarketsViewModel.NpcMarkets.Single(m => m.StationId == 60003758));
+
+        Assert.Equal([60003757], db.GetNpcMarketOptions().Select(m => m.StationId));
+    }
+
+    /// <summary>
     /// Market Settings: the NPC Markets tab opens after the read-only Base Sales Tax box, which shows
     /// its rate as a percent, had the focus.
     /// </summary>

@@ -1,6 +1,11 @@
+using System.IO;
 using System.Linq;
+using System.Text.Json;
+using EsiSharp;
+using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace.Character;
 using GalraTec.Core.UI.Workspace.Skills;
+using GalraTec.Tests.Seed;
 using Xunit;
 using static GalraTec.Tests.Workspaces.SeededProgram;
 
@@ -46,5 +51,23 @@ public class CharactersTests : SeededTests
         Assert.Equal(new[] { "Production", "Resource Processing", "Science", "Spaceship Command", "Trade" }, vm.Skills.Select(s => s.Name).OrderBy(n => n));
         Assert.Equal(3, vm.QueueSize);
         Assert.Equal(new[] { "Retail", "Mass Production", "Minmatar Frigate" }, vm.SkillQueue.Select(q => q.Name));
+    }
+
+    /// <summary>
+    /// C3: a pilot whose skills carry no unassigned skillpoints (the service leaves the figure out)
+    /// shows its skills, the total being the assigned points.
+    /// </summary>
+    [Fact]
+    public async System.Threading.Tasks.Task SkillsShowForAPilotWithoutUnassignedSkillpoints()
+    {
+        var pilot = await StartSeeded();
+        var skills = JsonSerializer.Deserialize<CharacterSkills>(File.ReadAllText(Path.Combine(StandIn.RepoRoot, "stubs", "EveServer", "data", "esi", "characters", "2118000001", "skills.json")));
+        skills.UnallocatedSp = null;
+        AppState.Get.DB.UpdateCharacterSkills(pilot.CharacterId, skills);
+        var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
+        Until(() => vm.EsiLastUpdated != null);
+
+        Assert.Equal(987850, vm.TotalSkillpoints);
+        Assert.Equal(0, vm.UnassignedSkillpoints);
     }
 }
