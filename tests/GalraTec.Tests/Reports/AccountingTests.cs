@@ -62,6 +62,29 @@ public class AccountingTests
     }
 
     /// <summary>
+    /// Courier Contracts report by start location, then item type: the location and the total still count the one courier contract, not the items bought there.
+    /// </summary>
+    [Fact]
+    public async Task CourierReportCountsTheContractsOnceUnderItemTypes()
+    {
+        var workspace = await SeededPilot.Open(dock => new AccountingWorkspace(dock));
+        AppState.Get.DB.UpdateContracts(
+        [
+            new Contract { ContractId = 191000201, IssuerId = 2118000002, IssuerCorporationId = 98000002, DateIssued = DateTime.UtcNow.AddDays(-3), DateExpired = DateTime.UtcNow.AddDays(11), Type = ContractType.ItemExchange, Status = ContractStatus.Finished, AcceptorId = 98000001, Price = 5000, Volume = 10, StartLocationId = 60003760, EndLocationId = 60003760, DateCompleted = DateTime.UtcNow.AddDays(-2) },
+        ], DateTime.UtcNow);
+        AppState.Get.DB.StoreContractItems([new ContractItem { RecordId = 910201, IsIncluded = true, TypeId = 34, Quantity = 1000 }], 191000201);
+        var presenter = new CourierPivotPresenter(workspace);
+        presenter.ReportViewModel.Secondary = AlternateEnum.ItemType;
+        await presenter.BuildReport();
+
+        var root = Assert.Single(presenter.ReportViewModel.RootNodes);
+        var location = Assert.Single(root.Children);
+        Assert.Equal((1L, 1L), (root.Quantity, location.Quantity));
+        var item = Assert.Single(location.Children);
+        Assert.Equal((34L, 1000L), (item.Id, item.Quantity));
+    }
+
+    /// <summary>
     /// Trader Performance of the pilot itself: its sale of three Rifters to the Caldari Navy's buy order shows among the sales to NPCs.
     /// </summary>
     [Fact]
