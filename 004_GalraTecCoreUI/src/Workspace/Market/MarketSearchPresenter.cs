@@ -148,8 +148,8 @@ namespace GalraTec.Core.UI.Workspace.Market
         /// </summary>
         private void QuickbarParseText(string data)
         {
-            // Lines are split only on Environment.NewLine, and blank lines are dropped.
-            var lines = data.Split( Environment.NewLine,StringSplitOptions.RemoveEmptyEntries );
+            // Lines are split on CRLF or LF, and blank lines are dropped.
+            var lines = data.Split( new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries );
             var quickbar = new List<MarketGroupModel>();
             MarketGroupModel? folder = null;
             foreach( var line in lines )
