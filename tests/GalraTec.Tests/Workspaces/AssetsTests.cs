@@ -44,4 +44,23 @@ public class AssetsTests : SeededTests
         Assert.Equal(8000, All(presenter.CharacterAssetsViewModel.RootNodes).Single(n => n.ItemId == 1040000009).Quantity);
         Assert.Equal(300, All(presenter.CorpAssetsViewModel.RootNodes).Single(n => n.TypeId == 39).Quantity);
     }
+
+    /// <summary>
+    /// A2: with an item picked in the personal assets, changing the statistics range of the
+    /// corporation's assets, which show no trade options yet, leaves them empty.
+    /// </summary>
+    [Fact]
+    public async Task StatisticsRangeOfTheOtherAssetsLeavesTheirEmptyTradeOptions()
+    {
+        await StartSeeded();
+        var presenter = Presenter<AssetsPresenter>(Open(dock => new AssetsWorkspace(dock)));
+        Until(() => presenter.CharacterAssetsViewModel.RootNodes != null && presenter.CorpAssetsViewModel.RootNodes != null);
+
+        static IEnumerable<AssetTreeNode> All(IEnumerable<AssetTreeNode> nodes) => nodes.SelectMany(n => All(n.Children ?? []).Prepend(n));
+        Wait(presenter.AssetSelected(All(presenter.CharacterAssetsViewModel.RootNodes).First(n => n.TypeId == 34), presenter.CharacterAssetsViewModel));
+        Wait(presenter.StatisticsRangeChanged(presenter.CorpAssetsViewModel));
+
+        Assert.NotNull(presenter.CharacterAssetsViewModel.SellOptions);
+        Assert.Null(presenter.CorpAssetsViewModel.SellOptions);
+    }
 }
