@@ -732,6 +732,10 @@ internal partial class IndustryCalcPresenter : PresenterBase
                                     if (build.Quantity > delta)
                                     {
                                         RemoveFromReservedWarehouse(build);
+                                        if (build.Kind != "Take")
+                                        {
+                                            build = InsertTakeNode(reqQty, build);
+                                        }
                                         var deltaBuild = BuildSubComponentNode(owned, reqModel, delta);
                                         build.Name = $"{build.Name} (build delta {delta})";
                                         build.Children[0] = deltaBuild;
