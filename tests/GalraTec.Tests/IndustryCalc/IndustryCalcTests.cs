@@ -66,6 +66,28 @@ public class IndustryCalcTests
     }
 
     /// <summary>
+    /// 27 Rifters asked for, at most 10 runs in a job (the tests' static data) and the job count
+    /// rounded down: the calculator plans 3 jobs of 9 runs, all 27, not 2 jobs of 10.
+    /// </summary>
+    [Fact]
+    public async Task RoundedDownJobsStillBuildTheRequestedRuns()
+    {
+        var workspace = await StartIndustry();
+        ConfigManager.GetPaneSettings("industryCalculator").Settings["system"].Value = 30000142;
+        var presenter = new IndustryCalcPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        await presenter.UpdateCanvas();
+        presenter.ViewModel.EnableMinJobDuration = false;
+        presenter.ViewModel.EnableRoundDownJobCount = true;
+
+        await presenter.ModelRunsChanged(Assert.Single(presenter.ViewModel.RootNodes), 27);
+
+        var rifter = Assert.Single(presenter.ViewModel.RootNodes);
+        Assert.Equal(27, rifter.Runs);
+        Assert.Equal(9, Assert.Single(rifter.Children).Runs);
+    }
+
+    /// <summary>
     /// A custom profile whose one facility is an Amarr station (5 % tax), picked after an Update in
     /// Jita: the Rifter's job is charged Amarr's manufacturing index and that tax.
     /// </summary>
