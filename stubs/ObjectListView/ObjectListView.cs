@@ -617,7 +617,7 @@ public class ObjectListView : ListView, ISupportInitialize
     {
         var column = GetColumn(e.ColumnIndex);
         var style = column?.HeaderFormatStyle ?? HeaderFormatStyle;
-        if (column?.HeaderDrawing != null && column.HeaderDrawing(e.Graphics, e.Bounds, e.ColumnIndex, column, false, style?.Normal ?? new HeaderStateStyle()))
+        if (column?.HeaderDrawing != null && !column.HeaderDrawing(e.Graphics, e.Bounds, e.ColumnIndex, column, false, style?.Normal ?? new HeaderStateStyle()))
             return;
         if (style == null && (column == null || column.ShowTextInHeader) && column?.HeaderImageKey == null)
         {
