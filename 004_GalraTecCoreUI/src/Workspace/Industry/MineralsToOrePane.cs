@@ -84,7 +84,7 @@ public partial class MineralsToOrePane : DockContent
                     AppState.Get.Logger?.Error("Error loading icon file", e, new { ipath });
                     // The file that failed to load is removed so later calls do not keep failing
                     // on it. The code then falls through to report the icon as missing.
-                    File.Delete(ipath);
+                    try { File.Delete(ipath); } catch (Exception) { }
                 }
 
             _presenter.SignalMissisngOreIcon(node);
