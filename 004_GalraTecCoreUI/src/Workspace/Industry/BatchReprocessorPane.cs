@@ -94,7 +94,7 @@ public partial class BatchReprocessorPane : DockContent
                 {
                     // A file that fails to load is deleted, so the same file is not tried again.
                     AppState.Get.Logger?.Error("Error loading icon file", e, ioreIconFile);
-                    File.Delete(ioreIconFile);
+                    try { File.Delete(ioreIconFile); } catch (Exception) { }
                 }
             }
 
