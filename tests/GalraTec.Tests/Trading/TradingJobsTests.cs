@@ -150,4 +150,30 @@ public class TradingJobsTests
         Assert.Empty(vm.HistoricBuyOrders);
         Assert.Equal(37, Assert.Single(vm.HistoricSellOrders).TypeId);
     }
+
+    /// <summary>
+    /// A market row picked for the corporation's sell order of Isogen lists the corporation's sell
+    /// orders, not the pilot's own, and prices them against Jita's buy price, as the corporation
+    /// bought no Isogen in the last 30 days.
+    /// </summary>
+    [Fact]
+    public async Task CorporationSellOrderComparesTheCorporationsOrdersAtJitaBuy()
+    {
+        var workspace = await Open();
+        int pilot = workspace.SelectedCharacter.CharacterId;
+        var presenter = new CorpOrdersPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        var vm = presenter.MarketOrdersViewModel;
+
+        await presenter.SellOrderSelected(vm.SellOrders.Single(o => o.TypeId == 36));
+        // Meanwhile the pilot puts up an Isogen sell order of his own, beside the corporation's.
+        AppState.Get.DB.UpdateCharacterOrders([
+            new() { OrderId = 6700000011, TypeId = 36, LocationId = 60003760, SystemId = 30000142, RegionId = 10000002, IsBuyOrder = false, Issued = DateTime.UtcNow.AddDays(-1), Duration = 90, Range = RangeEnum.Station, Price = 80.5, MinVolume = 1, VolumeTotal = 1000, VolumeRemain = 1000, IsCorporation = false },
+            new() { OrderId = 6700000101, TypeId = 36, LocationId = 60003760, SystemId = 30000142, RegionId = 10000002, IsBuyOrder = false, Issued = new DateTime(2026, 12, 9, 12, 0, 0, DateTimeKind.Utc), Duration = 90, Range = RangeEnum.Station, Price = 81.9, MinVolume = 1, VolumeTotal = 50000, VolumeRemain = 25000, IsCorporation = true }], pilot, DateTime.UtcNow);
+        await presenter.SellMarketOrderSelected(vm.AllSellOrders.First());
+
+        var corpOrder = Assert.Single(vm.SellSimilarOrders, o => o.OrderId != 0);
+        Assert.Equal(6700000101, corpOrder.OrderId);
+        Assert.False(double.IsNaN(corpOrder.Profit), "the corporation's order has no profit");
+    }
 }
