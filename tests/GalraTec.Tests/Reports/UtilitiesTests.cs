@@ -45,6 +45,30 @@ public class UtilitiesTests
     }
 
     /// <summary>
+    /// LP Store Calculator: selling an offer's ships to Jita's buy orders pays the sales tax, as for blueprints.
+    /// </summary>
+    [Fact]
+    public async Task LpStoreCalculatorTakesTheSalesTaxOffTheJitaBuyProfit()
+    {
+        var uc = await SeededState.Start();
+        await AppState.Get.Business.UpdateLoyaltyPoints(uc);
+        await AppState.Get.Business.UpdateLoyaltyStoreOffers(1000035);
+        // Jita's Rifter orders, as the market sync stores them.
+        await AppState.Get.Business.UpdateRegionTypeOrders(10000002, 587);
+        var workspace = new UtilitiesWorkspace(new DockPanel());
+        await ((ICharacterPresenter)workspace).CharacterSelected(new CharacterItem(uc.CharacterId, uc.Name, 0)).ConfigureAwait(false);
+        var presenter = new LpStoreCalculatorPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter).ConfigureAwait(false);
+        await presenter.ModelSelected(Assert.Single(presenter.StoresViewModel.LpStores)).ConfigureAwait(false);
+
+        await presenter.CalculateProfits().ConfigureAwait(false);
+
+        // Two Rifters for 150,000 ISK and one Rifter, at Jita's best buy of 401,800.
+        var rifters = presenter.StoresViewModel.Offers.Single(o => o.TypeId == 587);
+        Assert.Equal(2 * 401800 * 0.964 - 150000 - 401800 * 1.015, rifters.JitaBuyProfit.Value, 2);
+    }
+
+    /// <summary>
     /// Market Statistics: a second export to the same file, over a shorter range, replaces the first.
     /// </summary>
     [Fact]
