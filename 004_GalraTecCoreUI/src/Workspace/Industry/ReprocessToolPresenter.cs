@@ -131,12 +131,12 @@ class ReprocessToolPresenter : PresenterBase
 
     /// <summary>
     /// Format: "+ name" starts a folder, "- name" adds to the most recent folder, and any other
-    /// line is a root item. A "-" line needs a "+" line before it. Lines are split on
-    /// Environment.NewLine.
+    /// line is a root item. A "-" line needs a "+" line before it. Lines are split on CRLF or
+    /// LF.
     /// </summary>
     private void QuickbarParseText(string data)
     {
-        var lines = data.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+        var lines = data.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
         var items = new List<MarketGroupModel>();
         MarketGroupModel? currentGroup = null;
         foreach (var line in lines)
