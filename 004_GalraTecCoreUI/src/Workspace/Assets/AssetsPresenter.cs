@@ -1214,7 +1214,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                 orders.FindAll(x => x.LocationId == root!.LocationId) :
                 orders;
 
-            MarketOrdersModel? lowest = orders.FirstOrDefault();
+            MarketOrdersModel? lowest = null;
 
             foreach (var order in orders)
             {
@@ -1228,7 +1228,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                 else if (order.IssuedBy != null)
                     continue;
 
-                if (order.Price < lowest!.Price)
+                if (lowest == null || order.Price < lowest.Price)
                     lowest = order;
             }
 
