@@ -17,7 +17,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
     {
         private IndustryCustomPricesPresenter _presenter;
         private bool _editing;
-        private List<IndustryCustomPriceModel> _produts;
+        private List<IndustryCustomPriceModel> _products;
 
         public IndustryCustomPricesUC()
         {
@@ -246,7 +246,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<IndustryCustomPriceModel> ListedProducts
         { 
-            get { return _produts; }
+            get { return _products; }
             set
             {
                 listView.BeginUpdate();
@@ -259,7 +259,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                     listView.EnsureVisible(0);
                 }
 
-                _produts = value;
+                _products = value;
                 // Filters chosen on columns for the old rows are dropped for the new set.
                 listView.ResetColumnFiltering();
                 listView.SelectedIndex = -1;

@@ -27,7 +27,7 @@ namespace GalraTec.Core.UI.Workspace.Industry {
     private List<FacilityUsageModel>? _profileItems;
     private List<StructureFittingModel>? _strFitting;
     private List<StructureEffectModel>? _strEffects;
-    private List<RigBonusModel>? _rigEffectssList;
+    private List<RigBonusModel>? _rigEffectsList;
     private FacilityUsageModel? _selectedFacility;
 
     public IndustryProfilesUC() {
@@ -454,7 +454,7 @@ namespace GalraTec.Core.UI.Workspace.Industry {
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public List<RigBonusModel>? GroupBonuses {
-      get => _rigEffectssList;
+      get => _rigEffectsList;
       set
       {
         this.strRigEffectsListView.BeginUpdate();
@@ -464,7 +464,7 @@ namespace GalraTec.Core.UI.Workspace.Industry {
         }
 
         this.strRigEffectsListView.ClearObjects();
-        _rigEffectssList = value;
+        _rigEffectsList = value;
 
         this.strRigEffectsListView.ResetColumnFiltering();
         this.strRigEffectsListView.SetObjects(value);
@@ -641,8 +641,8 @@ namespace GalraTec.Core.UI.Workspace.Industry {
       this.strFittingListView.BeginUpdate();
       this.strFittingListView.RefreshObject(model);
       // Changing a rig can change the rig effects, so the rig list is redrawn as well.
-      if (_rigEffectssList != null) {
-        strRigEffectsListView.RefreshObjects(_rigEffectssList);
+      if (_rigEffectsList != null) {
+        strRigEffectsListView.RefreshObjects(_rigEffectsList);
       }
       strFittingListView.SelectObject(model);
       strFittingListView.EnsureModelVisible(model);

@@ -57,7 +57,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private IndustrySlotsPane _slotsPane;
         private BatchReprocessorPresenter _reprocessPresenter;
         private BatchReprocessorPane _reprocessPane;
-        private MineralsToOrePresenter _minCoverterPresenter;
+        private MineralsToOrePresenter _minConverterPresenter;
         private MineralsToOrePane _minConverterPane;
         private List<IndustryEntry> _industryPanes = new List<IndustryEntry>();
         private ContextMenuStrip _industryTabContextMenu;
@@ -268,7 +268,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             taskList.Add(_researchAgentsPresenter?.CharacterSelected(characterItem) ?? Task.CompletedTask);
             taskList.Add(_slotsPresenter?.CharacterSelected(characterItem) ?? Task.CompletedTask);
             taskList.Add(_reprocessPresenter?.CharacterSelected(characterItem) ?? Task.CompletedTask);
-            taskList.Add(_minCoverterPresenter?.CharacterSelected(characterItem) ?? Task.CompletedTask);
+            taskList.Add(_minConverterPresenter?.CharacterSelected(characterItem) ?? Task.CompletedTask);
             // Every open calculator tab follows the character too, not just the first.
             foreach (var p in _industryPanes)
             {
@@ -484,7 +484,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             if (e.Content == _minConverterPane)
             {
                 _minConverterPane = null;
-                _minCoverterPresenter = null;
+                _minConverterPresenter = null;
                 return;
             }
             // Calculator panes are matched by type because there can be several, then mapped to
@@ -806,9 +806,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 case MenuKey.MinConverter:
                     if (_minConverterPane == null)
                     {
-                        _minCoverterPresenter = new MineralsToOrePresenter(this);
-                        _minCoverterPresenter.CharacterSelected(SelectedCharacter);
-                        _minConverterPane = new MineralsToOrePane(_minCoverterPresenter);
+                        _minConverterPresenter = new MineralsToOrePresenter(this);
+                        _minConverterPresenter.CharacterSelected(SelectedCharacter);
+                        _minConverterPane = new MineralsToOrePane(_minConverterPresenter);
                         _minConverterPane.Show(dockPanel, DockState.Document);
                     }
                     content = _minConverterPane;

@@ -48,7 +48,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
         private long _cachedMarketPlace = 0;
         private int _cachedRegion = 0;
-        private int _statisitcsPeriod = 0;
+        private int _statisticsPeriod = 0;
 
         public MineralsToOreViewModel ViewModel { get; } = new MineralsToOreViewModel();
 
@@ -483,8 +483,8 @@ namespace GalraTec.Core.UI.Workspace.Industry
                     }
                     _ = mineralNeeds.TryGetValue(oreMineralId, out var mineralQuantityForRefining);
                     _ = acquiredOreMinerals.TryGetValue(oreMineralId, out var mineralQuantityAlreadyAcquired);
-                    var mineralNeedForBatcheSizeIncr = mineralQuantityForRefining - mineralQuantityAlreadyAcquired;
-                    if (mineralNeedForBatcheSizeIncr <= 0)
+                    var mineralNeedForBatchSizeIncr = mineralQuantityForRefining - mineralQuantityAlreadyAcquired;
+                    if (mineralNeedForBatchSizeIncr <= 0)
                     {
                         // This scales the shared yield record in place, so the lower weight holds
                         // for every later pass over the same ore, not just this one.
@@ -497,9 +497,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
                         // need divided by the per-batch yield, times the batch size, rounded up.
                         // With 1,000 still needed, a yield of 400 per batch and a batch of 100
                         // units, 1000 / 400 × 100 = 250 units, which the step below rounds to 300.
-                        var yieldFromAvaliableMineralBatch = (long)Math.Ceiling(((decimal)mineralNeedForBatcheSizeIncr / yield) * reprocessBatchSize);
+                        var yieldFromAvailableMineralBatch = (long)Math.Ceiling(((decimal)mineralNeedForBatchSizeIncr / yield) * reprocessBatchSize);
                         //  Since minerals are purchased in re-process batches of the corresponding ore, that is the minimum acceptable purchase size
-                        if (yieldFromAvaliableMineralBatch < reprocessBatchSize)
+                        if (yieldFromAvailableMineralBatch < reprocessBatchSize)
                         {
                             //  We overflow with a batch if needed
                             batchesToOrder = Math.Min(batchesToOrder, reprocessBatchSize);
@@ -508,12 +508,12 @@ namespace GalraTec.Core.UI.Workspace.Industry
                         {
                             //  Round up to nearest batch size - re-processing batch size can be considered the minimum order size.
                             //  This way we ensure we don't end up with several half filled orders of the same ore type
-                            var addition = yieldFromAvaliableMineralBatch % reprocessBatchSize;
+                            var addition = yieldFromAvailableMineralBatch % reprocessBatchSize;
                             if (addition > 0)
                             {
-                                yieldFromAvaliableMineralBatch = yieldFromAvaliableMineralBatch - addition + reprocessBatchSize;
+                                yieldFromAvailableMineralBatch = yieldFromAvailableMineralBatch - addition + reprocessBatchSize;
                             }
-                            batchesToOrder = Math.Min(batchesToOrder, yieldFromAvaliableMineralBatch);
+                            batchesToOrder = Math.Min(batchesToOrder, yieldFromAvailableMineralBatch);
                         }
                     }
                     batchMaterialValueAvg += ore_data.YieldValue;
@@ -1000,12 +1000,12 @@ namespace GalraTec.Core.UI.Workspace.Industry
                     _regionMarketStats.Clear();
                     _cachedRegion = regionId;
                 }
-                if (_statisitcsPeriod != vm.BuyOrderStatisticsPeriod)
+                if (_statisticsPeriod != vm.BuyOrderStatisticsPeriod)
                 {
                     _stationSplitUnits = null;
                     _regionSplitUnits = null;
                     _regionMarketStats.Clear();
-                    _statisitcsPeriod = vm.BuyOrderStatisticsPeriod;
+                    _statisticsPeriod = vm.BuyOrderStatisticsPeriod;
                 }
                 if (inclRangedBuyOrders && _rangedBuyOrders == null)
                 {
@@ -1533,7 +1533,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
         private class OrePurchase
         {
             public int OreId;
-            public long OrederId;
+            public long OrderId;
             public long Quantity;
             public double UnitPrice;
             internal long OriginalSupply;

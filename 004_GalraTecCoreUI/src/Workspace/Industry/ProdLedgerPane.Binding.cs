@@ -169,10 +169,10 @@ namespace GalraTec.Core.UI.Workspace.Industry
 				{
 					// The parent path is copied so that later siblings, and deeper calls that add
 					// to their own path, never change a path already stored in mainList.
-					List<int> recident = new List<int>(parents);
-					recident.Add(i);
-					mainList.Add(recident);
-					CaptureChildren(node.Children, recident, mainList);
+					List<int> newParents = new List<int>(parents);
+					newParents.Add(i);
+					mainList.Add(newParents);
+					CaptureChildren(node.Children, newParents, mainList);
 				}
 			}
 		}

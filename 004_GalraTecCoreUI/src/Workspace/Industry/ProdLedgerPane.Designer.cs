@@ -1710,7 +1710,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             openInGameMenuItem.Size = new Size(192, 22);
             openInGameMenuItem.Text = "Open In-Game Market";
             openInGameMenuItem.Visible = false;
-            openInGameMenuItem.Click += OpemInGameMarketMenuItem_Click;
+            openInGameMenuItem.Click += OpenInGameMarketMenuItem_Click;
             // 
             // toolStripSeparator1
             // 

@@ -470,7 +470,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             Clipboard.SetText(idNode.Name);
         }
 
-        private async void OpemInGameMarketMenuItem_Click(object sender, EventArgs e)
+        private async void OpenInGameMarketMenuItem_Click(object sender, EventArgs e)
         {
             if (openInGameMenuItem.Tag is ProdLedgerTreeNode idNode)
                 await _presenter.OpenMarket(idNode);

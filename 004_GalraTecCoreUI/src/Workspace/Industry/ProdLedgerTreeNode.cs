@@ -78,7 +78,7 @@ public sealed class ProdLedgerTreeNode : MyTreeNode<ProdLedgerTreeNode>
     internal bool IsTask => Kind == ProdLedgerNodeKind.Task;
     internal bool IsJob => Kind == ProdLedgerNodeKind.Job;
 
-    static void BuildMateriasBranch(ProductionProject project, ProdLedgerTreeNode projectNode, bool addBlueprints)
+    static void BuildMaterialsBranch(ProductionProject project, ProdLedgerTreeNode projectNode, bool addBlueprints)
     {
         long duration = 0, doneDuration = 0;
         foreach (var task in project.Jobs.Values)
@@ -147,14 +147,14 @@ public sealed class ProdLedgerTreeNode : MyTreeNode<ProdLedgerTreeNode>
         var aggregateBuyNode = projectNode.BuyNode; aggregateBuyNode.Children.Clear();
         // Clearing before refilling keeps repeated updates from duplicating entries. The same
         // applies to the Total and Buy branches above.
-        var aggregrateExcessNode = projectNode.ExcessNode ?? new ProdLedgerTreeNode("Excess") { HasIcon = false, Children = [] }; aggregrateExcessNode.Children.Clear();
+        var aggregateExcessNode = projectNode.ExcessNode ?? new ProdLedgerTreeNode("Excess") { HasIcon = false, Children = [] }; aggregateExcessNode.Children.Clear();
 
         long quantity = 0;
         double volume = 0, estCost = 0;
 
         foreach (var matNode in doneBlueprints.Values)
         {
-            if (matNode.Excess > 0) { aggregrateExcessNode.Children.Add(new ProdLedgerTreeNode(matNode, matNode.Excess)); }
+            if (matNode.Excess > 0) { aggregateExcessNode.Children.Add(new ProdLedgerTreeNode(matNode, matNode.Excess)); }
             // Materials marked Off are never bought. Blueprints are included only when
             // addBlueprints is set.
             if (matNode.Status != ProductionItemStatus.Off && (!matNode.IsBlueprint || addBlueprints))
@@ -188,12 +188,12 @@ public sealed class ProdLedgerTreeNode : MyTreeNode<ProdLedgerTreeNode>
         if (aggregateBuyNode.Children.Count == 0) { aggregateBuyNode.Children.Add(new ProdLedgerTreeNode("you have all required materials")); }
         // The excess node is attached only once, the first time it has children. Later calls reuse
         // and refill it through projectNode.ExcessNode.
-        if (projectNode.ExcessNode == null && aggregrateExcessNode.Children.Count > 0)
+        if (projectNode.ExcessNode == null && aggregateExcessNode.Children.Count > 0)
         {
             // This depends on the branch name "Materials" set in the constructor. A renamed branch
             // makes Find return null.
-            projectNode.Children.Find(x => x.Name == "Materials").Children.Add(aggregrateExcessNode);
-            projectNode.ExcessNode = aggregrateExcessNode;
+            projectNode.Children.Find(x => x.Name == "Materials").Children.Add(aggregateExcessNode);
+            projectNode.ExcessNode = aggregateExcessNode;
         }
     }
     internal void UpdateProjectTree(ProductionProject project, bool addBlueprints = true)
@@ -215,7 +215,7 @@ public sealed class ProdLedgerTreeNode : MyTreeNode<ProdLedgerTreeNode>
         Name = $"{project.Name} [{project.Created.ToString("yyyy.MM.dd HH:mm")}] ({taskNode.Children.Count} tasks)";
 
         // Materials are rebuilt after task statuses so Buy reflects current inventory.
-        BuildMateriasBranch(project, this, addBlueprints);
+        BuildMaterialsBranch(project, this, addBlueprints);
     }
     private void UpdateTaskNode(ProductionProject project)
     {
@@ -296,7 +296,7 @@ public sealed class ProdLedgerTreeNode : MyTreeNode<ProdLedgerTreeNode>
 
         Name = $"{project.Name} [{project.Created:yyyy.MM.dd HH:mm}] ({tasksNode.Children.Count} tasks)";
 
-        BuildMateriasBranch(project, this, addBlueprints);
+        BuildMaterialsBranch(project, this, addBlueprints);
     }
 
     private ProdLedgerTreeNode(ProductionTask task, ProductionProject project)

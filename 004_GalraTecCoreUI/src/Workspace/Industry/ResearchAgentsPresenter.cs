@@ -14,7 +14,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 		/// downloads for one list never wait behind the other.
 		/// </summary>
 		private readonly ConcurrentQueue<ResearchModel> _missingResearchIconQueue = [];
-		private Task _missingResaerchIconsTask = Task.CompletedTask;
+		private Task _missingResearchIconsTask = Task.CompletedTask;
 		private readonly ConcurrentQueue<AgentTreeNode> _missingIconQueue = [];
 		private Task _missingIconsTask = Task.CompletedTask;
 
@@ -137,9 +137,9 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
 			// A new worker starts only once the previous one has finished. Until then, the running
 			// loop picks up the node just queued.
-			if (_missingResaerchIconsTask.IsCompleted)
+			if (_missingResearchIconsTask.IsCompleted)
 			{
-				_missingResaerchIconsTask = Task.Run(FetchMissingResearchIcons);
+				_missingResearchIconsTask = Task.Run(FetchMissingResearchIcons);
 			}
 		}
 

@@ -621,12 +621,12 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             // NewValue is unboxed as decimal and Value as double. Any other boxed type throws
             // InvalidCastException here.
             double value = (double)(decimal)e.NewValue;
-            double orginal = (double)e.Value;
+            double original = (double)e.Value;
 
             if (value < 1d)
                 value = 1d;
 
-            if (value == orginal)
+            if (value == original)
                 return;
 
             // Truncates toward zero, so 3.9 runs becomes 3.

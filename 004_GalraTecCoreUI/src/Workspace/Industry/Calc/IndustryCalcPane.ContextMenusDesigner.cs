@@ -39,16 +39,16 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             // canvasContextMenu
             //
             canvasContextMenu.ImageScalingSize = new Size(24, 24);
-            canvasContextMenu.Items.AddRange(new ToolStripItem[] { opemInGameMarketMenuItem, blacklistMenuSeparator, addBlankBpToCanvasMenuItem, toolStripSeparator1, addToBlacklistMenuItem, removeFromBlacklistMenuItem, toolStripSeparator2, addToWhitelistMenuItem, removeFromWhitelistMenuItem });
+            canvasContextMenu.Items.AddRange(new ToolStripItem[] { openInGameMarketMenuItem, blacklistMenuSeparator, addBlankBpToCanvasMenuItem, toolStripSeparator1, addToBlacklistMenuItem, removeFromBlacklistMenuItem, toolStripSeparator2, addToWhitelistMenuItem, removeFromWhitelistMenuItem });
             canvasContextMenu.Name = "browserContextMenu";
             canvasContextMenu.Size = new Size(205, 154);
             // 
-            // opemInGameMarketMenuItem
+            // openInGameMarketMenuItem
             // 
-            opemInGameMarketMenuItem.Name = "opemInGameMarketMenuItem";
-            opemInGameMarketMenuItem.Size = new Size(204, 22);
-            opemInGameMarketMenuItem.Text = "Open In-Game Market";
-            opemInGameMarketMenuItem.Click += OpemInGameMarketMenuItem_Click;
+            openInGameMarketMenuItem.Name = "openInGameMarketMenuItem";
+            openInGameMarketMenuItem.Size = new Size(204, 22);
+            openInGameMarketMenuItem.Text = "Open In-Game Market";
+            openInGameMarketMenuItem.Click += OpenInGameMarketMenuItem_Click;
             // 
             // blacklistMenuSeparator
             // 

@@ -260,7 +260,7 @@ public partial class IndustryCalcPane
         favoritesPage = new System.Windows.Forms.TabPage();
         priceOverridesPage = new System.Windows.Forms.TabPage();
         canvasContextMenu = new System.Windows.Forms.ContextMenuStrip(components);
-        opemInGameMarketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        openInGameMarketMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         blacklistMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
         addBlankBpToCanvasMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();

@@ -101,7 +101,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
             await _presenter.AddBlankBlueprint(addBpItem, (IndustryCalcTreeNode)parent);
         }
 
-        private async void OpemInGameMarketMenuItem_Click(object sender, EventArgs e)
+        private async void OpenInGameMarketMenuItem_Click(object sender, EventArgs e)
         {
             if (calcTreeView.SelectedObject is IndustryCalcTreeNode item)
             {

@@ -220,7 +220,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc {
     private BrightIdeasSoftware.OLVColumn shoppingBuyVolumeColumn;
     private BrightIdeasSoftware.OLVColumn shoppingFillColumn;
     private System.Windows.Forms.ContextMenuStrip canvasContextMenu;
-    private System.Windows.Forms.ToolStripMenuItem opemInGameMarketMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem openInGameMarketMenuItem;
     private System.Windows.Forms.TableLayoutPanel advFiltersPanel;
     private System.Windows.Forms.Label advTradeVolLabel;
     private System.Windows.Forms.NumericUpDown advTradeVolValue;

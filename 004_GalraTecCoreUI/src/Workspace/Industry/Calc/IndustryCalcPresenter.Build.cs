@@ -281,10 +281,10 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 List<IndustryCalcTreeNode> r = AggregateJobs(g);
                 Dictionary<long, List<IndustryCalcTreeNode>> e2 = CollectScienceJobs(r);
                 List<IndustryCalcTreeNode> list = [.. AggregateJobs(e2).Union(r)];
-                // DestillJobRuns sees demand from the full list, science jobs included, but only
+                // DistillJobRuns sees demand from the full list, science jobs included, but only
                 // trims r. Science jobs are then collected again from the trimmed r, so they
                 // follow the new runs and the removed jobs.
-                DestillJobRuns(r, list);
+                DistillJobRuns(r, list);
                 e2 = CollectScienceJobs(r);
                 list = [.. AggregateJobs(e2).Union(r)];
                 CollectProjectTasks(list, x);
@@ -397,7 +397,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
         /// down. When allDemandJobs is omitted it is the same list, so rebuilt nodes feed the next
         /// pass.
         /// </summary>
-        private void DestillJobRuns(List<IndustryCalcTreeNode> aggregatedJobs, List<IndustryCalcTreeNode> allDemandJobs = null)
+        private void DistillJobRuns(List<IndustryCalcTreeNode> aggregatedJobs, List<IndustryCalcTreeNode> allDemandJobs = null)
         {
             HashSet<int> productSet = [.. ViewModel.Checked.Select((x) => x.TypeId)];
             if (allDemandJobs == null)

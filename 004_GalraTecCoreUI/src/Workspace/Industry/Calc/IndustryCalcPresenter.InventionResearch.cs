@@ -427,7 +427,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
                 level = skill.ActiveLevel;
             }
 
-            var isAvalaible = _skills.ContainsKey(item.SkillId) && _skills[item.SkillId].ActiveLevel >= item.SkillLevel;
+            var isAvailable = _skills.ContainsKey(item.SkillId) && _skills[item.SkillId].ActiveLevel >= item.SkillLevel;
             if (item.SkillLevel > level)
             {
                 isReady = false;
@@ -437,7 +437,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
             node.Children.Add(new IndustryCalcTreeNode(owned, item.SkillId, item.SkillName + SLEVEL_NUMERAL[item.SkillLevel], false, false)
             {
                 BaseDecimal = level,
-                ReadyState = isAvalaible ? JobReadyState.Ready : JobReadyState.MissingSkill,
+                ReadyState = isAvailable ? JobReadyState.Ready : JobReadyState.MissingSkill,
                 Kind = null
             });
         }

@@ -642,7 +642,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 // The handler is detached while the cost indices are copied in, so loading a
                 // facility does not count as a user edit and write the values back to the
                 // database. It is attached again once they are set.
-                facility.SciRecordChanged -= CurrentFacilityViewMode_SciRecordChanged;
+                facility.SciRecordChanged -= CurrentFacilityViewModel_SciRecordChanged;
                 facility.CopyingIndex = fac.CopyingIndex;
                 facility.ManufacturingIndex = fac.ManufacturingIndex;
                 facility.ReactionsIndex = fac.ReactionsIndex;
@@ -651,7 +651,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 facility.InventionsIndex = fac.InventionsIndex;
                 facility.FactionWarefareBonus = fac.FactionWarefareBonus;
                 facility.EnableSciEditing = fac.EnableSciEditing;
-                facility.SciRecordChanged += CurrentFacilityViewMode_SciRecordChanged;
+                facility.SciRecordChanged += CurrentFacilityViewModel_SciRecordChanged;
                 facility.Rigs = fac.Rigs;
                 facility.NpcServices = fac.NpcServices;
                 facility.FacilityImage = await AppState.Get.Business.GetTypeIcon(facility.FacilityTypeId).ConfigureAwait(false);
@@ -1408,7 +1408,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
         /// level 5. Being an event handler, it is async void, so its exceptions are not seen by the
         /// caller.
         /// </summary>
-        private async void CurrentFacilityViewMode_SciRecordChanged()
+        private async void CurrentFacilityViewModel_SciRecordChanged()
         {
             if (this.CurrentFacilityViewModel.SelectedSystem == 0)
             {
