@@ -108,7 +108,7 @@ internal partial class IndustryCalcPresenter : PresenterBase {
         // Runs per job must not exceed the production limit, so more jobs are used instead.
         if (jobRunsPerJob>industryModel.ProductionLimit) { // Has to fit in the container
           jobCount=(int)Math.Ceiling(jobRuns/industryModel.ProductionLimit);
-          jobRunsPerJob= Math.Ceiling(jobRuns/jobCount); ;
+          jobRunsPerJob= Math.Ceiling(jobRuns/jobCount);
         }
         // Total runs round up to a whole multiple of the job size, so 3 jobs of 3 runs give 9
         // runs, not 7.
