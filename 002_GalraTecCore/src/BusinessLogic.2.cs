@@ -594,7 +594,7 @@ namespace GalraTec.Core
         internal void PurgeUserCharacter(UserCharacter uc)
         {
             db.PurgeUserCharacter(uc);
-            db.AccountingGroupsUserCharacterRemvoed(uc.CharacterId);
+            db.AccountingGroupsUserCharacterRemoved(uc.CharacterId);
             CoreState.Get.Events.RaiseUserCharacterRemovedEvent();
         }
 

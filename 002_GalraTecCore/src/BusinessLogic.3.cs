@@ -512,7 +512,7 @@ namespace GalraTec.Core
 
         internal List<MarketTransPivotModel> GetOrdersCampletedPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
-            return db.GetOrdersCampletedPivotTrader(corporate, buy, ownerId, from, to);
+            return db.GetOrdersCompletedPivotTrader(corporate, buy, ownerId, from, to);
         }
 
         internal List<MarketTransPivotModel> GetSellToBuyPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)

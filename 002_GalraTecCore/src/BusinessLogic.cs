@@ -447,7 +447,7 @@ namespace GalraTec.Core
             db.GetCorpActiveSellOrderLocations(ownerId);
 
         internal Dictionary<int, int> GetCorpActivSelleOrdersByType(int corporationId, long locationId) =>
-            db.GetCorpActivSelleOrdersByType(corporationId, locationId);
+            db.GetCorpActiveSellOrdersByType(corporationId, locationId);
 
         internal List<MarketOrdersModel> GetCorpOrders(int corpId) =>
             db.GetCorpOrders(corpId);

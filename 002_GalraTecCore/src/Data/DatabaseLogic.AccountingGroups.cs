@@ -243,7 +243,7 @@ CONSTRAINT PK_AssetScopeLocations PRIMARY KEY (ScopeId, LocationId))";
         AddAccountingGroupMember(2, new AccountingGroupMemberModel() { GroupId = 1, MemberId = character.CorporationId, MemberType = AccountingGroupMemberType.Corporation });
     }
 
-    internal void AccountingGroupsUserCharacterRemvoed(int characterId)
+    internal void AccountingGroupsUserCharacterRemoved(int characterId)
     {
         using var conn = new SqlCeConnection(_connectionString);
         try

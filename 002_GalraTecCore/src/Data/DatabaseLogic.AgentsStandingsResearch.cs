@@ -154,7 +154,7 @@ internal partial class DatabaseLogic {
 		}
 	}
 
-	internal List<LoyaltyPointModel> GeAgents(int characterId) {
+	internal List<LoyaltyPointModel> GetAgents(int characterId) {
 		var conn = new SqlCeConnection(_connectionString);
 		try {
 			conn.Open();

@@ -211,7 +211,7 @@ internal partial class DatabaseLogic
     /// <summary>
     /// Counts sell orders per TypeId for one corporation, optionally at one location.
     /// </summary>
-    internal Dictionary<int, int> GetCorpActivSelleOrdersByType(int corporationId, long locationId)
+    internal Dictionary<int, int> GetCorpActiveSellOrdersByType(int corporationId, long locationId)
     {
         using SqlCeConnection connection = new(_connectionString);
 

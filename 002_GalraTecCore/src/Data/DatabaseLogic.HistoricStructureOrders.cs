@@ -373,7 +373,7 @@ namespace GalraTec.Core.Data
         /// when older, and the remaining downloaded orders are inserted. Every row written gets the
         /// caller's region and solar system id, not values taken from the orders.
         /// </summary>
-        internal void UpdateStructureOrders(long structureId, int regionId, int solarSysstenId, List<MarketOrder> orders, DateTime lastUpdated)
+        internal void UpdateStructureOrders(long structureId, int regionId, int solarSystemId, List<MarketOrder> orders, DateTime lastUpdated)
         {
             Dictionary<long, MarketOrder> ordersToAddAndOrUpdate = new();
             foreach (MarketOrder order in orders)
@@ -418,7 +418,7 @@ namespace GalraTec.Core.Data
                                     resultSet.SetInt64(1, order.LocationId);
                                     // Columns 13 to 17 are never written here, so an existing row
                                     // keeps its escrow, issuer, wallet and corporation values.
-                                    resultSet.SetInt32(2, solarSysstenId);
+                                    resultSet.SetInt32(2, solarSystemId);
                                     resultSet.SetInt32(3, regionId);
                                     resultSet.SetInt32(4, order.TypeId);
                                     // IsBuyOrder and MinVolume must be present on every downloaded
@@ -459,7 +459,7 @@ namespace GalraTec.Core.Data
                         SqlCeUpdatableRecord record = resultSet.CreateRecord();
                         record.SetInt64(0, order.OrderId);
                         record.SetInt64(1, order.LocationId);
-                        record.SetInt32(2, solarSysstenId);
+                        record.SetInt32(2, solarSystemId);
                         record.SetInt32(3, regionId);
                         record.SetInt32(4, order.TypeId);
                         record.SetBoolean(5, order.IsBuyOrder!.Value);
@@ -622,7 +622,7 @@ namespace GalraTec.Core.Data
         ///     Returns the market orders of the specified type and side at the specified market
         /// </summary>
         /// <returns>A <see cref="List{T}"/> of <see cref="MarketOrdersModel"/></returns>
-        internal List<MarketOrdersModel> GetMarketOrdersForType(int typeId, long narketId, OrderType orderType)
+        internal List<MarketOrdersModel> GetMarketOrdersForType(int typeId, long marketId, OrderType orderType)
         {
             using SqlCeConnection conn = new(_connectionString);
             try
@@ -636,8 +636,8 @@ namespace GalraTec.Core.Data
                 // location and one side. Any OrderType other than Buy maps to 0, so it returns
                 // sell orders rather than both sides.
                 cmd.SetRange(DbRangeOptions.Default,
-                    new object[] { typeId, narketId, orderType == OrderType.Buy ? 1 : 0 },
-                    new object[] { typeId, narketId, orderType == OrderType.Buy ? 1 : 0 });
+                    new object[] { typeId, marketId, orderType == OrderType.Buy ? 1 : 0 },
+                    new object[] { typeId, marketId, orderType == OrderType.Buy ? 1 : 0 });
 
                 List<MarketOrdersModel> retVal = new();
                 using (SqlCeDataReader reader = cmd.ExecuteReader())

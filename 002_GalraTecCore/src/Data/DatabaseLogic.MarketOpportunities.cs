@@ -253,7 +253,7 @@ internal partial class DatabaseLogic
                 + @" and S.LocationId != @tradeHub"
                 + " order by S.Price";
 
-            int volume;
+            int sellTypeId;
             double minBuyPrice;
             double sellPrice;
             var result = new List<TradeOpportunityModel>();
@@ -261,8 +261,8 @@ internal partial class DatabaseLogic
             {
                 while (sellOrderReader.Read())
                 {
-                    volume = sellOrderReader.GetInt32(3);
-                    if (buyOrders.TryGetValue(volume, out minBuyPrice))
+                    sellTypeId = sellOrderReader.GetInt32(3);
+                    if (buyOrders.TryGetValue(sellTypeId, out minBuyPrice))
                     {
                         sellPrice = sellOrderReader.GetDouble(4);
                         // Unlike the SQL versions, a margin exactly equal to cutoffMargin is kept.
@@ -277,7 +277,7 @@ internal partial class DatabaseLogic
                             SystemId = sellOrderReader.GetInt32(0),
                             LocationId = sellOrderReader.GetInt64(1),
                             OrderId = sellOrderReader.GetInt64(2),
-                            TypeId = volume,
+                            TypeId = sellTypeId,
                             SourcePrice = sellPrice,
                             Units = sellOrderReader.GetInt32(5)
                         };
@@ -346,7 +346,7 @@ internal partial class DatabaseLogic
             // the result is not sorted by price.
             command.IndexName = "PK_Order_OrderId";
 
-            int volume;
+            int sellTypeId;
             long locationId;
             double minBuyPrice;
             double sellPrice;
@@ -355,8 +355,8 @@ internal partial class DatabaseLogic
             {
                 while (sellOrderReader.Read())
                 {
-                    volume = sellOrderReader.GetInt32(4);
-                    if (buyOrders.TryGetValue(volume, out minBuyPrice))
+                    sellTypeId = sellOrderReader.GetInt32(4);
+                    if (buyOrders.TryGetValue(sellTypeId, out minBuyPrice))
                     {
                         locationId = sellOrderReader.GetInt64(1);
                         // The hub is skipped only after the type lookup has matched, so that this
@@ -378,7 +378,7 @@ internal partial class DatabaseLogic
                             SystemId = sellOrderReader.GetInt32(2),
                             LocationId = locationId,
                             OrderId = sellOrderReader.GetInt64(0),
-                            TypeId = volume,
+                            TypeId = sellTypeId,
                             SourcePrice = sellPrice,
                             Units = sellOrderReader.GetInt32(12)
                         };
@@ -454,8 +454,8 @@ internal partial class DatabaseLogic
                         continue;
                     }
 
-                    int volume = sellOrderReader.GetInt32(4);
-                    if (buyOrders.TryGetValue(volume, out var minBuyPrice))
+                    int sellTypeId = sellOrderReader.GetInt32(4);
+                    if (buyOrders.TryGetValue(sellTypeId, out var minBuyPrice))
                     {
                         var sellPrice = sellOrderReader.GetDouble(9);
 
@@ -469,7 +469,7 @@ internal partial class DatabaseLogic
                             SystemId = sellOrderReader.GetInt32(2),
                             LocationId = locationId,
                             OrderId = sellOrderReader.GetInt64(0),
-                            TypeId = volume,
+                            TypeId = sellTypeId,
                             SourcePrice = sellPrice,
                             Units = sellOrderReader.GetInt32(12)
                         };

@@ -9,7 +9,7 @@ namespace GalraTec.Core.Data
 {
     partial class DatabaseLogic
     {
-        internal List<MarketOrderModelSlim> GetMarketOrdersSlim(int typeId, long narketId, bool isBuyOrder)
+        internal List<MarketOrderModelSlim> GetMarketOrdersSlim(int typeId, long marketId, bool isBuyOrder)
         {
             using var conn = new System.Data.SqlServerCe.SqlCeConnection(_connectionString);
             conn.Open();
@@ -19,7 +19,7 @@ namespace GalraTec.Core.Data
             cmd.IndexName = "IDX_Orders_TypeLocationBuyOrder";
             // Start and end are the same (type, location, buy) key, so the range holds only that
             // one combination. The values must be in the index's column order.
-            cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.InclusiveStart, new object[] { typeId, narketId, isBuyOrder }, new object[] { typeId, narketId, isBuyOrder });
+            cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.InclusiveStart, new object[] { typeId, marketId, isBuyOrder }, new object[] { typeId, marketId, isBuyOrder });
             var tmp = new List<MarketOrderModelSlim>();
             using (var reader = cmd.ExecuteReader())
             {

@@ -17,7 +17,7 @@ namespace GalraTec.Core.Data
         /// </summary>
         /// <param name="buy">Buy or Sell orders</param>
         /// <returns>A collection of order totals per trader</returns>
-        internal List<MarketTransPivotModel> GetOrdersCampletedPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
+        internal List<MarketTransPivotModel> GetOrdersCompletedPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
             using (var conn = new SqlCeConnection(_connectionString))
             {

@@ -86,10 +86,9 @@ namespace GalraTec.Core.Data
         }
 
         /// <summary>
-        /// The same upsert as ImportMoons_New, for asteroid belts. The parameter and loop names say
-        /// moon but hold belts.
+        /// The same upsert as ImportMoons_New, for asteroid belts.
         /// </summary>
-        internal void ImportBelts_New(Dictionary<int, AsteroidBeltYaml_New> moons)
+        internal void ImportBelts_New(Dictionary<int, AsteroidBeltYaml_New> belts)
         {
             SqlCeConnection sqlCeConnection = new SqlCeConnection(this._connectionString);
             try
@@ -107,42 +106,42 @@ namespace GalraTec.Core.Data
                 {
                     using (SqlCeResultSet sqlCeResultSet = sqlCeCommand.ExecuteResultSet(ResultSetOptions.Updatable))
                     {
-                        foreach (KeyValuePair<int, AsteroidBeltYaml_New> moon in moons)
+                        foreach (KeyValuePair<int, AsteroidBeltYaml_New> belt in belts)
                         {
-                            int celestialId = moon.Key;
-                            AsteroidBeltYaml_New moonYaml = moon.Value;
-                            string celestialName = moonYaml.uniqueName?.en;
+                            int celestialId = belt.Key;
+                            AsteroidBeltYaml_New beltYaml = belt.Value;
+                            string celestialName = beltYaml.uniqueName?.en;
                             // An orbit named "Alpha I" with orbitIndex 2 gives "Alpha I - Asteroid
                             // Belt 2".
                             if (celestialName == null)
                             {
-                                if (orbitDataReader.Seek(DbSeekOptions.FirstEqual, moonYaml.orbitID))
+                                if (orbitDataReader.Seek(DbSeekOptions.FirstEqual, beltYaml.orbitID))
                                 {
                                     orbitDataReader.Read();
-                                    celestialName = $"{orbitDataReader.GetString(2)} - Asteroid Belt {moonYaml.orbitIndex}";
+                                    celestialName = $"{orbitDataReader.GetString(2)} - Asteroid Belt {beltYaml.orbitIndex}";
                                 }
                             }
 
                             if (sqlCeResultSet.Seek(DbSeekOptions.FirstEqual, celestialId) && sqlCeResultSet.Read())
                             {
-                                sqlCeResultSet.SetInt32(1, moonYaml.typeID);
+                                sqlCeResultSet.SetInt32(1, beltYaml.typeID);
                                 sqlCeResultSet.SetString(2, celestialName);
-                                sqlCeResultSet.SetInt32(3, moonYaml.solarSystemID);
-                                sqlCeResultSet.SetInt32(4, moonYaml.orbitID);
-                                sqlCeResultSet.SetByte(5, moonYaml.celestialIndex);
-                                sqlCeResultSet.SetByte(6, moonYaml.orbitIndex);
+                                sqlCeResultSet.SetInt32(3, beltYaml.solarSystemID);
+                                sqlCeResultSet.SetInt32(4, beltYaml.orbitID);
+                                sqlCeResultSet.SetByte(5, beltYaml.celestialIndex);
+                                sqlCeResultSet.SetByte(6, beltYaml.orbitIndex);
                                 sqlCeResultSet.Update();
                             }
                             else
                             {
                                 SqlCeUpdatableRecord newRecord = sqlCeResultSet.CreateRecord();
                                 newRecord.SetInt32(0, celestialId);
-                                newRecord.SetInt32(1, moonYaml.typeID);
+                                newRecord.SetInt32(1, beltYaml.typeID);
                                 newRecord.SetString(2, celestialName);
-                                newRecord.SetInt32(3, moonYaml.solarSystemID);
-                                newRecord.SetInt32(4, moonYaml.orbitID);
-                                newRecord.SetByte(5, moonYaml.celestialIndex);
-                                newRecord.SetByte(6, moonYaml.orbitIndex);
+                                newRecord.SetInt32(3, beltYaml.solarSystemID);
+                                newRecord.SetInt32(4, beltYaml.orbitID);
+                                newRecord.SetByte(5, beltYaml.celestialIndex);
+                                newRecord.SetByte(6, beltYaml.orbitIndex);
                                 sqlCeResultSet.Insert(newRecord);
                             }
                         }

@@ -280,7 +280,7 @@ internal partial class DatabaseLogic
     /// Insert-only. Existing mastery rows are neither updated nor removed, so certificates dropped
     /// from the input stay.
     /// </summary>
-    internal void ImportMasteries(Dictionary<int, Dictionary<byte, short[]>> materies)
+    internal void ImportMasteries(Dictionary<int, Dictionary<byte, short[]>> masteries)
     {
         using SqlCeConnection conn = new SqlCeConnection(_connectionString);
         try
@@ -293,7 +293,7 @@ internal partial class DatabaseLogic
             tableDirectCmd.IndexName = "PK_Masteries";
             using SqlCeResultSet rsMasteries = tableDirectCmd.ExecuteResultSet(ResultSetOptions.Updatable);
 
-            foreach (KeyValuePair<int, Dictionary<byte, short[]>> mastery in materies)
+            foreach (KeyValuePair<int, Dictionary<byte, short[]>> mastery in masteries)
             {
                 int typeId = mastery.Key;
                 foreach (KeyValuePair<byte, short[]> level in mastery.Value)

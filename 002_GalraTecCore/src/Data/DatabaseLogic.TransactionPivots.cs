@@ -17,7 +17,7 @@ internal partial class DatabaseLogic
     /// between the same two parties give one row of 150 with Trans 2, then one row of -30 with
     /// Trans 1. Zero amounts fall into neither pass and are left out.
     /// </summary>
-    internal List<JournalTransactionModel> GetJournalTransactions(int subjectId, DateTime from, DateTime to, TransactionType transType, byte divsion)
+    internal List<JournalTransactionModel> GetJournalTransactions(int subjectId, DateTime from, DateTime to, TransactionType transType, byte division)
     {
         SqlCeConnection connection = new(_connectionString);
 
@@ -33,7 +33,7 @@ internal partial class DatabaseLogic
             // These parameters stay on the command and are reused unchanged by the second query
             // below.
             command.Parameters.AddWithValue("@owner", subjectId);
-            command.Parameters.AddWithValue("@division", divsion);
+            command.Parameters.AddWithValue("@division", division);
             command.Parameters.AddWithValue("@from", from);
             command.Parameters.AddWithValue("@to", to);
             command.Parameters.AddWithValue("@transType", (byte)transType);

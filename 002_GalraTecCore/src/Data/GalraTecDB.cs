@@ -258,12 +258,8 @@ internal static class GalraTecDB
         public const int BonuesRemaps = 8;
     }
 
-    public static class CharacterResarchTable
+    public static class CharacterResearchTable
     {
-        /// <summary>
-        /// The class name and the table name are spelled differently. Statements must use
-        /// TableName, not the class name.
-        /// </summary>
         public const string TableName = "CharacterResearch";
         public const string PK = "PK_CharacterResearch";
 
