@@ -240,7 +240,7 @@ internal partial class DatabaseLogic
 
         // SUM over no rows yields NULL, which arrives as DBNull and is reported as 0.
         var obj = cmd.ExecuteScalar();
-        return (obj is DBNull ? 0 : (long)obj); ;
+        return (obj is DBNull ? 0 : (long)obj);
     }
 
     internal long GetAssetStock(int typeId, int ownerId)
@@ -253,7 +253,7 @@ internal partial class DatabaseLogic
         cmd.Parameters.AddWithValue("@owner", ownerId);
 
         var obj = cmd.ExecuteScalar();
-        return (obj is DBNull ? 0 : (long)obj); ;
+        return (obj is DBNull ? 0 : (long)obj);
     }
 
     /// <summary>
