@@ -599,7 +599,7 @@ namespace GalraTec.Core.Data
                     // whole runs; a null probability counts as zero. Math.Round rounds halves to
                     // even, so probability 0.4 with 5 runs gives 2, and 0.5 with 5 runs (2.5) also
                     // gives 2.
-                    int ytr = (int)Math.Round(((float?)rs.GetNullableFloat(20) ?? 0.0f) * jobRuns, 0);
+                    int ytr = (int)Math.Round((rs.GetNullableFloat(20) ?? 0.0f) * jobRuns, 0);
                     if (newStatus == IndustryJobStatus.Failed)
                     {
                         // A failed job always records zero successful runs, whatever the

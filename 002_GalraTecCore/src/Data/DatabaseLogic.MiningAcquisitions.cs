@@ -35,7 +35,7 @@ internal partial class DatabaseLogic
                 while (reader.Read())
                 {
                     var typeid = reader.GetInt32(0);
-                    var advVolume = (decimal)reader.GetDecimal(1);
+                    var advVolume = reader.GetDecimal(1);
 
                     // Grouping by TypeId keeps the keys unique, so Add cannot collide.
                     industryProductAvgVolume.Add(typeid, advVolume);
