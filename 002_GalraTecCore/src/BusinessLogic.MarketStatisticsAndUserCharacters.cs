@@ -382,7 +382,7 @@ namespace GalraTec.Core
             return sem;
         }
 
-        // repeat of BusinessLogic.10.cs (UpdateRegionStructureOrders) and BusinessLogic.11.cs (UpdateStructureOrders): not in the build
+        // repeat of BusinessLogic.ContractItemsAndRegionStructureOrders.cs (UpdateRegionStructureOrders) and BusinessLogic.StructureOrders.cs (UpdateStructureOrders): not in the build
 #if false
         internal async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter, bool forceEsiSync = false)
         {

@@ -167,7 +167,7 @@ namespace GalraTec.Core
             await Task.WhenAll(nonAuthTasks).ConfigureAwait(false);
         }
 
-        // repeat of BusinessLogic.9.cs (SyncCharacterIvyTrader, SyncCorpGalraTec), BusinessLogic.7.cs (SyncCharacterCorpIvyExecutive) and BusinessLogic.8.cs (UpdateCharacterGalraTec): not in the build
+        // repeat of BusinessLogic.IvyTraderAndCorpSync.cs (SyncCharacterIvyTrader, SyncCorpGalraTec), BusinessLogic.IvyExecutiveSyncAndLocations.cs (SyncCharacterCorpIvyExecutive) and BusinessLogic.GalraTecCharacterSync.cs (UpdateCharacterGalraTec): not in the build
 #if false
         private async Task SyncCharacterIvyTrader(UserCharacter uc, IProgress<ProgressStruct> progress, ProgressStruct pr)
         {
@@ -535,7 +535,7 @@ namespace GalraTec.Core
             return db.GetSellToNpcTransactions(corporate, buy, ownerId, from, to);
         }
 
-        // repeat of BusinessLogic.7.cs (ResolveLocation): not in the build
+        // repeat of BusinessLogic.IvyExecutiveSyncAndLocations.cs (ResolveLocation): not in the build
 #if false
         internal async Task<LocationModel> ResolveLocation(long locationId, UserCharacter userCharacter)
         {
