@@ -523,7 +523,7 @@ namespace GalraTec.Core
             // current data.
             AssetsUpdated?.Invoke(userCharacter.CharacterId);
         }
-        internal async Task UpdateCorporaterWalletsBalance(int corporationId, UserCharacter uc, bool forceEsiSync = false)
+        internal async Task UpdateCorporateWalletsBalance(int corporationId, UserCharacter uc, bool forceEsiSync = false)
         {
             var lastRecord = db.GetLastModifiedRecord(SyncGroup.WalletBalance, corporationId, 0);
             if (!forceEsiSync && lastRecord.Expires >= DateTime.UtcNow)

@@ -120,8 +120,8 @@ namespace GalraTec.Core
                             orders.AddRange(serverPageOrders.Data);
                         }
 
-                        int databaseRegion = structureMap.TryGetValue(structureId, out var mappedRegion) ? mappedRegion : privateMarket!.SystemId;
-                        db.UpdateStructureOrders(structureId, regionId, databaseRegion, orders, orderLastModified);
+                        int solarSystemId = structureMap.TryGetValue(structureId, out var mappedSystemId) ? mappedSystemId : privateMarket!.SystemId;
+                        db.UpdateStructureOrders(structureId, regionId, solarSystemId, orders, orderLastModified);
                         // The record moves forward only after the orders are stored. If storing
                         // throws, the old expiry stays and the structure is fetched again next
                         // run.

@@ -144,16 +144,16 @@ namespace GalraTec.Core
 				
 				if(unpriceItem is false && sum != 0d)
 				{
-					// work out missmatch multipler
-					var missmatch = (double)contract.Price! - sum;
+					// work out mismatch multiplier
+					var mismatch = (double)contract.Price! - sum;
 					// Scales the Jita-based estimates so they add up to the contract price. For
 					// example, with a price of 120 and a Jita sum of 100, the mismatch is 20 and
 					// the multiplier is 1.2, so every unit price is raised by 20%.
-					var multipler = 1d + (missmatch / sum);
-					// update prices with multipler
+					var multiplier = 1d + (mismatch / sum);
+					// update prices with multiplier
 					foreach(var item in items)
 					{
-						item.EstimatedUnitPrice = item.EstimatedUnitPrice is null ? null : item.EstimatedUnitPrice * multipler;
+						item.EstimatedUnitPrice = item.EstimatedUnitPrice is null ? null : item.EstimatedUnitPrice * multiplier;
 					}
 					this.db.UpdateContractItemPrices(items, contractId);
 				}
@@ -486,7 +486,7 @@ namespace GalraTec.Core
 			var itemTypeResp = await esi.Universe.GetItemType(typeId).ConfigureAwait(false);
 			db.UpdateItemType(itemTypeResp.Data);
 		}
-		private static readonly string[] SKillLevel =  { "(-)", "I", "II", "III", "IV", "V" };
+		private static readonly string[] SkillLevel =  { "(-)", "I", "II", "III", "IV", "V" };
 
 		/// <summary>
 		/// Verify that built in accounting groups are up to date

@@ -92,7 +92,7 @@ internal partial class BusinessLogic
         // Wallets
         try
         {
-            await UpdateCorporaterWalletsBalance(character.CorporationId, uc).ConfigureAwait(false);
+            await UpdateCorporateWalletsBalance(character.CorporationId, uc).ConfigureAwait(false);
         }
         catch (EsiException ex) when (ex is SsoErrorException or EsiForbiddenException)
         {

@@ -187,7 +187,7 @@ internal partial class BusinessLogic
 
         try
         {
-            await UpdateCorporaterWalletsBalance(ch.CorporationId, uc, false).ConfigureAwait(false);
+            await UpdateCorporateWalletsBalance(ch.CorporationId, uc, false).ConfigureAwait(false);
         }
         catch (EsiException ex) when (ex is SsoErrorException || ex is EsiForbiddenException)
         {

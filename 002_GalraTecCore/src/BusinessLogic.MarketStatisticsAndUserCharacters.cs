@@ -71,7 +71,7 @@ namespace GalraTec.Core
 		}
 
 
-        internal Task BatchUpdateMarketStatisticsForProductSet(int regionId, int freshnessDays, HashSet<int> productsToUodate)
+        internal Task BatchUpdateMarketStatisticsForProductSet(int regionId, int freshnessDays, HashSet<int> productsToUpdate)
         {
             // The worker is started lazily and restarted if it has ended. Requests queued below
             // are served only by this single worker.
@@ -83,7 +83,7 @@ namespace GalraTec.Core
 
 			List<Task> tasks = new List<Task>();
 
-            foreach (var productId in productsToUodate)
+            foreach (var productId in productsToUpdate)
             {
                 var lm = dbRegionStats.GetLastModifiedRecord(SyncGroup.MarketHistory, regionId, productId);
                 // Only products whose history expired more than freshnessDays ago are queued. For

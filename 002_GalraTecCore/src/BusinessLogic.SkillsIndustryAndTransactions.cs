@@ -282,23 +282,23 @@ namespace GalraTec.Core
                 {
                     // Diplomacy
                     item.SkillId = 3357;
-                    // The active level is used directly as an index into SKillLevel, so it must
+                    // The active level is used directly as an index into SkillLevel, so it must
                     // stay within that array's bounds.
-                    item.Skill = $"Diplomacy {SKillLevel[dipLvl]}";
+                    item.Skill = $"Diplomacy {SkillLevel[dipLvl]}";
                     item.Modifier = (10 - item.BaseStanding) * (0.04f * dipLvl);
                 }
                 else if (Models.Factions.Criminals.Contains(item.FromId))
                 {
                     // Criminal connections
                     item.SkillId = 3361;
-                    item.Skill = $"Criminal Connections {SKillLevel[criLvl]}";
+                    item.Skill = $"Criminal Connections {SkillLevel[criLvl]}";
                     item.Modifier = (10 - item.BaseStanding) * (0.04f * criLvl);
                 }
                 else
                 {
                     // Connections
                     item.SkillId = 3359;
-                    item.Skill = $"Connections {SKillLevel[connLvl]}";
+                    item.Skill = $"Connections {SkillLevel[connLvl]}";
                     item.Modifier = (10 - item.BaseStanding) * (0.04f * connLvl);
                 }
             }

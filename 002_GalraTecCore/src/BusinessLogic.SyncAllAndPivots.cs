@@ -510,7 +510,7 @@ namespace GalraTec.Core
             return db.GetOrdersCancelledPivotTrader(corporate, buy, ownerId, from, to);
         }
 
-        internal List<MarketTransPivotModel> GetOrdersCampletedPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
+        internal List<MarketTransPivotModel> GetOrdersCompletedPivotTrader(bool corporate, bool buy, int ownerId, DateTime from, DateTime to)
         {
             return db.GetOrdersCampletedPivotTrader(corporate, buy, ownerId, from, to);
         }

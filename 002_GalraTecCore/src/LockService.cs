@@ -10,7 +10,7 @@ namespace GalraTec.Core;
 class LockService
 {
     private SemaphoreSlim _lookupLock = new SemaphoreSlim(1);
-    private Dictionary<long, SemaphoreSlim> _itemLock = new();
+    private Dictionary<long, SemaphoreSlim> _itemLocks = new();
 
     public async Task<SemaphoreSlim> GetItemLock(long itemId)
     {
@@ -22,10 +22,10 @@ class LockService
 
                 // Checked under _lookupLock so that two callers racing on a new id share one
                 // semaphore and Add never meets a duplicate key.
-                if (!_itemLock.TryGetValue(itemId, out itemLock))
+                if (!_itemLocks.TryGetValue(itemId, out itemLock))
                 {
                     itemLock = new SemaphoreSlim(1);
-                    _itemLock.Add(itemId, itemLock);
+                    _itemLocks.Add(itemId, itemLock);
                 }
             }
             finally

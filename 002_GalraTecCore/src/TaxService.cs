@@ -112,8 +112,8 @@ static class TaxService
                 if (ts.TaxConfig == 3)
                 {
                     var skills = GetTradeSkills(characterId);
-                    var ownr = GetStationOwner((int)marketPlaceId);
-                    var standings = GetStandingRecord(characterId, ownr);
+                    var owner = GetStationOwner((int)marketPlaceId);
+                    var standings = GetStandingRecord(characterId, owner);
 
                     // Example: BaseSalesTax 0.05 with AccountingSkill 5 gives 0.05 * (1 - 0.55) =
                     // 0.0225.

@@ -8,7 +8,7 @@ namespace EsiSharp;
 
 public class EveSsoOld
 {
-    private const string UnitJsonFle = "d:\\dev\\EveTest\\dogmaunits.json";
+    private const string UnitJsonFile = "d:\\dev\\EveTest\\dogmaunits.json";
 
     private const string
         JSON_KEY =
@@ -235,7 +235,7 @@ public class EveSsoOld
     
     public static ValueTask<Dictionary<string, Unit>> GetUnits()
     {
-        return JsonSerializer.DeserializeAsync<Dictionary<string, Unit>>(File.OpenRead(UnitJsonFle));
+        return JsonSerializer.DeserializeAsync<Dictionary<string, Unit>>(File.OpenRead(UnitJsonFile));
     }
 
     private static Task<T> ExecuteGetRequest<T>(string uri, string accessToken = null)

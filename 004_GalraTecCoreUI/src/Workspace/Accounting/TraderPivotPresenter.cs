@@ -479,7 +479,7 @@ internal class TraderPivotPresenter : PresenterBase
 
 		// build alternate details rows - sell orders completed
 		// ----------------------------------------------------------------------------------------
-		tradersInner = business.GetOrdersCampletedPivotTrader(corporate, buy, subjectId, from, to);
+		tradersInner = business.GetOrdersCompletedPivotTrader(corporate, buy, subjectId, from, to);
 		foreach (TraderTreeNode investment in investmentsRow.Children)
 		{
 			MarketTransPivotModel completedTrader = tradersInner.Find((MarketTransPivotModel t) => t.Id == investment.Id);

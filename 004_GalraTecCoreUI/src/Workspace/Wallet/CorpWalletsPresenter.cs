@@ -450,7 +450,7 @@ namespace GalraTec.Core.UI.Workspace.Wallet
 
         private async Task UpdateWalletBalance()
         {
-            await AppState.Get.Business.UpdateCorporaterWalletsBalance(
+            await AppState.Get.Business.UpdateCorporateWalletsBalance(
                     CurrentCorporationId,
                     CurrentUserCharacter,
                     WalletViewModel.ForceEsiSync)
