@@ -42,7 +42,7 @@ namespace GalraTec.Core
                     }
 
                     if (items != null)
-                        db.StorePublicContractItems(items!, contractId);
+                        db.StorePublicContractItems(items, contractId);
 
                     db.UpdateLastModifiedRecord(lastModified, expires, SyncGroup.AssociatedContracts, contractId, 0);
                 }

@@ -145,7 +145,7 @@ namespace GalraTec.Core
 				if(unpriceItem is false && sum != 0d)
 				{
 					// work out mismatch multiplier
-					var mismatch = (double)contract.Price! - sum;
+					var mismatch = price - sum;
 					// Scales the Jita-based estimates so they add up to the contract price. For
 					// example, with a price of 120 and a Jita sum of 100, the mismatch is 20 and
 					// the multiplier is 1.2, so every unit price is raised by 20%.
