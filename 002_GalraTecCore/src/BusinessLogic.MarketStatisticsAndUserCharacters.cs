@@ -71,7 +71,7 @@ namespace GalraTec.Core
 		}
 
 
-        internal Task BatchUpdateMarketStatisticsForProductSet(int regionId, int freshnessDays, HashSet<int> productsToUodate)
+        internal Task BatchUpdateMarketStatisticsForProductSet(int regionId, int freshnessDays, HashSet<int> productsToUpdate)
         {
             // The worker is started lazily and restarted if it has ended. Requests queued below
             // are served only by this single worker.
@@ -83,7 +83,7 @@ namespace GalraTec.Core
 
 			List<Task> tasks = new List<Task>();
 
-            foreach (var productId in productsToUodate)
+            foreach (var productId in productsToUpdate)
             {
                 var lm = dbRegionStats.GetLastModifiedRecord(SyncGroup.MarketHistory, regionId, productId);
                 // Only products whose history expired more than freshnessDays ago are queued. For
@@ -382,7 +382,7 @@ namespace GalraTec.Core
             return sem;
         }
 
-        // repeat of BusinessLogic.10.cs (UpdateRegionStructureOrders) and BusinessLogic.11.cs (UpdateStructureOrders): not in the build
+        // repeat of BusinessLogic.ContractItemsAndRegionStructureOrders.cs (UpdateRegionStructureOrders) and BusinessLogic.StructureOrders.cs (UpdateStructureOrders): not in the build
 #if false
         internal async Task<int> UpdateRegionStructureOrders(int regionId, UserCharacter userCharacter, bool forceEsiSync = false)
         {
