@@ -43,7 +43,7 @@ public class CharactersTests : SeededTests
     public async System.Threading.Tasks.Task SkillsShowTheTreeTotalsAndQueue()
     {
         await StartSeeded();
-        var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
+        var vm = Presenter<SkillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
         Until(() => vm.EsiLastUpdated != null);
 
         Assert.Equal(999850, vm.TotalSkillpoints);
@@ -64,7 +64,7 @@ public class CharactersTests : SeededTests
         var skills = JsonSerializer.Deserialize<CharacterSkills>(File.ReadAllText(Path.Combine(StandIn.RepoRoot, "stubs", "EveServer", "data", "esi", "characters", "2118000001", "skills.json")));
         skills.UnallocatedSp = null;
         AppState.Get.DB.UpdateCharacterSkills(pilot.CharacterId, skills);
-        var vm = Presenter<skillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
+        var vm = Presenter<SkillsPresenter>(Open(dock => new SkillsWorkspace(dock))).SkillsViewModel;
         Until(() => vm.EsiLastUpdated != null);
 
         Assert.Equal(987850, vm.TotalSkillpoints);

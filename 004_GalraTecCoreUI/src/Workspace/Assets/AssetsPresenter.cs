@@ -269,7 +269,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                         // Offices are displayed as "Corporation Office" and always get seven
                         // hangar division children. Their ids are 8 to 14 and their type is 41567,
                         // the type that AssetSelected excludes from trading.
-                        if (item.TypeId == es_ItemTypeIds.OfficeItemTypeId)
+                        if (item.TypeId == ItemTypeIds.OfficeItemTypeId)
                         {
                             child.Name = "Corporation Office";
                             child.IconFile = "corporation";
@@ -288,7 +288,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                             child.Children.Add(new AssetTreeNode(13, "Hangar Division 6", null, 0, LocationFlag.CorpSag6, null, null, 41567, parent.SystemId, false, hangarIconFile, hangarIcon));
                             child.Children.Add(new AssetTreeNode(14, "Hangar Division 7", null, 0, LocationFlag.CorpSag7, null, null, 41567, parent.SystemId, false, hangarIconFile, hangarIcon));
                         }
-                        if (parent.TypeId == es_ItemTypeIds.OfficeItemTypeId)
+                        if (parent.TypeId == ItemTypeIds.OfficeItemTypeId)
                         {
                             // Picks the office's hangar child by position: CorpSag1 maps to index
                             // 0 and CorpSag7 to index 6. This relies on the seven hangar nodes
@@ -415,7 +415,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
 
                     // Offices are given the same seven hangar children here as in LoadViewModel.
                     parent.Children ??= [];
-                    if (child.TypeId == es_ItemTypeIds.OfficeItemTypeId)
+                    if (child.TypeId == ItemTypeIds.OfficeItemTypeId)
                     {
                         childNode.Name = "Corporation Office";
                         childNode.IconFile = "corporation";
@@ -435,7 +435,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                         childNode.Children.Add(new AssetTreeNode(14, "Hangar Division 7", null, 0, LocationFlag.CorpSag7, null, null, 41567, parent.SystemId, false, hangarIconFile, hangarIcon));
                     }
 
-                    if (parent.TypeId == es_ItemTypeIds.OfficeItemTypeId)
+                    if (parent.TypeId == ItemTypeIds.OfficeItemTypeId)
                     {
                         AssetTreeNode? hangar = null;
 
@@ -531,7 +531,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
             int itemCount = 0;
             if (node.Children != null)
             {
-                if (node.TypeId != es_ItemTypeIds.OfficeItemTypeId)
+                if (node.TypeId != ItemTypeIds.OfficeItemTypeId)
                     itemCount = node.Children.Count;
                 foreach (AssetTreeNode c in node.Children)
                 {
@@ -539,7 +539,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                     itemVolume += c.TotalVolume;
                     itemCount += c.ItemCount;
 
-                    if (c.TypeId == es_ItemTypeIds.OfficeItemTypeId)
+                    if (c.TypeId == ItemTypeIds.OfficeItemTypeId)
                     {
                         // offfice is not to be counted as an item
                         itemCount--;
@@ -705,7 +705,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
             // Nothing is selected, or the selection is a location root, an office or a hangar
             // division; none of these has trade data.
             if (selectedAsset == null || selectedAsset.ItemId == 0 ||
-                selectedAsset.TypeId == es_ItemTypeIds.OfficeItemTypeId ||
+                selectedAsset.TypeId == ItemTypeIds.OfficeItemTypeId ||
                 selectedAsset.TypeId == 41567)
             {
                 _selectedType = -1;
@@ -1119,7 +1119,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                             assets.Add(new Asset
                             {
                                 ItemId = containerId, // set the container in same location
-                                TypeId = es_ItemTypeIds.OfficeItemTypeId,
+                                TypeId = ItemTypeIds.OfficeItemTypeId,
                                 LocationId = location.locationId,
                                 LocationFlag = LocationFlag.CorpOffice,
                                 LocationType = LocationType.OtherStructure,

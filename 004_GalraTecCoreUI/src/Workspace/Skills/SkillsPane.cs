@@ -17,7 +17,7 @@ namespace GalraTec.Core.UI.Workspace.Skills
 {
 	public partial class SkillsPane : DockContent
 	{
-		private skillsPresenter _presenter;
+		private SkillsPresenter _presenter;
 
 		private static readonly string IconTypesPath = AppState.Get.DataFolder + @"Media/Types/";
 
@@ -30,7 +30,7 @@ namespace GalraTec.Core.UI.Workspace.Skills
 			this.InitializeComponent();
 		}
 
-		internal SkillsPane(skillsPresenter presenter) : this()
+		internal SkillsPane(SkillsPresenter presenter) : this()
 		{
 			_presenter = presenter;
 

@@ -10,7 +10,7 @@ internal class SkillsWorkspace : WorkspaceSelectorBase
     public SkillsWorkspace(DockPanel dockPanel) : base(dockPanel, "Skills", false)
     {
         // The presenter is created first because the pane is built with it.
-        _skillsPresenter = new skillsPresenter(this);
+        _skillsPresenter = new SkillsPresenter(this);
 
         _skillsPane = new(_skillsPresenter);
     }
@@ -46,7 +46,7 @@ internal class SkillsWorkspace : WorkspaceSelectorBase
     }
 
 
-    private readonly skillsPresenter _skillsPresenter;
+    private readonly SkillsPresenter _skillsPresenter;
 
     private readonly SkillsPane _skillsPane;
 }

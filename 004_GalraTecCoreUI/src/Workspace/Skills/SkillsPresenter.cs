@@ -9,7 +9,7 @@ using GalraTec.Core.UI.Workspace.Shared;
 
 namespace GalraTec.Core.UI.Workspace.Skills;
 
-internal class skillsPresenter : PresenterBase
+internal class SkillsPresenter : PresenterBase
 {
 	private const int SKILL_CATEGORY = 16;
 	private const short ATTR_SKILL_TIME = 275;
@@ -19,7 +19,7 @@ internal class skillsPresenter : PresenterBase
 
 	internal SkillsViewModel SkillsViewModel { get; } = new SkillsViewModel();
 
-	public skillsPresenter(WorkspaceSelectorBase workspace) : base(workspace)
+	public SkillsPresenter(WorkspaceSelectorBase workspace) : base(workspace)
 	{
 	}
 
