@@ -47,6 +47,6 @@ internal partial class EveSsoLoginForm : Form
     protected override void OnHandleCreated(EventArgs e)
     {
         base.OnHandleCreated(e);
-        Utils.DarkModeSupport.UseImersiveDarkMode(this.Handle, true);
+        Utils.DarkModeSupport.UseImmersiveDarkMode(this.Handle, true);
     }
 }

@@ -38,7 +38,7 @@ internal partial class GalraTecMessageBox : Form
     protected override void OnHandleCreated(EventArgs e)
     {
         base.OnHandleCreated(e);
-        Utils.DarkModeSupport.UseImersiveDarkMode(this.Handle, true);
+        Utils.DarkModeSupport.UseImmersiveDarkMode(this.Handle, true);
     }
 
     private GalraTecMessageBox()

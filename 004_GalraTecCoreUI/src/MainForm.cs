@@ -40,7 +40,7 @@ internal partial class MainForm : Form
     protected override void OnHandleCreated(EventArgs e)
     {
         base.OnHandleCreated(e);
-        DarkModeSupport.UseImersiveDarkMode(Handle, true);
+        DarkModeSupport.UseImmersiveDarkMode(Handle, true);
         DarkModeSupport.SetDarkModeExplorer(Handle);
     }
 

@@ -217,7 +217,7 @@ namespace GalraTec
         {
             base.OnHandleCreated(e);
             // Needs the window handle, so it runs only once the handle exists.
-            DarkModeSupport.UseImersiveDarkMode(Handle, true);
+            DarkModeSupport.UseImmersiveDarkMode(Handle, true);
         }
 
         protected override void Dispose(bool disposing)

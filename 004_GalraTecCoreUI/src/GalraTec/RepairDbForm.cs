@@ -10,7 +10,7 @@ public partial class RepairDbForm : Form
     protected override void OnHandleCreated(EventArgs e)
     {
         base.OnHandleCreated(e);
-        DarkModeSupport.UseImersiveDarkMode(Handle, true);
+        DarkModeSupport.UseImmersiveDarkMode(Handle, true);
     }
 
     private RepairDbForm()

@@ -82,7 +82,7 @@ namespace GalraTec.Core.UI.Utils
         /// <summary>
         /// Returns true only when DWM returns 0. result starts non-zero, so the call always runs.
         /// </summary>
-        public static bool UseImersiveDarkMode(IntPtr window, bool enable)
+        public static bool UseImmersiveDarkMode(IntPtr window, bool enable)
         {
             var attribute = enable ? 1 : 0;
             var result = 1;
@@ -110,7 +110,7 @@ namespace GalraTec.Core.UI.Utils
         public static void SetDarkMode(IntPtr hWnd)
         {
             SetWindowTheme(hWnd, "DarkMode_Explorer", null);
-            UseImersiveDarkMode(hWnd, true);
+            UseImmersiveDarkMode(hWnd, true);
             SetMicaEffect(hWnd, true);
         }
 

@@ -41,7 +41,7 @@ public class TradingJobsTests
         var vm = presenter.ViewModel;
         Assert.Equal(60003760, vm.SelectedMarketplace);
         // At Jita only whitelisted products pass the filters.
-        await presenter.WhiteklistType(new StationTraderTreeNode { TypeId = 34 });
+        await presenter.WhitelistType(new StationTraderTreeNode { TypeId = 34 });
         vm.UseWhitelist = true;
         // The station trade statistics give the daily demand; the pilot's buy order in Perimeter,
         // as the order sync stores it, reaches Jita 4-4 one jump away.

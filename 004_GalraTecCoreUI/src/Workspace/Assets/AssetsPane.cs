@@ -98,7 +98,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
                     icons.Add(node.IconFile, Image.FromFile(path));
                 else
                 {
-                    _presenter.SignalMissisngIcon(node, _source);
+                    _presenter.SignalMissingIcon(node, _source);
                     node.HasIcon = false;
                     return null;
                 }

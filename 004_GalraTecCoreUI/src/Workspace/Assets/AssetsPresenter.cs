@@ -622,7 +622,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
         /// <summary>
         /// Queues the node; FetchMissingIcons downloads icons on the thread pool.
         /// </summary>
-        internal void SignalMissisngIcon(AssetTreeNode node, DataSourceEnum assetSource)
+        internal void SignalMissingIcon(AssetTreeNode node, DataSourceEnum assetSource)
         {
             var queue = assetSource == DataSourceEnum.Personal ? _missingPersonalIconQueue : _missingCorpIconQueue;
             queue.Enqueue(node);

@@ -66,7 +66,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            DarkModeSupport.UseImersiveDarkMode(Handle, true);
+            DarkModeSupport.UseImmersiveDarkMode(Handle, true);
         }
     }
 }

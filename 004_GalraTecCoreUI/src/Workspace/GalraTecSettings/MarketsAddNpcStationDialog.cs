@@ -46,7 +46,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            DarkModeSupport.UseImersiveDarkMode(Handle, true);
+            DarkModeSupport.UseImmersiveDarkMode(Handle, true);
         }
 
         internal void SetPresenter(MarketSettingsPresenter presenter)

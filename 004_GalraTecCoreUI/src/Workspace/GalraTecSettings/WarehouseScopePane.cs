@@ -131,7 +131,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
                     return row.IconIndex;
                 }
 
-                _presenter.SignalMissisngIcon(row);
+                _presenter.SignalMissingIcon(row);
 
                 // Clearing HasIcon means the file probe and the missing-icon signal happen once
                 // per row, not on every repaint.
@@ -166,7 +166,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
                     return row.IconIndex;
                 }
 
-                _presenter.SignalMissisngLocIcon(row);
+                _presenter.SignalMissingLocIcon(row);
 
                 row.HasIcon = false;
                 return null;

@@ -261,7 +261,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         private readonly ConcurrentQueue<ScopeLocationTreeNode> _missingIconQueue = new();
         private Task _missingIconsTask = Task.CompletedTask;
 
-        internal void SignalMissisngIcon(ScopeLocationTreeNode node)
+        internal void SignalMissingIcon(ScopeLocationTreeNode node)
         {
             _missingIconQueue.Enqueue(node);
             // At most one worker runs per queue. It drains the queue until it is empty, and a new
@@ -275,7 +275,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
         private readonly ConcurrentQueue<ScopeLocationTreeNode> _missingLocIconQueue = new();
         private Task _missingLocIconsTask = Task.CompletedTask;
 
-        internal void SignalMissisngLocIcon(ScopeLocationTreeNode node)
+        internal void SignalMissingLocIcon(ScopeLocationTreeNode node)
         {
             _missingLocIconQueue.Enqueue(node);
             if (_missingLocIconsTask.IsCompleted)

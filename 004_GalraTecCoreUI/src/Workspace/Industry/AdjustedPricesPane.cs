@@ -82,7 +82,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 // When no source is found, a download is queued and HasIcon is cleared so later
                 // paints skip the lookup. A successful download sets HasIcon back and refreshes
                 // the row.
-                _presenter.SignalMissisngIcon(model);
+                _presenter.SignalMissingIcon(model);
                 model.HasIcon = false;
                 return 0;
             };

@@ -83,7 +83,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             }
         }
 
-        internal void SignalMissisngIcon(MarketPriceModel node)
+        internal void SignalMissingIcon(MarketPriceModel node)
         {
             _missingIconQueue.Enqueue(node);
             // A new drain task starts only after the previous one has completed.

@@ -100,7 +100,7 @@ public partial class BatchReprocessorPane : DockContent
 
             // When no icon is found, the presenter is told and HasIcon is cleared, so later paints
             // of this node return at once instead of checking the disk again.
-            _presenter.SignalMissisngReprocessIcon(node);
+            _presenter.SignalMissingReprocessIcon(node);
             node.HasIcon = false;
 
             return null;

@@ -640,7 +640,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return items;
         }
 
-        internal void SignalMissisngReprocessIcon(ReprocessOutputNode node)
+        internal void SignalMissingReprocessIcon(ReprocessOutputNode node)
         {
             _missingReprocessingIconQueue.Enqueue(node);
 

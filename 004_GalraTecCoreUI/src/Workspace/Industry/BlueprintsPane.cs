@@ -86,7 +86,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
                 // Clearing HasIcon makes later calls return at the check above, so a missing file
                 // is reported once per row.
-                _presenter.SignalMissisngIcon(node);
+                _presenter.SignalMissingIcon(node);
                 node.HasIcon = false;
                 return null;
             };

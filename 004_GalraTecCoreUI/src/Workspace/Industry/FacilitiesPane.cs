@@ -73,7 +73,7 @@ public class FacilitiesPane : DockContent
             }
             // Nothing found: HasIcon is cleared, so later calls return null without probing the
             // disk again.
-            _presenter.SignalMissisngIcon(ml);
+            _presenter.SignalMissingIcon(ml);
             ml.HasIcon = false;
             return 0;
         });

@@ -116,7 +116,7 @@ internal class FacilitiesPresenter : PresenterBase
         }
     }
 
-    internal void SignalMissisngIcon(FacilityModel node)
+    internal void SignalMissingIcon(FacilityModel node)
     {
         // Enqueue before checking the worker, so a loop that is still running can pick this node
         // up.

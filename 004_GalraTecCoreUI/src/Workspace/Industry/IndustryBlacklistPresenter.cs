@@ -34,13 +34,13 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return $"{result.Count} products added to Industry Blacklist.";
         }
 
-        protected override string RemoveFromListtHandler(Models.MarketGroupModel groupModel)
+        protected override string RemoveFromListHandler(Models.MarketGroupModel groupModel)
         {
             var result = s_cache.RemoveFromList(Models.ItemTypeTags.Blacklist, groupModel);
             return $"{result.Count} products removed from Industry Blacklist.";
         }
 
-        protected override string RemoveFromListtHandler(List<int> products)
+        protected override string RemoveFromListHandler(List<int> products)
         {
             s_cache.RemoveFromList(Models.ItemTypeTags.Blacklist, products);
             // The message counts the ids passed in, not how many were actually on the list.

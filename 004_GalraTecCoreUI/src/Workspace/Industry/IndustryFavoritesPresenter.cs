@@ -34,13 +34,13 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return $"{result.Count} products added to Industry Favorites.";
         }
 
-        protected override string RemoveFromListtHandler(Models.MarketGroupModel groupModel)
+        protected override string RemoveFromListHandler(Models.MarketGroupModel groupModel)
         {
             var result = s_cache.RemoveFromList(Models.ItemTypeTags.Favorite, groupModel);
             return $"{result.Count} products removed from Industry Favorites.";
         }
 
-        protected override string RemoveFromListtHandler(List<int> products)
+        protected override string RemoveFromListHandler(List<int> products)
         {
             s_cache.RemoveFromList(Models.ItemTypeTags.Favorite, products);
             // The message counts the ids passed in, not how many were actually on the list.

@@ -123,7 +123,7 @@ public class IndustrySlotsPane : DockContent
 
             // When no source exists the presenter is told once. Clearing HasIcon makes later calls
             // return null at the check above, without another signal.
-            _presenter.SignalMissisngIcon(item);
+            _presenter.SignalMissingIcon(item);
             item.HasIcon = false;
             return 0;
         };

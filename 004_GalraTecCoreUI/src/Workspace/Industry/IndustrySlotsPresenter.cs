@@ -289,7 +289,7 @@ internal class IndustrySlotsPresenter : PresenterBase
         }
     }
 
-    internal void SignalMissisngIcon(SlotTreeNode node)
+    internal void SignalMissingIcon(SlotTreeNode node)
     {
         _missingIconQueue.Enqueue(node);
         if (_missingIconsTask.IsCompleted)

@@ -28,13 +28,13 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return $"{result.Count} products added to Industry Whitelist.";
         }
 
-        protected override string RemoveFromListtHandler(Models.MarketGroupModel groupModel)
+        protected override string RemoveFromListHandler(Models.MarketGroupModel groupModel)
         {
             var result = s_cache.RemoveFromList(Models.ItemTypeTags.WhiteList, groupModel);
             return $"{result.Count} products removed from Industry Whitelist.";
         }
 
-        protected override string RemoveFromListtHandler(List<int> products)
+        protected override string RemoveFromListHandler(List<int> products)
         {
             s_cache.RemoveFromList(Models.ItemTypeTags.WhiteList, products);
             return $"{products.Count} products removed from Industry Whitelist.";

@@ -87,7 +87,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 {
                     // Clearing HasIcon makes later calls return at the check above, so a missing
                     // file is reported once per row.
-                    _presenter.SignalMissisngIcon(agent);
+                    _presenter.SignalMissingIcon(agent);
                     agent.HasIcon = false;
                     return null;
                 }

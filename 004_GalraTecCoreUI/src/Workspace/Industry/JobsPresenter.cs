@@ -38,7 +38,7 @@ internal class JobsPresenter : PresenterBase
         return RefreshViewModel(_ownerId);
     }
 
-    internal void SignalMissisngIcon(IndustryJobModel node)
+    internal void SignalMissingIcon(IndustryJobModel node)
     {
         _missingIconQueue.Enqueue(node);
         // Only one drain task runs at a time. A node queued while it runs is picked up by the same

@@ -87,7 +87,7 @@ public partial class MineralsToOrePane : DockContent
                     try { File.Delete(ipath); } catch (Exception) { }
                 }
 
-            _presenter.SignalMissisngOreIcon(node);
+            _presenter.SignalMissingOreIcon(node);
             // With HasIcon false, the early return above skips every later lookup for this node.
             node.HasIcon = false;
             return null;

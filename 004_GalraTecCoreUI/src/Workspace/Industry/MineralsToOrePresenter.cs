@@ -1432,7 +1432,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return items;
         }
 
-        internal void SignalMissisngOreIcon(MineralNode node)
+        internal void SignalMissingOreIcon(MineralNode node)
         {
             _missingOreIconQueue.Enqueue(node);
             // A single background task drains the queue, and a new one starts only when the

@@ -77,7 +77,7 @@ public partial class MiningLedgerPane : DockContent
             }
             // When no source has the icon, the presenter is told and HasIcon is cleared, so this
             // row stops asking on every repaint.
-            _presenter.SignalMissisngIcon(model);
+            _presenter.SignalMissingIcon(model);
             model.HasIcon = false;
             return 0;
         };

@@ -129,7 +129,7 @@ class MiningLedgerPresenter : PresenterBase
     private readonly ConcurrentQueue<MiningRecordModel> _missingIconQueue = new();
     private Task _missingIconsTask = Task.CompletedTask;
 
-    internal void SignalMissisngIcon(MiningRecordModel node)
+    internal void SignalMissingIcon(MiningRecordModel node)
     {
         _missingIconQueue.Enqueue(node);
         // A new worker starts only when the last one has finished. A running worker also drains

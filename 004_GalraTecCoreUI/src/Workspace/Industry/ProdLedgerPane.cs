@@ -158,7 +158,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 {
                     // Clearing HasIcon means the missing icon is reported once per node instead of
                     // on every redraw.
-                    _presenter.SignalMissisngIcon(node);
+                    _presenter.SignalMissingIcon(node);
                     node.HasIcon = false;
                     return null;
                 }

@@ -628,7 +628,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
             return LoadLedger();
         }
 
-        internal void SignalMissisngIcon(ProdLedgerTreeNode node)
+        internal void SignalMissingIcon(ProdLedgerTreeNode node)
         {
             _missingIconQueue.Enqueue(node);
             // While a worker is running, new nodes are only queued, and the running loop picks

@@ -76,7 +76,7 @@ public partial class ResearchAgentsPane : DockContent
             }
             // Nothing was found, so the presenter is told once and HasIcon is cleared. Later
             // paints of this row return null straight away. This call falls back to image index 0.
-            _presenter.SignalMissisngResearchIcon(resModel);
+            _presenter.SignalMissingResearchIcon(resModel);
             resModel.HasIcon = false;
             return 0;
 
@@ -133,7 +133,7 @@ public partial class ResearchAgentsPane : DockContent
                 resModel.IconIndex = list.Images.IndexOfKey(agentId);
                 return resModel.IconIndex;
             }
-            _presenter.SignalMissisngIcon(resModel);
+            _presenter.SignalMissingIcon(resModel);
             resModel.HasIcon = false;
             return 0;
 

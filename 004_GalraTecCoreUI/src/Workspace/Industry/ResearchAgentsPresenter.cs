@@ -131,7 +131,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 			}
 		}
 
-		internal void SignalMissisngResearchIcon(ResearchModel node)
+		internal void SignalMissingResearchIcon(ResearchModel node)
 		{
 			_missingResearchIconQueue.Enqueue(node);
 
@@ -158,7 +158,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 			}
 		}
 
-		internal void SignalMissisngIcon(AgentTreeNode node)
+		internal void SignalMissingIcon(AgentTreeNode node)
 		{
 			_missingIconQueue.Enqueue(node);
 

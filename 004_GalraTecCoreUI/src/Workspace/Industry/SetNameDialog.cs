@@ -83,7 +83,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
 		{
 			base.OnHandleCreated(e);
 			// The dark title bar is applied here because it needs the window handle.
-			DarkModeSupport.UseImersiveDarkMode(Handle, true);
+			DarkModeSupport.UseImmersiveDarkMode(Handle, true);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -352,7 +352,7 @@ internal class BlueprintsPresenter : PresenterBase
     /// Only one fetch loop runs at a time. While it is running, newly queued nodes are picked up by
     /// the loop already draining the queue.
     /// </summary>
-    internal void SignalMissisngIcon(BlueprintTreeNode node)
+    internal void SignalMissingIcon(BlueprintTreeNode node)
     {
         _missingIconQueue.Enqueue(node);
         if (!_missingIconsTask.IsCompleted)

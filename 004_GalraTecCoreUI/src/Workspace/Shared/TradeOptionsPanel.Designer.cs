@@ -172,7 +172,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
             this.optionsPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.optionsPanel.Size = new System.Drawing.Size(288, 20);
             this.optionsPanel.TabIndex = 1;
-            this.optionsPanel.Resize += new System.EventHandler(this.OptionsLaoutPanel_Resize);
+            this.optionsPanel.Resize += new System.EventHandler(this.OptionsLayoutPanel_Resize);
             // 
             // historyRangeCombo
             // 
@@ -228,7 +228,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
             this.Name = "TradeOptionsPanel";
             this.Size = new System.Drawing.Size(986, 150);
             this.Load += new System.EventHandler(this.TradeOptionsPanel_Load);
-            this.Resize += new System.EventHandler(this.OptionsLaoutPanel_Resize);
+            this.Resize += new System.EventHandler(this.OptionsLayoutPanel_Resize);
             this.tabHost.ResumeLayout(false);
             this.sellPage.ResumeLayout(false);
             this.buyPage.ResumeLayout(false);

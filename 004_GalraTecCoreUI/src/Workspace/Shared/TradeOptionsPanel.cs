@@ -273,7 +273,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
         /// <summary>
         /// Fix trade option panel width
         /// </summary>
-        void OptionsLaoutPanel_Resize(object sender, EventArgs e)
+        void OptionsLayoutPanel_Resize(object sender, EventArgs e)
         {
             optionsPanel.SuspendLayout();
             // This keeps the strip right-aligned over the tab header row. It is wired to both this

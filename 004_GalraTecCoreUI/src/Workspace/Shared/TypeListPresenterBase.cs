@@ -36,13 +36,13 @@ namespace GalraTec.Core.UI.Workspace.Shared
         /// </summary>
         /// <param name="groupModel">MarketGroupModel to remove.</param>
         /// <returns>Status text message.</returns>
-        abstract protected string RemoveFromListtHandler(MarketGroupModel groupModel);
+        abstract protected string RemoveFromListHandler(MarketGroupModel groupModel);
         /// <summary>
         /// Handler for async call to remove a list of types from the list.
         /// </summary>
         /// <param name="products">List<int> of product id to remove.</param>
         /// <returns>Status text message.</returns>
-        abstract protected string RemoveFromListtHandler(List<int> products);
+        abstract protected string RemoveFromListHandler(List<int> products);
         /// <summary>
         /// Object implements the interface shared by shopping and watch list views
         /// </summary>
@@ -105,7 +105,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
             await Task.Delay(1).ConfigureAwait(false);                //+v2.1.84 enque behind pending async tasks (ui lag)
             try
             {
-                var status = RemoveFromListtHandler(groupModel);
+                var status = RemoveFromListHandler(groupModel);
                 AppState.Get.MainViewModel.StatusText = status;
             }
             finally
@@ -125,7 +125,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
             try
             {
                 // A single id is wrapped in a one-element list so it can reuse the list overload.
-                var status = RemoveFromListtHandler(new List<int>(1) { productId });
+                var status = RemoveFromListHandler(new List<int>(1) { productId });
                 AppState.Get.MainViewModel.StatusText = status;
             }
             finally
@@ -146,7 +146,7 @@ namespace GalraTec.Core.UI.Workspace.Shared
             await Task.Delay(1).ConfigureAwait(false);                //+v2.1.84 enque behind pending async tasks (ui lag)
             try
             {
-                var status = RemoveFromListtHandler(products);
+                var status = RemoveFromListHandler(products);
                 AppState.Get.MainViewModel.StatusText = status;
             }
             finally

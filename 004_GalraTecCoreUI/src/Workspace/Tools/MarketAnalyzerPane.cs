@@ -63,7 +63,7 @@ public partial class MarketAnalyzerPane : DockContent
             // Each node is signalled once, so repaints don't queue it again.
             if (_missingIconSignalled.Add(node))
             {
-                _presenter.SignalMissisngIcon(node);
+                _presenter.SignalMissingIcon(node);
             }
             return null;
         };

@@ -375,7 +375,7 @@ internal class MarketAnalyzerPresenter : PresenterBase
     /// The node is enqueued before the check, so a drain that is already running picks it up. A new
     /// drain starts only when the previous one has completed.
     /// </summary>
-    internal void SignalMissisngIcon(MarketAnalyzerTreeNode node)
+    internal void SignalMissingIcon(MarketAnalyzerTreeNode node)
     {
         _missingIconQueue.Enqueue(node);
 

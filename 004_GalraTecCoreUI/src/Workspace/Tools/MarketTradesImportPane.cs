@@ -95,7 +95,7 @@ public class MarketTradesImportPane : DockContent
                 return node.IconIndex;
             }
 
-            _presenter.SignalMissisngIcon(node);
+            _presenter.SignalMissingIcon(node);
             // Clearing HasIcon stops later repaints from checking the disk and signalling the
             // presenter again for this node.
             node.HasIcon = false;

@@ -297,7 +297,7 @@ namespace GalraTec.Core.UI.Workspace.Tools
             return _loadCacheTask = _loadCacheTask.ContinueWith(_ => LoadCache(), TaskScheduler.Default).Unwrap();
         }
 
-        internal void SignalMissisngIcon(MarketTradesTreeNode node)
+        internal void SignalMissingIcon(MarketTradesTreeNode node)
         {
             _missingIconQueue.Enqueue(node);
             // A worker starts only when none is running; nodes queued while it runs are picked up

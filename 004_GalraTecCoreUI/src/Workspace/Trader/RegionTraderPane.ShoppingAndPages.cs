@@ -259,7 +259,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
 
       private async void AddToWhitelistMenuItem_Click(object sender, EventArgs e)
       {
-         await _presenter.WhiteklistType((RegionTraderTreeNode)this.canvasContextMenu.Tag);
+         await _presenter.WhitelistType((RegionTraderTreeNode)this.canvasContextMenu.Tag);
       }
 
       private async void RemoveFromWhitelistMenuItem_Click(object sender, EventArgs e)

@@ -215,7 +215,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
                     }
                 }
 
-                _presenter.SignalMissisngIcon(tn);
+                _presenter.SignalMissingIcon(tn);
                 // Clearing HasIcon makes later calls return at the HasIcon check, so the disk
                 // lookup and the presenter signal happen once per node.
                 tn.HasIcon = false;

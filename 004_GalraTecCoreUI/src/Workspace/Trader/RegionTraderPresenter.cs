@@ -632,7 +632,7 @@ internal class RegionTraderPresenter : PresenterBase
     AppState.Get.MainViewModel.StatusText = $"Order books updated for {marketPlace.Region} region.";
   }
 
-  internal void SignalMissisngIcon(RegionTraderTreeNode node)
+  internal void SignalMissingIcon(RegionTraderTreeNode node)
   {
     // One worker drains the queue. A new one starts only when the previous one has finished.
     _missingIconQueue.Enqueue(node);
@@ -906,7 +906,7 @@ internal class RegionTraderPresenter : PresenterBase
     _tagCache.RemoveFromList(ItemTypeTags.StationTraderBlacklist, model.TypeId);
   }
 
-  internal async Task WhiteklistType(RegionTraderTreeNode model)
+  internal async Task WhitelistType(RegionTraderTreeNode model)
   {
     await Task.Delay(1).ConfigureAwait(false);
     if (model == null || model.TypeId <= 0)

@@ -367,7 +367,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
 
         private async void AddToWhitelistMenuItem_Click(object sender, EventArgs e)
         {
-            await _presenter.WhiteklistType((StationTraderTreeNode)canvasContextMenu.Tag);
+            await _presenter.WhitelistType((StationTraderTreeNode)canvasContextMenu.Tag);
         }
 
         private async void RemoveFromWhitelistMenuItem_Click(object sender, EventArgs e)

@@ -1155,7 +1155,7 @@ internal class StationTraderPresenter : GalraTec.Core.UI.Navigation.PresenterBas
     _tagCache.RemoveFromList(ItemTypeTags.StationTraderBlacklist, model.TypeId);
   }
 
-  internal async Task WhiteklistType(StationTraderTreeNode model)
+  internal async Task WhitelistType(StationTraderTreeNode model)
   {
     await Task.Delay(1).ConfigureAwait(false);
     if (model == null || model.TypeId <= 0)

@@ -41,7 +41,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
             return $"{affectedProducts.Count} products added to Trade Favorites.";
         }
 
-        protected override string RemoveFromListtHandler(MarketGroupModel groupModel)
+        protected override string RemoveFromListHandler(MarketGroupModel groupModel)
         {
             var affectedProducts = s_cache.RemoveFromList(ItemTypeTags.TradeFavorite, groupModel);
 
@@ -51,7 +51,7 @@ namespace GalraTec.Core.UI.Workspace.Trader
         /// <summary>
         /// The message counts the ids passed in, not what the cache actually removed.
         /// </summary>
-        protected override string RemoveFromListtHandler(List<int> products)
+        protected override string RemoveFromListHandler(List<int> products)
         {
             s_cache.RemoveFromList(ItemTypeTags.TradeFavorite, products);
 

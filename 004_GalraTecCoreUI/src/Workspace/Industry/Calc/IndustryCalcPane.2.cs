@@ -113,7 +113,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                 }
                 
                 // flag for collection
-                _presenter.SignalMissisngIcon(node);
+                _presenter.SignalMissingIcon(node);
 
                 // Flag it so we don't keep looking for it when scrolling
                 node.HasIcon = false;
@@ -156,7 +156,7 @@ namespace GalraTec.Core.UI.Workspace.Industry.Calc
                     return node.IconIndex;
                 }
 
-                _presenter.SignalMissisngShoppingIcon(node);
+                _presenter.SignalMissingShoppingIcon(node);
                 node.HasIcon = false;
 
                 return null;

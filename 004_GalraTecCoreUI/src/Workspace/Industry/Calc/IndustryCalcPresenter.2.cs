@@ -56,7 +56,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
     /// A new drain task starts only once the previous one has finished. Otherwise the item waits in
     /// the queue for the running loop.
     /// </summary>
-    internal void SignalMissisngShoppingIcon(ShoppingItem node)
+    internal void SignalMissingShoppingIcon(ShoppingItem node)
     {
         _missingShoppingIconQueue.Enqueue(node);
         if (_missingShoppingIconsTask.IsCompleted)

@@ -430,7 +430,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
     /// A new fetch is started only when the previous one has completed; otherwise the node waits in
     /// the queue.
     /// </summary>
-    internal void SignalMissisngIcon(IndustryCalcTreeNode node)
+    internal void SignalMissingIcon(IndustryCalcTreeNode node)
     {
         _missingIconQueue.Enqueue(node);
         if (_missingIconsTask.IsCompleted)
