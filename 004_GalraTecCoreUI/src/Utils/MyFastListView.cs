@@ -10,7 +10,7 @@ namespace GalraTec.Core.UI.Utils;
 /// </summary>
 public class MyFastListView : FastObjectListView
 {
-    private OLVColumn _primarColumn;
+    private OLVColumn _primaryColumn;
     private bool _disableCaptureState;
     private string? _stateConfigFile;
 
@@ -22,7 +22,7 @@ public class MyFastListView : FastObjectListView
     /// </summary>
     public void SetPrimaryColumn(OLVColumn primaryColumn)
     {
-        _primarColumn = primaryColumn;
+        _primaryColumn = primaryColumn;
 
         foreach (var col in AllColumns)
         {
@@ -35,16 +35,16 @@ public class MyFastListView : FastObjectListView
         if (_disableCaptureState)
             return;
 
-        if (_primarColumn != null)
+        if (_primaryColumn != null)
         {
             BeginUpdate();
 
             // Moving to 0 and back ends where it started (for example 3 → 0 → 3). Only the side
             // effects of assigning DisplayIndex are wanted here.
-            var currentDisplayIndex = _primarColumn.DisplayIndex;
+            var currentDisplayIndex = _primaryColumn.DisplayIndex;
 
-            _primarColumn.DisplayIndex = 0;
-            _primarColumn.DisplayIndex = currentDisplayIndex;
+            _primaryColumn.DisplayIndex = 0;
+            _primaryColumn.DisplayIndex = currentDisplayIndex;
 
             EndUpdate();
 
@@ -107,12 +107,12 @@ public class MyFastListView : FastObjectListView
 
                 RestoreState(state);
 
-                if (_primarColumn != null)
+                if (_primaryColumn != null)
                 {
-                    var currentDisplayIndex = _primarColumn.DisplayIndex;
+                    var currentDisplayIndex = _primaryColumn.DisplayIndex;
 
-                    _primarColumn.DisplayIndex = 0;
-                    _primarColumn.DisplayIndex = currentDisplayIndex;
+                    _primaryColumn.DisplayIndex = 0;
+                    _primaryColumn.DisplayIndex = currentDisplayIndex;
                 }
 
                 EndUpdate();

@@ -46,7 +46,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.buyOrdersPage = new System.Windows.Forms.TabPage();
             this.buyOrdersListView = new BrightIdeasSoftware.FastObjectListView();
             this.typeNameColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
-            this.openInGamearketColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
+            this.openInGameMarketColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.issuedByColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.walletDivisionColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.quantityColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
@@ -117,7 +117,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellOrderPage = new System.Windows.Forms.TabPage();
             this.sellOrdersListView = new BrightIdeasSoftware.FastObjectListView();
             this.sellTypeNameColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
-            this.sellOpenInGamearketColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
+            this.sellOpenInGameMarketColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.sellQuantityColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.sellPriceColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
             this.sellSecurityColumn = ((BrightIdeasSoftware.OLVColumn)(new BrightIdeasSoftware.OLVColumn()));
@@ -746,7 +746,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             // buyOrdersListView
             // 
             this.buyOrdersListView.AllColumns.Add(this.typeNameColumn);
-            this.buyOrdersListView.AllColumns.Add(this.openInGamearketColumn);
+            this.buyOrdersListView.AllColumns.Add(this.openInGameMarketColumn);
             this.buyOrdersListView.AllColumns.Add(this.issuedByColumn);
             this.buyOrdersListView.AllColumns.Add(this.walletDivisionColumn);
             this.buyOrdersListView.AllColumns.Add(this.quantityColumn);
@@ -764,7 +764,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.buyOrdersListView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.buyOrdersListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.typeNameColumn,
-            this.openInGamearketColumn,
+            this.openInGameMarketColumn,
             this.issuedByColumn,
             this.walletDivisionColumn,
             this.quantityColumn,
@@ -803,14 +803,14 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.typeNameColumn.Text = "Type";
             this.typeNameColumn.Width = 70;
             // 
-            // openInGamearketColumn
+            // openInGameMarketColumn
             // 
-            this.openInGamearketColumn.AspectName = "OpenInGame";
-            this.openInGamearketColumn.MinimumWidth = 90;
-            this.openInGamearketColumn.Sortable = false;
-            this.openInGamearketColumn.Text = "In-Game";
-            this.openInGamearketColumn.UseFiltering = false;
-            this.openInGamearketColumn.Width = 90;
+            this.openInGameMarketColumn.AspectName = "OpenInGame";
+            this.openInGameMarketColumn.MinimumWidth = 90;
+            this.openInGameMarketColumn.Sortable = false;
+            this.openInGameMarketColumn.Text = "In-Game";
+            this.openInGameMarketColumn.UseFiltering = false;
+            this.openInGameMarketColumn.Width = 90;
             // 
             // issuedByColumn
             // 
@@ -1666,7 +1666,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             // sellOrdersListView
             // 
             this.sellOrdersListView.AllColumns.Add(this.sellTypeNameColumn);
-            this.sellOrdersListView.AllColumns.Add(this.sellOpenInGamearketColumn);
+            this.sellOrdersListView.AllColumns.Add(this.sellOpenInGameMarketColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellQuantityColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellPriceColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellSecurityColumn);
@@ -1683,7 +1683,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellTypeNameColumn,
             this.sellIssuedByColumn,
             this.sellWalletDivisionColumn,
-            this.sellOpenInGamearketColumn,
+            this.sellOpenInGameMarketColumn,
             this.sellQuantityColumn,
             this.sellPriceColumn,
             this.sellSecurityColumn,
@@ -1716,14 +1716,14 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellTypeNameColumn.MinimumWidth = 50;
             this.sellTypeNameColumn.Text = "Type";
             // 
-            // sellOpenInGamearketColumn
+            // sellOpenInGameMarketColumn
             // 
-            this.sellOpenInGamearketColumn.AspectName = "OpenInGame";
-            this.sellOpenInGamearketColumn.MinimumWidth = 90;
-            this.sellOpenInGamearketColumn.Sortable = false;
-            this.sellOpenInGamearketColumn.Text = "In-Game";
-            this.sellOpenInGamearketColumn.UseFiltering = false;
-            this.sellOpenInGamearketColumn.Width = 90;
+            this.sellOpenInGameMarketColumn.AspectName = "OpenInGame";
+            this.sellOpenInGameMarketColumn.MinimumWidth = 90;
+            this.sellOpenInGameMarketColumn.Sortable = false;
+            this.sellOpenInGameMarketColumn.Text = "In-Game";
+            this.sellOpenInGameMarketColumn.UseFiltering = false;
+            this.sellOpenInGameMarketColumn.Width = 90;
             // 
             // sellQuantityColumn
             // 

@@ -528,7 +528,7 @@ public partial class CorpOrdersPane : DockContent
         _tabInitialized.Add(e.TabPage);
         if (e.TabPage == sellOrderPage)
         {
-            BindSellOrdersPagePage(_presenter.MarketOrdersViewModel);
+            BindSellOrdersPage(_presenter.MarketOrdersViewModel);
         }
     }
 
@@ -536,7 +536,7 @@ public partial class CorpOrdersPane : DockContent
     /// Uses the same binding order as the buy undercut controls: display and value members, then
     /// the data source, then the selection.
     /// </summary>
-    private void BindSellOrdersPagePage(MarketOrdersViewModel vm)
+    private void BindSellOrdersPage(MarketOrdersViewModel vm)
     {
         // Sell Order Undercut
         sellUndercutScopeCombo.DisplayMember = "Name";

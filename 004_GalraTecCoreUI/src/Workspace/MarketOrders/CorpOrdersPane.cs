@@ -55,7 +55,7 @@ public partial class CorpOrdersPane : DockContent
     private TabPage sellOrderPage;
     private Button refreshOrdersButton;
     private FastObjectListView buyOrdersListView;
-    private OLVColumn openInGamearketColumn;
+    private OLVColumn openInGameMarketColumn;
     private OLVColumn typeNameColumn;
     private OLVColumn issuedByColumn;
     private OLVColumn walletDivisionColumn;
@@ -82,7 +82,7 @@ public partial class CorpOrdersPane : DockContent
     private Label remainBuyVolLabel;
     private TextBox remainBuyVol;
     private FastObjectListView sellOrdersListView;
-    private OLVColumn sellOpenInGamearketColumn;
+    private OLVColumn sellOpenInGameMarketColumn;
     private OLVColumn sellTypeNameColumn;
     private OLVColumn sellIssuedByColumn;
     private OLVColumn sellWalletDivisionColumn;
@@ -317,13 +317,13 @@ public partial class CorpOrdersPane : DockContent
 
         // DisplayIndex 0 shows the link column first whatever its position in the column
         // collection. AllowColumnReorder still lets the user move it afterwards.
-        openInGamearketColumn.DisplayIndex = 0;
-        openInGamearketColumn.Hyperlink = true;
-        openInGamearketColumn.TextAlign = HorizontalAlignment.Center;
+        openInGameMarketColumn.DisplayIndex = 0;
+        openInGameMarketColumn.Hyperlink = true;
+        openInGameMarketColumn.TextAlign = HorizontalAlignment.Center;
 
-        sellOpenInGamearketColumn.DisplayIndex = 0;
-        sellOpenInGamearketColumn.Hyperlink = true;
-        sellOpenInGamearketColumn.TextAlign = HorizontalAlignment.Center;
+        sellOpenInGameMarketColumn.DisplayIndex = 0;
+        sellOpenInGameMarketColumn.Hyperlink = true;
+        sellOpenInGameMarketColumn.TextAlign = HorizontalAlignment.Center;
 
         // setup events
         buyOrdersListView.HyperlinkClicked += MyOrdersListView_HyperlinkClicked;

@@ -50,7 +50,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.buyOrdersPage = new System.Windows.Forms.TabPage();
             this.buyOrdersListView = new BrightIdeasSoftware.FastObjectListView();
             this.typeNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.openInGamearketColumn = new BrightIdeasSoftware.OLVColumn();
+            this.openInGameMarketColumn = new BrightIdeasSoftware.OLVColumn();
             this.quantityColumn = new BrightIdeasSoftware.OLVColumn();
             this.priceColumn = new BrightIdeasSoftware.OLVColumn();
             this.securityColumn = new BrightIdeasSoftware.OLVColumn();
@@ -119,7 +119,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellOrderPage = new System.Windows.Forms.TabPage();
             this.sellOrdersListView = new BrightIdeasSoftware.FastObjectListView();
             this.sellTypeNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.sellOpenInGamearketColumn = new BrightIdeasSoftware.OLVColumn();
+            this.sellOpenInGameMarketColumn = new BrightIdeasSoftware.OLVColumn();
             this.sellQuantityColumn = new BrightIdeasSoftware.OLVColumn();
             this.sellPriceColumn = new BrightIdeasSoftware.OLVColumn();
             this.sellSecurityColumn = new BrightIdeasSoftware.OLVColumn();
@@ -757,7 +757,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             // buyOrdersListView
             // 
             this.buyOrdersListView.AllColumns.Add(this.typeNameColumn);
-            this.buyOrdersListView.AllColumns.Add(this.openInGamearketColumn);
+            this.buyOrdersListView.AllColumns.Add(this.openInGameMarketColumn);
             this.buyOrdersListView.AllColumns.Add(this.quantityColumn);
             this.buyOrdersListView.AllColumns.Add(this.priceColumn);
             this.buyOrdersListView.AllColumns.Add(this.securityColumn);
@@ -773,7 +773,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.buyOrdersListView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.buyOrdersListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.typeNameColumn,
-            this.openInGamearketColumn,
+            this.openInGameMarketColumn,
             this.quantityColumn,
             this.priceColumn,
             this.securityColumn,
@@ -810,15 +810,15 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.typeNameColumn.Text = "Type";
             this.typeNameColumn.Width = 70;
             // 
-            // openInGamearketColumn
+            // openInGameMarketColumn
             // 
-            this.openInGamearketColumn.AspectName = "OpenInGame";
-            this.openInGamearketColumn.Groupable = false;
-            this.openInGamearketColumn.MinimumWidth = 90;
-            this.openInGamearketColumn.Sortable = false;
-            this.openInGamearketColumn.Text = "In-Game";
-            this.openInGamearketColumn.UseFiltering = false;
-            this.openInGamearketColumn.Width = 90;
+            this.openInGameMarketColumn.AspectName = "OpenInGame";
+            this.openInGameMarketColumn.Groupable = false;
+            this.openInGameMarketColumn.MinimumWidth = 90;
+            this.openInGameMarketColumn.Sortable = false;
+            this.openInGameMarketColumn.Text = "In-Game";
+            this.openInGameMarketColumn.UseFiltering = false;
+            this.openInGameMarketColumn.Width = 90;
             // 
             // quantityColumn
             // 
@@ -1664,7 +1664,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             // sellOrdersListView
             // 
             this.sellOrdersListView.AllColumns.Add(this.sellTypeNameColumn);
-            this.sellOrdersListView.AllColumns.Add(this.sellOpenInGamearketColumn);
+            this.sellOrdersListView.AllColumns.Add(this.sellOpenInGameMarketColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellQuantityColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellPriceColumn);
             this.sellOrdersListView.AllColumns.Add(this.sellSecurityColumn);
@@ -1680,7 +1680,7 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellOrdersListView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.sellOrdersListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.sellTypeNameColumn,
-            this.sellOpenInGamearketColumn,
+            this.sellOpenInGameMarketColumn,
             this.sellQuantityColumn,
             this.sellPriceColumn,
             this.sellSecurityColumn,
@@ -1714,14 +1714,14 @@ namespace GalraTec.Core.UI.Workspace.MarketOrders
             this.sellTypeNameColumn.MinimumWidth = 50;
             this.sellTypeNameColumn.Text = "Type";
             // 
-            // sellOpenInGamearketColumn
+            // sellOpenInGameMarketColumn
             // 
-            this.sellOpenInGamearketColumn.AspectName = "OpenInGame";
-            this.sellOpenInGamearketColumn.MinimumWidth = 90;
-            this.sellOpenInGamearketColumn.Sortable = false;
-            this.sellOpenInGamearketColumn.Text = "In-Game";
-            this.sellOpenInGamearketColumn.UseFiltering = false;
-            this.sellOpenInGamearketColumn.Width = 90;
+            this.sellOpenInGameMarketColumn.AspectName = "OpenInGame";
+            this.sellOpenInGameMarketColumn.MinimumWidth = 90;
+            this.sellOpenInGameMarketColumn.Sortable = false;
+            this.sellOpenInGameMarketColumn.Text = "In-Game";
+            this.sellOpenInGameMarketColumn.UseFiltering = false;
+            this.sellOpenInGameMarketColumn.Width = 90;
             // 
             // sellQuantityColumn
             // 

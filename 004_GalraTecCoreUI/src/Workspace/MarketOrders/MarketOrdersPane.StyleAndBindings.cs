@@ -690,11 +690,11 @@ public partial class MarketOrdersPane : DockContent
         // BindModel.
         if (e.TabPage == sellOrderPage)
         {
-            BindSellOrdersPagePage(_presenter.MarketOrdersViewModel);
+            BindSellOrdersPage(_presenter.MarketOrdersViewModel);
         }
     }
 
-    private void BindSellOrdersPagePage(MarketOrdersViewModel vm)
+    private void BindSellOrdersPage(MarketOrdersViewModel vm)
     {
         sellUndercutScopeCombo.DisplayMember = "Name";
         sellUndercutScopeCombo.ValueMember = "Key";

@@ -34,7 +34,7 @@ public partial class MarketOrdersPane : DockContent
    private TabPage buyOrdersPage;
    private TabPage sellOrderPage;
    private FastObjectListView buyOrdersListView;
-   private OLVColumn openInGamearketColumn;
+   private OLVColumn openInGameMarketColumn;
    private OLVColumn typeNameColumn;
    private OLVColumn remainVolColumn;
    private OLVColumn quantityColumn;
@@ -59,7 +59,7 @@ public partial class MarketOrdersPane : DockContent
    private Label remainBuyVolLabel;
    private TextBox remainBuyVol;
    private FastObjectListView sellOrdersListView;
-   private OLVColumn sellOpenInGamearketColumn;
+   private OLVColumn sellOpenInGameMarketColumn;
    private OLVColumn sellTypeNameColumn;
    private OLVColumn sellRemainVolColumn;
    private OLVColumn sellQuantityColumn;
@@ -296,12 +296,12 @@ public partial class MarketOrdersPane : DockContent
       sellOrdersListView.AllowColumnReorder = true;
       // Column reordering is allowed, so the link column is pinned to the first display slot when
       // the pane is built. The sell list gets the same treatment below.
-      openInGamearketColumn.DisplayIndex    = 0;
-      openInGamearketColumn.Hyperlink   = true;
-      openInGamearketColumn.TextAlign   = HorizontalAlignment.Center;
-      sellOpenInGamearketColumn.DisplayIndex = 0;
-      sellOpenInGamearketColumn.Hyperlink = true;
-      sellOpenInGamearketColumn.TextAlign = HorizontalAlignment.Center;
+      openInGameMarketColumn.DisplayIndex    = 0;
+      openInGameMarketColumn.Hyperlink   = true;
+      openInGameMarketColumn.TextAlign   = HorizontalAlignment.Center;
+      sellOpenInGameMarketColumn.DisplayIndex = 0;
+      sellOpenInGameMarketColumn.Hyperlink = true;
+      sellOpenInGameMarketColumn.TextAlign = HorizontalAlignment.Center;
 
       buyOrdersListView.HyperlinkClicked += MyOrdersListView_HyperlinkClicked;
       sellOrdersListView.HyperlinkClicked += MyOrdersListView_HyperlinkClicked;
