@@ -172,8 +172,8 @@ namespace GalraTec.Core.UI.Workspace.Accounting
 								// the name is written back onto the row.
 								if (item.Name == null)
 								{
-									var tyUk = await business.GetItemType(item.TertiaryId).ConfigureAwait(false);
-									item.Name = tyUk.Name;
+									var itemType = await business.GetItemType(item.TertiaryId).ConfigureAwait(false);
+									item.Name = itemType.Name;
 								}
 								var nodeNew = new BuybackLocTreeNode(item.TertiaryId, item.Name, false);
 								client.Children.Add(nodeNew);

@@ -997,12 +997,12 @@ namespace GalraTec.Core.UI.Workspace.Assets
             }
             else
             {
-                foreach (MarketOrdersModel bulyOption in buyOptions)
+                foreach (MarketOrdersModel buyOption in buyOptions)
                 {
-                    bulyOption.PriceRatio = null;
-                    bulyOption.HistoricMax = null;
-                    bulyOption.AvgVol = null;
-                    bulyOption.AvgPrice = null;
+                    buyOption.PriceRatio = null;
+                    buyOption.HistoricMax = null;
+                    buyOption.AvgVol = null;
+                    buyOption.AvgPrice = null;
                 }
             }
             vm.BuyOptions = buyOptions;
