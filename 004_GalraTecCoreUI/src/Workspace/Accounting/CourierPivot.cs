@@ -136,7 +136,7 @@ namespace GalraTec.Core.UI.Workspace.Accounting
               // Throws KeyNotFoundException if a secondary row names an Id that the primary query
               // did not return. Both queries must use the same owner and range.
               var node = nodes[item.Id];
-              var name = await business.GetNameAsync((int)item.SecondaryId).ConfigureAwait(false);
+              var name = await business.GetNameAsync(item.SecondaryId).ConfigureAwait(false);
               var node1 = new CourierTreeNode(item.SecondaryId, name, vm.Tertiary != AlternateEnum.None);
               node.Children.Add(node1);
               node1.Isk = item.Price;
@@ -156,7 +156,7 @@ namespace GalraTec.Core.UI.Workspace.Accounting
                 // onto the row.
                 if (item.Name == null)
                 {
-                  var name = await business.GetItemType((int)item.TertiaryId).ConfigureAwait(false);
+                  var name = await business.GetItemType(item.TertiaryId).ConfigureAwait(false);
                   item.Name = name.Name;
                 }
                 var node2 = new CourierTreeNode(item.TertiaryId, item.Name, false);
