@@ -22,14 +22,14 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             InitializeComponent();
             SetStyle(StyleManager.Get.CurrentStyleTable);
             systemCombo.DrawItem += SystemCombo_DrawItem;
-            marketNameBox.KeyDown += FacilityNameBox_KeyDown;
-            marketNameBox.ItemSelected += StructureBox_ItemSelected;
+            marketNameBox.KeyDown += MarketNameBox_KeyDown;
+            marketNameBox.ItemSelected += MarketNameBox_ItemSelected;
             marketNameBox.TextChanged += MarketNameBox_TextChanged;
-            stationSearchButton.Click += StructureSearchButton_Click;
-            marketNameBox.GotFocus += StaNameBox_GotFocus;
+            stationSearchButton.Click += StationSearchButton_Click;
+            marketNameBox.GotFocus += MarketNameBox_GotFocus;
         }
 
-        private void StaNameBox_GotFocus(object? sender, EventArgs e)
+        private void MarketNameBox_GotFocus(object? sender, EventArgs e)
         {
             if (sender is not AutoSuggestTextBox ast)
             {
@@ -54,7 +54,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             _presenter = presenter;
             Bind(_presenter.AddNpcMarketViewModel);
             // Called with nulls to apply the initial enabled state from the bound SelectedSystem.
-            AuthCharacterCombo_SelectionChangeCommitted(null, null);
+            SetStationFieldsEnabled(null, null);
         }
 
         private void SetStyle(StyleTable style)
@@ -85,7 +85,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             systemCombo.BindCombo(nameof(systemCombo.SelectedValue), vm, nameof(vm.SelectedSystem));
             // SelectionChangeCommitted fires only on user choices, not when the binding changes
             // SelectedValue.
-            systemCombo.SelectionChangeCommitted += SystemCombo_SelectedValueChanged;
+            systemCombo.SelectionChangeCommitted += SystemCombo_SelectionChangeCommitted;
             // Binds to this form's own property so StationList updates reach the suggestion box
             // through the setter.
             this.Bind(nameof(StationDropDownItems), vm, nameof(vm.StationList), true);
@@ -119,7 +119,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             }
         }
 
-        private void FacilityNameBox_KeyDown(object? sender, KeyEventArgs e)
+        private void MarketNameBox_KeyDown(object? sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
@@ -177,13 +177,13 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             e.Graphics.DrawString(item.Name, systemCombo.Font, brush, e.Bounds.X, e.Bounds.Y);
         }
 
-        private async void SystemCombo_SelectedValueChanged(object? sender, EventArgs e)
+        private async void SystemCombo_SelectionChangeCommitted(object? sender, EventArgs e)
         {
             await _presenter.AddNpcMarketSystemChanged();
-            AuthCharacterCombo_SelectionChangeCommitted(null, null);
+            SetStationFieldsEnabled(null, null);
         }
 
-        private void AuthCharacterCombo_SelectionChangeCommitted(object? sender, EventArgs? e)
+        private void SetStationFieldsEnabled(object? sender, EventArgs? e)
         {
             bool enabled = false;
             // The station fields are enabled only once a system with a positive key is selected.
@@ -211,7 +211,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             stationSearchButton.Enabled = text.Length > 2;
         }
 
-        private async void StructureSearchButton_Click(object? sender, EventArgs e)
+        private async void StationSearchButton_Click(object? sender, EventArgs e)
         {
             // Runs the search again only when the user picks Retry in the error box. Success or
             // any other answer leaves the loop, and the finally block re-enables the button after
@@ -244,7 +244,7 @@ namespace GalraTec.Core.UI.Workspace.GalraTecSettings
             }
         }
 
-        private async void StructureBox_ItemSelected(object? item)
+        private async void MarketNameBox_ItemSelected(object? item)
         {
             if (item is not StationModel selected)
             {
