@@ -29,7 +29,7 @@ namespace GalraTec.Core.UI.Workspace.Assets
             {
                 // These type ids get no Open link, and a null value leaves the cell empty.
                 // Location nodes keep TypeId 0, so they get none either.
-                return TypeId == 0 || TypeId == 27 || TypeId == 41567 ? null : "Open";
+                return TypeId == 0 || TypeId == ItemTypeIds.OfficeItemTypeId || TypeId == 41567 ? null : "Open";
             }
         }
         public string Name
