@@ -8,7 +8,7 @@ if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a bash "$0" "$@"
 fi
 cd "$(dirname "$0")"
-exe=001_GalraTec/bin/Debug/net48/GalraTec.exe
+exe=GalraTec/bin/Debug/net48/GalraTec.exe
 if [ ! -f "$exe" ]; then
   dotnet build GalraTec.sln -c Debug -v q -clp:NoSummary
 fi
