@@ -68,7 +68,7 @@ internal class MarketOrdersWorkspace : WorkspaceSelectorBase
 
     internal override void OnActivate()
     {
-        if (_corpOrdersPane != null && !dockPanel.Documents.Contains(_corpOrdersPane))
+        if (_corpOrdersPane != null && !dockPanel.Contents.Contains(_corpOrdersPane))
         {
             _corpOrdersPane.Show(dockPanel, DockState.Document);
         }
