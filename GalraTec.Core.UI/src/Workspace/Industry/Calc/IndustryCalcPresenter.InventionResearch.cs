@@ -498,7 +498,7 @@ internal partial class IndustryCalcPresenter : PresenterBase
             researchNode.ME = (sbyte)targetLevel;
         }
 
-        var researchingTypeEnum = te ? JobTypeEnum.Invent : JobTypeEnum.Copy;
+        var researchingTypeEnum = te ? JobTypeEnum.ResearchTE : JobTypeEnum.ResearchME;
         var baseJobInfo = te ? "Research TE Job" : "Research ME Job";
         var researchIndex = te ? _researchTE_icon_index : _researchME_icon_index;
 
