@@ -303,9 +303,9 @@ internal partial class IndustryCalcPresenter : PresenterBase
     {
         // The base duration is base time * multiplier, rounded up to whole seconds.
         var jobDuration = Math.Round(activityModel.BaseTime * baseMultiply, 0, MidpointRounding.ToPositiveInfinity);
-        // Copy and every job type declared after it take baseMultiply itself as the base seconds,
+        // Research TE and ME, declared last, take baseMultiply itself as the base seconds,
         // discarding the product above. This relies on the enum order.
-        if (jobType >= JobTypeEnum.Copy)
+        if (jobType >= JobTypeEnum.ResearchTE)
         {
             jobDuration = baseMultiply;
         }
