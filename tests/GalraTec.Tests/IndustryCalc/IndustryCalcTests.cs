@@ -131,4 +131,57 @@ public class IndustryCalcTests
 
         profiles.SetPresenter(presenter.ProfilesPresenter);
     }
+
+    /// <summary>
+    /// The pilot's Rifter BPO at ME 0 and TE 0, research on (targets ME 10, TE 20): each research
+    /// job is charged on the process time value (ten levels of a rank 20 blueprint, 256000 x 0.02 /
+    /// 105 of EIV 199460), and the ME job takes its full 5 120 000 s, as no Metallurgy is trained;
+    /// Science's copying bonus does not shorten it.
+    /// </summary>
+    [Fact]
+    public async Task ResearchJobsAreTimedAndChargedAsResearch()
+    {
+        var workspace = await StartIndustry();
+        ConfigManager.GetPaneSettings("industryCalculator").Settings["system"].Value = 30000142;
+        var db = AppState.Get.DB;
+        var owner = workspace.SelectedCharacter.CharacterId;
+        var blueprints = db.GetBlueprintsForExport(owner);
+        var bpo = blueprints.Single(b => b.Runs == -1);
+        bpo.MaterialEfficiency = 0;
+        bpo.TimeEfficiency = 0;
+        db.UpdateBlueprints(owner, blueprints);
+        var presenter = new IndustryCalcPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+        presenter.ViewModel.IncludeResearch = true;
+
+        await presenter.UpdateCanvas();
+
+        var jobs = presenter.ViewModel.RootNodes.Where(x => x.Kind == "Make").Select(x => Assert.Single(x.Children)).ToList();
+        Assert.Equal(["Research ME Job", "Research TE Job"], jobs.Select(x => x.Name).OrderBy(x => x));
+        foreach (var job in jobs)
+        {
+            var cost = job.Children.Single(x => x.Name == "Properties").Children.Single(x => x.Name == "Job cost");
+            Assert.Equal(9726050, cost.Children.Single(x => x.Name == " Process Time Value [PTV]").BaseDecimal);
+        }
+        Assert.Equal(TimeSpan.FromSeconds(5120000), jobs.Single(x => x.Name == "Research ME Job").Duration);
+    }
+
+    /// <summary>
+    /// Built from a copy of the BPO (the default): the one-run copy job takes the Rifter
+    /// blueprint's 4800 s of copying, less Science III's 15 %.
+    /// </summary>
+    [Fact]
+    public async Task CopyJobTakesItsRunsCopyingTime()
+    {
+        var workspace = await StartIndustry();
+        ConfigManager.GetPaneSettings("industryCalculator").Settings["system"].Value = 30000142;
+        var presenter = new IndustryCalcPresenter(workspace);
+        await presenter.CharacterSelected(workspace.SelectedCharacter);
+
+        await presenter.UpdateCanvas();
+
+        var job = Assert.Single(Assert.Single(presenter.ViewModel.RootNodes).Children);
+        var copyJob = job.Children.Single(x => x.Name.Trim() == "Rifter BPC").Children.Single(x => x.Name == "Copy Job");
+        Assert.Equal(TimeSpan.FromSeconds(4080), copyJob.Duration);
+    }
 }
