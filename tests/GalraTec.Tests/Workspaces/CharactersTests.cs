@@ -70,4 +70,25 @@ public class CharactersTests : SeededTests
         Assert.Equal(987850, vm.TotalSkillpoints);
         Assert.Equal(0, vm.UnassignedSkillpoints);
     }
+
+    /// <summary>
+    /// C3: with "My Skills", a group whose first skill the pilot lacks (Spaceship Command without
+    /// the skill of that name) still counts the levels of all its skills, and shows the owned one.
+    /// </summary>
+    [Fact]
+    public async System.Threading.Tasks.Task MySkillsGroupCountsTheSkillsBeforeItsFirstOwnedOne()
+    {
+        var pilot = await StartSeeded();
+        var skills = JsonSerializer.Deserialize<CharacterSkills>(File.ReadAllText(Path.Combine(StandIn.RepoRoot, "stubs", "EveServer", "data", "esi", "characters", "2118000001", "skills.json")));
+        skills.Skills.RemoveAll(s => s.SkillId == 3327);
+        AppState.Get.DB.UpdateCharacterSkills(pilot.CharacterId, skills);
+        var presenter = Presenter<SkillsPresenter>(Open(dock => new SkillsWorkspace(dock)));
+        Until(() => presenter.SkillsViewModel.EsiLastUpdated != null);
+        presenter.SkillsViewModel.SkillFilter = SkillFilterOption.My;
+        Wait(presenter.FilterSkillList());
+
+        var group = presenter.SkillsViewModel.Skills.Single(s => s.Name == "Spaceship Command");
+        Assert.Equal(new[] { "Minmatar Frigate" }, group.Children.Select(s => s.Name));
+        Assert.Equal("3 / 10", group.Trained);
+    }
 }

@@ -142,11 +142,8 @@ internal class SkillsPresenter : PresenterBase
 						Name   = categoryModel.Name,
 						Icon   = GetSkillGroupImage(categoryModel.GroupId),
 					};
-					// do not add empty groups when filter by known
-					if (cs != null || model.SkillFilter == SkillFilterOption.All)
-					{
-						skillTree.Add(categoryModel.GroupId, category);
-					}
+					// every group is kept while building, so its counters cover all its skills
+					skillTree.Add(categoryModel.GroupId, category);
 				}
 				
 				// do not add unknown skills when filter by known
@@ -165,7 +162,8 @@ internal class SkillsPresenter : PresenterBase
 
 			// The maximums and ratios cover every published skill, whatever the filter. With no
 			// published skills, these float divisions yield NaN or Infinity instead of throwing.
-			model.Skills                = [.. skillTree.Values];
+			// Groups left empty by the known-skills filter are not shown.
+			model.Skills                = [.. skillTree.Values.Where(category => category.Children.Count > 0)];
 			model.MaxSkillpoints          = (long)allSkillpoints;
 			model.TrainingProgress        = model.AssignedSkillpoints / (float)allSkillpoints;
 			model.MaxLevels               = (int) allLevels;
