@@ -515,7 +515,9 @@ namespace GalraTec.Core.Data
                 // Quantity but not to Price. A type whose items are all unpriced gets Price 0.
                 // "CI.TypeId is not null" removes contracts without items that the left join would
                 // otherwise keep. Quantity is summed as numeric(38,2) and truncated back to long.
-                command.CommandText = "select CI.TypeId, T.TypeName, SUM(CAST(CI.EstimatedUnitPrice AS numeric(38,2))* CI.Quantity), SUM(CAST(CI.Quantity as numeric(38,2))), T.GroupId from Contracts C left join ContractItems CI on CI.ContractId = C.ContractId left join Types T on T.TypeId = CI.TypeId where C.AcceptorId=@buyer and C.Type=1 and C.Status=4 and DateCompleted>=@from and DateCompleted<@to and CI.TypeId is not null group by CI.TypeId, T.TypeName, T.GroupId";
+                // Volume takes the assembled volume of singletons and the packaged volume of the
+                // rest, as the assets do; a type without a packaged volume adds nothing.
+                command.CommandText = "select CI.TypeId, T.TypeName, SUM(CAST(CI.EstimatedUnitPrice AS numeric(38,2))* CI.Quantity), SUM(CAST(CI.Quantity as numeric(38,2))), T.GroupId, SUM(CASE WHEN CI.IsSingleton = 1 THEN T.Volume ELSE T.PackagedVolume END * CI.Quantity) from Contracts C left join ContractItems CI on CI.ContractId = C.ContractId left join Types T on T.TypeId = CI.TypeId where C.AcceptorId=@buyer and C.Type=1 and C.Status=4 and DateCompleted>=@from and DateCompleted<@to and CI.TypeId is not null group by CI.TypeId, T.TypeName, T.GroupId";
                 command.Parameters.AddWithValue("@buyer", acceptorId);
                 command.Parameters.AddWithValue("@from", from);
                 command.Parameters.AddWithValue("@to", to);
@@ -529,7 +531,8 @@ namespace GalraTec.Core.Data
                         Name = reader.GetNullableString(1),
                         Price = (double)reader.GetNullableDecimal(2).GetValueOrDefault(),
                         Quantity = (long)reader.GetNullableDecimal(3).GetValueOrDefault(),
-                        TypeGroupId = reader.GetNullableInt(4).GetValueOrDefault()
+                        TypeGroupId = reader.GetNullableInt(4).GetValueOrDefault(),
+                        Volume = reader.GetNullableDouble(5).GetValueOrDefault()
                     };
                     result.Add(record);
                 }

@@ -85,6 +85,29 @@ public class AccountingTests
     }
 
     /// <summary>
+    /// Courier Contracts report by item type: each type shows the volume of its items (packaged, an assembled ship at its own volume), and the total sums them.
+    /// </summary>
+    [Fact]
+    public async Task CourierReportByItemTypeShowsTheItemsVolume()
+    {
+        var workspace = await SeededPilot.Open(dock => new AccountingWorkspace(dock));
+        AppState.Get.DB.UpdateContracts(
+        [
+            new Contract { ContractId = 191000202, IssuerId = 2118000002, IssuerCorporationId = 98000002, DateIssued = DateTime.UtcNow.AddDays(-3), DateExpired = DateTime.UtcNow.AddDays(11), Type = ContractType.ItemExchange, Status = ContractStatus.Finished, AcceptorId = 98000001, Price = 5000, Volume = 27299, StartLocationId = 60003760, EndLocationId = 60003760, DateCompleted = DateTime.UtcNow.AddDays(-2) },
+        ], DateTime.UtcNow);
+        AppState.Get.DB.StoreContractItems([new ContractItem { RecordId = 910202, IsIncluded = true, TypeId = 34, Quantity = 1000 }, new ContractItem { RecordId = 910203, IsIncluded = true, TypeId = 587, Quantity = 1, IsSingleton = true }], 191000202);
+        AppState.Get.DB.SetPackagedVolumes(new() { [34] = 0.01f });
+        var presenter = new CourierPivotPresenter(workspace);
+        presenter.ReportViewModel.Primary = PrimaryEnum.ItemType;
+        await presenter.BuildReport();
+
+        var root = Assert.Single(presenter.ReportViewModel.RootNodes);
+        Assert.Equal(10, root.Children.Single(n => n.Id == 34).Volume, 3);
+        Assert.Equal(27289, root.Children.Single(n => n.Id == 587).Volume, 3);
+        Assert.Equal(27299, root.Volume, 3);
+    }
+
+    /// <summary>
     /// Trader Performance of the pilot itself: its sale of three Rifters to the Caldari Navy's buy order shows among the sales to NPCs.
     /// </summary>
     [Fact]

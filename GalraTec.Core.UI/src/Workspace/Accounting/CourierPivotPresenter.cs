@@ -236,8 +236,10 @@ namespace GalraTec.Core.UI.Workspace.Accounting
             nodes.Add(node.Id, node);
             node.Isk = item.Price;
             node.Quantity = item.Quantity;
+            node.Volume = item.Volume;
             rootNode.Isk += node.Isk;
             rootNode.Quantity += item.Quantity;
+            rootNode.Volume += node.Volume;
           }
           if (vm.Secondary == AlternateEnum.Client)
           {
