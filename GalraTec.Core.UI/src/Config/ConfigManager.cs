@@ -11,6 +11,8 @@ namespace GalraTec.Core.UI.Config
 	internal static class ConfigManager2
 	{
 		#region config contols
+		private static System.Configuration.Configuration s_config;
+
 		/// <summary>
 		///  opens the configuration file named after the process in the data folder
 		/// </summary>
@@ -22,9 +24,10 @@ namespace GalraTec.Core.UI.Config
 			string path = CoreState.Get.DataFolder + processName + ".config";
 			var fileMap = new ExeConfigurationFileMap() { ExeConfigFilename = path };
 
-			// With ConfigurationUserLevel.None no per-user file is merged in. Each call opens a
-			// new Configuration object, so edits made through separate calls are not shared.
-			return ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
+			// With ConfigurationUserLevel.None no per-user file is merged in. The file is opened
+			// once and every call shares that Configuration object, so a save through one section
+			// keeps the edits made through another.
+			return s_config ??= ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 		}
 
 		/// <summary>

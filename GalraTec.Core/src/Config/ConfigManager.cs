@@ -1,5 +1,5 @@
 using System; using System.Configuration; using System.Diagnostics; using System.IO;
-namespace GalraTec.Core.Config{internal static class ConfigManager{private static readonly string ConfigFile;internal static readonly object FileLock = new();static ConfigManager(){var assemblyName = Process.GetCurrentProcess().ProcessName;ConfigFile = CoreState.Get.DataFolder + assemblyName + ".config";}static Configuration GetConfigObject(){return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ConfigFile }, ConfigurationUserLevel.None); }
+namespace GalraTec.Core.Config{internal static class ConfigManager{private static readonly string ConfigFile;internal static readonly object FileLock = new();static ConfigManager(){var assemblyName = Process.GetCurrentProcess().ProcessName;ConfigFile = CoreState.Get.DataFolder + assemblyName + ".config";}static Configuration s_config;static Configuration GetConfigObject(){return s_config ??= ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ConfigFile }, ConfigurationUserLevel.None); }
 
 /// <summary>
 /// The backup takes the first free name in .old, .old_1, .old_2 and so on, so no earlier backup is
@@ -15,11 +15,12 @@ static void DeleteConfigFile(Configuration config){var configFileOld = ConfigFil
 
  /// <summary>
  /// The retry loop handles load failures. The first failure migrates the file and tries again. A
- /// second failure backs the file up, deletes it and returns a new empty section. Saving when the
+ /// second failure backs the file up, deletes it and returns a new empty section. Each failure drops
+ /// the shared configuration object, so the next try reads the file anew. Saving when the
  /// section is not present writes it into the file. Panes ask from any thread, so one thread at a
  /// time reads or writes the file (FileLock, which the settings' own saves take as well).
  /// </summary>
- static GalraTecConfigSection GetConfigSection(string sectionName){lock(FileLock){GalraTecConfigSection section = null; var configMigrated = false; while(true){var config = GetConfigObject();try{section = config.GetSection(sectionName) as GalraTecConfigSection;if(section == null){section = new GalraTecConfigSection();config.Sections.Add(sectionName, section);config.Save();}if(!section.ElementInformation.IsPresent)config.Save();}catch(Exception){ if(!configMigrated){MigrateConfigFile(config);configMigrated = true;continue;}DeleteConfigFile(config);config = GetConfigObject();section = new GalraTecConfigSection();config.Sections.Add(sectionName, section);config.Save();}break;}return section;}}
+ static GalraTecConfigSection GetConfigSection(string sectionName){lock(FileLock){GalraTecConfigSection section = null; var configMigrated = false; while(true){var config = GetConfigObject();try{section = config.GetSection(sectionName) as GalraTecConfigSection;if(section == null){section = new GalraTecConfigSection();config.Sections.Add(sectionName, section);config.Save();}if(!section.ElementInformation.IsPresent)config.Save();}catch(Exception){ s_config = null; if(!configMigrated){MigrateConfigFile(config);configMigrated = true;continue;}DeleteConfigFile(config);config = GetConfigObject();section = new GalraTecConfigSection();config.Sections.Add(sectionName, section);config.Save();}break;}return section;}}
 
  internal static GalraTecConfigCollection GetSetupSettings(){return GetConfigSection("setupSettings").Settings;}
 

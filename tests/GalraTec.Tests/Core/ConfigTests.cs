@@ -23,6 +23,24 @@ public class ConfigTests
     }
 
     /// <summary>
+    /// Two panes fetch their sections by separate calls and then each sets a value: the second
+    /// save keeps the first one's value.
+    /// </summary>
+    [Fact]
+    public void SettingsOfTwoPanesFetchedApartKeepBothValues()
+    {
+        _ = new TestCoreState();
+        var first = ConfigManager.GetPaneSettings("firstPane").Settings;
+        var second = ConfigManager.GetPaneSettings("secondPane").Settings;
+
+        first["count"].Value = 3;
+        second["count"].Value = 4;
+
+        Assert.Equal(3, ConfigManager.GetPaneSettings("firstPane").Settings["count"].GetValueOrDefault(0));
+        Assert.Equal(4, ConfigManager.GetPaneSettings("secondPane").Settings["count"].GetValueOrDefault(0));
+    }
+
+    /// <summary>
     /// Panes read and save their settings from any thread: saves at once must not find the file
     /// in use, which would set it aside as broken and start an empty one.
     /// </summary>
