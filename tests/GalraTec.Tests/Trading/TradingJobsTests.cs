@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using EsiSharp;
 using GalraTec.Core.Models;
 using GalraTec.Core.Utils;
@@ -149,6 +151,33 @@ public class TradingJobsTests
         var vm = presenter.MarketOrdersViewModel;
         Assert.Empty(vm.HistoricBuyOrders);
         Assert.Equal(37, Assert.Single(vm.HistoricSellOrders).TypeId);
+    }
+
+    /// <summary>
+    /// Analyze clicked before the corporation's orders are loaded: the analysis fails, and the
+    /// button comes back for another try.
+    /// </summary>
+    [Fact]
+    public async Task CorporationOrdersAnalyzeButtonComesBackWhenTheAnalysisFails()
+    {
+        var workspace = await Open();
+        using var pane = new CorpOrdersPane(new CorpOrdersPresenter(workspace));
+        pane.Show();
+        var analyze = (Button)pane.Controls.Find("analyzeButton", true).Single();
+        // As SeededPilot's window does: the UI context's callbacks run on this thread.
+        var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+        var earlierInvokeControl = invokeControlField?.GetValue(null);
+        using var invokeControl = new Control();
+        invokeControl.CreateControl();
+        invokeControlField?.SetValue(null, invokeControl);
+        try
+        {
+            analyze.PerformClick();
+            Workspaces.SeededProgram.Until(() => analyze.Enabled);
+        }
+        finally { invokeControlField?.SetValue(null, earlierInvokeControl); }
+
+        Assert.Equal("Analyze Orders", analyze.Text);
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ public partial class CorpOrdersPane : DockContent
         analyzeButton.Enabled = false;
         analyzeButton.Text = "analyzing...";
         // Columns are resized even if the analysis throws, because the analysis can change the
-        // values shown in both lists.
+        // values shown in both lists; the button is restored then too, for another try.
         try
         {
             await _presenter.AnalyzeOrders();
@@ -263,10 +263,10 @@ public partial class CorpOrdersPane : DockContent
         {
             buyOrdersListView.AutoResizeColumns();
             sellOrdersListView.AutoResizeColumns();
-        }
 
-        analyzeButton.Text = "Analyze Orders";
-        analyzeButton.Enabled = true;
+            analyzeButton.Text = "Analyze Orders";
+            analyzeButton.Enabled = true;
+        }
     }
 
     private async void BuyOrdersListView_SelectionChanged(object sender, EventArgs e)
