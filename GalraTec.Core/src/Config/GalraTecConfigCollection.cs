@@ -16,4 +16,4 @@ namespace GalraTec.Core.Config{public class GalraTecConfigCollection : Configura
  /// This indexer never returns null. A missing name adds a new element with that name. The file is
  /// only written when one of that element's setters runs.
  /// </summary>
- public GalraTecConfigElement this[string name]{get{var element = (GalraTecConfigElement)BaseGet(name);if(element == null){element = new GalraTecConfigElement {Name = name};BaseAdd(element);}return element.WithConfigurationOf(this);}}}}
+ public GalraTecConfigElement this[string name]{get{lock(ConfigManager.FileLock){var element = (GalraTecConfigElement)BaseGet(name);if(element == null){element = new GalraTecConfigElement {Name = name};BaseAdd(element);}return element.WithConfigurationOf(this);}}}}}
