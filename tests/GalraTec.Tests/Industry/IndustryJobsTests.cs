@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using EsiSharp;
+using GalraTec.Core.Cache;
 using GalraTec.Core.UI;
 using GalraTec.Core.UI.Workspace;
 using GalraTec.Core.UI.Workspace.Industry;
@@ -131,6 +133,36 @@ public class IndustryJobsTests
         var list = presenter.ViewModel.OreList.Single(n => n.Name == "Resulting Shopping List");
         var tritanium = Assert.Single(list.Children);
         Assert.Equal(("Tritanium", 1000L), (tritanium.Name, tritanium.Quantity));
+    }
+
+    /// <summary>
+    /// Jita sells Tritanium at 4.01 and, a cent cheaper, at 4.00, 1,000 units each: both the
+    /// priced need and the backfill buy the 1,000 Tritanium at 4.00.
+    /// </summary>
+    [Fact]
+    public async Task MineralsToOreConverterBuysTheCheaperOfSellOrdersACentApart()
+    {
+        var workspace = await Open();
+        MarketOrder Sell(long orderId, double price) => new() { OrderId = orderId, TypeId = 34, LocationId = 60003760, SystemId = 30000142, RegionId = 10000002, IsBuyOrder = false, Issued = DateTime.UtcNow, Duration = 90, Range = RangeEnum.Station, Price = price, MinVolume = 1, VolumeTotal = 1000, VolumeRemain = 1000 };
+        AppState.Get.DB.UpdateRegionTypeOrders(10000002, 34, [Sell(1, 4.01), Sell(2, 4.00)], DateTime.UtcNow);
+        MarketOrdersCache.Get.Clear();
+        try
+        {
+            var presenter = new MineralsToOrePresenter(workspace);
+            presenter.ViewModel.MineralsPastedText = "Tritanium 1000";
+
+            await presenter.TopApplyButtonClicked();
+
+            var needs = presenter.ViewModel.OreList.Single(n => n.Name == "Mineral & Gas Needs");
+            var list = presenter.ViewModel.OreList.Single(n => n.Name == "Resulting Shopping List");
+            Assert.Equal(4000, Assert.Single(needs.Children).MaterialCost!.Value, 2);
+            Assert.Equal(4000, Assert.Single(list.Children).MaterialCost!.Value, 2);
+        }
+        finally
+        {
+            // The orders cache outlasts the test's data folder.
+            MarketOrdersCache.Get.Clear();
+        }
     }
 
     /// <summary>

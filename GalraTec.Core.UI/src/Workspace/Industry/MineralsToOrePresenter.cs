@@ -223,7 +223,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                         var orders = MarketOrdersCache.Get.GetSellOrders(typeId, marketplaceId);
                         var supply = orders.Sum(x => x.VolumeRemain);
                         node.Supply = supply;
-                        orders.Sort((x, y) => (int)((x.Price - y.Price) * 100));
+                        orders.Sort((x, y) => x.Price.CompareTo(y.Price));
                         var value = 0.0;
                         var accQty = 0L;
                         // Walk the sell orders from the cheapest up. For 1,000 units with 600
@@ -796,7 +796,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 // cover it. A backfilled mineral therefore ends at exactly its need and never
                 // shows up as excess.
                 acquiredOreMinerals[typeId] += stillNeeded;
-                orders2.Sort((x, y) => (int)((x.Price - y.Price) * 100));
+                orders2.Sort((x, y) => x.Price.CompareTo(y.Price));
 
                 var value = 0.0;
                 var accQty = 0L;
