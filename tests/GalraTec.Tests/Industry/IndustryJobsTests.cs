@@ -166,6 +166,30 @@ public class IndustryJobsTests
     }
 
     /// <summary>
+    /// The pasted Tritanium is cleared while its run is still pricing the ores: the list ends
+    /// empty, as the cleared text asks, and no earlier run brings the Tritanium back.
+    /// </summary>
+    [Fact]
+    public async Task MineralsToOreConverterEndsWithTheRunOfTheLastText()
+    {
+        var workspace = await Open();
+        var presenter = new MineralsToOrePresenter(workspace);
+        var vm = presenter.ViewModel;
+
+        vm.MineralsPastedText = "Tritanium 1000";
+        while (vm.MineralsListMessage is "mineral list empty" or "processing mineral needs...")
+            await Task.Delay(1);
+        vm.MineralsPastedText = "";
+        for (int i = 0; i < 100 && vm.MineralsListMessage != "no minerals to process"; i++)
+            await Task.Delay(100);
+        // Time enough for a run still going beside it to end.
+        await Task.Delay(2000);
+
+        Assert.Equal("no minerals to process", vm.MineralsListMessage);
+        Assert.Null(vm.OreList);
+    }
+
+    /// <summary>
     /// Buying through Jita's buy orders on the seeded folder, which holds no region statistics for
     /// Veldspar: the converter fetches them for its supply estimate and offers Veldspar for the
     /// pasted Tritanium: four batches of 100, each reprocessed to 278 Tritanium.

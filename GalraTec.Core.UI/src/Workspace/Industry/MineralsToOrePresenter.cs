@@ -104,12 +104,20 @@ namespace GalraTec.Core.UI.Workspace.Industry
             ViewModel.MineralsTextChanged += ReprocessViewModel_MineralsTextChanged;
         }
 
+        // Each run waits for the one asked for before it, so no two runs share the caches above at
+        // once and the last one asked for is shown last; a failed run does not stop the next.
+        private readonly object _runLock = new();
+        private Task _lastRun = Task.CompletedTask;
+
         private void ReprocessViewModel_MineralsTextChanged()
         {
             // Evaluation prices are partly drawn from the needs' own unit costs, so new text has
-            // to drop them.
-            _mineralValueCache.Clear();
-            ProcessMinerals().FireAndForget();
+            // to drop them, once the run before has ended.
+            lock (_runLock)
+            {
+                _lastRun = _lastRun.ContinueWith(_ => { _mineralValueCache.Clear(); return ProcessMinerals(); }, TaskScheduler.Default).Unwrap();
+                _lastRun.FireAndForget();
+            }
         }
 
         readonly ConcurrentQueue<MineralNode> _missingOreIconQueue = [];
@@ -122,7 +130,12 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
         internal async Task TopApplyButtonClicked()
         {
-            await Task.WhenAll(ProcessMinerals());
+            Task run;
+            lock (_runLock)
+            {
+                run = _lastRun = _lastRun.ContinueWith(_ => ProcessMinerals(), TaskScheduler.Default).Unwrap();
+            }
+            await Task.WhenAll(run);
         }
 
         internal async Task PasteMineralsClicked()
