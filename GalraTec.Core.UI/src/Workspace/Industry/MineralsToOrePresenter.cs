@@ -104,12 +104,20 @@ namespace GalraTec.Core.UI.Workspace.Industry
             ViewModel.MineralsTextChanged += ReprocessViewModel_MineralsTextChanged;
         }
 
+        // Each run waits for the one asked for before it, so no two runs share the caches above at
+        // once and the last one asked for is shown last; a failed run does not stop the next.
+        private readonly object _runLock = new();
+        private Task _lastRun = Task.CompletedTask;
+
         private void ReprocessViewModel_MineralsTextChanged()
         {
             // Evaluation prices are partly drawn from the needs' own unit costs, so new text has
-            // to drop them.
-            _mineralValueCache.Clear();
-            ProcessMinerals().FireAndForget();
+            // to drop them, once the run before has ended.
+            lock (_runLock)
+            {
+                _lastRun = _lastRun.ContinueWith(_ => { _mineralValueCache.Clear(); return ProcessMinerals(); }, TaskScheduler.Default).Unwrap();
+                _lastRun.FireAndForget();
+            }
         }
 
         readonly ConcurrentQueue<MineralNode> _missingOreIconQueue = [];
@@ -122,7 +130,12 @@ namespace GalraTec.Core.UI.Workspace.Industry
 
         internal async Task TopApplyButtonClicked()
         {
-            await Task.WhenAll(ProcessMinerals());
+            Task run;
+            lock (_runLock)
+            {
+                run = _lastRun = _lastRun.ContinueWith(_ => ProcessMinerals(), TaskScheduler.Default).Unwrap();
+            }
+            await Task.WhenAll(run);
         }
 
         internal async Task PasteMineralsClicked()
@@ -223,7 +236,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                         var orders = MarketOrdersCache.Get.GetSellOrders(typeId, marketplaceId);
                         var supply = orders.Sum(x => x.VolumeRemain);
                         node.Supply = supply;
-                        orders.Sort((x, y) => (int)((x.Price - y.Price) * 100));
+                        orders.Sort((x, y) => x.Price.CompareTo(y.Price));
                         var value = 0.0;
                         var accQty = 0L;
                         // Walk the sell orders from the cheapest up. For 1,000 units with 600
@@ -796,7 +809,7 @@ namespace GalraTec.Core.UI.Workspace.Industry
                 // cover it. A backfilled mineral therefore ends at exactly its need and never
                 // shows up as excess.
                 acquiredOreMinerals[typeId] += stillNeeded;
-                orders2.Sort((x, y) => (int)((x.Price - y.Price) * 100));
+                orders2.Sort((x, y) => x.Price.CompareTo(y.Price));
 
                 var value = 0.0;
                 var accQty = 0L;
