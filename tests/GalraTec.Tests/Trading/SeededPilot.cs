@@ -82,13 +82,7 @@ static class SeededPilot
         var result = new TaskCompletionSource<List<string>>(TaskCreationOptions.RunContinuationsAsynchronously);
         var thread = new Thread(() =>
         {
-            // Mono's WinForms posts every UI-context callback to one control, made on the first
-            // thread that used it (see Start/StartTests); for this window it is this thread's.
-            var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-            var earlierInvokeControl = invokeControlField?.GetValue(null);
-            using var invokeControl = new Control();
-            invokeControl.CreateControl();
-            invokeControlField?.SetValue(null, invokeControl);
+            var restoreInvokeControl = PostUiCallbacksToThisThread();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using var form = new Form { Size = new Size(1400, 850) };
             ThreadExceptionEventHandler failed = (_, e) => result.TrySetException(e.Exception);
@@ -109,7 +103,7 @@ static class SeededPilot
             }, null);
             Application.Run(form);
             Application.ThreadException -= failed;
-            invokeControlField?.SetValue(null, earlierInvokeControl);
+            restoreInvokeControl();
             result.TrySetException(new InvalidOperationException("the window's message loop ended before the walk"));
         });
         thread.SetApartmentState(ApartmentState.STA);
@@ -118,6 +112,25 @@ static class SeededPilot
         if (!await Task.Run(() => thread.Join(TimeSpan.FromMinutes(2))))
             throw new TimeoutException("the window's thread did not end");
         return await result.Task;
+    }
+
+    /// <summary>
+    /// Mono's WinForms posts every UI-context callback to one control, made on the first thread
+    /// that used it (see Start/StartTests); this gives the calling thread its own such control and
+    /// returns the step that puts the earlier one back.
+    /// </summary>
+    internal static Action PostUiCallbacksToThisThread()
+    {
+        var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+        var earlierInvokeControl = invokeControlField?.GetValue(null);
+        var invokeControl = new Control();
+        invokeControl.CreateControl();
+        invokeControlField?.SetValue(null, invokeControl);
+        return () =>
+        {
+            invokeControlField?.SetValue(null, earlierInvokeControl);
+            invokeControl.Dispose();
+        };
     }
 
     static async Task<List<string>> Walk<T>(Form form, Func<DockPanel, T> workspace) where T : WorkspaceSelectorBase

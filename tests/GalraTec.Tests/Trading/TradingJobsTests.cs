@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EsiSharp;
@@ -165,17 +164,13 @@ public class TradingJobsTests
         pane.Show();
         var analyze = (Button)pane.Controls.Find("analyzeButton", true).Single();
         // As SeededPilot's window does: the UI context's callbacks run on this thread.
-        var invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-        var earlierInvokeControl = invokeControlField?.GetValue(null);
-        using var invokeControl = new Control();
-        invokeControl.CreateControl();
-        invokeControlField?.SetValue(null, invokeControl);
+        var restoreInvokeControl = SeededPilot.PostUiCallbacksToThisThread();
         try
         {
             analyze.PerformClick();
             Workspaces.SeededProgram.Until(() => analyze.Enabled);
         }
-        finally { invokeControlField?.SetValue(null, earlierInvokeControl); }
+        finally { restoreInvokeControl(); }
 
         Assert.Equal("Analyze Orders", analyze.Text);
     }
